@@ -1,0 +1,44 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.Runtime.InteropServices;
+
+namespace Teigha.DatabaseServices
+{
+  public class LineWeightConverter : TypeConverter
+  {
+    [return: MarshalAs(UnmanagedType.U1)]
+    public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+    {
+      return (sourceType == typeof(string) || base.CanConvertFrom(context, sourceType) ? (byte)1 : (byte)0) != (byte)0;
+    }
+    public override object ConvertFrom(
+      ITypeDescriptorContext context, CultureInfo culture, object value)
+    {
+      string str = value as string;
+      if (str == null)
+        return base.ConvertFrom(context, culture, value);
+      Array values = Enum.GetValues(typeof (LineWeight));
+      for (int index = 0; index < values.Length; ++index)
+      {
+        if (string.Compare(this.ConvertTo(context, culture, values.GetValue(index), typeof (string)) as string, str, true, CultureInfo.InvariantCulture) == 0)
+          return values.GetValue(index);
+      }
+      throw new FormatException();
+    }
+    public override object ConvertTo(
+      ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+    {
+      if (destinationType != typeof (string))
+        return base.ConvertTo(context, culture, value, destinationType);
+      int num = (int) (LineWeight) value;
+      if (culture == CultureInfo.InvariantCulture)
+        return ((double) num / 100.0).ToString("N2", culture);
+      if (num == -3)
+        return "Default";
+      if (num == -2)
+        return "ByBlock";
+      return num == -1 ? "ByLayer" : "";
+    }
+  }
+}

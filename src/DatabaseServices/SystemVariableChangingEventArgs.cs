@@ -1,0 +1,19 @@
+using System;
+
+namespace Teigha.DatabaseServices
+{
+  public sealed class SystemVariableChangingEventArgs : EventArgs
+  {
+    string m_name;
+
+    internal SystemVariableChangingEventArgs(string name)
+    {
+      m_name = name;
+    }
+
+    public string Name
+    {
+      get { return m_name; }
+    }
+  }
+}

@@ -1,0 +1,846 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Security;
+using System.Diagnostics;
+using Teigha.Runtime;
+
+internal partial class Module1
+{
+    internal unsafe static OdResult GripOverrule_GetGripPoints(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, cm* gripPoints)
+    {
+        return pdj((OdDbGripOverrule*) self, pSubject, gripPoints);
+    }
+
+    internal unsafe static OdResult GripOverrule_GetGripPoints(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, wg* gripsData, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags)
+    {
+        return pdj((OdDbGripOverrule*) self, pSubject, gripsData, curViewUnitSize, gripSize, curViewDir, bitFlags);
+    }
+
+    internal unsafe static OdResult GripOverrule_MoveGripPointsAt(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, ue* indices, OdGeVector3d* offset)
+    {
+        return pdk((OdDbGripOverrule*) self, pSubject, indices, offset);
+    }
+
+    internal unsafe static OdResult GripOverrule_MoveGripPointsAt(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, tp* grips, OdGeVector3d* offset, int bitFlags)
+    {
+        return pdk((OdDbGripOverrule*) self, pSubject, grips, offset, bitFlags);
+    }
+
+    internal unsafe static OdResult GripOverrule_GetStretchPoints(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, cm* stretchPoints)
+    {
+        return pdl((OdDbGripOverrule*) self, pSubject, stretchPoints);
+    }
+
+    internal unsafe static OdResult GripOverrule_MoveStretchPointsAt(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, ue* indices, OdGeVector3d* offset)
+    {
+        return pdm((OdDbGripOverrule*) self, pSubject, indices, offset);
+    }
+
+    internal unsafe static void GripOverrule_GripStatus(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, OdDb.GripStat status)
+    {
+        pdn((OdDbGripOverrule*) self, pSubject, status);
+    }
+
+    [SecuritySafeCritical]
+    internal unsafe static Teigha.DatabaseServices.GripOverrule GripOverrule_GetManaged(adi* self)
+    {
+        IntPtr intPtr;
+        intPtr = new IntPtr(*(int*)self);
+        return (Teigha.DatabaseServices.GripOverrule)((GCHandle)intPtr).Target;
+    }
+
+    internal unsafe static void GripOverrule_AddRef(adj* self)
+    {
+        ksu((OdRefCounter*)((int)self + 24));
+    }
+
+    internal unsafe static int GripOverrule_NumRefs(adj* self)
+    {
+        return kst((OdRefCounter*)((int)self + 24));
+    }
+
+    internal unsafe static void GripOverrule_Free(void* p)
+    {
+        odrxFree(p);
+    }
+
+    internal unsafe static void GripOverrule_Destroy(Teigha.DatabaseServices.MgGripOverrule* self)
+    {
+        izn((adh*) self);
+    }
+
+    internal unsafe static void GripOverrule_ImplDestroy(adj* self)
+    {
+        izn((adh*) self);
+    }
+
+    internal unsafe static void DbGripOverrule_Destroy(OdDbGripOverrule* self)
+    {
+        nio((OdRxOverrule*) self);
+    }
+
+    internal unsafe static void CmColor_Construct(OdCmColor* pObject)
+    {
+        OdCmColor* allocated;
+        bool constructed;
+        allocated = pObject;
+        constructed = false;
+        try
+        {
+            if (pObject == null)
+            {
+                constructed = true;
+            }
+            else
+            {
+                lhu(pObject);
+                constructed = true;
+            }
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete(allocated, pObject);
+            }
+        }
+    }
+
+    internal unsafe static void CmColor_Construct(OdCmColor* pObject, OdCmColor* value)
+    {
+        OdCmColor* allocated;
+        bool constructed;
+        allocated = pObject;
+        constructed = false;
+        try
+        {
+            if (pObject == null)
+            {
+                constructed = true;
+            }
+            else
+            {
+                lhu(pObject, value);
+                constructed = true;
+            }
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete(allocated, pObject);
+            }
+        }
+    }
+
+    internal unsafe static void HighlightOverrule_Highlight(Teigha.DatabaseServices.MgHighlightOverrule* self, OdDbEntity* pSubject, [MarshalAs(UnmanagedType.U1)] bool bDoIt, OdDbFullSubentPath* pSubId, [MarshalAs(UnmanagedType.U1)] bool highlightAll)
+    {
+        pfy((OdDbHighlightOverrule*) self, pSubject, bDoIt, pSubId, highlightAll);
+    }
+
+    [SecuritySafeCritical]
+    internal unsafe static Teigha.DatabaseServices.HighlightOverrule HighlightOverrule_GetManaged(adq* self)
+    {
+        IntPtr intPtr;
+        intPtr = new IntPtr(*(int*)self);
+        return (Teigha.DatabaseServices.HighlightOverrule)((GCHandle)intPtr).Target;
+    }
+
+    internal unsafe static void HighlightOverrule_AddRef(adr* self)
+    {
+        ksu((OdRefCounter*)((int)self + 24));
+    }
+
+    internal unsafe static int HighlightOverrule_NumRefs(adr* self)
+    {
+        return kst((OdRefCounter*)((int)self + 24));
+    }
+
+    internal unsafe static void HighlightOverrule_Free(void* p)
+    {
+        odrxFree(p);
+    }
+
+    internal unsafe static void HighlightOverrule_Destroy(Teigha.DatabaseServices.MgHighlightOverrule* self)
+    {
+        jbg((adp*) self);
+    }
+
+    internal unsafe static void HighlightOverrule_ImplDestroy(adr* self)
+    {
+        jbg((adp*) self);
+    }
+
+    internal unsafe static void DbHighlightOverrule_Destroy(OdDbHighlightOverrule* self)
+    {
+        nio((OdRxOverrule*) self);
+    }
+
+    internal unsafe static OdDbHostAppProgressMeter* HostAppServices_NewProgressMeter(Teigha.DatabaseServices.OdMgHostApplicationServices* self)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)((int)self + 192));
+        if ((Teigha.Runtime.DisposableWrapper)((Teigha.DatabaseServices.HostApplicationServices)((GCHandle)intPtr).Target).NewProgressMeter() == null)
+        {
+            return kdv((ExHostAppServices*) self);
+        }
+        intPtr1 = new IntPtr(*(int*)((int)self + 192));
+        return ((Teigha.DatabaseServices.HostApplicationServices)((GCHandle)intPtr1).Target).NewProgressMeter().GetImpObj();
+    }
+
+    internal unsafe static void UndoController_AddRef(adv* self)
+    {
+        ksu((OdRefCounter*)((int)self + 32));
+    }
+
+    internal unsafe static int UndoController_NumRefs(adv* self)
+    {
+        return kst((OdRefCounter*)((int)self + 32));
+    }
+
+    internal unsafe static void HostAppServices_AddRef(adx* self)
+    {
+        ksu((OdRefCounter*)((int)self + 200));
+    }
+
+    internal unsafe static int HostAppServices_NumRefs(adx* self)
+    {
+        return kst((OdRefCounter*)((int)self + 200));
+    }
+
+    internal unsafe static void UndoController_Free(void* p)
+    {
+        odrxFree(p);
+    }
+
+    internal unsafe static void HostAppServices_Free(void* p)
+    {
+        odrxFree(p);
+    }
+
+    internal unsafe static void UndoController_Destroy(adv* self)
+    {
+        jcr((ExUndoController*) self);
+    }
+
+    internal unsafe static void DbUndoController_Destroy(OdDbUndoController* self)
+    {
+        ksw((OdRxObject*) self);
+    }
+
+    internal unsafe static void ListNodeHolder_Destroy(std.aeb* self)
+    {
+        delete((void*)(*(int*)self));
+    }
+
+    internal unsafe static void ListAllocator_Deallocate(std.aec* self, std.aed._Node* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal unsafe static void Hyperlink_SetName(OdDbHyperlinkImpl* self, OdString* cName)
+    {
+        fgo((OdString*) ((int)self + 4), cName);
+    }
+
+    internal unsafe static void Hyperlink_SetDescription(OdDbHyperlinkImpl* self, OdString* cDescription)
+    {
+        fgo((OdString*) ((int)self + 8), cDescription);
+    }
+
+    internal unsafe static void Hyperlink_SetSubLocation(OdDbHyperlinkImpl* self, OdString* cSubLocation)
+    {
+        fgo((OdString*) ((int)self + 12), cSubLocation);
+    }
+
+    internal unsafe static int Hyperlink_GetFlags(OdDbHyperlinkImpl* self)
+    {
+        return *(int*)((int)self + 16);
+    }
+
+    internal unsafe static void Hyperlink_SetFlags(OdDbHyperlinkImpl* self, int lFlags)
+    {
+        *((int*)((int)self + 16)) = lFlags;
+    }
+
+    internal unsafe static void LayerStateReactor_LayerStateCreated(OdDbLayerStateManagerReactor* self, OdString* layerStateName, OdDbObjectId* layerStateId)
+    {
+    }
+
+    internal unsafe static void LayerStateReactor_LayerStateCompareFailed(OdDbLayerStateManagerReactor* self, OdString* layerStateName, OdDbObjectId* layerStateId)
+    {
+    }
+
+    internal unsafe static void LayerStateReactor_LayerStateToBeRestored(OdDbLayerStateManagerReactor* self, OdString* layerStateName, OdDbObjectId* layerStateId)
+    {
+    }
+
+    internal unsafe static void LayerStateReactor_LayerStateRestored(OdDbLayerStateManagerReactor* self, OdString* layerStateName, OdDbObjectId* layerStateId)
+    {
+    }
+
+    internal unsafe static void LayerStateReactor_AbortLayerStateRestore(OdDbLayerStateManagerReactor* self, OdString* layerStateName, OdDbObjectId* layerStateId)
+    {
+    }
+
+    internal unsafe static void LayerStateReactor_LayerStateToBeDeleted(OdDbLayerStateManagerReactor* self, OdString* layerStateName, OdDbObjectId* layerStateId)
+    {
+    }
+
+    internal unsafe static void LayerStateReactor_LayerStateDeleted(OdDbLayerStateManagerReactor* self, OdString* layerStateName)
+    {
+    }
+
+    internal unsafe static void LayerStateReactor_AbortLayerStateDelete(OdDbLayerStateManagerReactor* self, OdString* layerStateName, OdDbObjectId* layerStateId)
+    {
+    }
+
+    internal unsafe static void LayerStateReactor_LayerStateToBeRenamed(OdDbLayerStateManagerReactor* self, OdString* oldLayerStateName, OdString* newLayerStateName)
+    {
+    }
+
+    internal unsafe static void LayerStateReactor_LayerStateRenamed(OdDbLayerStateManagerReactor* self, OdString* oldLayerStateName, OdString* newLayerStateName)
+    {
+    }
+
+    internal unsafe static void LayerStateReactor_AbortLayerStateRename(OdDbLayerStateManagerReactor* self, OdString* oldLayerStateName, OdString* newLayerStateName)
+    {
+    }
+
+    internal unsafe static OdRxClass* LayerStateManager_Desc()
+    {
+        return dhb;
+    }
+
+    internal unsafe static OdRxClass* LayerStateManager_IsA(OdDbLayerStateManager* self)
+    {
+        return dhb;
+    }
+
+    internal unsafe static OdRxObject* LayerStateManager_QueryX(OdDbLayerStateManager* self, OdRxClass* protocolClass)
+    {
+        return jhr(self, protocolClass);
+    }
+
+    internal unsafe static OdRxClass* LayerStateManagerReactor_IsA(OdDbLayerStateManagerReactor* self)
+    {
+        return dfv;
+    }
+
+    internal unsafe static OdRxObject* LayerStateManagerReactor_QueryX(OdDbLayerStateManagerReactor* self, OdRxClass* protocolClass)
+    {
+        return jhs(self, protocolClass);
+    }
+
+    internal unsafe static OdDbObjectId* LayerStateManager_LayerStatesDictionaryId(OdDbLayerStateManager* self, OdDbObjectId* result, [MarshalAs(UnmanagedType.U1)] bool bCreateIfNotPresent)
+    {
+        pgk(result, *(int*)((int)self + 4), bCreateIfNotPresent);
+        return result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool LayerStateManager_HasLayerState(OdDbLayerStateManager* self, OdString* sName)
+    {
+        return pgl(*(int*)((int)self + 4), sName);
+    }
+
+    internal unsafe static void LayerStateManager_SaveLayerState(OdDbLayerStateManager* self, OdString* sName, OdDbLayerState.Mask mask, OdDbObjectId* idVp)
+    {
+        pgm(*(int*)((int)self + 4), sName, (int)mask, idVp);
+    }
+
+    internal unsafe static void LayerStateManager_SetLayerStateMask(OdDbLayerStateManager* self, OdString* sName, OdDbLayerState.Mask mask)
+    {
+        pgo(*(int*)((int)self + 4), sName, (int)mask);
+    }
+
+    internal unsafe static OdDbLayerState.Mask LayerStateManager_GetLayerStateMask(OdDbLayerStateManager* self, OdString* sName)
+    {
+        return (OdDbLayerState.Mask)pgp(*(int*)((int)self + 4), sName);
+    }
+
+    internal unsafe static void LayerStateObject_Destroy(aek* self)
+    {
+        ksw((OdRxObject*) self);
+    }
+
+    internal unsafe static void LayerStateManager_SetLayerStateDescription(OdDbLayerStateManager* self, OdString* sName, OdString* sDesc)
+    {
+        pgu(*(int*)((int)self + 4), sName, sDesc);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool LayerStateManager_LayerStateHasViewportData(OdDbLayerStateManager* self, OdString* sName)
+    {
+        return pgw(*(int*)((int)self + 4), sName);
+    }
+
+    internal unsafe static void LayerStateManager_AddRef(aem* self)
+    {
+        ksu((OdRefCounter*)((int)self + 24));
+    }
+
+    internal unsafe static int LayerStateManager_NumRefs(aem* self)
+    {
+        return kst((OdRefCounter*)((int)self + 24));
+    }
+
+    internal unsafe static void LayerStateManagerReactor_AddRef(aen* self)
+    {
+        ksu((OdRefCounter*)((int)self + 4));
+    }
+
+    internal unsafe static int LayerStateManagerReactor_NumRefs(aen* self)
+    {
+        return kst((OdRefCounter*)((int)self + 4));
+    }
+
+    internal unsafe static void LayerStateObject_AddRef(aek* self)
+    {
+    }
+
+    internal unsafe static void LayerStateObject_Release(aek* self)
+    {
+    }
+
+    internal unsafe static void LayerStateReactorImpl_AddRef(aer* self)
+    {
+        ksu((OdRefCounter*)((int)self + 48));
+    }
+
+    internal unsafe static int LayerStateReactorImpl_NumRefs(aer* self)
+    {
+        return kst((OdRefCounter*)((int)self + 48));
+    }
+
+    internal unsafe static void LayerStateManager_Free(void* p)
+    {
+        odrxFree(p);
+    }
+
+    internal unsafe static void LayerStateManagerReactor_Free(void* p)
+    {
+        odrxFree(p);
+    }
+
+    internal unsafe static void LayerStateReactorImpl_Free(void* p)
+    {
+        odrxFree(p);
+    }
+
+    internal unsafe static void DbLayerStateManagerReactor_Destroy(OdDbLayerStateManagerReactor* self)
+    {
+        ksw((OdRxObject*) self);
+    }
+
+    internal unsafe static void LayerStateManager_ImplDestroy(aem* self)
+    {
+        jgz((OdDbLayerStateManager*) self);
+    }
+
+    internal unsafe static void LayerStateManagerReactor_ImplDestroy(aen* self)
+    {
+        ksw((OdRxObject*) self);
+    }
+
+    internal unsafe static void LayerStateReactorImpl_Destroy(aer* self)
+    {
+        jhe((Teigha.DatabaseServices.LayerStateManagerReactorImpl*) self);
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal unsafe static void ReleaseRoot(aeo* self)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)self);
+        intPtr1 = (IntPtr)((GCHandle)intPtr);
+        ((GCHandle)intPtr1).Free();
+        *(int*)self = 0;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal unsafe static void ReleaseRoot(aep* self)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)self);
+        intPtr1 = (IntPtr)((GCHandle)intPtr);
+        ((GCHandle)intPtr1).Free();
+        *(int*)self = 0;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal unsafe static void ReleaseRoot(aeq* self)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)self);
+        intPtr1 = (IntPtr)((GCHandle)intPtr);
+        ((GCHandle)intPtr1).Free();
+        *(int*)self = 0;
+    }
+
+    internal unsafe static void LayerStateVector_Deallocate(std.aet* self, jj* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal unsafe static jj* LayerStateVector_UninitializedCopy(std.ael* self, jj* _First, jj* _Last, jj* _Ptr)
+    {
+        std._Nonscalar_ptr_iterator_tag iteratorTag = new std._Nonscalar_ptr_iterator_tag();
+        return jhw(_First, _Last, _Ptr, (std.aet*) ((int)self + 12), 0, iteratorTag);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool LayoutPaper_DrawPaper(Teigha.DatabaseServices.OdMgLayoutPaperPE* self, OdDbLayout* pThis, OdGiWorldDraw* pWd, OdGePoint3d* points)
+    {
+        Teigha.Geometry.Point3dCollection point3dCollection;
+        Teigha.GraphicsInterface.ImpWorldDraw impWorldDraw;
+        IntPtr intPtr1;
+        IntPtr intPtr2;
+        Teigha.Geometry.Point3d point3d;
+        Teigha.Geometry.Point3d point3d1;
+        Teigha.Geometry.Point3d point3d2;
+        Teigha.Geometry.Point3d point3d3 = new Teigha.Geometry.Point3d(points);
+        point3dCollection = new Teigha.Geometry.Point3dCollection();
+        point3dCollection.Add(point3d3);
+        point3d2 = new Teigha.Geometry.Point3d(points + 24 / sizeof(OdGePoint3d));
+        point3dCollection.Add(point3d2);
+        point3d1 = new Teigha.Geometry.Point3d(points + 48 / sizeof(OdGePoint3d));
+        point3dCollection.Add(point3d1);
+        point3d = new Teigha.Geometry.Point3d(points + 72 / sizeof(OdGePoint3d));
+        point3dCollection.Add(point3d);
+        impWorldDraw = new Teigha.GraphicsInterface.ImpWorldDraw((IntPtr)((void*)pWd), false);
+        intPtr2 = new IntPtr((void*)pThis);
+        intPtr1 = new IntPtr(*(int*)((int)self + 4));
+        return ((Teigha.DatabaseServices.LayoutPaperPE)((GCHandle)intPtr1).Target).DrawPaper(new Teigha.DatabaseServices.Layout(intPtr2, false), impWorldDraw, point3dCollection);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool LayoutPaper_DrawBorder(Teigha.DatabaseServices.OdMgLayoutPaperPE* self, OdDbLayout* pThis, OdGiWorldDraw* pWd, OdGePoint3d* points)
+    {
+        Teigha.Geometry.Point3dCollection point3dCollection;
+        Teigha.GraphicsInterface.ImpWorldDraw impWorldDraw;
+        IntPtr intPtr1;
+        IntPtr intPtr2;
+        Teigha.Geometry.Point3d point3d;
+        Teigha.Geometry.Point3d point3d1;
+        Teigha.Geometry.Point3d point3d2;
+        Teigha.Geometry.Point3d point3d3 = new Teigha.Geometry.Point3d(points);
+        point3dCollection = new Teigha.Geometry.Point3dCollection();
+        point3dCollection.Add(point3d3);
+        point3d2 = new Teigha.Geometry.Point3d(points + 24 / sizeof(OdGePoint3d));
+        point3dCollection.Add(point3d2);
+        point3d1 = new Teigha.Geometry.Point3d(points + 48 / sizeof(OdGePoint3d));
+        point3dCollection.Add(point3d1);
+        point3d = new Teigha.Geometry.Point3d(points + 72 / sizeof(OdGePoint3d));
+        point3dCollection.Add(point3d);
+        impWorldDraw = new Teigha.GraphicsInterface.ImpWorldDraw((IntPtr)((void*)pWd), false);
+        intPtr2 = new IntPtr((void*)pThis);
+        intPtr1 = new IntPtr(*(int*)((int)self + 4));
+        return ((Teigha.DatabaseServices.LayoutPaperPE)((GCHandle)intPtr1).Target).DrawBorder(new Teigha.DatabaseServices.Layout(intPtr2, false), impWorldDraw, point3dCollection);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool LayoutPaper_DrawMargins(Teigha.DatabaseServices.OdMgLayoutPaperPE* self, OdDbLayout* pThis, OdGiWorldDraw* pWd, OdGePoint3d* points)
+    {
+        Teigha.Geometry.Point3dCollection point3dCollection;
+        Teigha.GraphicsInterface.ImpWorldDraw impWorldDraw;
+        IntPtr intPtr1;
+        IntPtr intPtr2;
+        Teigha.Geometry.Point3d point3d;
+        Teigha.Geometry.Point3d point3d1;
+        Teigha.Geometry.Point3d point3d2;
+        Teigha.Geometry.Point3d point3d3 = new Teigha.Geometry.Point3d(points);
+        point3dCollection = new Teigha.Geometry.Point3dCollection();
+        point3dCollection.Add(point3d3);
+        point3d2 = new Teigha.Geometry.Point3d(points + 24 / sizeof(OdGePoint3d));
+        point3dCollection.Add(point3d2);
+        point3d1 = new Teigha.Geometry.Point3d(points + 48 / sizeof(OdGePoint3d));
+        point3dCollection.Add(point3d1);
+        point3d = new Teigha.Geometry.Point3d(points + 72 / sizeof(OdGePoint3d));
+        point3dCollection.Add(point3d);
+        impWorldDraw = new Teigha.GraphicsInterface.ImpWorldDraw((IntPtr)((void*)pWd), false);
+        intPtr2 = new IntPtr((void*)pThis);
+        intPtr1 = new IntPtr(*(int*)((int)self + 4));
+        return ((Teigha.DatabaseServices.LayoutPaperPE)((GCHandle)intPtr1).Target).DrawMargins(new Teigha.DatabaseServices.Layout(intPtr2, false), impWorldDraw, point3dCollection);
+    }
+
+    internal unsafe static void LayoutPaperPE_AddRef(aex* self)
+    {
+        ksu((OdRefCounter*)((int)self + 8));
+    }
+
+    internal unsafe static int LayoutPaperPE_NumRefs(aex* self)
+    {
+        return kst((OdRefCounter*)((int)self + 8));
+    }
+
+    internal unsafe static void LayoutPaperPE_Free(void* p)
+    {
+        odrxFree(p);
+    }
+
+    internal unsafe static void DbLayoutPaperPE_Destroy(OdDbLayoutPaperPE* self)
+    {
+        ksw((OdRxObject*) self);
+    }
+
+    internal unsafe static void DbLayoutManagerReactor_Destroy(OdDbLayoutManagerReactor* self)
+    {
+        ksw((OdRxObject*) self);
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal unsafe static void ReleaseRoot(aez* self)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)self);
+        intPtr1 = (IntPtr)((GCHandle)intPtr);
+        ((GCHandle)intPtr1).Free();
+        *(int*)self = 0;
+    }
+
+    internal unsafe static void LayoutManagerReactor_AddRef(afa* self)
+    {
+        ksu((OdRefCounter*)((int)self + 16));
+    }
+
+    internal unsafe static int LayoutManagerReactor_NumRefs(afa* self)
+    {
+        return kst((OdRefCounter*)((int)self + 16));
+    }
+
+    internal unsafe static void LayoutManagerReactor_Free(void* p)
+    {
+        odrxFree(p);
+    }
+
+    internal unsafe static void LayoutManagerReactor_RaiseLayoutCreated(Teigha.DatabaseServices.LayoutManagerReactorImpl* self, Teigha.DatabaseServices.LayoutEventArgs e)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        Teigha.DatabaseServices.LayoutManager layoutManager;
+        IntPtr intPtr2;
+        intPtr1 = new IntPtr(*(int*)((int)self + 4));
+        intPtr2 = (IntPtr)((GCHandle)intPtr1);
+        layoutManager = (Teigha.DatabaseServices.LayoutManager)((GCHandle)intPtr2).Target;
+        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr2 = (IntPtr)((GCHandle)intPtr);
+        ((Teigha.DatabaseServices.LayoutManager)((GCHandle)intPtr2).Target).m_pLayoutCreated.Invoke(layoutManager, e);
+    }
+
+    internal unsafe static void ObjectReactor_SetExtender(Teigha.DatabaseServices.OdMgObjectReactor* self, Teigha.DatabaseServices.DBObjectEventExtender eventExt)
+    {
+        IntPtr intPtr;
+        GCHandle handle;
+        intPtr = new IntPtr(*(int*)((int)self + 4));
+        handle = (GCHandle)intPtr;
+        handle.Target = eventExt;
+        *(long*)((int)self + 8) = 0L;
+    }
+
+    internal unsafe static void ObjectReactor_Cancelled(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = (IntPtr)((GCHandle)intPtr);
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Cancelled(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+    }
+
+    internal unsafe static void ObjectReactor_Copied(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject, OdDbObject* pNewObject)
+    {
+        IntPtr intPtr;
+        Teigha.DatabaseServices.DBObject dBObject;
+        IntPtr intPtr1;
+        dBObject = (Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pObject));
+        intPtr1 = new IntPtr(*(int*)((int)self + 4));
+        intPtr = (IntPtr)((GCHandle)intPtr1);
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_Copied(dBObject, new Teigha.DatabaseServices.ObjectEventArgs(dBObject));
+    }
+
+    internal unsafe static void ObjectReactor_Erased(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject, [MarshalAs(UnmanagedType.U1)] bool erasing)
+    {
+        IntPtr intPtr;
+        Teigha.DatabaseServices.DBObject dBObject;
+        IntPtr intPtr1;
+        dBObject = (Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pObject));
+        intPtr1 = new IntPtr(*(int*)((int)self + 4));
+        intPtr = (IntPtr)((GCHandle)intPtr1);
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_Erased(dBObject, new Teigha.DatabaseServices.ObjectErasedEventArgs(dBObject, erasing));
+    }
+
+    internal unsafe static void ObjectReactor_Goodbye(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = (IntPtr)((GCHandle)intPtr);
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Goodbye(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+    }
+
+    internal unsafe static void ObjectReactor_OpenedForModify(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = (IntPtr)((GCHandle)intPtr);
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_OpenedForModify(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+    }
+
+    internal unsafe static void ObjectReactor_Modified(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = (IntPtr)((GCHandle)intPtr);
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Modified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+    }
+
+    internal unsafe static void ObjectReactor_ModifiedGraphics(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = (IntPtr)((GCHandle)intPtr);
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Modified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+    }
+
+    internal unsafe static void ObjectReactor_SubObjectModified(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject, OdDbObject* pSubObj)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr1 = new IntPtr(*(int*)((int)self + 4));
+        intPtr = (IntPtr)((GCHandle)intPtr1);
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_SubObjectModified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), new Teigha.DatabaseServices.ObjectEventArgs((Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pSubObj))));
+    }
+
+    internal unsafe static void ObjectReactor_ModifyUndone(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = (IntPtr)((GCHandle)intPtr);
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_ModifyUndone(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+    }
+
+    internal unsafe static void ObjectReactor_ModifiedXData(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = (IntPtr)((GCHandle)intPtr);
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_ModifiedXData(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+    }
+
+    internal unsafe static void ObjectReactor_Unappended(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = (IntPtr)((GCHandle)intPtr);
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Unappended(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+    }
+
+    internal unsafe static void ObjectReactor_Reappended(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = (IntPtr)((GCHandle)intPtr);
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Reappended(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+    }
+
+    internal unsafe static void ObjectReactor_ObjectClosed(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObjectId* objectId)
+    {
+        IntPtr intPtr;
+        IntPtr intPtr1;
+        Teigha.DatabaseServices.ObjectId objectId1;
+        objectId1 = new Teigha.DatabaseServices.ObjectId(objectId);
+        intPtr1 = new IntPtr(*(int*)((int)self + 4));
+        intPtr = (IntPtr)((GCHandle)intPtr1);
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_ObjectClosed(null, new Teigha.DatabaseServices.ObjectClosedEventArgs(objectId1));
+    }
+
+    internal unsafe static OdGeVector3d* Point3d_Subtract(OdGePoint3d* self, OdGeVector3d* result, OdGePoint3d* point)
+    {
+        (*((double*)result)) = (*((double*)self)) - (*((double*)point));
+        (*((double*)((int)result + 8))) = (*((double*)((int)self + 8))) - (*((double*)((int)point + 8)));
+        (*((double*)((int)result + 16))) = (*((double*)((int)self + 16))) - (*((double*)((int)point + 16)));
+        return result;
+    }
+
+    internal unsafe static void* MTextFragment_Delete(OdDbMTextFragment* self, uint flags)
+    {
+        jmr(self);
+        if ((flags & 1) != 0)
+        {
+            delete(self);
+        }
+        return self;
+    }
+
+    internal unsafe static OdResult ObjectOverrule_Open(Teigha.DatabaseServices.MgObjectOverrule* self, OdDbObject* pSubject, OdDb.OpenMode mode)
+    {
+        OdResult odResult;
+        try
+        {
+            jnp((afd*)((int)self + 20)).Open((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)), (Teigha.DatabaseServices.OpenMode)mode);
+        }
+        catch (Teigha.Runtime.Exception exception)
+        {
+            odResult = (OdResult)exception.ErrorStatus;
+            return odResult;
+        }
+        return (OdResult)0;
+    }
+
+    internal unsafe static OdResult ObjectOverrule_Close(Teigha.DatabaseServices.MgObjectOverrule* self, OdDbObject* pSubject)
+    {
+        OdResult odResult;
+        try
+        {
+            jnp((afd*)((int)self + 20)).Close((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)));
+        }
+        catch (Teigha.Runtime.Exception exception)
+        {
+            odResult = (OdResult)exception.ErrorStatus;
+            return odResult;
+        }
+        return (OdResult)0;
+    }
+
+    internal unsafe static OdResult ObjectOverrule_Erase(Teigha.DatabaseServices.MgObjectOverrule* self, OdDbObject* pSubject, [MarshalAs(UnmanagedType.U1)] bool erasing)
+    {
+        OdResult odResult;
+        try
+        {
+            jnp((afd*)((int)self + 20)).Erase((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)), erasing);
+        }
+        catch (Teigha.Runtime.Exception exception)
+        {
+            odResult = (OdResult)exception.ErrorStatus;
+            return odResult;
+        }
+        return (OdResult)0;
+    }
+
+    internal unsafe static OdResult ObjectOverrule_BaseOpen(Teigha.DatabaseServices.MgObjectOverrule* self, OdDbObject* pSubject, OdDb.OpenMode mode)
+    {
+        return pox((OdDbObjectOverrule*) self, pSubject, mode);
+    }
+
+    internal unsafe static OdResult ObjectOverrule_BaseClose(Teigha.DatabaseServices.MgObjectOverrule* self, OdDbObject* pSubject)
+    {
+        return poy((OdDbObjectOverrule*) self, pSubject);
+    }
+}

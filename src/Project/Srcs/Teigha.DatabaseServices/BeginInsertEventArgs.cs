@@ -1,0 +1,6 @@
+namespace Teigha.DatabaseServices {
+  /// <summary>
+  ///
+  /// </summary>
+  public delegate void BeginInsertEventHandler(object sender, BeginInsertEventArgs e);
+}

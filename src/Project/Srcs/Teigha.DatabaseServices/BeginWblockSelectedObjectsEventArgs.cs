@@ -1,0 +1,6 @@
+namespace Teigha.DatabaseServices {
+  /// <summary>
+  /// 
+  /// </summary>
+  public delegate void BeginWblockSelectedObjectsEventHandler(object sender, BeginWblockSelectedObjectsEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace Teigha.DatabaseServices
+{
+  public delegate void BlockInsertionPointsEventHandler(object sender, BlockInsertionPointsEventArgs e);
+}

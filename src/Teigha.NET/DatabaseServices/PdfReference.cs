@@ -1,0 +1,11 @@
+using System;
+
+namespace Teigha.DatabaseServices
+{
+  [Teigha.Runtime.Wrapper("AcDbPdfReference")]
+  public class PdfReference : UnderlayReference
+  {
+    protected internal PdfReference(IntPtr unmanagedObjPtr, bool autoDelete)
+      : base(unmanagedObjPtr, autoDelete) { }
+  }
+}

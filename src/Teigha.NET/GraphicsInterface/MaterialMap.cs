@@ -1,0 +1,98 @@
+namespace Teigha.GraphicsInterface
+{
+  using System;
+  using System.Diagnostics.CodeAnalysis;
+  using System.Runtime.CompilerServices;
+  using System.Security;
+
+  using Teigha.Colors;
+  using Teigha.Geometry;
+  using Teigha.Runtime;
+
+  [Wrapper("OdGiMaterialMap")]
+  
+  public sealed class MaterialMap : RXObject
+  {
+    internal unsafe OdGiMaterialMap* GetImpObj()
+    {
+      return (OdGiMaterialMap*)UnmanagedObject.ToPointer();
+    }
+
+    internal static unsafe MaterialMap Create(OdGiMaterialMap* map)
+    {
+      if (map == null)
+        return null;
+
+      return Clone(map);
+    }
+
+    internal static unsafe MaterialMap Clone(OdGiMaterialMap* mmap)
+    {
+      OdGiMaterialMap* map;
+
+      map = (OdGiMaterialMap*)Teigha.Core.Utility.Allocate(0x000000a8/4,4);
+      try
+      {
+        map = (map != null) ? MaterialMap.OdGiMaterialMap_copy_ctor(map, mmap) : null;
+      }
+      catch
+      {
+        Teigha.Core.Utility.Free((void*)map);
+        throw;
+      }
+
+      IntPtr mapPtr = new IntPtr(map);
+      return new MaterialMap(mapPtr, false);
+    }
+
+    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Native)]
+    [SuppressUnmanagedCodeSecurity]
+    private static extern unsafe OdGiMaterialMap* OdGiMaterialMap_copy_ctor(OdGiMaterialMap* result, OdGiMaterialMap* _0);
+
+    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Native)]
+    [SuppressUnmanagedCodeSecurity]
+    private static extern unsafe bool OdGiMaterialMap_operator_eqeq(OdGiMaterialMap* pthis, OdGiMaterialMap* rhs);
+
+    public unsafe Mapper Mapper
+    {
+      get
+      {
+        return Teigha.GraphicsInterface.Mapper.Create((OdGiMapper*)((byte*)GetImpObj() + 0x10));
+      }
+    }
+
+    public MapFilter Filter
+    {
+      get { throw new Runtime.Exception(ErrorStatus.NotImplementedYet, "Unsupported method!"); }
+    }
+
+    internal MaterialMap(IntPtr unmanagedPointer, bool autoDelete)
+      : base(unmanagedPointer, autoDelete)
+    {
+    }
+
+    public sealed override unsafe bool Equals(object other)
+    {
+      MaterialMap map = other as MaterialMap;
+      if (other == null || (object)map == null)
+        return false;
+      return OdGiMaterialMap_operator_eqeq(GetImpObj(), map.GetImpObj());
+    }
+    public sealed override int GetHashCode()
+    {
+      return UnmanagedObject.ToInt32();
+    }
+
+    public static bool operator ==(MaterialMap lhs, MaterialMap rhs)
+    {
+      if ((object)lhs == null)
+        return (object)rhs == null;
+      return lhs.Equals(rhs);
+    }
+
+    public static bool operator !=(MaterialMap lhs, MaterialMap rhs)
+    {
+      return !(lhs == rhs);
+    }
+  }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Collections.Generic;
+using System.Collections;
+
+namespace Teigha.DatabaseServices
+{
+  #region DBObjectEnumerator
+  class DBObjectEnumerator : IEnumerator
+  {
+    DBObjectCollection m_col;
+    int m_i;
+
+    public DBObjectEnumerator(DBObjectCollection col)
+    {
+      m_col = col;
+      m_i = -1;
+    }
+
+    [return: MarshalAsAttribute(UnmanagedType.U1)]
+    public virtual bool MoveNext()
+    {
+      m_i = m_i + 1;
+      return m_i < m_col.Count ? true : false;
+    }
+
+    public virtual void Reset()
+    {
+      m_i = -1;
+    }
+
+    public virtual Object Current
+    {
+      get
+      {
+        if (m_i >= 0 && m_i < m_col.Count)
+          return m_col[m_i];
+        throw new InvalidOperationException();
+      }
+    }
+  }
+  #endregion
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Teigha.DatabaseServices
+{
+  public class FieldResultImp : FieldResult
+  {
+    public unsafe OdFdFieldResult* GetImpObj()
+    {
+      IntPtr intPtr = UnmanagedObject;
+      return (OdFdFieldResult*)intPtr.ToPointer();
+    }
+  }
+}

@@ -1,0 +1,40 @@
+using System;
+using Teigha.Runtime;
+using Teigha.Geometry;
+using Teigha.GraphicsInterface;
+
+namespace Teigha.DatabaseServices
+{
+  [Wrapper("OdDbGeometryOverrule")]  // Used internally for code generation, do not modify.
+  public abstract class GeometryOverrule : Overrule
+  {
+    /// <summary>
+    /// Used internally by the wrapper code, should not be called directly.
+    /// </summary>
+    internal GeometryOverrule(IntPtr unmanagedPointer, bool autoDelete)
+      : base(unmanagedPointer, autoDelete)
+    {
+    }
+
+    internal unsafe OdDbGeometryOverrule* GetImpObj()
+    {
+      IntPtr intPtr = UnmanagedObject;
+      return (OdDbGeometryOverrule*)intPtr.ToPointer();
+    }
+
+    public sealed override unsafe void SetCustomFilter()
+    {
+      *(int*)((byte*)GetImpObj() + 8) = 1;
+    }
+
+    public sealed override unsafe void SetIdFilter(ObjectId[] ids)
+    {
+      Module1.ivo((adb*)GetImpObj(), ids);
+    }
+
+    public sealed override unsafe void SetNoFilter()
+    {
+      *(int*)((byte*)GetImpObj() + 8) = 0;
+    }
+  }
+}

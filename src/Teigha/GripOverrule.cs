@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using Teigha.Runtime;
+using Teigha.Geometry;
+
+namespace Teigha.DatabaseServices
+{
+  [Wrapper("OdDbGripOverrule")]
+  public abstract class GripOverrule : Overrule
+  {
+    internal readonly Dictionary<IntPtr, List<GripData>> m_entityGripDataMap = new Dictionary<IntPtr, List<GripData>>();
+
+    /// <summary>
+    /// Used internally by the wrapper code, should not be called directly.
+    /// </summary>
+    internal GripOverrule(IntPtr unmanagedPointer, bool autoDelete)
+      : base(unmanagedPointer, autoDelete)
+    {
+    }
+
+    internal unsafe OdDbGripOverrule* GetImpObj()
+    {
+      IntPtr intPtr = UnmanagedObject;
+      return (OdDbGripOverrule*)intPtr.ToPointer();
+    }
+
+    public sealed override unsafe void SetCustomFilter()
+    {
+      *(int*)((byte*)GetImpObj() + 8) = 1;
+    }
+
+    public sealed override unsafe void SetIdFilter(ObjectId[] ids)
+    {
+      Module1.iza((adh*)GetImpObj(), ids);
+    }
+
+    public sealed override unsafe void SetNoFilter()
+    {
+      *(int*)((byte*)GetImpObj() + 8) = 0;
+    }
+  }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.ComponentModel;
+
+using Teigha.Runtime;
+
+namespace Teigha.DatabaseServices
+{
+  [Wrapper("AcDbHelix")]  // Used internally for code generation, do not modify.
+  [TypeDescriptionProvider(typeof(Teigha.ComponentModel.TypeDescriptionProvider<Helix>))]
+  public class Helix : Spline
+  {
+    #region Constructors And The Initializer
+
+    /// <summary>
+    /// Used internally by the wrapper code, should not be called directly.
+    /// </summary>
+    internal Helix(IntPtr unmanagedObjPtr, bool autoDelete)
+      : base(unmanagedObjPtr, autoDelete)
+    {
+    }
+
+    internal unsafe OdDbHelix* GetImpObj()
+    {
+      IntPtr intPtr = UnmanagedObject;
+      return (OdDbHelix*)intPtr.ToPointer();
+    }
+    #endregion
+  }
+}

@@ -1,0 +1,38 @@
+using System;
+using Teigha.Runtime;
+
+namespace Teigha.DatabaseServices
+{
+  [Wrapper("OdDbHighlightOverrule")]  // Used internally for code generation, do not modify.
+  public abstract class HighlightOverrule : Overrule
+  {
+    /// <summary>
+    /// Used internally by the wrapper code, should not be called directly.
+    /// </summary>
+    internal HighlightOverrule(IntPtr unmanagedPointer, bool autoDelete)
+      : base(unmanagedPointer, autoDelete)
+    {
+    }
+
+    internal unsafe OdDbHighlightOverrule* GetImpObj()
+    {
+      IntPtr intPtr = UnmanagedObject;
+      return (OdDbHighlightOverrule*)intPtr.ToPointer();
+    }
+
+    public sealed override unsafe void SetCustomFilter()
+    {
+      *(int*)((byte*)GetImpObj() + 8) = 1;
+    }
+
+    public sealed override unsafe void SetIdFilter(ObjectId[] ids)
+    {
+      Module1.jau((adp*)GetImpObj(), ids);
+    }
+
+    public sealed override unsafe void SetNoFilter()
+    {
+      *(int*)((byte*)GetImpObj() + 8) = 0;
+    }
+  }
+}

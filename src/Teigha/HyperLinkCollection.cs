@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Collections.Generic;
+using System.Collections;
+using Teigha.Runtime;
+
+namespace Teigha.DatabaseServices
+{
+  #region HyperLinkEnumerator
+  class HyperLinkEnumerator : IEnumerator
+  {
+    HyperLinkCollection m_col;
+    int m_i;
+
+    public HyperLinkEnumerator(HyperLinkCollection col)
+    {
+      m_col = col;
+      m_i = -1;
+    }
+
+    [return: MarshalAsAttribute(UnmanagedType.U1)]
+    public virtual bool MoveNext()
+    {
+      m_i = m_i + 1;
+      return m_i < m_col.Count ? true : false;
+    }
+
+    public virtual void Reset()
+    {
+      m_i = -1;
+    }
+
+    public virtual Object Current
+    {
+      get
+      {
+        if (m_i >= 0 && m_i < m_col.Count)
+          return m_col[m_i];
+        throw new InvalidOperationException();
+      }
+    }
+  }
+  #endregion
+}

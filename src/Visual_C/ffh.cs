@@ -1,0 +1,7 @@
+internal static unsafe partial class Module1
+{
+    internal static unsafe void ffh(bo* self)
+    {
+        ksu((OdRefCounter*)((byte*)self + 0x8));
+    }
+}

@@ -1,0 +1,18 @@
+internal static unsafe partial class Module1
+{
+    internal static unsafe void fgg(OdString* objects, uint numObjects)
+    {
+        if (0x0u < numObjects)
+        {
+            OdString* current = (OdString*)((byte*)objects + (int)(numObjects * 0x4));
+            do
+            {
+                numObjects = (uint)(numObjects - 0x1);
+                current = (OdString*)((byte*)current - 0x4);
+                ksc(current);
+            }
+            while (numObjects != 0x0u);
+        }
+        return;
+    }
+}

@@ -1,0 +1,7 @@
+internal static unsafe partial class Module1
+{
+    internal static unsafe int fgz(_NETLOAD_cmd.CMD* command)
+    {
+        return *((int*)((byte*)command + 0x1c));
+    }
+}

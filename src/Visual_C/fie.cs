@@ -1,0 +1,12 @@
+internal static unsafe partial class Module1
+{
+    internal static unsafe OdRxModule* odrxCreateModuleObject(HINSTANCE__** hModule)
+    {
+        if (apb == null)
+        {
+            apb = (OdRxModule*)fnw(*((int*)hModule));
+            *((int*)hModule) = 0x0;
+        }
+        return apb;
+    }
+}

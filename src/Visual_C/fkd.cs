@@ -1,0 +1,12 @@
+internal static unsafe partial class Module1
+{
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe ep* fkd(ep* slot, System.Type t)
+    {
+        nint handlePointer = new System.IntPtr(*((int*)slot));
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePointer;
+        handle.Target = (object)t;
+        return slot;
+    }
+}

@@ -1,0 +1,9 @@
+internal static unsafe partial class Module1
+{
+    internal static unsafe dc* fls(dc* pointer, OdBaseObjectPtr* pObject)
+    {
+        *((int*)pointer) = 0x0;
+        goh(pointer, *((int*)pObject));
+        return pointer;
+    }
+}

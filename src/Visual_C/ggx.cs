@@ -1,0 +1,9 @@
+internal static unsafe partial class Module1
+{
+    internal static unsafe ev* ggx(ev* slot, Teigha.Runtime.IExtensionApplication t)
+    {
+        System.IntPtr handlePointer = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)t);
+        *((int*)slot) = (int)handlePointer;
+        return slot;
+    }
+}

@@ -1,0 +1,7 @@
+internal static unsafe partial class Module1
+{
+    internal static unsafe _NETLOAD_cmd.CMD* ghb(et* holder)
+    {
+        return *((_NETLOAD_cmd.CMD**)holder);
+    }
+}

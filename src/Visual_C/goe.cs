@@ -1,0 +1,24 @@
+internal static unsafe partial class Module1
+{
+    internal static unsafe void goe(OdRxObjectPtr* pObject)
+    {
+        OdRxObjectPtr* target = pObject;
+        bool constructed = false;
+        try
+        {
+            if (pObject != null)
+            {
+                *((int*)pObject) = 0x0;
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!(constructed))
+            {
+                delete(target, pObject);
+            }
+        }
+        return;
+    }
+}

@@ -1,0 +1,11 @@
+internal static unsafe partial class Module1
+{
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe eq* gqy(eq* slot)
+    {
+        System.IntPtr handlePointer = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
+        *((int*)slot) = (int)handlePointer;
+        return slot;
+    }
+}

@@ -1,0 +1,22 @@
+internal static unsafe partial class Module1
+{
+    internal static unsafe ev* gsm(ev* _First, ev* _Last, ev* _Dest, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        if (_First != _Last)
+        {
+            do
+            {
+                nint sourcePointer = new System.IntPtr(*((int*)_First));
+                System.Runtime.InteropServices.GCHandle sourceHandle = (System.Runtime.InteropServices.GCHandle)sourcePointer;
+                Teigha.Runtime.IExtensionApplication application = (Teigha.Runtime.IExtensionApplication)sourceHandle.Target;
+                nint destinationPointer = new System.IntPtr(*((int*)_Dest));
+                System.Runtime.InteropServices.GCHandle destinationHandle = (System.Runtime.InteropServices.GCHandle)destinationPointer;
+                destinationHandle.Target = (object)application;
+                _Dest = (ev*)((byte*)_Dest + 0x4);
+                _First = (ev*)((byte*)_First + 0x4);
+            }
+            while (_First != _Last);
+        }
+        return _Dest;
+    }
+}

@@ -1,0 +1,13 @@
+internal static unsafe partial class Module1
+{
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe kg* gte(kg* slot, kg* r)
+    {
+        nint sourcePointer = new System.IntPtr(*((int*)r));
+        System.IntPtr copy;
+        System.Runtime.InteropServices.GCHandle sourceHandle = (System.Runtime.InteropServices.GCHandle)sourcePointer;
+        copy = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(sourceHandle.Target);
+        *((int*)slot) = (int)copy;
+        return slot;
+    }
+}

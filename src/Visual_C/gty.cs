@@ -1,0 +1,7 @@
+internal static unsafe partial class Module1
+{
+    internal static unsafe void gty(uj* module)
+    {
+        *((int*)((byte*)module + 0x38)) = *((int*)((byte*)module + 0x38)) + -0x1;
+    }
+}

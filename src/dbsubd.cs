@@ -1,0 +1,5 @@
+using Teigha.Core;
+
+namespace Teigha.DatabaseServices
+{
+}

@@ -1,0 +1,10 @@
+namespace Teigha.DatabaseServices
+{
+  public enum AcEvaluationStatus
+  {
+    kFailed,
+    kUnavailable,
+    kValueChanged
+  }
+
+}

@@ -1,0 +1,6 @@
+using Teigha.Core;
+using Teigha.Runtime;
+
+namespace Teigha.DatabaseServices
+{
+}

@@ -1,0 +1,95 @@
+#pragma warning disable 1591
+
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Teigha.Runtime;
+
+namespace Teigha.DatabaseServices
+{
+  internal class CellIterator : IEnumerator<CellReference>
+  {
+    private bool m_atFirstPosition;
+    private int i_row;
+    private int i_col;
+    private CellRange m_cellRange;
+   
+    internal CellIterator(CellRange cellRange)
+    {
+      m_cellRange = cellRange;
+      i_row = 0;
+      i_col = 0;
+    }
+
+    internal CellReference InternalGet()
+    {
+      return new CellReference(i_row, i_col);
+    }
+
+    internal void InternalReset()
+    {
+      i_row = 0;
+      i_col = 0;
+    }
+
+    internal bool TheRangeIsCell()
+    {
+      return m_cellRange as Cell != null;
+    }
+
+    private void InvalidateCachedValue()
+    {
+    }
+
+    public virtual bool MoveNext()
+    {
+      int numRows = m_cellRange.m_table.NumRows;
+      int numColumns = m_cellRange.m_table.NumColumns;
+      int maxRowIndex = numRows-1;
+
+      if ((i_row == maxRowIndex)&&(i_col == numColumns-1))
+      {
+        return false;
+      }
+      else
+      {
+        if (i_row < maxRowIndex)
+          i_row++;
+        if (i_col < numColumns-1)
+        {
+          i_col++;
+          i_row = 0;
+        }
+      }
+      return true;
+    }
+
+    public virtual void Reset()
+    {
+      i_row = 0;
+      i_col = 0;
+    }
+
+    public virtual CellReference Current
+    {
+      get { return new CellReference(i_row, i_col); }
+    }
+
+    object IEnumerator.Current
+    {
+      get { return new CellReference(i_row, i_col); }
+    }
+
+    protected virtual void Dispose(bool disposing)
+    {
+    }
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+  }
+}
+
+#pragma warning restore 1591

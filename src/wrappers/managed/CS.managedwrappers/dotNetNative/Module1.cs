@@ -1,0 +1,610 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security;
+using Teigha.Colors;
+using Teigha.DatabaseServices;
+using Teigha.Geometry;
+using Teigha.GraphicsInterface;
+using Teigha.Runtime;
+
+internal partial class Module1
+{
+    internal static unsafe uint StreamBufShareMode(OdMgStreamBuf* a)
+    {
+        return ((StreamBuf)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).ShareMode;
+    }
+    [SecuritySafeCritical]
+    internal static unsafe StreamBuf StreamBufFromHandle(vg* a)
+    {
+        return (StreamBuf)GCHandle.FromIntPtr(new IntPtr(*(int*)a)).Target;
+    }
+    internal static unsafe void StreamBufImplAddRef(vh* a)
+    {
+        ksu((OdRefCounter*)((byte*)a+8));
+    }
+    internal static unsafe int StreamBufImplRelease(vh* a)
+    {
+        return kst((OdRefCounter*)((byte*)a+8));
+    }
+    internal static unsafe void StreamBufImplFree(void* p)
+    {
+        odrxFree(p);
+    }
+    internal static unsafe void StreamBufBaseDestroy(OdStreamBuf* a)
+    {
+        ksw((OdRxObject*)a);
+    }
+    internal static unsafe OdRxObject* ContextDatabase(OdMgContext* a)
+    {
+        return (OdRxObject*)((Context)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).Database.GetImpObj();
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ContextIsPlotGeneration(OdMgContext* a)
+    {
+        return ((Context)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).IsPlotGeneration;
+    }
+    internal static unsafe void ContextImplAddRef(vn* a)
+    {
+        ksu((OdRefCounter*)((byte*)a+8));
+    }
+    internal static unsafe int ContextImplRelease(vn* a)
+    {
+        return kst((OdRefCounter*)((byte*)a+8));
+    }
+    internal static unsafe void ContextImplFree(void* p)
+    {
+        odrxFree(p);
+    }
+    internal static unsafe void ContextBaseDestroy(OdGiContext* a)
+    {
+        ksw((OdRxObject*)a);
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool DrawableIsPersistent(OdMgGiDrawable* a)
+    {
+        return false;
+    }
+    internal static unsafe OdDbStub* DrawableId(OdMgGiDrawable* a)
+    {
+        return null;
+    }
+    internal static unsafe void DrawableSetGsNode(OdMgGiDrawable* a, OdGsCache* pGsNode)
+    {
+        *(int*)((byte*)a+8) = (int)pGsNode;
+    }
+    internal static unsafe OdGsCache* DrawableGsNode(OdMgGiDrawable* a)
+    {
+        return (OdGsCache*)*(int*)((byte*)a+8);
+    }
+    internal static unsafe uint DrawableSetAttributes(OdMgGiDrawable* a, OdGiDrawableTraits* traits)
+    {
+        if (gxh((OdRxObject*)((byte*)traits), nin()))
+        {
+            var value = new IntPtr(traits);
+            var    intPtr = new IntPtr(*(int*)((byte*)a+4));
+            return (uint)((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubSetAttributes(new ImpSubEntityTraits(value, false));
+        }
+        var value2 = new IntPtr(traits);
+        var    intPtr2 = new IntPtr(*(int*)((byte*)a+4));
+        return (uint)((Drawable)GCHandle.FromIntPtr(intPtr2).Target).SubSetAttributes(new ImpDrawableTraits(value2, false));
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool DrawableWorldDraw(OdMgGiDrawable* a, OdGiWorldDraw* wd)
+    {
+        var value = new IntPtr(wd);
+        var    intPtr = new IntPtr(*(int*)((byte*)a+4));
+        return ((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubWorldDraw(new ImpWorldDraw(value, false));
+    }
+    internal static unsafe void DrawableViewportDraw(OdMgGiDrawable* a, OdGiViewportDraw* vd)
+    {
+        var value = new IntPtr(vd);
+        var    intPtr = new IntPtr(*(int*)((byte*)a+4));
+        ((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubViewportDraw(new ImpViewportDraw(value, false));
+    }
+    internal static unsafe uint DrawableViewportDrawLogicalFlags(OdMgGiDrawable* a, OdGiViewportDraw* vd)
+    {
+        var value = new IntPtr(vd);
+        var    intPtr = new IntPtr(*(int*)((byte*)a+4));
+        return (uint)((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubViewportDrawLogicalFlags(new ImpViewportDraw(value, false));
+    }
+    internal static unsafe void DrawableImplAddRef(vr* a)
+    {
+        ksu((OdRefCounter*)((byte*)a+12));
+    }
+    internal static unsafe int DrawableImplRelease(vr* a)
+    {
+        return kst((OdRefCounter*)((byte*)a+12));
+    }
+    internal static unsafe void DrawableImplFree(void* p)
+    {
+        odrxFree(p);
+    }
+    internal static unsafe void DrawableBaseDestroy(OdGiDrawable* a)
+    {
+        ksw((OdRxObject*)a);
+    }
+    internal static unsafe uint DrawableOverruleSetAttributes(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiDrawableTraits* traits)
+    {
+        return (uint)((DrawableOverrule)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+20))).Target).SetAttributes((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (DrawableTraits)(object)RXObject.Create((OdRxObject*)((byte*)traits)));
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool DrawableOverruleWorldDraw(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiWorldDraw* wd)
+    {
+        var value = new IntPtr(wd);
+        var    intPtr = new IntPtr(*(int*)((byte*)a+20));
+        return ((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).WorldDraw((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (WorldDraw)(object)RXObject.Create(value, false));
+    }
+    internal static unsafe void DrawableOverruleViewportDraw(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiViewportDraw* vd)
+    {
+        var value = new IntPtr(vd);
+        var    intPtr = new IntPtr(*(int*)((byte*)a+20));
+        ((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).ViewportDraw((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)(object)RXObject.Create(value, false));
+    }
+    internal static unsafe uint DrawableOverruleViewportDrawLogicalFlags(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiViewportDraw* vd)
+    {
+        var value = new IntPtr(vd);
+        var    intPtr = new IntPtr(*(int*)((byte*)a+20));
+        return (uint)((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).ViewportDrawLogicalFlags((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)(object)RXObject.Create(value, false));
+    }
+    internal static unsafe void DrawableOverruleImplAddRef(vv* a)
+    {
+        ksu((OdRefCounter*)((byte*)a+24));
+    }
+    internal static unsafe int DrawableOverruleImplRelease(vv* a)
+    {
+        return kst((OdRefCounter*)((byte*)a+24));
+    }
+    internal static unsafe void DrawableOverruleImplFree(void* p)
+    {
+        odrxFree(p);
+    }
+    internal static unsafe void DrawableOverruleDestroy(MgDrawableOverrule* a)
+    {
+        gyu((vt*)a);
+    }
+    internal static unsafe void DrawableOverruleImplDestroy(vv* a)
+    {
+        gyu((vt*)a);
+    }
+    internal static unsafe void DrawableOverruleBaseDestroy(OdGiDrawableOverrule* a)
+    {
+        nio((OdRxOverrule*)a);
+    }
+    internal static unsafe void DrawableTraitsImplAddRef(vy* a)
+    {
+        ksu((OdRefCounter*)((byte*)a+8));
+    }
+    internal static unsafe int DrawableTraitsImplRelease(vy* a)
+    {
+        return kst((OdRefCounter*)((byte*)a+8));
+    }
+    internal static unsafe void DrawableTraitsImplFree(void* p)
+    {
+        odrxFree(p);
+    }
+    internal static unsafe void DrawableTraitsBaseDestroy(OdGiDrawableTraits* a)
+    {
+        ksw((OdRxObject*)a);
+    }
+    internal static unsafe void LightTraitsSetOn(OdMgLightTraits* a, [MarshalAs(UnmanagedType.U1)] bool value)
+    {
+        ((LightTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).On = value;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool LightTraitsIsOn(OdMgLightTraits* a)
+    {
+        return ((LightTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).On;
+    }
+    internal static unsafe void LightTraitsImplAddRef(wb* a)
+    {
+        ksu((OdRefCounter*)((byte*)a+8));
+    }
+    internal static unsafe int LightTraitsImplRelease(wb* a)
+    {
+        return kst((OdRefCounter*)((byte*)a+8));
+    }
+    internal static unsafe void LightTraitsImplFree(void* p)
+    {
+        odrxFree(p);
+    }
+    internal static unsafe void LightTraitsImplDestroy(wb* a)
+    {
+        hah((OdMgLightTraits*)a);
+    }
+    internal static unsafe void LightTraitsBaseDestroy(OdGiLightTraits* a)
+    {
+        ksw((OdRxObject*)a);
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ShadowParametersSetMapSize(OdGiShadowParameters* a, ushort sz)
+    {
+        // Is it a power of 2?
+        if ((sz & (sz - 1)) == 0
+        &&  sz >= 64 && sz <= 4096) // Between 64 and 4096.
+        {
+            *(ushort*)((byte*)a + 8) = sz;
+            return true;
+        }
+        return false;
+    }
+    internal static unsafe OdGiShadowParameters2 *ShadowParameters2Construct(OdGiShadowParameters2* a)
+    {
+        *(sbyte*)a = 1;
+        *(int*)((byte*)a + 4) = 0;
+        *(short*)((byte*)a + 8) = 256;
+        *(sbyte*)((byte*)a + 10) = 1;
+        *(short*)((byte*)a + 12) = 16;
+        *(sbyte*)((byte*)a + 14) = 0;
+        *(int*)((byte*)a + 16) = 4;
+        *(double*)((byte*)a + 24) = 0.0;
+        *(double*)((byte*)a + 32) = 0.0;
+        *(double*)((byte*)a + 40) = 0.0;
+        return a;
+    }
+    internal static unsafe void GripDataSetSkipWhenShared(OdDbGripData* a, [MarshalAs(UnmanagedType.U1)] bool skip)
+    {
+        if (skip)
+        {
+            *(int*)((byte*)a + 60) |= 1;
+        }
+        else
+        {
+            *(int*)((byte*)a + 60) &= -2;
+        }
+    }
+    internal static unsafe void GripDataDisableRubberBandLine(OdDbGripData* a, [MarshalAs(UnmanagedType.U1)] bool disable)
+    {
+        if (disable)
+        {
+            *(int*)((byte*)a + 60) |= 2;
+        }
+        else
+        {
+            *(int*)((byte*)a + 60) &= -3;
+        }
+    }
+    internal static unsafe void GripDataDisableModeKeywords(OdDbGripData* a, [MarshalAs(UnmanagedType.U1)] bool disable)
+    {
+        if (disable)
+        {
+            *(int*)((byte*)a + 60) |= 4;
+        }
+        else
+        {
+            *(int*)((byte*)a + 60) &= -5;
+        }
+    }
+    internal static unsafe void GripDataSetDrawAtDragImageGripPoint(OdDbGripData* a, [MarshalAs(UnmanagedType.U1)] bool atDragPoint)
+    {
+        if (atDragPoint)
+        {
+            *(int*)((byte*)a + 60) |= 8;
+        }
+        else
+        {
+            *(int*)((byte*)a + 60) &= -9;
+        }
+    }
+    internal static unsafe void GripDataSetTriggerGrip(OdDbGripData* a, [MarshalAs(UnmanagedType.U1)] bool trigger)
+    {
+        if (trigger)
+        {
+            *(int*)((byte*)a + 60) |= 17;
+        }
+        else
+        {
+            *(int*)((byte*)a + 60) &= -18;
+        }
+    }
+    internal static unsafe void GripDataSetForcedPickOn(OdDbGripData* a, [MarshalAs(UnmanagedType.U1)] bool on)
+    {
+        if (on)
+        {
+            *(int*)((byte*)a + 60) |= 32;
+        }
+        else
+        {
+            *(int*)((byte*)a + 60) &= -33;
+        }
+    }
+    internal static unsafe void GripDataSetMapGripHotToRtClk(OdDbGripData* a, [MarshalAs(UnmanagedType.U1)] bool on)
+    {
+        if (on)
+        {
+            *(int*)((byte*)a + 60) |= 64;
+        }
+        else
+        {
+            *(int*)((byte*)a + 60) &= -65;
+        }
+    }
+    internal static unsafe void GripDataSetGizmosEnabled(OdDbGripData* a, [MarshalAs(UnmanagedType.U1)] bool on)
+    {
+        if (on)
+        {
+            *(int*)((byte*)a + 60) |= 128;
+        }
+        else
+        {
+            *(int*)((byte*)a + 60) &= -129;
+        }
+    }
+    internal static unsafe void GripDataSetGripIsPerViewport(OdDbGripData* a, [MarshalAs(UnmanagedType.U1)] bool on)
+    {
+        if (on)
+        {
+            *(int*)((byte*)a + 60) |= 256;
+        }
+        else
+        {
+            *(int*)((byte*)a + 60) &= -257;
+        }
+    }
+    internal static unsafe OdResult SubentityOverruleDeleteSubentPaths(MgSubentityOverrule* a, OdDbEntity* pSubject, cj* paths)
+    {
+        try
+
+        {
+            SubentityOverruleFromHandle((wi*)((byte*)a + 20)).DeleteSubentPaths((Entity)(object)RXObject.Create((OdRxObject*)pSubject), hbh(paths));
+            return (OdResult)0;
+        }
+        catch (Teigha.Runtime.Exception value)
+        {
+            return (OdResult)value.ErrorStatus;
+        }
+    }
+    internal static unsafe OdResult SubentityOverruleDeleteSubentPathsBase(MgSubentityOverrule* a, OdDbEntity* pSubject, cj* paths)
+    {
+        return njk((OdDbSubentityOverrule*)((ulong)a), pSubject, paths);
+    }
+    internal static unsafe OdResult SubentityOverruleTransformSubentPathsBy(MgSubentityOverrule* a, OdDbEntity* pSubject, cj* paths, OdGeMatrix3d* xform)
+    {
+        OdResult result;
+        try
+        {
+            var xform2 = new Matrix3d(xform);
+            SubentityOverruleFromHandle((wi*)((byte*)a + 20)).TransformSubentPathsBy((Entity)(object)RXObject.Create((OdRxObject*)pSubject), hbh(paths),
+                xform2);
+            result = (OdResult)0;
+        }
+        catch (Teigha.Runtime.Exception value)
+        {
+            result = (OdResult)value.ErrorStatus;
+        }
+        return result;
+    }
+    internal static unsafe OdResult SubentityOverruleTransformSubentPathsByBase(MgSubentityOverrule* a, OdDbEntity* pSubject, cj* paths, OdGeMatrix3d* xform)
+    {
+        return njl((OdDbSubentityOverrule*)((ulong)a), pSubject, paths, xform);
+    }
+    internal static unsafe OdResult SubentityOverruleGetGripPointsAtSubentPath(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* path,
+        wg* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags)
+    {
+        OdResult result;
+        try
+        {
+            var curViewDir2 = new Vector3d(curViewDir);
+            var path2 = new IntPtr(path);
+            var path3 = new FullSubentityPath(path2);
+            SubentityOverruleFromHandle((wi*)((byte*)a + 20)).GetGripPointsAtSubentPath((Entity)(object)RXObject.Create((OdRxObject*)pSubject), path3,
+                new GripDataCollection(grips), curViewUnitSize, gripSize, curViewDir2,
+                (GetGripPointsFlags)bitflags);
+            result = (OdResult)0;
+        }
+        catch (Teigha.Runtime.Exception value)
+        {
+            result = (OdResult)value.ErrorStatus;
+        }
+        return result;
+    }
+    internal static unsafe OdResult SubentityOverruleGetGripPointsAtSubentPathBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* path,
+        wg* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags)
+    {
+        return njm((OdDbSubentityOverrule*)((ulong)a), pSubject, path, grips, curViewUnitSize, gripSize, curViewDir,
+            bitflags);
+    }
+    internal static unsafe OdResult SubentityOverruleMoveGripPointsAtSubentPaths(MgSubentityOverrule* a, OdDbEntity* pSubject, cj* paths, tp* gripAppData,
+        OdGeVector3d* offset, uint bitflags)
+    {
+        OdResult result;
+        try
+        {
+            var offset2 = new Vector3d(offset);
+            SubentityOverruleFromHandle((wi*)((byte*)a + 20)).MoveGripPointsAtSubentPaths((Entity)(object)RXObject.Create((OdRxObject*)pSubject),
+                hbh(paths), new GripDataCollection((wg*)((ulong)gripAppData), false), offset2,
+                (MoveGripPointsFlags)bitflags);
+            result = (OdResult)0;
+        }
+        catch (Teigha.Runtime.Exception value)
+        {
+            result = (OdResult)value.ErrorStatus;
+        }
+        return result;
+    }
+    internal static unsafe OdResult SubentityOverruleMoveGripPointsAtSubentPathsBase(MgSubentityOverrule* a, OdDbEntity* pSubject, cj* paths, tp* gripAppData,
+        OdGeVector3d* offset, uint bitflags)
+    {
+        return njn((OdDbSubentityOverrule*)((ulong)a), pSubject, paths, gripAppData, offset, bitflags);
+    }
+    internal static unsafe OdResult SubentityOverruleGetSubentPathsAtGsMarker(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDb.SubentType t, int gsMark,
+        OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, cj* subentPaths, cd* pEntAndInsertStack)
+    {
+        OdResult result;
+        try
+        {
+            ObjectId[] array;
+            if (pEntAndInsertStack == null)
+            {
+                array = null;
+            }
+            else
+            {
+                array = new ObjectId[fkp(pEntAndInsertStack)];
+            }
+            var array2 = array;
+            if (pEntAndInsertStack != null)
+            {
+                var i = 0;
+                while (i < fkp(pEntAndInsertStack))
+                {
+                    array2[i] = new ObjectId(hcp(pEntAndInsertStack, (uint)i));
+                    i++;
+                }
+            }
+            var viewXform2 = new Matrix3d(viewXform);
+            var pickPoint2 = new Point3d(pickPoint);
+            var value = new IntPtr(gsMark);
+            var array3 = SubentityOverruleFromHandle((wi*)((byte*)a + 20)).GetSubentPathsAtGsMarker((Entity)(object)RXObject.Create((OdRxObject*)pSubject), (SubentityType)t, value, pickPoint2,
+                viewXform2, array2);
+            var num = array3.Length;
+            hcq(subentPaths, (uint)num);
+            var num2 = 0;
+            while (num2 < array3.Length)
+            {
+                var value2 = new IntPtr((void*)hcr(subentPaths, (uint)num2));
+                array3[num2].CopyToUnmanagedObject(value2);
+                num2++;
+            }
+            result = (OdResult)0;
+        }
+        catch (Teigha.Runtime.Exception value3)
+        {
+            result = (OdResult)value3.ErrorStatus;
+        }
+        return result;
+    }
+    internal static unsafe OdResult SubentityOverruleGetSubentPathsAtGsMarkerBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDb.SubentType t, int gsMark,
+        OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, cj* subentPaths, cd* pEntAndInsertStack)
+    {
+        return njo((OdDbSubentityOverrule*)((ulong)a), pSubject, t, gsMark, pickPoint, viewXform, subentPaths,
+            pEntAndInsertStack);
+    }
+    internal static unsafe OdResult SubentityOverruleGetGsMarkersAtSubentPath(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* subPath,
+        tr* gsMarkers)
+    {
+        OdResult result;
+        try
+        {
+            var subPath2 = new IntPtr(subPath);
+            var subPath3 = new FullSubentityPath(subPath2);
+            var array = SubentityOverruleFromHandle((wi*)((byte*)a + 20)).GetGsMarkersAtSubentPath((Entity)(object)RXObject.Create((OdRxObject*)pSubject), subPath3);
+            var num = array.Length;
+            hcx(gsMarkers, (uint)num);
+            var num2 = 0;
+            while (num2 < array.Length)
+            {
+                *(int*)hcy(gsMarkers, (uint)num2) = (int)array[num2];
+                num2++;
+            }
+            result = (OdResult)0;
+        }
+        catch (Teigha.Runtime.Exception value)
+        {
+            result = (OdResult)value.ErrorStatus;
+        }
+        return result;
+    }
+    internal static unsafe OdResult SubentityOverruleGetGsMarkersAtSubentPathBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* subPath,
+        tr* gsMarkers)
+    {
+        return njp((OdDbSubentityOverrule*)((ulong)a), pSubject, subPath, gsMarkers);
+    }
+    internal static unsafe OdResult SubentityOverruleTransformByBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdGeMatrix3d* xMat)
+    {
+        return njr((OdDbSubentityOverrule*)((ulong)a), pSubject, xMat);
+    }
+    internal static unsafe OdResult SubentityOverruleGetSubentExtentsBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* path,
+        OdGeExtents3d* extents)
+    {
+        return njs((OdDbSubentityOverrule*)((ulong)a), pSubject, path, extents);
+    }
+    internal static unsafe OdResult SubentityOverruleGetSubentClassIdBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* path, void* clsId)
+    {
+        return nju((OdDbSubentityOverrule*)((ulong)a), pSubject, path, clsId);
+    }
+    internal static unsafe void SubentityOverruleGripStatusBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDb.GripStat status,
+        OdDbFullSubentPath* subentity)
+    {
+        njt((OdDbSubentityOverrule*)((ulong)a), pSubject, status, subentity);
+    }
+    [SecuritySafeCritical]
+    internal static unsafe SubentityOverrule SubentityOverruleFromHandle(wi* a)
+    {
+        return (SubentityOverrule)GCHandle.FromIntPtr(new IntPtr(*(int*)a)).Target;
+    }
+    internal static unsafe void SubentityOverruleImplAddRef(wj* a)
+    {
+        ksu((OdRefCounter*)((byte*)a+24));
+    }
+    internal static unsafe int SubentityOverruleImplRelease(wj* a)
+    {
+        return kst((OdRefCounter*)((byte*)a+24));
+    }
+    internal static unsafe void SubentityOverruleImplFree(void* p)
+    {
+        odrxFree(p);
+    }
+    internal static unsafe void SubentityOverruleDestroy(MgSubentityOverrule* a)
+    {
+        hdt((wh*)((byte*)a));
+    }
+    internal static unsafe void SubentityOverruleImplDestroy(wj* a)
+    {
+        hdt((wh*)a);
+    }
+    internal static unsafe void SubentityOverruleBaseDestroy(OdDbSubentityOverrule* a)
+    {
+        nio((OdRxOverrule*)a);
+    }
+    internal static unsafe void EntityColorSetColorIndex(OdCmEntityColor* a, short colorIndex)
+    {
+        hea((uint*)a, colorIndex);
+    }
+    internal static unsafe void SubEntityTraitsSetColor(OdMgSubEntityTraits* a, ushort color)
+    {
+        ((SubEntityTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).Color = (short)color;
+    }
+    internal static unsafe void SubEntityTraitsSetTrueColor(OdMgSubEntityTraits* a, OdCmEntityColor* color)
+    {
+        var color2 = new EntityColor(color);
+        ((SubEntityTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).TrueColor = color2;
+    }
+    internal static unsafe void SubEntityTraitsSetSelectionMarker(OdMgSubEntityTraits* a, int selectionMarker)
+    {
+        var value = (IntPtr)selectionMarker;
+        ((SubEntityTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).SetSelectionMarker(value);
+    }
+    internal static unsafe void SubEntityTraitsSetFillType(OdMgSubEntityTraits* a, OdGiFillType fillType)
+    {
+        ((SubEntityTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).FillType = (FillType)fillType;
+    }
+    internal static unsafe void SubEntityTraitsSetLineWeight(OdMgSubEntityTraits* a, OdDb.LineWeight lineWeight)
+    {
+        ((SubEntityTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).LineWeight = (Teigha.DatabaseServices.LineWeight)lineWeight;
+    }
+    internal static unsafe void SubEntityTraitsSetLineTypeScale(OdMgSubEntityTraits* a, double lineTypeScale)
+    {
+        ((SubEntityTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).LineTypeScale = lineTypeScale;
+    }
+    internal static unsafe void SubEntityTraitsSetThickness(OdMgSubEntityTraits* a, double thickness)
+    {
+        ((SubEntityTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).Thickness = thickness;
+    }
+    internal static unsafe void SubEntityTraitsSetMapper(OdMgSubEntityTraits* a, OdGiMapper* pMapper)
+    {
+        Mapper mapper;
+        if (pMapper != null)
+        {
+            mapper = Mapper.qib(pMapper);
+        }
+        else
+        {
+            mapper = null;
+        }
+        ((SubEntityTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a + 4))).Target).Mapper = mapper;
+    }
+    internal static unsafe ushort SubEntityTraitsColor(OdMgSubEntityTraits* a)
+    {
+        return (ushort)((SubEntityTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).Color;
+    }
+}
