@@ -6,7 +6,7 @@ using Teigha.Runtime;
 namespace Teigha.Geometry
 {
   [Wrapper("OdGeIntPtrArray")]
-  public class IntPtrCollection : System.Collections.IList
+  public partial class IntPtrCollection : System.Collections.IList
   {
     
     public const int DefaultSize = 10;
@@ -109,10 +109,10 @@ namespace Teigha.Geometry
 
     void System.Collections.ICollection.CopyTo(System.Array array, int index)
     {
-      m_imp.CopyTo(array, index);
+      Array.Copy(m_imp, 0, array, index, m_count);
     }
 
-    object System.Collections.IList.this[int index] { get { return this[index]; } }
+    object System.Collections.IList.this[int index] { get { return this[index]; } set { this[index] = value as global::System.IntPtr? ?? default(global::System.IntPtr); } }
 
     public virtual int IndexOf(global::System.IntPtr value)
     {

@@ -109,7 +109,7 @@ namespace Teigha.Geometry
 
     void System.Collections.ICollection.CopyTo(System.Array array, int index)
     {
-      m_imp.CopyTo(array, index);
+      Array.Copy(m_imp, 0, array, index, m_count);
     }
 
     int System.Collections.IList.Add(object value)

@@ -97,7 +97,7 @@ namespace Teigha.Colors
 
         void ICollection.CopyTo(Array array, int index)
         {
-            this.m_imp.CopyTo(array, index);
+            Array.Copy(this.m_imp, 0, array, index, this.m_count);
         }
 
         IEnumerator IEnumerable.GetEnumerator() => 

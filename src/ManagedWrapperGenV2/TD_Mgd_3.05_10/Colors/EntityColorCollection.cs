@@ -77,9 +77,9 @@ namespace Teigha.Colors
         {
             System.Array.Copy(m_imp, 0, array, index, m_count);
         }
-        public EntityColorCollection.EntityColorCollectionEnumerator GetEnumerator()
+        public Teigha.Colors.EntityColorCollectionEnumerator GetEnumerator()
         {
-            return (new Teigha.Colors.EntityColorCollection.EntityColorCollectionEnumerator(this));
+            return (new Teigha.Colors.EntityColorCollectionEnumerator(this));
         }
         internal Teigha.Colors.EntityColor[] GetInternalArray()
         {

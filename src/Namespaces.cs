@@ -1,0 +1,3 @@
+// Namespaces that only a using directive names.
+namespace Teigha.Core { }
+namespace Teigha.TD { }
