@@ -1,0 +1,22 @@
+using System;
+using Teigha.Runtime;
+
+namespace Teigha.DatabaseServices
+{
+  /// <summary>
+  /// Base of the wrappers of the objects a drawing database holds.
+  /// </summary>
+  [Wrapper("OdDbObject")]
+  public abstract partial class DBObject : RXObject
+  {
+    protected internal DBObject(IntPtr unmanagedPointer, bool autoDelete)
+      : base(unmanagedPointer, autoDelete)
+    {
+    }
+
+    internal unsafe OdDbObject* GetImpObj()
+    {
+      return (OdDbObject*)UnmanagedObject.ToPointer();
+    }
+  }
+}

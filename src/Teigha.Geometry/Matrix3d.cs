@@ -1,0 +1,7 @@
+namespace Teigha.Geometry
+{
+  [Runtime.Wrapper("OdGeMatrix3d")]
+  public partial struct Matrix3d
+  {
+  }
+}

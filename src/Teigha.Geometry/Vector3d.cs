@@ -1,0 +1,17 @@
+namespace Teigha.Geometry
+{
+  [Runtime.Wrapper("OdGeVector3d")]
+  public struct Vector3d
+  {
+    internal double x;
+    internal double y;
+    internal double z;
+
+    public Vector3d(double x, double y, double z)
+    {
+      this.x = x;
+      this.y = y;
+      this.z = z;
+    }
+  }
+}
