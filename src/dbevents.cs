@@ -7,11 +7,6 @@ using Teigha.TD;
 
 namespace Teigha.DatabaseServices
 {
-  public class XrefBeginOperationEventArgs : EventArgs
-  {
-    private ObjectId m_xrefOperationBlock = ObjectId.Null;
-  }
-
   public delegate void XrefBeginOperationEventHandler(object sender, XrefBeginOperationEventArgs e);
 
   public enum XrefOperation
@@ -47,29 +42,9 @@ namespace Teigha.DatabaseServices
 
   public delegate void XrefSubCommandStartEventHandler(object sender, XrefVetoableSubCommandEventArgs e);
 
-  public class XrefRedirectedEventArgs : EventArgs
-  {
-    private ObjectId m_targetBlock = ObjectId.Null;
-    private String m_xrefFileName = "";
-  }
-
   public delegate void XrefRedirectedEventHandler(object sender, XrefRedirectedEventArgs e);
 
-  public class XrefComandeeredEventArgs : EventArgs
-  {
-    private ObjectId m_targetBlock = ObjectId.Null;
-  }
-
   public delegate void XrefComandeeredEventHandler(object sender, XrefComandeeredEventArgs e);
-
-  public class WblockNoticeEventArgs : EventArgs
-  {
-    private Object m_blockTableRecord;
-    private Object m_block;
-    private bool m_vetoXrefBinding;
-    private bool m_vetoXrefPartOfWblock = false;
-    private bool m_vetoWblock;
-  }
 
   public delegate void WblockNoticeEventHandler(object sender, WblockNoticeEventArgs e);
 
@@ -90,24 +65,9 @@ namespace Teigha.DatabaseServices
 
   public delegate void XrefPreXrefLockFileEventHandler(object sender, XrefPreXrefLockFileEventArgs e);
 
-  public class ProxyResurrectionCompletedEventArgs : EventArgs
-  {
-    private String m_applicationList;
-  }
-
   public delegate void ProxyResurrectionCompletedEventHandler(object sender, ProxyResurrectionCompletedEventArgs e);
 
-  public class SystemVariableChangingEventArgs : EventArgs
-  {
-    private String m_name;
-  }
-
   public delegate void SystemVariableChangingEventHandler(object sender, SystemVariableChangingEventArgs e);
-
-  public class SystemVariableChangedEventArgs : EventArgs
-  {
-    private String m_name;
-  }
 
   public delegate void SystemVariableChangedEventHandler(object sender, SystemVariableChangedEventArgs e);
 
