@@ -1,3 +1,4 @@
 // Namespaces that only a using directive names.
 namespace Teigha.Core { }
 namespace Teigha.TD { }
+namespace Teigha.Collections { }

@@ -1,4 +1,4 @@
-// Stand-in for the native CAD SDK: the native structs and enums of the OdDb layer.
+// Stand-in for the native CAD SDK: the native enums of the OdDb layer and the plain native structs.
 using System;
 
 internal static class OdDb
@@ -12,12 +12,34 @@ internal static class OdDb
     vAC15 = 5,
     vAC18 = 6,
     vAC21 = 7,
+    kDHL_CURRENT = vAC21,
   }
 
   internal enum MaintReleaseVer
   {
   }
+
+  internal enum OpenMode
+  {
+    kForRead = 0,
+    kForWrite = 1,
+    kForNotify = 2,
+  }
 }
 
-internal struct OdDbObject { }
-internal struct OdDbDatabase { }
+internal struct OdDbObject { internal IntPtr m_state; }
+internal struct OdDbDatabase { internal IntPtr m_state; }
+internal struct OdDbEntity { internal IntPtr m_state; }
+internal struct OdDbCurve { internal IntPtr m_state; }
+internal struct OdDbCircle { internal IntPtr m_state; }
+internal struct OdDbText { internal IntPtr m_state; }
+internal struct OdDbSymbolTable { internal IntPtr m_state; }
+internal struct OdDbSymbolTableRecord { internal IntPtr m_state; }
+internal struct OdDbDimStyleTableRecord { internal IntPtr m_state; }
+internal struct OdDbXrefGraph { internal IntPtr m_state; }
+internal struct OdDbGraph { internal IntPtr m_state; }
+internal struct OdDbHostAppServices { internal IntPtr m_state; }
+internal struct OdDbHostAppProgressMeter { internal IntPtr m_state; }
+internal struct OdDbDwgFiler { internal IntPtr m_state; }
+internal struct OdTransaction { internal IntPtr m_state; }
+internal struct OdDbTransactionManager { internal IntPtr m_state; }

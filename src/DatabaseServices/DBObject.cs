@@ -6,7 +6,7 @@ namespace Teigha.DatabaseServices
   /// <summary>
   /// Base of the wrappers of the objects a drawing database holds.
   /// </summary>
-  [Wrapper("OdDbObject")]
+  [Wrapper("AcDbObject")]
   public abstract partial class DBObject : RXObject
   {
     protected internal DBObject(IntPtr unmanagedPointer, bool autoDelete)

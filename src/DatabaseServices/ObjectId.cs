@@ -45,6 +45,18 @@ namespace Teigha.DatabaseServices
       return m_id.GetHashCode();
     }
 
+    /// <summary>
+    /// Opens the object this id names and wraps it.
+    /// </summary>
+    public unsafe DBObject GetObject(OpenMode mode, [MarshalAs(UnmanagedType.U1)] bool openErased, [MarshalAs(UnmanagedType.U1)] bool forceOpenOnLockedLayer)
+    {
+      OdDbObject* obj;
+      OdResult result = Module1.OpenObject(m_id, (OdDb.OpenMode)mode, openErased, &obj);
+      if (result != OdResult.eOk)
+        throw new Teigha.Runtime.Exception((ErrorStatus)result);
+      return (DBObject)RXObject.Create(new IntPtr(obj), false);
+    }
+
     public override string ToString()
     {
       return "(" + m_id.ToInt64() + ")";

@@ -6,6 +6,10 @@ namespace Teigha.Runtime
     NotImplementedYet = 1,
     NotSupportedInDwgApi = 2,
     BadDxfSequence = 3,
+    FileNotFound = 4,
+    NullObjectId = 5,
+    WasErased = 6,
+    InvalidInput = 7,
   }
 
   /// <summary>

@@ -7,14 +7,6 @@ namespace Teigha.DatabaseServices
   public enum HatchLoopTypes
   {
     Default = 0,
-    External = 1,
-    Polyline = 2,
-    Derived = 4,
-    Textbox = 8,
-    Outermost = 16,
-    NotClosed = 32,
-    SelfIntersecting = 64,
-    TextIsland = 128,
-    Duplicate = 256
+    Polyline = 2
   }
 }

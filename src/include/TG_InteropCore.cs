@@ -24,7 +24,7 @@ namespace Teigha.DatabaseServices
     }
   }
 
-  internal class ImpDwgFiler : DwgFiler
+  internal partial class ImpDwgFiler : DwgFiler
   {
     public ImpDwgFiler(System.IntPtr unmanagedPointer, bool autoDelete) :
       base(unmanagedPointer, autoDelete)
@@ -607,6 +607,7 @@ namespace Teigha.DatabaseServices
 
     public HyperLink this[int index]
     {
+      get { unsafe { return new HyperLink(new IntPtr(Module1.HyperlinkCollectionItem(GetImpObj(), index)), false); } }
       set
       {
         RemoveAt(index);

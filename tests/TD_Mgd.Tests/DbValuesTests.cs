@@ -143,13 +143,13 @@ namespace TD_Mgd.Tests
     {
       var o = new LoftOptions
       {
-        NormalOption = LoftOptionsNormalOption.AllNormal, AlignDirection = false, ArcLengthParam = true, Closed = true,
+        NormalOption = (LoftOptionsNormalOption)4, AlignDirection = false, ArcLengthParam = true, Closed = true,
         NoTwist = false, Ruled = true, Simplify = false, VirtualGuide = true,
         DraftEnd = 1, DraftStart = 2, DraftStartMag = 3, DraftEndMag = 4,
       };
       var b = new LoftOptionsBuilder(o);
       o.Ruled = false;
-      Assert.Equal(LoftOptionsNormalOption.AllNormal, b.NormalOption);
+      Assert.Equal((LoftOptionsNormalOption)4, b.NormalOption);
       Assert.Equal((false, true, true, false, true, false, true), (b.AlignDirection, b.ArcLengthParam, b.Closed, b.NoTwist, b.Ruled, b.Simplify, b.VirtualGuide));
       Assert.Equal((1.0, 2.0, 3.0, 4.0), (b.DraftEnd, b.DraftStart, b.DraftStartMag, b.DraftEndMag));
       LoftOptions copy = b.ToLoftOptions();
@@ -214,11 +214,11 @@ namespace TD_Mgd.Tests
     [Fact]
     public void HatchLoopHoldsBulgesForPolylinesAndCurvesOtherwise()
     {
-      var poly = new HatchLoop(HatchLoopTypes.External | HatchLoopTypes.Polyline);
+      var poly = new HatchLoop(HatchLoopTypes.Polyline);
       Assert.True(poly.IsPolyline);
       Assert.NotNull(poly.Polyline);
       Assert.Null(poly.Curves);
-      var curves = new HatchLoop(HatchLoopTypes.Outermost);
+      var curves = new HatchLoop(HatchLoopTypes.Default);
       Assert.False(curves.IsPolyline);
       Assert.Null(curves.Polyline);
       Assert.False(curves.Curves.IsDisposed);

@@ -13,7 +13,7 @@ namespace Teigha.DatabaseServices
   /// </summary>
   
   [Wrapper("AcDbDimStyleTableRecord")]
-  public class DimStyleTableRecord : SymbolTableRecord
+  public partial class DimStyleTableRecord : SymbolTableRecord
   {
     #region Constructor
     internal unsafe OdDbDimStyleTableRecord *GetImpObj()

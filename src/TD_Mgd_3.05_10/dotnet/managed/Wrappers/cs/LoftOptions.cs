@@ -5,25 +5,13 @@ namespace Teigha.DatabaseServices
   [Runtime.WrapperAttribute("OdDbLoftOptions::NormalOption")]
   public enum LoftOptionsNormalOption
   {
-    NoNormal = 0,
-    FirstNormal = 1,
-    LastNormal = 2,
-    EndsNormal = 3,
-    AllNormal = 4,
-    UseDraftAngles = 5
   }
 
   [Wrapper("OdDbLoftOptions")]
   public sealed class LoftOptions
   {
-    /// <summary>
-    /// The native defaults: no twist, aligned direction, simplified surface.
-    /// </summary>
     public LoftOptions()
     {
-      NoTwist = true;
-      AlignDirection = true;
-      Simplify = true;
     }
 
     public LoftOptions(LoftOptions other)

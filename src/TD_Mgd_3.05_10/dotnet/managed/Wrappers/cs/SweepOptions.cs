@@ -7,7 +7,7 @@ namespace Teigha.DatabaseServices
   public sealed class SweepOptions
   {
     /// <summary>
-    /// The native defaults: unit scale, everything else zero.
+    /// Unit scale; everything else zero.
     /// </summary>
     public SweepOptions()
     {

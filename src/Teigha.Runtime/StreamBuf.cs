@@ -1,0 +1,17 @@
+using System.IO;
+
+namespace Teigha.Runtime
+{
+  /// <summary>
+  /// A stream the native side reads a drawing from or writes it to.
+  /// </summary>
+  public class StreamBuf
+  {
+    internal Stream m_stream;
+
+    public StreamBuf(Stream stream)
+    {
+      m_stream = stream;
+    }
+  }
+}
