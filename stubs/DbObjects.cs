@@ -45,24 +45,17 @@ internal static unsafe partial class Module1
     return NewNative(iterator);
   }
 
-  internal static void IteratorStart(void* iterator, bool skipErased)
-  {
-    State<IteratorState>(iterator).Index = -1;
-    IteratorStep(iterator, skipErased);
-  }
-
-  internal static void IteratorStep(void* iterator, bool skipErased)
+  /// <summary>Starts the iterator (when before the first item) or steps it; false once it is done.</summary>
+  internal static bool IteratorNext(void* iterator, ref bool beforeFirst, bool skipErased)
   {
     IteratorState state = State<IteratorState>(iterator);
+    if (beforeFirst)
+      state.Index = -1;
+    beforeFirst = false;
     do
       state.Index++;
     while (skipErased && state.Index < state.Items.Count && Obj((void*)state.Items[state.Index]).Erased);
-  }
-
-  internal static bool IteratorDone(void* iterator)
-  {
-    IteratorState state = State<IteratorState>(iterator);
-    return state.Index >= state.Items.Count;
+    return state.Index < state.Items.Count;
   }
 
   internal static IntPtr IteratorObjectId(void* iterator)

@@ -21,12 +21,7 @@ namespace Teigha.DatabaseServices
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool MoveNext()
     {
-      if (m_bBeforeFirst)
-        Module1.IteratorStart(GetImpObj(), m_bSkipDeleted);
-      else
-        Module1.IteratorStep(GetImpObj(), m_bSkipDeleted);
-      m_bBeforeFirst = false;
-      return !Module1.IteratorDone(GetImpObj());
+      return Module1.IteratorNext(GetImpObj(), ref m_bBeforeFirst, m_bSkipDeleted);
     }
 
     public void Reset()
@@ -65,12 +60,7 @@ namespace Teigha.DatabaseServices
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool MoveNext()
     {
-      if (m_bBeforeFirst)
-        Module1.IteratorStart(GetImpObj(), m_bSkipDeleted);
-      else
-        Module1.IteratorStep(GetImpObj(), m_bSkipDeleted);
-      m_bBeforeFirst = false;
-      return !Module1.IteratorDone(GetImpObj());
+      return Module1.IteratorNext(GetImpObj(), ref m_bBeforeFirst, m_bSkipDeleted);
     }
 
     public void Reset()
