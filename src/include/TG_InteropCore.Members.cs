@@ -45,13 +45,6 @@ namespace Teigha.DatabaseServices
 
   public sealed partial class BlockTableRecordEnumerator
   {
-    internal BlockTableRecordEnumerator(IntPtr iterator, bool skipDeleted)
-      : base(iterator, true)
-    {
-      m_bBeforeFirst = true;
-      m_bSkipDeleted = skipDeleted;
-    }
-
     public unsafe ObjectId Current
     {
       get { return new ObjectId(Module1.IteratorObjectId(GetImpObj())); }
@@ -66,11 +59,6 @@ namespace Teigha.DatabaseServices
     public void Reset()
     {
       m_bBeforeFirst = true;
-    }
-
-    protected override unsafe void DeleteUnmanagedObject()
-    {
-      Module1.OdRxObjectRelease((OdRxObject*)GetImpObj());
     }
   }
 
