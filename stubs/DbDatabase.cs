@@ -6,15 +6,8 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 
-/// <summary>State shared by a database and its objects.</summary>
-internal class DbState : NativeState
-{
-  internal bool UndoDisabled;
-  internal DbState(string className) : base(className) { }
-}
-
 /// <summary>A database-resident object; its native block is also its object id stub.</summary>
-internal sealed class DbObjectState : DbState
+internal sealed class DbObjectState : NativeState
 {
   internal DbDatabaseState Database;
   internal int Owner = -1;
@@ -36,8 +29,9 @@ internal sealed class DbObjectState : DbState
   }
 }
 
-internal sealed class DbDatabaseState : DbState
+internal sealed class DbDatabaseState : NativeState
 {
+  internal bool UndoDisabled;
   internal OdDb.DwgVersion LastSavedAsVersion = OdDb.DwgVersion.kDHL_CURRENT;
   internal OdDb.DwgVersion OriginalFileVersion = OdDb.DwgVersion.kDHL_CURRENT;
   internal OdDb.DwgVersion OriginalFileSavedByVersion = OdDb.DwgVersion.kDHL_CURRENT;
@@ -131,7 +125,7 @@ internal static unsafe partial class Module1
 
   internal static void ovm(OdDbObject* obj, bool disable)
   {
-    State<DbState>(obj).UndoDisabled = disable;
+    State<DbDatabaseState>(obj).UndoDisabled = disable;
   }
 
   internal static void ouf(OdDbDatabase* db, void* bitmapInfo, uint size)
