@@ -71,6 +71,13 @@ internal static unsafe partial class Module1
     return State<NativeState>(p).ClassName;
   }
 
+  /// <summary>Records, for each pair (class, parent), the class a native class derives from.</summary>
+  internal static void AddParents(params string[] pairs)
+  {
+    for (int i = 0; i + 1 < pairs.Length; i += 2)
+      s_parents[pairs[i]] = pairs[i + 1];
+  }
+
   /// <summary>The class a native class derives from, or null for OdRxObject.</summary>
   internal static string RxParentClassName(string className)
   {
