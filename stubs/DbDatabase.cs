@@ -75,6 +75,7 @@ internal static unsafe partial class Module1
     int blockTable = AppendObject(db, "AcDbBlockTable", -1);
     AppendObject(db, "AcDbBlockTableRecord", blockTable, "Name", "*Model_Space");
     AppendObject(db, "AcDbBlockTableRecord", blockTable, "Name", "*Paper_Space");
+    AppendDefaultTables(db);
     return db;
   }
 

@@ -6,7 +6,7 @@ using Teigha.Runtime;
 namespace Teigha.DatabaseServices
 {
   [Wrapper("OdDbIdMappingIter")]
-  sealed class IdMappingEnumerator : RXObject, IEnumerator
+  sealed partial class IdMappingEnumerator : RXObject, IEnumerator
   {
     bool m_bBeforeFirst = true;
     /// <summary>

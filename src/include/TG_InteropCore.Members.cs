@@ -102,22 +102,6 @@ namespace Teigha.DatabaseServices
     }
   }
 
-  internal sealed class HyperLinkEnumerator : System.Collections.IEnumerator
-  {
-    private HyperLinkCollection m_col;
-    private int m_i;
-
-    internal HyperLinkEnumerator(HyperLinkCollection col)
-    {
-      m_col = col;
-      m_i = -1;
-    }
-
-    public bool MoveNext() => ++m_i < m_col.Count;
-    public void Reset() => m_i = -1;
-    public object Current => m_col[m_i];
-  }
-
   public partial class DBText
   {
     public unsafe TextHorizontalMode HorizontalMode

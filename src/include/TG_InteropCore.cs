@@ -403,7 +403,7 @@ namespace Teigha.DatabaseServices
 
   #region GraphNode
   [Wrapper("OdDbGraphNode")]
-  public class GraphNode : DisposableWrapper
+  public partial class GraphNode : DisposableWrapper
   {
     #region Unmanaged code members
 
@@ -446,7 +446,7 @@ namespace Teigha.DatabaseServices
 
     public sealed override int GetHashCode()
     {
-      return UnmanagedObject.ToInt32();
+      return UnmanagedObject.ToInt64().GetHashCode();
     }
 
     #endregion
@@ -495,7 +495,7 @@ namespace Teigha.DatabaseServices
 
     public void CopyTo(HyperLink[] arr, int index)
     {
-      for (int i = 0; i < arr.Length; i++)
+      for (int i = 0; i < Count; i++)
       {
         arr[i + index] = this[i];
       }
@@ -510,7 +510,7 @@ namespace Teigha.DatabaseServices
 
     void System.Collections.ICollection.CopyTo(System.Array array, int index)
     {
-      for (int i = 0; i < array.Length; i++)
+      for (int i = 0; i < Count; i++)
       {
         array.SetValue(this[i], i + index);
       }

@@ -10,7 +10,7 @@ namespace Teigha.DatabaseServices
   /// </summary>
   
   [Wrapper("AcDbLayerTableRecord")]
-  public class LayerTableRecord : SymbolTableRecord
+  public partial class LayerTableRecord : SymbolTableRecord
   {
     #region Constructor
     internal unsafe OdDbLayerTableRecord *GetImpObj()

@@ -16,7 +16,7 @@ namespace Teigha.DatabaseServices
     /// <summary>
     /// stores the collection's elements
     /// </summary>
-    private IList<DBObject> m_wrappers;
+    private IList<DBObject> m_wrappers = new List<DBObject>();
 
     internal unsafe OdRxObjectPtrArray* GetImpObj()
     {
@@ -31,7 +31,7 @@ namespace Teigha.DatabaseServices
     public unsafe void CopyTo(DBObject[] arr, int index)
     {
       GetImpObj();
-      int count = arr.Length;
+      int count = Count;
       int i = 0;
       if (0 < count)
       {
@@ -57,7 +57,7 @@ namespace Teigha.DatabaseServices
     unsafe void ICollection.CopyTo(Array array, int index)
     {
       GetImpObj();
-      int count = array.Length;
+      int count = Count;
       int i = 0;
       if (0 < count)
       {

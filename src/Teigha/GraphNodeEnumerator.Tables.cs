@@ -1,0 +1,7 @@
+namespace Teigha.DatabaseServices
+{
+  internal partial class GraphNodeEnumerator
+  {
+    private GraphNodeCollection m_col;
+  }
+}
