@@ -89,6 +89,21 @@ namespace TD_Mgd.Tests
     }
 
     [Fact]
+    public void BlockInsertionPointsHandlersAreRaisedUntilRemoved()
+    {
+      using (new Services())
+      {
+        int raised = 0;
+        BlockInsertionPointsEventHandler handler = (sender, e) => raised++;
+        BlockTableRecord.BlockInsertionPoints += handler;
+        BlockTableRecord.raise_BlockInsertionPoints(null, null);
+        BlockTableRecord.BlockInsertionPoints -= handler;
+        BlockTableRecord.raise_BlockInsertionPoints(null, null);
+        Assert.Equal(1, raised);
+      }
+    }
+
+    [Fact]
     public void EnumeratorsSkipErasedRecordsAndEntities()
     {
       using (new Services())
