@@ -274,6 +274,7 @@ namespace TD_Mgd.Tests
         IDictionary dictionary = named;
         var style = new DimStyleTableRecord();
         ObjectId id = named.SetAt("MY_STYLE", style);
+        Assert.False(style.AutoDelete);
         Assert.True(named.Contains("MY_STYLE"));
         Assert.True(dictionary.Contains("MY_STYLE"));
         Assert.Equal(id, named.GetAt("MY_STYLE"));

@@ -33,11 +33,13 @@ namespace Teigha.DatabaseServices
     }
 
     /// <summary>
-    /// Puts the object under the key, adding it to the database when it is in none
+    /// Puts the object under the key, adding it to the database when it is in none: the database then owns it
     /// </summary>
     public unsafe ObjectId SetAt(string searchKey, DBObject newValue)
     {
-      return new ObjectId(Module1.DictionarySetAt(GetImpObj(), searchKey, newValue.GetImpObj()));
+      ObjectId id = new ObjectId(Module1.DictionarySetAt(GetImpObj(), searchKey, newValue.GetImpObj()));
+      newValue.AutoDelete = false;
+      return id;
     }
 
     public unsafe bool Contains(string entryName)
