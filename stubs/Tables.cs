@@ -62,7 +62,7 @@ internal sealed class IdMappingIterState : NativeState
 
 internal static unsafe partial class Module1
 {
-  private const string EntryPrefix = "Entry:";
+  private const string DictionaryEntryPrefix = "Entry:";
 
   [System.Runtime.CompilerServices.ModuleInitializer]
   internal static void RegisterTables()
@@ -89,7 +89,7 @@ internal static unsafe partial class Module1
     AppendObject(db, "AcDbLinetypeTableRecord", linetypes, "Name", "ByLayer");
     int continuous = AppendObject(db, "AcDbLinetypeTableRecord", linetypes, "Name", "Continuous");
     int layers = AppendObject(db, "AcDbLayerTable", -1);
-    AppendObject(db, "AcDbLayerTableRecord", layers, "Name", "0", "LinetypeObjectId", Index(continuous), "LineWeight", "-3");
+    AppendObject(db, "AcDbLayerTableRecord", layers, "Name", "0", "LinetypeObjectId", IndexText(continuous), "LineWeight", "-3");
     AppendObject(db, "AcDbTextStyleTableRecord", AppendObject(db, "AcDbTextStyleTable", -1), "Name", "Standard");
     AppendObject(db, "AcDbDimStyleTableRecord", AppendObject(db, "AcDbDimStyleTable", -1), "Name", "Standard");
     AppendObject(db, "AcDbRegAppTableRecord", AppendObject(db, "AcDbRegAppTable", -1), "Name", "ACAD");
@@ -98,16 +98,16 @@ internal static unsafe partial class Module1
     AppendObject(db, "AcDbUcsTable", -1);
     int nod = AppendObject(db, "AcDbDictionary", -1);
     DbObjectState named = Obj((void*)Db(db).Objects[nod]);
-    named.Props[EntryPrefix + "ACAD_GROUP"] = Index(AppendObject(db, "AcDbDictionary", nod));
+    named.Props[DictionaryEntryPrefix + "ACAD_GROUP"] = IndexText(AppendObject(db, "AcDbDictionary", nod));
     int plotStyles = AppendObject(db, "AcDbDictionaryWithDefault", nod);
-    named.Props[EntryPrefix + "ACAD_PLOTSTYLENAME"] = Index(plotStyles);
+    named.Props[DictionaryEntryPrefix + "ACAD_PLOTSTYLENAME"] = IndexText(plotStyles);
     int normal = AppendObject(db, "AcDbPlaceHolder", plotStyles);
     DbObjectState plotStyleNames = Obj((void*)Db(db).Objects[plotStyles]);
-    plotStyleNames.Props[EntryPrefix + "Normal"] = Index(normal);
-    plotStyleNames.Props["Default"] = Index(normal);
+    plotStyleNames.Props[DictionaryEntryPrefix + "Normal"] = IndexText(normal);
+    plotStyleNames.Props["Default"] = IndexText(normal);
   }
 
-  private static string Index(int index)
+  private static string IndexText(int index)
   {
     return index.ToString(CultureInfo.InvariantCulture);
   }
@@ -130,10 +130,10 @@ internal static unsafe partial class Module1
     if (id == IntPtr.Zero)
       obj.Props.Remove(name);
     else
-      obj.Props[name] = index >= 0 ? Index(index) : "0x" + id.ToInt64().ToString("x", CultureInfo.InvariantCulture);
+      obj.Props[name] = index >= 0 ? IndexText(index) : "0x" + id.ToInt64().ToString("x", CultureInfo.InvariantCulture);
   }
 
-  internal static int IndexOf(DbObjectState obj, void* p)
+  internal static int ObjectIndex(DbObjectState obj, void* p)
   {
     return obj.Database.Objects.IndexOf((IntPtr)p);
   }
@@ -147,10 +147,10 @@ internal static unsafe partial class Module1
     {
       DbObjectState obj = Obj((void*)p);
       string layer;
-      if (IsEntity(obj.ClassName) && !obj.Erased)
+      if (IsEntityClass(obj.ClassName) && !obj.Erased)
         used.Add(obj.Props.TryGetValue("Layer", out layer) ? layer : "0");
     }
-    int index = IndexOf(state, table);
+    int index = ObjectIndex(state, table);
     foreach (IntPtr p in state.Database.Objects)
     {
       DbObjectState record = Obj((void*)p);
@@ -159,7 +159,7 @@ internal static unsafe partial class Module1
     }
   }
 
-  private static bool IsEntity(string className)
+  private static bool IsEntityClass(string className)
   {
     for (string name = className; name != null; name = RxParentClassName(name))
       if (name == "AcDbEntity")
@@ -187,7 +187,7 @@ internal static unsafe partial class Module1
   // Per-viewport layer overrides are kept on the layer as "Override:<what>:<viewport index>".
   private static string OverrideKey(DbObjectState layer, string what, IntPtr viewport)
   {
-    return "Override:" + what + ":" + Index(layer.Database.Objects.IndexOf(viewport));
+    return "Override:" + what + ":" + IndexText(layer.Database.Objects.IndexOf(viewport));
   }
 
   internal static void LayerSetOverride(OdDbLayerTableRecord* layer, string what, IntPtr viewport, string value)
@@ -211,7 +211,7 @@ internal static unsafe partial class Module1
   internal static void LayerRemoveViewportOverrides(OdDbLayerTableRecord* layer, IntPtr viewport)
   {
     DbObjectState state = Obj(layer);
-    string suffix = ":" + Index(state.Database.Objects.IndexOf(viewport));
+    string suffix = ":" + IndexText(state.Database.Objects.IndexOf(viewport));
     var keys = new List<string>(state.Props.Keys);
     foreach (string key in keys)
       if (key.StartsWith("Override:", StringComparison.Ordinal) && key.EndsWith(suffix, StringComparison.Ordinal))
@@ -248,14 +248,14 @@ internal static unsafe partial class Module1
     DbObjectState state = Obj(dictionary);
     var entries = new List<KeyValuePair<string, IntPtr>>();
     foreach (string key in state.Props.Keys)
-      if (key.StartsWith(EntryPrefix, StringComparison.Ordinal))
-        entries.Add(new KeyValuePair<string, IntPtr>(key.Substring(EntryPrefix.Length), IdProp(state, key)));
+      if (key.StartsWith(DictionaryEntryPrefix, StringComparison.Ordinal))
+        entries.Add(new KeyValuePair<string, IntPtr>(key.Substring(DictionaryEntryPrefix.Length), IdProp(state, key)));
     return entries;
   }
 
   internal static IntPtr DictionaryGetAt(OdDbDictionary* dictionary, string key)
   {
-    return IdProp(Obj(dictionary), EntryPrefix + key);
+    return IdProp(Obj(dictionary), DictionaryEntryPrefix + key);
   }
 
   /// <summary>Puts the object under key, adding it to the dictionary's database when it is in none; an
@@ -272,8 +272,8 @@ internal static unsafe partial class Module1
       obj.Database = state.Database;
       state.Database.Objects.Add((IntPtr)value);
     }
-    obj.Owner = IndexOf(state, dictionary);
-    SetIdProp(state, EntryPrefix + key, (IntPtr)value);
+    obj.Owner = ObjectIndex(state, dictionary);
+    SetIdProp(state, DictionaryEntryPrefix + key, (IntPtr)value);
     return (IntPtr)value;
   }
 
@@ -283,7 +283,7 @@ internal static unsafe partial class Module1
     IntPtr id = DictionaryGetAt(dictionary, key);
     if (id != IntPtr.Zero)
     {
-      Obj(dictionary).Props.Remove(EntryPrefix + key);
+      Obj(dictionary).Props.Remove(DictionaryEntryPrefix + key);
       Obj((void*)id).Owner = -1;
     }
     return id;
