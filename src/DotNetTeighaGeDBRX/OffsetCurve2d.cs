@@ -11,6 +11,6 @@ namespace Teigha.Geometry
 		{
 		}
 		public static OffsetCurve2d Create(IntPtr unmanagedPointer, bool autoDelete) => new OffsetCurve2d(unmanagedPointer, autoDelete);
-		public unsafe Curve2d Curve => Curve2d.Create((OdGeCurve2d*)GetImpObj());
+		public unsafe Curve2d Curve => Curve2d.Create(GetImpObj()->curve());
 	}
 }

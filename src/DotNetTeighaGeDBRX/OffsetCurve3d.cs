@@ -11,6 +11,6 @@ namespace Teigha.Geometry
 		{
 		}
 		public static OffsetCurve3d Create(IntPtr unmanagedPointer, bool autoDelete) => new OffsetCurve3d(unmanagedPointer, autoDelete);
-		public unsafe Curve3d Curve => Curve3d.Create((OdGeCurve3d*)GetImpObj());
+		public unsafe Curve3d Curve => Curve3d.Create(GetImpObj()->curve());
 	}
 }

@@ -1,0 +1,19 @@
+using System;
+using Teigha.Runtime;
+
+namespace Teigha.Geometry
+{
+  [Wrapper("OdGePointEnt3d")]
+  public abstract partial class PointEntity3d : Entity3d
+  {
+    protected internal PointEntity3d(IntPtr unmanagedPointer, bool autoDelete)
+      : base(unmanagedPointer, autoDelete)
+    {
+    }
+
+    internal unsafe OdGePointEnt3d* GetImpObj()
+    {
+      return (OdGePointEnt3d*)UnmanagedObject.ToPointer();
+    }
+  }
+}
