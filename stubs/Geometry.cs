@@ -551,7 +551,7 @@ internal static unsafe partial class Module1
     var result = new List<GeVec>();
     foreach (double t in GeQuadraticRoots(dx * dx / a2 + dy * dy / b2, 2 * (px * dx / a2 + py * dy / b2), px * px / a2 + py * py / b2 - 1, tol))
     {
-      double angle = Math.Atan2((py + t * dy) / e.MinorRadius, (px + t * dx) / e.MajorRadius);
+      double angle = e.AngleOf(origin + direction * t);
       if (bounds.Contains(t, tol->m_equalPoint / direction.Length) && e.ContainsAngle(angle, tol->m_equalVector))
         result.Add(e.At(angle));
     }
@@ -588,10 +588,9 @@ internal static unsafe partial class Module1
       return GeEllipArcLinePoints(e, origin, direction, l, tol).ConvertAll(p => p.Point).ToArray();
     }
     double t = -height / slope;
-    GeVec point = origin + direction * t, w = point - e.Center;
-    double x = w.Dot(e.Major) / e.MajorRadius, y = w.Dot(e.Minor) / e.MinorRadius;
-    GeVec onArc = e.At(e.AngleOf(point));
-    if ((onArc - point).Length > tol->m_equalPoint || !l.Contains(t, tol->m_equalPoint / direction.Length) || !e.ContainsAngle(Math.Atan2(y, x), tol->m_equalVector))
+    GeVec point = origin + direction * t;
+    double angle = e.AngleOf(point);
+    if ((e.At(angle) - point).Length > tol->m_equalPoint || !l.Contains(t, tol->m_equalPoint / direction.Length) || !e.ContainsAngle(angle, tol->m_equalVector))
       return new OdGePoint3d[0];
     return new[] { point.Point };
   }

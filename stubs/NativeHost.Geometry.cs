@@ -71,13 +71,13 @@ namespace StandIn
       });
     }
 
-    /// <summary>The cylinder of a radius around the axis through origin, from height 0 to height, sweeping angle round.</summary>
-    public static IntPtr NewCylinder(double radius, Point3d origin, Vector3d axis, double height, double angle)
+    /// <summary>The cylinder of a radius around the axis through origin, from height 0 to height, sweeping angle round from refAxis.</summary>
+    public static IntPtr NewCylinder(double radius, Point3d origin, Vector3d axis, Vector3d refAxis, double height, double angle)
     {
-      GeVec unit = Vec(axis).Unit;
+      GeVec unit = Vec(axis).Unit, reference = Vec(refAxis);
       return (IntPtr)Module1.NewNative(new GeCylinderState
       {
-        Origin = Vec(origin), Axis = unit, RefAxis = unit.Perpendicular, Radius = radius, Low = 0, High = height, Start = 0, End = angle,
+        Origin = Vec(origin), Axis = unit, RefAxis = (reference - unit * reference.Dot(unit)).Unit, Radius = radius, Low = 0, High = height, Start = 0, End = angle,
       });
     }
 
