@@ -22,7 +22,7 @@ using System.Security;
 
         unsafe internal static void DxfFilerWriteBoolean(OdMgDxfFiler* pThis, int groupCode, [MarshalAs(UnmanagedType.U1)] bool value)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteBoolean((DxfCode)groupCode, value);
         }
@@ -39,61 +39,61 @@ using System.Security;
                     ++pos;
                 }
             }
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteBytes((DxfCode)groupCode, buffer_arr);
         }
         unsafe internal static void DxfFilerWriteInt8(OdMgDxfFiler* pThis, int groupCode, sbyte value)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteByte((DxfCode)groupCode, (byte)value);
         }
         unsafe internal static void DxfFilerWriteUInt8(OdMgDxfFiler* pThis, int groupCode, byte value)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteByte((DxfCode)groupCode, value);
         }
         unsafe internal static void DxfFilerWriteInt16(OdMgDxfFiler* pThis, int groupCode, short value)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteInt16((DxfCode)groupCode, value);
         }
         unsafe internal static void DxfFilerWriteUInt16(OdMgDxfFiler* pThis, int groupCode, ushort value)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteUInt16((DxfCode)groupCode, value);
         }
         unsafe internal static void DxfFilerWriteInt32(OdMgDxfFiler* pThis, int groupCode, int value)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteInt32((DxfCode)groupCode, value);
         }
         unsafe internal static void DxfFilerWriteUInt32(OdMgDxfFiler* pThis, int groupCode, uint value)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteUInt32((DxfCode)groupCode, value);
         }
         unsafe internal static void DxfFilerWriteInt64(OdMgDxfFiler* pThis, int groupCode, long value)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteInt64((DxfCode)groupCode, value);
         }
         unsafe internal static void DxfFilerWriteUInt64(OdMgDxfFiler* pThis, int groupCode, ulong value)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteUInt64((DxfCode)groupCode, value);
         }
         unsafe internal static void DxfFilerWriteDouble(OdMgDxfFiler* pThis, int groupCode, double value, int precision)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteDouble((DxfCode)groupCode, value, precision);
         }
@@ -103,14 +103,14 @@ using System.Security;
             {
                 value_cs = new Teigha.Geometry.Point2d(*(double*)value, *((double*)value + 1));
             }
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WritePoint2d((DxfCode)groupCode, value_cs, precision);
         }
         unsafe internal static void DxfFilerWritePoint3d(OdMgDxfFiler* pThis, int groupCode, /* const-ref */ OdGePoint3d* value, int precision)
         {
             Teigha.Geometry.Point3d value_cs = new Teigha.Geometry.Point3d(value);
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WritePoint3d((DxfCode)groupCode, value_cs, precision);
         }
@@ -120,14 +120,14 @@ using System.Security;
             {
                 value_cs = new Teigha.Geometry.Vector2d(*(double*)value, *((double*)value + 1));
             }
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteVector2d((DxfCode)groupCode, value_cs, precision);
         }
         unsafe internal static void DxfFilerWriteVector3d(OdMgDxfFiler* pThis, int groupCode, /* const-ref */ OdGeVector3d* value, int precision)
         {
             Teigha.Geometry.Vector3d value_cs = new Teigha.Geometry.Vector3d(value);
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteVector3d((DxfCode)groupCode, value_cs, precision);
         }
@@ -137,25 +137,25 @@ using System.Security;
             {
                 value_cs = new Teigha.Geometry.Scale3d(*(double*)value, *((double*)value + 1), *((double*)value + 2));
             }
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteScale3d((DxfCode)groupCode, value_cs, precision);
         }
         unsafe internal static OdResult DxfFilerFilerStatus(OdMgDxfFiler* pThis)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             return (OdResult)((DxfFiler)gch.Target).FilerStatus;
         }
         unsafe internal static void DxfFilerResetFilerStatus(OdMgDxfFiler* pThis)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).ResetFilerStatus();
         }
         unsafe internal static OdDb.DwgVersion DxfFilerDwgVersion(OdMgDxfFiler* pThis, OdDb.MaintReleaseVer* pMaintReleaseVer)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             FullDwgVersion sRet = ((DxfFiler)gch.Target).DwgVersion;
             return (OdDb.DwgVersion)sRet.MajorVersion;
@@ -164,7 +164,7 @@ using System.Security;
         {
             Database database;
             {
-                IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+                IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
                 GCHandle gch = (GCHandle)thisHandle;
                 database = ((DxfFiler)gch.Target).Database;
             }
@@ -178,46 +178,46 @@ using System.Security;
         unsafe internal static void DxfFilerWriteHandle(OdMgDxfFiler* pThis, int groupCode, /* const-ref */ OdDbHandle* value)
         {
             Teigha.DatabaseServices.Handle value_cs = new Teigha.DatabaseServices.Handle(value);
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteHandle((DxfCode)groupCode, value_cs);
         }
         unsafe internal static void DxfFilerWriteAngle(OdMgDxfFiler* pThis, int groupCode, double value, int precision)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteAngle((DxfCode)groupCode, value, precision);
         }
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe internal static bool DxfFilerAtEndOfFile(OdMgDxfFiler* pThis)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             return ((DxfFiler)gch.Target).AtEndOfFile;
         }
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe internal static bool DxfFilerAtExtendedData(OdMgDxfFiler* pThis)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             return ((DxfFiler)gch.Target).AtExtendedData;
         }
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe internal static bool DxfFilerAtEndOfObject(OdMgDxfFiler* pThis)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             return ((DxfFiler)gch.Target).AtEndOfObject;
         }
         unsafe internal static int DxfFilerGetPrecision(OdMgDxfFiler* pThis)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             return ((DxfFiler)gch.Target).Precision;
         }
         unsafe internal static void DxfFilerSetPrecision(OdMgDxfFiler* pThis, int decimalDigits)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).Precision = decimalDigits;
         }
@@ -226,20 +226,20 @@ using System.Security;
             if (pRb != null)
             {
                 Teigha.DatabaseServices.ResultBuffer pRb_wrap = new Teigha.DatabaseServices.ResultBuffer(new IntPtr((void*)pRb), true);
-                IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+                IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
                 GCHandle gch = (GCHandle)thisHandle;
                 ((DxfFiler)gch.Target).WriteResultBuffer(pRb_wrap);
             }
         }
         unsafe internal static void DxfFilerWriteXDataStart(OdMgDxfFiler* pThis)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).WriteXDataStart();
         }
         unsafe internal static void DxfFilerPushBackItem(OdMgDxfFiler* pThis)
         {
-            IntPtr thisHandle = new IntPtr(*((int*)pThis + 1));
+            IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).PushBackItem();
         }

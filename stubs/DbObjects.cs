@@ -22,7 +22,7 @@ internal sealed class HyperlinkCollectionState : NativeState
   internal HyperlinkCollectionState() : base("OdDbHyperlinkCollection") { }
 }
 
-internal sealed class DwgFilerState : NativeState
+internal sealed partial class DwgFilerState : NativeState
 {
   internal readonly List<object> Items = new List<object>();
   internal int Position;

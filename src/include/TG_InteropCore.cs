@@ -126,7 +126,7 @@ namespace Teigha.DatabaseServices
   #region DwgFiler
 
   [Wrapper("OdDbDwgFiler")]
-  public abstract class DwgFiler : RXObject
+  public abstract partial class DwgFiler : RXObject
   {
     #region Constructors
 

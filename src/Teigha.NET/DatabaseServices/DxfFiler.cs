@@ -6,7 +6,7 @@ using Teigha.Geometry;
 namespace Teigha.DatabaseServices
 {
   [Wrapper("OdDbDxfFiler")]
-  public abstract class DxfFiler : RXObject
+  public abstract partial class DxfFiler : RXObject
   {
     internal unsafe OdDbDxfFiler* GetImpObj()
     { return (OdDbDxfFiler*)UnmanagedObject.ToPointer(); }
@@ -97,7 +97,7 @@ namespace Teigha.DatabaseServices
     public abstract void WriteXDataStart();
   }
 
-  internal class ImpDxfFiler : DxfFiler
+  internal partial class ImpDxfFiler : DxfFiler
   {
     public ImpDxfFiler(IntPtr unmanagedPointer, bool autoDelete)
       : base(unmanagedPointer, autoDelete)

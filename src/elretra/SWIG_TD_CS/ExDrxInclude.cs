@@ -173,26 +173,26 @@ partial class Module1 {
   }
 
   internal static unsafe OdDbFiler.FilerType ilf(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (OdDbFiler.FilerType)((Teigha.DatabaseServices.DwgFiler)owner.Target).FilerType;
   }
 
   internal static unsafe void ilg(Teigha.DatabaseServices.OdMgDwgFiler* filer, int offset, OdDb.FilerSeekType seekType) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).Seek(offset, (int)seekType);
   }
 
   internal static unsafe uint ilh(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (uint)((Teigha.DatabaseServices.DwgFiler)owner.Target).Position;
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
   internal static unsafe bool ili(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadBoolean();
   }
@@ -200,7 +200,7 @@ partial class Module1 {
   internal static unsafe void ilk(Teigha.DatabaseServices.OdMgDwgFiler* filer, void* buffer, uint numBytes) {
     nint ownerPtr;
     byte[] bytes = new byte[numBytes];
-    ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadBytes(bytes);
     if (numBytes != 0u) {
@@ -209,49 +209,49 @@ partial class Module1 {
   }
 
   internal static unsafe sbyte ill(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (sbyte)((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadByte();
   }
 
   internal static unsafe byte ilm(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadByte();
   }
 
   internal static unsafe short iln(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadInt16();
   }
 
   internal static unsafe int ilo(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadInt32();
   }
 
   internal static unsafe long ilp(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadInt64();
   }
 
   internal static unsafe double ilq(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadDouble();
   }
 
   internal static unsafe void* ilr(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (void*)((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadAddress();
   }
 
   internal static unsafe OdDbHandle* ils(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbHandle* result) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.Handle handle;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     handle = ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadHandle();
@@ -260,43 +260,43 @@ partial class Module1 {
   }
 
   internal static unsafe OdDbObjectId* ilt(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* result) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.ObjectId objectId;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     objectId = ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadSoftOwnershipId();
-    *(int*)result = (int)objectId.m_id;
+    *(long*)result = (long)objectId.m_id;
     return result;
   }
 
   internal static unsafe OdDbObjectId* ilu(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* result) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.ObjectId objectId;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     objectId = ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadHardOwnershipId();
-    *(int*)result = (int)objectId.m_id;
+    *(long*)result = (long)objectId.m_id;
     return result;
   }
 
   internal static unsafe OdDbObjectId* ilv(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* result) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.ObjectId objectId;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     objectId = ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadHardPointerId();
-    *(int*)result = (int)objectId.m_id;
+    *(long*)result = (long)objectId.m_id;
     return result;
   }
 
   internal static unsafe OdDbObjectId* ilw(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* result) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.ObjectId objectId;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     objectId = ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadSoftPointerId();
-    *(int*)result = (int)objectId.m_id;
+    *(long*)result = (long)objectId.m_id;
     return result;
   }
 
   internal static unsafe void imc(Teigha.DatabaseServices.OdMgDwgFiler* filer, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool value) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteBoolean(value);
   }
@@ -314,37 +314,37 @@ partial class Module1 {
         ++index;
       } while (remaining != 0u);
     }
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteBytes(bytes);
   }
 
   internal static unsafe void imf(Teigha.DatabaseServices.OdMgDwgFiler* filer, sbyte value) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteByte((byte)value);
   }
 
   internal static unsafe void img(Teigha.DatabaseServices.OdMgDwgFiler* filer, byte value) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteByte(value);
   }
 
   internal static unsafe void imh(Teigha.DatabaseServices.OdMgDwgFiler* filer, short value) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteInt16(value);
   }
 
   internal static unsafe void imi(Teigha.DatabaseServices.OdMgDwgFiler* filer, int value) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteInt32(value);
   }
 
   internal static unsafe void imj(Teigha.DatabaseServices.OdMgDwgFiler* filer, long value) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteInt64(value);
   }
@@ -352,13 +352,13 @@ partial class Module1 {
   internal static unsafe void imk(Teigha.DatabaseServices.OdMgDwgFiler* filer, void* value) {
     nint ownerPtr;
     nint address = new System.IntPtr(value);
-    ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteAddress(address);
   }
 
   internal static unsafe void iml(Teigha.DatabaseServices.OdMgDwgFiler* filer, double value) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteDouble(value);
   }
@@ -366,7 +366,7 @@ partial class Module1 {
   internal static unsafe void imm(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbHandle* value) {
     nint ownerPtr;
     Teigha.DatabaseServices.Handle handle = new Teigha.DatabaseServices.Handle(value);
-    ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteHandle(handle);
   }
@@ -374,7 +374,7 @@ partial class Module1 {
   internal static unsafe void imn(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* value) {
     nint ownerPtr;
     Teigha.DatabaseServices.ObjectId objectId = new Teigha.DatabaseServices.ObjectId(value);
-    ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteSoftOwnershipId(objectId);
   }
@@ -382,7 +382,7 @@ partial class Module1 {
   internal static unsafe void imo(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* value) {
     nint ownerPtr;
     Teigha.DatabaseServices.ObjectId objectId = new Teigha.DatabaseServices.ObjectId(value);
-    ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteHardOwnershipId(objectId);
   }
@@ -390,7 +390,7 @@ partial class Module1 {
   internal static unsafe void imq(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* value) {
     nint ownerPtr;
     Teigha.DatabaseServices.ObjectId objectId = new Teigha.DatabaseServices.ObjectId(value);
-    ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteSoftPointerId(objectId);
   }
@@ -398,7 +398,7 @@ partial class Module1 {
   internal static unsafe void imr(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* value) {
     nint ownerPtr;
     Teigha.DatabaseServices.ObjectId objectId = new Teigha.DatabaseServices.ObjectId(value);
-    ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteHardPointerId(objectId);
   }
@@ -406,7 +406,7 @@ partial class Module1 {
   internal static unsafe void ims(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGePoint2d* value) {
     nint ownerPtr;
     Teigha.Geometry.Point2d point = new Teigha.Geometry.Point2d(((double*)value)[0], ((double*)value)[1]);
-    ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WritePoint2d(point);
   }
@@ -414,7 +414,7 @@ partial class Module1 {
   internal static unsafe void imt(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGePoint3d* value) {
     nint ownerPtr;
     Teigha.Geometry.Point3d point = new Teigha.Geometry.Point3d(value);
-    ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WritePoint3d(point);
   }
@@ -422,7 +422,7 @@ partial class Module1 {
   internal static unsafe void imu(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGeVector2d* value) {
     nint ownerPtr;
     Teigha.Geometry.Vector2d vector = new Teigha.Geometry.Vector2d(((double*)value)[0], ((double*)value)[1]);
-    ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteVector2d(vector);
   }
@@ -430,7 +430,7 @@ partial class Module1 {
   internal static unsafe void imv(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGeVector3d* value) {
     nint ownerPtr;
     Teigha.Geometry.Vector3d vector = new Teigha.Geometry.Vector3d(value);
-    ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteVector3d(vector);
   }
@@ -438,25 +438,25 @@ partial class Module1 {
   internal static unsafe void imw(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGeScale3d* value) {
     nint ownerPtr;
     Teigha.Geometry.Scale3d scale = new Teigha.Geometry.Scale3d(((double*)value)[0], ((double*)value)[1], ((double*)value)[2]);
-    ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteScale3d(scale);
   }
 
   internal static unsafe OdResult imx(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (OdResult)((Teigha.DatabaseServices.DwgFiler)owner.Target).FilerStatus;
   }
 
   internal static unsafe void imy(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).ResetFilerStatus();
   }
 
   internal static unsafe OdDb.DwgVersion imz(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDb.MaintReleaseVer* pMaintReleaseVer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.FullDwgVersion dwgVersion;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     dwgVersion = ((Teigha.DatabaseServices.DwgFiler)owner.Target).DwgVersion;
@@ -465,7 +465,7 @@ partial class Module1 {
 
   internal static unsafe OdDbDatabase* ina(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     Teigha.DatabaseServices.Database database;
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     database = ((Teigha.DatabaseServices.DwgFiler)owner.Target).Database;
     if (database != null) {
@@ -495,92 +495,92 @@ partial class Module1 {
   }
 
   internal static unsafe OdDbFiler.FilerType inp(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (OdDbFiler.FilerType)((Teigha.DatabaseServices.DxfFiler)owner.Target).FilerType;
   }
 
   internal static unsafe void inq(Teigha.DatabaseServices.OdMgDxfFiler* filer, int offset, OdDb.FilerSeekType seekType) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DxfFiler)owner.Target).Seek(offset, (int)seekType);
   }
 
   internal static unsafe ulong inr(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (ulong)((Teigha.DatabaseServices.DxfFiler)owner.Target).Position;
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
   internal static unsafe bool ins(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadBoolean();
   }
 
   internal static unsafe sbyte inx(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (sbyte)((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadByte();
   }
 
   internal static unsafe byte iny(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadByte();
   }
 
   internal static unsafe ushort inz(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadUInt16();
   }
 
   internal static unsafe short ioa(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadInt16();
   }
 
   internal static unsafe uint iob(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadUInt32();
   }
 
   internal static unsafe int ioc(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadInt32();
   }
 
   internal static unsafe ulong iod(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadUInt64();
   }
 
   internal static unsafe long ioe(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadInt64();
   }
 
   internal static unsafe double iof(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadDouble();
   }
 
   internal static unsafe double iog(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadAngle();
   }
 
   internal static unsafe OdDbHandle* ioh(Teigha.DatabaseServices.OdMgDxfFiler* filer, OdDbHandle* result) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.Handle handle;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     handle = ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadHandle();

@@ -1,0 +1,7 @@
+namespace Teigha.DatabaseServices
+{
+  [Runtime.Wrapper("OdDxfCode::_Enum")]
+  public enum DxfCode
+  {
+  }
+}

@@ -1,0 +1,230 @@
+// Stand-in for the native CAD SDK: the native helpers that the filer, field evaluator and overrule
+// callbacks of src/Module1.cs and src/elretra/SWIG_TD_CS/ExDrxInclude.cs call besides the filers
+// (reference counts, smart pointers, OdArray buffers, std containers, overrule bases). The callbacks
+// that reach them are dormant: nothing in the stand-in starts them.
+using System;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+internal static partial class OdDb
+{
+  internal enum FilerSeekType
+  {
+    kSeekFromStart = 0,
+    kSeekFromCurrent = 1,
+    kSeekFromEnd = 2,
+  }
+
+  internal enum Intersect
+  {
+  }
+}
+
+internal static class Oda
+{
+  internal enum FileShareMode
+  {
+    kSharingNone,
+    kSharingReadOnly,
+    kSharingWriteOnly,
+    kSharingReadWrite,
+  }
+}
+
+namespace std
+{
+  internal unsafe struct aaa { internal void* m_pT; }
+  internal unsafe struct aai { internal aam._Node* _Myhead; }
+  internal unsafe struct aan { internal aam._Node* _Myhead; }
+  internal struct aap { }
+  internal unsafe struct aaq { internal aam._Node* _Ptr; internal byte _Second; }
+
+  internal struct aam
+  {
+    internal unsafe struct _Node
+    {
+      internal _Node* _Left;
+      internal _Node* _Parent;
+      internal _Node* _Right;
+      internal OdDbObjectId _Myval;
+      internal byte _Isnil;
+    }
+  }
+}
+
+namespace ATL
+{
+  internal unsafe struct aah { internal IAcadBaseDatabase* m_pT; }
+}
+
+namespace Teigha.DatabaseServices
+{
+  internal struct CUnMgdDatabaseEventImpl { internal IntPtr m_state; }
+}
+
+internal struct IAcadBaseDatabase { internal IntPtr m_state; }
+internal struct OdRefCounter { internal int m_count; }
+internal unsafe struct im { internal void* m_ptr; }
+internal unsafe struct tm { internal im* m_first; internal im* m_last; internal im* m_end; }
+internal unsafe struct abz { internal OdRxObject* m_ptr; }
+internal unsafe struct fa { internal OdRxObject* m_ptr; }
+internal unsafe struct gj { internal OdRxObject* m_pPtr; }
+internal unsafe struct OdBaseObjectPtr { internal OdRxObject* m_pPtr; }
+internal struct acd { internal IntPtr m_state; }
+internal struct OdDbObjectReactor { internal IntPtr m_state; }
+internal struct OdGePlane { internal IntPtr m_state; }
+internal struct OdDbDimData { internal IntPtr m_state; }
+internal struct OdDbGripData { internal IntPtr m_state; }
+internal unsafe struct adg { internal OdDbGripData* m_pData; internal uint* m_pRefs; }
+internal struct OdDbField { internal IntPtr m_state; }
+internal struct OdFdFieldResult { internal IntPtr m_state; }
+internal struct OdValue { internal IntPtr m_state; }
+internal struct OdFieldValue { internal IntPtr m_state; }
+internal struct OdFdFieldEvaluator { internal IntPtr m_state; }
+internal struct OdFdFieldEvaluatorLoader { internal IntPtr m_state; }
+internal struct OdMgFieldEvaluator { internal IntPtr m_state; }
+internal struct OdRxOverrule { internal IntPtr m_state; }
+internal struct OdDbGeometryOverrule { internal IntPtr m_state; }
+internal struct MgGeometryOverrule { internal IntPtr m_state; }
+internal struct MgGripOverrule { internal IntPtr m_state; }
+internal struct adb { internal IntPtr m_state; }
+internal struct adc { internal IntPtr m_owner; }
+internal struct ade { internal IntPtr m_state; }
+internal struct adi { internal IntPtr m_owner; }
+internal struct acv { internal IntPtr m_owner; }
+internal struct acw { internal IntPtr m_state; }
+internal struct acz { internal IntPtr m_state; }
+
+/// <summary>An OdArray: a pointer to its first element; the 16 bytes before it hold its header.</summary>
+internal unsafe struct OdArrayBuffer { internal int m_nRefCounter; internal int m_nGrowBy; internal int m_nAllocated; internal int m_nLength; }
+internal unsafe struct tq { internal OdDbDimData** m_pData; }
+internal unsafe struct co { internal OdDbGraphNode** m_pData; }
+internal unsafe struct wg { internal adg* m_pData; }
+internal unsafe struct tp { internal adg* m_pData; }
+internal unsafe struct cm { internal OdGePoint3d* m_pData; }
+internal unsafe struct acu { internal OdFieldValue* m_pData; }
+
+internal static unsafe partial class Module1
+{
+  internal static void* odrxAlloc(ulong size)
+  {
+    return NativeMemory.AllocZeroed((nuint)size);
+  }
+
+  internal static void odrxFree(void* p)
+  {
+    NativeMemory.Free(p);
+  }
+
+  internal static void ksu(OdRefCounter* counter) { Interlocked.Increment(ref counter->m_count); }
+
+  internal static int kst(OdRefCounter* counter) { return Interlocked.Decrement(ref counter->m_count); }
+
+  internal static void OdRefCounter_addRef(OdRefCounter* counter) { ksu(counter); }
+
+  internal static int OdRefCounter_release(OdRefCounter* counter) { return kst(counter); }
+
+  /// <summary>Releases a native object the stand-in made.</summary>
+  internal static void ksw(OdRxObject* p)
+  {
+    OdRxObjectRelease(p);
+  }
+
+  internal static void OdRxObject_dtor(OdRxObject* p) { OdRxObjectRelease(p); }
+
+  internal static void OdRxOverrule_dtor(OdRxOverrule* p) { OdRxObjectRelease((OdRxObject*)p); }
+
+  internal static void GeometryOverrule_dtor(adb* p) { OdRxObjectRelease((OdRxObject*)p); }
+
+  internal static void OdValue_dtor(OdValue* p) { OdRxObjectRelease((OdRxObject*)p); }
+
+  /// <summary>Points the smart pointer at the object (the stand-in's objects are not counted).</summary>
+  internal static void ijf(abz* smartPtr, OdRxObject* p) { smartPtr->m_ptr = p; }
+
+  internal static void RxObjectPtrAssign(fa* smartPtr, OdRxObject* p) { smartPtr->m_ptr = p; }
+
+  internal static void gyo(gj* smartPtr, OdRxObject* p) { smartPtr->m_pPtr = p; }
+
+  private static OdArrayBuffer* ArrayHeader(void* data) { return (OdArrayBuffer*)((byte*)data - 16); }
+
+  /// <summary>A new OdArray buffer (header and room for physicalLength elements of 8 bytes).</summary>
+  internal static OdArrayBuffer* FieldValueArrayAllocate(uint physicalLength, int growLength)
+  {
+    var buffer = (OdArrayBuffer*)odrxAlloc(16 + 8ul * physicalLength);
+    buffer->m_nRefCounter = 1;
+    buffer->m_nGrowBy = growLength;
+    buffer->m_nAllocated = (int)physicalLength;
+    return buffer;
+  }
+
+  internal static OdDbDimData** DimDataArrayData(tq* array) { return array->m_pData; }
+  internal static int DimDataArrayLength(tq* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
+  /// <summary>Drops the array's elements: it holds plain pointers, so only its length changes.</summary>
+  internal static void DimDataArrayDestroy(tq* array, int length, OdDbDimData** data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
+
+  internal static OdDbGraphNode** GraphNodeArrayData(co* array) { return array->m_pData; }
+  internal static int GraphNodeArrayLength(co* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
+  internal static void GraphNodeArrayDestroy(co* array, int length, OdDbGraphNode** data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
+
+  internal static adg* GripDataArrayData(wg* array) { return array->m_pData; }
+  internal static int GripDataArrayLength(wg* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
+  internal static void GripDataArrayDestroy(wg* array, int length, adg* data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
+
+  internal static void CopyConstructGripData(adg* destination, adg* source) { *destination = *source; }
+
+  internal static void CopyUninitializedGripData(adg* destination, adg* source, uint count)
+  {
+    for (uint i = 0; i < count; i++)
+      destination[i] = source[i];
+  }
+
+  /// <summary>The base geometry overrule: it adds no intersection points.</summary>
+  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, cm* points, int thisGsMarker, int otherGsMarker) { return OdResult.eNotImplementedYet; }
+  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, OdGePlane* projPlane, cm* points, int thisGsMarker, int otherGsMarker) { return OdResult.eNotImplementedYet; }
+  internal static OdResult OdDbGeometryOverrule_getGeomExtents(OdDbGeometryOverrule* overrule, OdDbEntity* subject, OdGeExtents3d* extents) { return OdResult.eNotImplementedYet; }
+
+  /// <summary>Runs func when the module unloads: the stand-in keeps it for the process exit.</summary>
+  internal static int _atexit_m(delegate*<void> func)
+  {
+    AppDomain.CurrentDomain.ProcessExit += (s, e) => func();
+    return 0;
+  }
+
+  /// <summary>The module's static objects need no teardown in the stand-in.</summary>
+  internal static void ifh() { }
+
+  /// <summary>The first node of the tree whose key is not less than the key (the head when none).</summary>
+  internal static std.aam._Node* ihb(std.aan* tree, OdDbObjectId* key)
+  {
+    std.aam._Node* found = tree->_Myhead;
+    std.aam._Node* node = tree->_Myhead->_Parent;
+    while (node->_Isnil == 0)
+    {
+      if ((long)node->_Myval.m_id < (long)key->m_id)
+        node = node->_Right;
+      else
+      {
+        found = node;
+        node = node->_Left;
+      }
+    }
+    return found;
+  }
+
+  internal static void igy(std.aai* tree, std.aaq* result, std.aam._Node* node, bool second)
+  {
+    result->_Ptr = node;
+    result->_Second = second ? (byte)1 : (byte)0;
+  }
+
+  internal static im* iik(tm* vector) { return vector->m_first; }
+  internal static im* iil(tm* vector) { return vector->m_last; }
+
+  /// <summary>Clears the elements in [first, last) and makes the vector end at first.</summary>
+  internal static void iic(tm* vector, im* first, im* last)
+  {
+    for (im* p = first; p < last; p++)
+      p->m_ptr = null;
+    vector->m_last = first;
+  }
+}
