@@ -218,7 +218,7 @@ namespace Teigha.DatabaseServices
   #region Curve
 
   [Wrapper("AcDbCurve")]
-  public abstract class Curve : Entity
+  public abstract partial class Curve : Entity
   {
     #region Constructors
 

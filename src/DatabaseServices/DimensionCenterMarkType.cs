@@ -1,0 +1,9 @@
+namespace Teigha.DatabaseServices
+{
+  public enum DimensionCenterMarkType
+  {
+    Mark,
+    Line,
+    None,
+  }
+}

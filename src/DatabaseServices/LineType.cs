@@ -1,0 +1,6 @@
+namespace Teigha.DatabaseServices
+{
+  public enum LineType
+  {
+  }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the host application: the entities and other objects a host program hands to TD_Mgd.
+using System;
+
+namespace StandIn
+{
+  public static unsafe partial class NativeHost
+  {
+    /// <summary>Appends a new entity of the native class (AcDbArc, AcDbEllipse, AcDbText, ...) to model space; returns its object id.</summary>
+    public static IntPtr AppendEntity(IntPtr database, string className)
+    {
+      var db = (OdDbDatabase*)database;
+      int index = Module1.AppendObject(db, className, Module1.ModelSpaceIndex(db));
+      return Module1.Db(db).Objects[index];
+    }
+  }
+}

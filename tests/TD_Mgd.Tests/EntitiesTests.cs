@@ -1,0 +1,95 @@
+using System;
+using StandIn;
+using Teigha.DatabaseServices;
+using Teigha.Runtime;
+using Xunit;
+
+namespace TD_Mgd.Tests
+{
+  [Collection("runtime")]
+  public class EntitiesTests
+  {
+    static T Append<T>(IntPtr db, string className) where T : RXObject => (T)RXObject.Create(NativeHost.AppendEntity(db, className), false);
+
+    [Fact]
+    public void CurvesKeepTheirValuesAndComputeTheirMeasures()
+    {
+      using (new Services())
+      {
+        IntPtr db = NativeHost.NewDatabase();
+        var arc = Append<Arc>(db, "AcDbArc");
+        arc.Radius = 2;
+        arc.StartAngle = 0;
+        arc.EndAngle = Math.PI / 2;
+        arc.Thickness = 0.5;
+        Assert.Equal(Math.PI / 2, arc.TotalAngle, 12);
+        Assert.Equal(Math.PI, arc.Length, 12);
+        Assert.Equal(Math.PI / 2, arc.EndParam, 12);
+        Assert.Equal(0.5, arc.Thickness);
+
+        var circle = (Circle)RXObject.Create(NativeHost.AppendCircle(db, 1), false);
+        circle.Diameter = 6;
+        Assert.Equal(3, circle.Radius);
+        Assert.Equal(6 * Math.PI, circle.Circumference, 12);
+        Assert.Equal(2 * Math.PI, circle.EndParam, 12);
+
+        var ellipse = Append<Ellipse>(db, "AcDbEllipse");
+        ellipse.RadiusRatio = 0.5;
+        ellipse.StartParam = Math.PI / 4;
+        ellipse.EndParam = Math.PI;
+        Assert.Equal(Math.Atan(0.5), ellipse.StartAngle, 12);
+        Assert.Equal(Math.PI, ellipse.EndAngle, 12);
+        ellipse.StartAngle = Math.PI / 2;
+        Assert.Equal(Math.PI / 2, ellipse.StartParam, 12);
+        Assert.Equal(Math.PI, ellipse.EndParam, 12);
+
+        var point = Append<DBPoint>(db, "AcDbPoint");
+        point.EcsRotation = 0.25;
+        point.Thickness = 4;
+        Assert.Equal(0.25, point.EcsRotation);
+        Assert.Equal(4, point.Thickness);
+
+        Assert.IsType<Ray>(RXObject.Create(NativeHost.AppendEntity(db, "AcDbRay"), false));
+        var mline = Append<Mline>(db, "AcDbMline");
+        mline.Justification = (MlineJustification)2;
+        Assert.Equal((MlineJustification)2, mline.Justification);
+      }
+    }
+
+    [Theory]
+    [InlineData(1.5 * Math.PI, 0.5 * Math.PI, Math.PI)]
+    [InlineData(0, 5 * Math.PI, Math.PI)]
+    [InlineData(0.5 * Math.PI, 0.5 * Math.PI, 0)]
+    public void ArcTotalAngleWrapsIntoOneTurn(double start, double end, double total)
+    {
+      using (new Services())
+      {
+        var arc = Append<Arc>(NativeHost.NewDatabase(), "AcDbArc");
+        arc.Radius = 1;
+        arc.StartAngle = start;
+        arc.EndAngle = end;
+        Assert.Equal(total, arc.TotalAngle, 12);
+        Assert.Equal(total, arc.Length, 12);
+      }
+    }
+
+    [Fact]
+    public void TextJustifyMapsEveryAttachmentPointOntoTheTwoModes()
+    {
+      using (new Services())
+      {
+        IntPtr db = NativeHost.NewDatabase();
+        var text = Append<DBText>(db, "AcDbText");
+        foreach (AttachmentPoint point in Enum.GetValues<AttachmentPoint>())
+        {
+          text.Justify = point;
+          Assert.Equal(point, text.Justify);
+        }
+        text.Justify = AttachmentPoint.MiddleRight;
+        Assert.Equal(TextHorizontalMode.TextRight, text.HorizontalMode);
+        Assert.Equal(TextVerticalMode.TextVerticalMid, text.VerticalMode);
+        Assert.IsType<MText>(RXObject.Create(NativeHost.AppendEntity(db, "AcDbMText"), false));
+      }
+    }
+  }
+}
