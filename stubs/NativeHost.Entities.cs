@@ -12,5 +12,17 @@ namespace StandIn
       int index = Module1.AppendObject(db, className, Module1.ModelSpaceIndex(db));
       return Module1.Db(db).Objects[index];
     }
+
+    /// <summary>Gives the block reference a dynamic block property holding the value.</summary>
+    public static void AddDynamicProperty(IntPtr blockReference, object value, bool readOnly, bool show, int unitsType)
+    {
+      Module1.AddDynamicProperty((OdDbBlockReference*)blockReference, new DynPropertyState { Value = value, ReadOnly = readOnly, Show = show, UnitsType = unitsType });
+    }
+
+    /// <summary>The value the block reference's dynamic block property at the index holds.</summary>
+    public static object DynamicPropertyValue(IntPtr blockReference, int index)
+    {
+      return Module1.DynamicProperty((OdDbBlockReference*)blockReference, index).Value;
+    }
   }
 }

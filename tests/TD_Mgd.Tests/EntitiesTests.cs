@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using StandIn;
 using Teigha.DatabaseServices;
 using Teigha.Runtime;
@@ -89,6 +90,49 @@ namespace TD_Mgd.Tests
         Assert.Equal(TextHorizontalMode.TextRight, text.HorizontalMode);
         Assert.Equal(TextVerticalMode.TextVerticalMid, text.VerticalMode);
         Assert.IsType<MText>(RXObject.Create(NativeHost.AppendEntity(db, "AcDbMText"), false));
+      }
+    }
+
+    [Fact]
+    public void DynamicBlockPropertiesAreReadAndWrittenThroughTheReference()
+    {
+      using (new Services())
+      {
+        IntPtr reference = NativeHost.AppendEntity(NativeHost.NewDatabase(), "AcDbBlockReference");
+        NativeHost.AddDynamicProperty(reference, 2.5, false, true, 2);
+        NativeHost.AddDynamicProperty(reference, "Left", true, false, 0);
+        var properties = new List<DynamicBlockReferenceProperty>();
+        using (DynamicBlockReferencePropertyCollection collection = ((BlockReference)RXObject.Create(reference, false)).DynamicBlockReferencePropertyCollection)
+        {
+          foreach (DynamicBlockReferenceProperty property in collection)
+            properties.Add(property);
+          Assert.Equal(2, properties.Count);
+          Assert.Equal((short)TypeCode.Double, properties[0].PropertyTypeCode);
+          Assert.False(properties[0].ReadOnly);
+          Assert.True(properties[0].Show);
+          Assert.Equal((DynamicBlockReferencePropertyUnitsType)2, properties[0].UnitsType);
+          Assert.Equal((short)TypeCode.String, properties[1].PropertyTypeCode);
+          Assert.True(properties[1].ReadOnly);
+          Assert.False(properties[1].Show);
+
+          properties[0].Value = 4;
+          Assert.Equal(4.0, NativeHost.DynamicPropertyValue(reference, 0));
+          Assert.Throws<Teigha.Runtime.Exception>(() => properties[0].Value = "wide");
+          Assert.Throws<Teigha.Runtime.Exception>(() => properties[1].Value = "Right");
+          Assert.Equal(4.0, NativeHost.DynamicPropertyValue(reference, 0));
+          Assert.Equal("Left", NativeHost.DynamicPropertyValue(reference, 1));
+        }
+      }
+    }
+
+    [Fact]
+    public void ANewDynamicDimensionDataCollectionIsEmpty()
+    {
+      using (new Services())
+      {
+        var collection = new DynamicDimensionDataCollection();
+        Assert.Empty(collection);
+        collection.CopyTo(new DynamicDimensionData[0], 0);
       }
     }
   }

@@ -1,0 +1,7 @@
+namespace Teigha.DatabaseServices
+{
+  public sealed partial class DynamicBlockReferenceProperty
+  {
+    private DynamicBlockReferencePropertyCollection mpArray;
+  }
+}
