@@ -13,6 +13,19 @@ namespace StandIn
       return Module1.Db(db).Objects[index];
     }
 
+    /// <summary>Appends a new object of the native class (OdDbVisualStyle, ...) that no other object owns; returns its object id.</summary>
+    public static IntPtr AppendObject(IntPtr database, string className)
+    {
+      var db = (OdDbDatabase*)database;
+      return Module1.Db(db).Objects[Module1.AppendObject(db, className, -1)];
+    }
+
+    /// <summary>A new native object of the class (OdPsPlotStyle, OdPsPlotStyleTable, ...) that lives outside any database.</summary>
+    public static IntPtr NewObject(string className)
+    {
+      return (IntPtr)Module1.NewNative(new NativeState(className));
+    }
+
     /// <summary>Gives the block reference a dynamic block property holding the value.</summary>
     public static void AddDynamicProperty(IntPtr blockReference, object value, bool readOnly, bool show, int unitsType)
     {

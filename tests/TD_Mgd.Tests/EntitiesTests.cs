@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using StandIn;
 using Teigha.DatabaseServices;
+using Teigha.GraphicsInterface;
 using Teigha.Runtime;
 using Xunit;
 
@@ -133,6 +134,29 @@ namespace TD_Mgd.Tests
         var collection = new DynamicDimensionDataCollection();
         Assert.Empty(collection);
         collection.CopyTo(new DynamicDimensionData[0], 0);
+      }
+    }
+
+    [Fact]
+    public void AVisualStyleKeepsItsTypeAndHandsOutCopiesOfItsStyles()
+    {
+      using (new Services())
+      {
+        IntPtr db = NativeHost.NewDatabase();
+        var style = (DBVisualStyle)RXObject.Create(NativeHost.AppendObject(db, "OdDbVisualStyle"), false);
+        style.Type = (VisualStyleType)3;
+        Assert.Equal((VisualStyleType)3, style.Type);
+        DisplayStyle display = style.DisplayStyle;
+        EdgeStyle edge = style.EdgeStyle;
+        FaceStyle face = style.FaceStyle;
+        Assert.NotEqual(style.DisplayStyle.UnmanagedObject, display.UnmanagedObject);
+        Assert.NotEqual(IntPtr.Zero, edge.UnmanagedObject);
+        var other = (DBVisualStyle)RXObject.Create(NativeHost.AppendObject(db, "OdDbVisualStyle"), false);
+        other.DisplayStyle = display;
+        other.EdgeStyle = edge;
+        other.FaceStyle = new FaceStyle();
+        Assert.IsType<PlotStyle>(RXObject.Create(NativeHost.NewObject("OdPsPlotStyle"), false));
+        Assert.IsType<PlotStyleTable>(RXObject.Create(NativeHost.NewObject("OdPsPlotStyleTable"), false));
       }
     }
   }

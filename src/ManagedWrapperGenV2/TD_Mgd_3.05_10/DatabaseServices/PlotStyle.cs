@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using Teigha.Runtime;
 
 namespace Teigha.DatabaseServices {
-    [Wrapper("OdPsPlotStyleData")]
+    [Wrapper("OdPsPlotStyle")]
     public class PlotStyle : RXObject {
         internal PlotStyle(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete): base(unmanagedPointer, autoDelete) { }
         unsafe internal OdPsPlotStyle* GetImpObj() {

@@ -1,0 +1,75 @@
+// Stand-in for the native CAD SDK: visual styles with their display, edge and face styles, plot styles
+// and their data, the plot settings validator and the grid properties of table cells.
+using System;
+using System.Collections.Generic;
+
+internal struct OdDbVisualStyle { internal IntPtr m_state; }
+internal struct OdGiDisplayStyle { internal IntPtr m_state; }
+internal struct OdGiFaceStyle { internal IntPtr m_state; }
+
+internal struct OdGiEdgeStyle
+{
+  internal enum LineType { }
+}
+
+internal struct OdGiVisualStyle
+{
+  internal enum Type { }
+}
+
+/// <summary>A display, edge or face style: its settings by name.</summary>
+internal sealed class GiStyleState : NativeState
+{
+  internal readonly SortedDictionary<string, string> Props = new SortedDictionary<string, string>(StringComparer.Ordinal);
+  internal GiStyleState(string className) : base(className) { }
+}
+
+internal static unsafe partial class Module1
+{
+  [System.Runtime.CompilerServices.ModuleInitializer]
+  internal static void RegisterStyles()
+  {
+    AddParents("OdDbVisualStyle", "AcDbObject");
+  }
+
+  /// <summary>The display, edge and face style of each visual style, by its address and the style's class.</summary>
+  private static readonly Dictionary<(IntPtr, string), IntPtr> s_visualStyleParts = new Dictionary<(IntPtr, string), IntPtr>();
+
+  internal static void* NewGiStyle(string className)
+  {
+    return NewNative(new GiStyleState(className));
+  }
+
+  /// <summary>Copies the settings of one style into another.</summary>
+  private static void CopyGiStyle(void* destination, void* source)
+  {
+    SortedDictionary<string, string> target = State<GiStyleState>(destination).Props;
+    target.Clear();
+    foreach (KeyValuePair<string, string> setting in State<GiStyleState>(source).Props)
+      target[setting.Key] = setting.Value;
+  }
+
+  private static void* VisualStylePart(OdDbVisualStyle* style, string className)
+  {
+    IntPtr part;
+    if (!s_visualStyleParts.TryGetValue(((IntPtr)style, className), out part))
+      s_visualStyleParts[((IntPtr)style, className)] = part = (IntPtr)NewGiStyle(className);
+    return (void*)part;
+  }
+
+  internal static OdGiVisualStyle.Type oyh(OdDbVisualStyle* style) { return (OdGiVisualStyle.Type)(int)Obj(style).Number("Type"); }
+  internal static void oyg(OdDbVisualStyle* style, OdGiVisualStyle.Type type) { Obj(style).SetNumber("Type", (int)type); }
+  internal static OdGiFaceStyle* oyj(OdDbVisualStyle* style) { return (OdGiFaceStyle*)VisualStylePart(style, "OdGiFaceStyle"); }
+  internal static void oyi(OdDbVisualStyle* style, OdGiFaceStyle* face) { CopyGiStyle(oyj(style), face); }
+  internal static OdGiEdgeStyle* oyl(OdDbVisualStyle* style) { return (OdGiEdgeStyle*)VisualStylePart(style, "OdGiEdgeStyle"); }
+  internal static void oyk(OdDbVisualStyle* style, OdGiEdgeStyle* edge) { CopyGiStyle(oyl(style), edge); }
+  internal static OdGiDisplayStyle* oyn(OdDbVisualStyle* style) { return (OdGiDisplayStyle*)VisualStylePart(style, "OdGiDisplayStyle"); }
+  internal static void oym(OdDbVisualStyle* style, OdGiDisplayStyle* display) { CopyGiStyle(oyn(style), display); }
+  internal static void nik(OdGiDisplayStyle* destination, OdGiDisplayStyle* source) { CopyGiStyle(destination, source); }
+  internal static void mve(OdGiEdgeStyle* destination, OdGiEdgeStyle* source) { CopyGiStyle(destination, source); }
+  internal static void nit(OdGiFaceStyle* destination, OdGiFaceStyle* source) { CopyGiStyle(destination, source); }
+}
+
+internal struct OdPsPlotStyle { internal IntPtr m_state; }
+internal struct OdPsPlotStyleTable { internal IntPtr m_state; }
+internal struct OdDbPlotSettingsValidator { internal IntPtr m_state; }
