@@ -1,6 +1,7 @@
 // Stand-in for the native CAD SDK: the entities (arc, ellipse, point, ray, multiline, text, dimension)
 // and their accessors; each keeps its values in the database object's properties.
 using System;
+using System.Collections.Generic;
 
 internal struct OdDbArc { internal IntPtr m_state; }
 internal struct OdDbPoint { internal IntPtr m_state; }
@@ -9,6 +10,7 @@ internal struct OdDbRay { internal IntPtr m_state; }
 internal struct OdDbMline { internal IntPtr m_state; }
 internal struct OdDbMText { internal IntPtr m_state; }
 internal struct OdDbMTextFragment { internal IntPtr m_state; }
+internal struct OdDbDimension { internal IntPtr m_state; }
 
 internal static unsafe partial class Module1
 {
@@ -16,7 +18,7 @@ internal static unsafe partial class Module1
   internal static void RegisterEntities()
   {
     AddParents("AcDbArc", "AcDbCurve", "AcDbEllipse", "AcDbCurve", "AcDbRay", "AcDbCurve", "AcDbPoint", "AcDbEntity",
-      "AcDbMline", "AcDbEntity", "AcDbMText", "AcDbEntity");
+      "AcDbMline", "AcDbEntity", "AcDbMText", "AcDbEntity", "AcDbDimension", "AcDbEntity", "AcDbRotatedDimension", "AcDbDimension");
   }
 
   /// <summary>The stored number, or the value a new object has when it was never set.</summary>
@@ -53,6 +55,26 @@ internal static unsafe partial class Module1
       case "AcDbCircle": return 2 * Math.PI;
       default: return Number(curve, "EndParam", 2 * Math.PI);
     }
+  }
+  /// <summary>Fills the record with the drawing's dimension variables and then the dimension's overrides.</summary>
+  internal static void DimensionGetDimstyleData(OdDbDimension* dimension, OdDbDimStyleTableRecord* record)
+  {
+    DbObjectState source = Obj(dimension), target = Obj(record);
+    foreach (KeyValuePair<string, string> dimVar in source.Database.DimVars)
+      target.Props[dimVar.Key] = dimVar.Value;
+    CopyDimVars(source, target);
+  }
+
+  internal static void DimensionSetDimstyleData(OdDbDimension* dimension, OdDbDimStyleTableRecord* record)
+  {
+    CopyDimVars(Obj(record), Obj(dimension));
+  }
+
+  private static void CopyDimVars(DbObjectState source, DbObjectState target)
+  {
+    foreach (KeyValuePair<string, string> prop in source.Props)
+      if (prop.Key.StartsWith("DIM", StringComparison.OrdinalIgnoreCase))
+        target.Props[prop.Key] = prop.Value;
   }
 }
 

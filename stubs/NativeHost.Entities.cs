@@ -37,5 +37,25 @@ namespace StandIn
     {
       return Module1.DynamicProperty((OdDbBlockReference*)blockReference, index).Value;
     }
+
+    /// <summary>A native plot style data block holding the given values.</summary>
+    public static IntPtr NewPlotStyleData(uint rgbm, short flags, bool adaptiveLinetype, short screening, short physicalPenNumber,
+      short virtualPenNumber, short lineType, short fillStyle, short lineEndStyle, short lineJoinStyle, double linePatternSize, double lineweight)
+    {
+      var data = (OdPsPlotStyleData*)Module1.@new((ulong)sizeof(OdPsPlotStyleData));
+      data->color.m_RGBM = rgbm;
+      data->flags = flags;
+      data->adaptiveLinetype = (byte)(adaptiveLinetype ? 1 : 0);
+      data->screening = screening;
+      data->physicalPenNumber = physicalPenNumber;
+      data->virtualPenNumber = virtualPenNumber;
+      data->lineType = lineType;
+      data->fillStyle = fillStyle;
+      data->lineEndStyle = lineEndStyle;
+      data->lineJoinStyle = lineJoinStyle;
+      data->linePatternSize = linePatternSize;
+      data->lineweight = lineweight;
+      return (IntPtr)data;
+    }
   }
 }

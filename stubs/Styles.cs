@@ -73,3 +73,22 @@ internal static unsafe partial class Module1
 internal struct OdPsPlotStyle { internal IntPtr m_state; }
 internal struct OdPsPlotStyleTable { internal IntPtr m_state; }
 internal struct OdDbPlotSettingsValidator { internal IntPtr m_state; }
+
+/// <summary>A plot style's data at the offsets PlotStyleData reads: colour, flags (bit 0 dither, bit 1 grey
+/// scale), adaptive linetype, screening, pens, linetype, fill, line end and join styles, pattern size, lineweight.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 40)]
+internal struct OdPsPlotStyleData
+{
+  [System.Runtime.InteropServices.FieldOffset(0)] internal OdCmEntityColor color;
+  [System.Runtime.InteropServices.FieldOffset(4)] internal short flags;
+  [System.Runtime.InteropServices.FieldOffset(6)] internal byte adaptiveLinetype;
+  [System.Runtime.InteropServices.FieldOffset(8)] internal short screening;
+  [System.Runtime.InteropServices.FieldOffset(10)] internal short physicalPenNumber;
+  [System.Runtime.InteropServices.FieldOffset(12)] internal short virtualPenNumber;
+  [System.Runtime.InteropServices.FieldOffset(14)] internal short lineType;
+  [System.Runtime.InteropServices.FieldOffset(16)] internal short fillStyle;
+  [System.Runtime.InteropServices.FieldOffset(18)] internal short lineEndStyle;
+  [System.Runtime.InteropServices.FieldOffset(20)] internal short lineJoinStyle;
+  [System.Runtime.InteropServices.FieldOffset(24)] internal double linePatternSize;
+  [System.Runtime.InteropServices.FieldOffset(32)] internal double lineweight;
+}

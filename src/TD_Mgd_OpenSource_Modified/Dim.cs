@@ -20,7 +20,7 @@ namespace Teigha.DatabaseServices
       base(unmanagedObjPtr, autoDelete) { }
     [UnitType(UnitType.Unitless)]
     public double CenterMarkSize { [Category("Lines & Arrows")] get { return Math.Abs(GetDimstyleData().Dimcen); } }
-    public DimensionCenterMarkType CenterMarkType { [Category("Lines & Arrows")] get { double size = CenterMarkSize; if (size == 0) return DimensionCenterMarkType.None; return size > 0 ? DimensionCenterMarkType.Mark : DimensionCenterMarkType.Line; } }
+    public DimensionCenterMarkType CenterMarkType { [Category("Lines & Arrows")] get { double size = GetDimstyleData().Dimcen; if (size == 0) return DimensionCenterMarkType.None; return size > 0 ? DimensionCenterMarkType.Mark : DimensionCenterMarkType.Line; } }
     public virtual string AlternatePrefix { [Category("Alternate Units")] get { return ReadDimensionPrefix(Dimapost); } set { Dimapost = WriteDimensionPrefix(Dimapost, value); } }
     public virtual string AlternateSuffix { [Category("Alternate Units")] get { return ReadDimensionSuffix(Dimapost); } set { Dimapost = WriteDimensionSuffix(Dimapost, value); } }
     public virtual bool AltSuppressLeadingZeros { [Category("Alternate Units")] get { return ReadSuppressLeadingZeros(Dimaltz); } set { Dimaltz = WriteSuppressLeadingZeros(Dimaltz, value); } }
@@ -192,7 +192,7 @@ namespace Teigha.DatabaseServices
       const string valueSeparator = "<>";
       string suffix = ReadDimensionSuffix(sysvar);
       if (string.IsNullOrEmpty(sysvar))
-        return prefix;
+        return prefix + valueSeparator;
       return prefix + valueSeparator + suffix;
     }
 

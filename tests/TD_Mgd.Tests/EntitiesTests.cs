@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using StandIn;
 using Teigha.DatabaseServices;
 using Teigha.GraphicsInterface;
@@ -157,6 +158,40 @@ namespace TD_Mgd.Tests
         other.FaceStyle = new FaceStyle();
         Assert.IsType<PlotStyle>(RXObject.Create(NativeHost.NewObject("OdPsPlotStyle"), false));
         Assert.IsType<PlotStyleTable>(RXObject.Create(NativeHost.NewObject("OdPsPlotStyleTable"), false));
+      }
+    }
+
+    static PlotStyleData ReadPlotStyleData(IntPtr data) =>
+      (PlotStyleData)typeof(PlotStyleData).GetConstructors(BindingFlags.NonPublic | BindingFlags.Instance)[0].Invoke(new object[] { data });
+
+    [Fact]
+    public void PlotStyleDataReadsEachFieldAtItsNativeOffset()
+    {
+      using (new Services())
+      {
+        IntPtr native = NativeHost.NewPlotStyleData(0xC2102030, 2, true, 80, 3, 4, 5, 6, 7, 8, 0.5, 0.25);
+        PlotStyleData data = ReadPlotStyleData(native);
+        Assert.Equal(unchecked((int)0xC2102030), data.Color.TrueColor);
+        Assert.True(data.GrayScaleOn);
+        Assert.False(data.DitherOn);
+        Assert.Equal(2, data.ColorPolicy);
+        Assert.True(data.AdaptiveLinetype);
+        Assert.Equal(80, data.Screening);
+        Assert.Equal(3, data.PhysicalPenNumber);
+        Assert.Equal(4, data.VirtualPenNumber);
+        Assert.Equal((LineType)5, data.LineType);
+        Assert.Equal((FillStyle)6, data.FillStyle);
+        Assert.Equal((LineEndStyle)7, data.LineEndStyle);
+        Assert.Equal((LineJoinStyle)8, data.LineJoinStyle);
+        Assert.Equal(0.5, data.LinePatternSize);
+        Assert.Equal(0.25, data.Lineweight);
+
+        Assert.True(data == ReadPlotStyleData(native));
+        PlotStyleData dithered = ReadPlotStyleData(NativeHost.NewPlotStyleData(0xC2102030, 1, true, 80, 3, 4, 5, 6, 7, 8, 0.5, 0.25));
+        Assert.True(dithered.DitherOn);
+        Assert.False(dithered.GrayScaleOn);
+        Assert.True(data != dithered);
+        Assert.Equal(default(PlotStyleData), ReadPlotStyleData(IntPtr.Zero));
       }
     }
   }
