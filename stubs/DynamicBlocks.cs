@@ -11,8 +11,8 @@ internal struct OdDbDimData { internal IntPtr m_state; }
 /// <summary>A smart pointer to a native dynamic block property.</summary>
 internal struct yj { internal IntPtr m_pObject; }
 
-/// <summary>A native array of dynamic dimension data pointers.</summary>
-internal struct tq { internal IntPtr m_state; }
+/// <summary>A native array of dynamic dimension data pointers: its data, with the array's length just before it.</summary>
+internal unsafe struct tq { internal OdDbDimData** m_pData; }
 
 internal sealed class DynPropertyState : NativeState
 {
@@ -29,14 +29,6 @@ internal sealed unsafe class DynPropertyArrayState : NativeState
   internal yj* Items;
   internal int Count;
   internal DynPropertyArrayState() : base("OdDbDynBlockReferencePropertyArray") { }
-}
-
-/// <summary>An array of dynamic dimension data pointers: its length and its unmanaged buffer.</summary>
-internal sealed unsafe class DimDataArrayState : NativeState
-{
-  internal OdDbDimData** Data;
-  internal uint Length;
-  internal DimDataArrayState() : base("OdDbDimDataPtrArray") { }
 }
 
 internal static unsafe partial class Module1
@@ -129,16 +121,18 @@ internal static unsafe partial class Module1
   /// <summary>A new, empty array of dynamic dimension data.</summary>
   internal static tq* NewDimDataArray()
   {
-    return (tq*)NewNative(new DimDataArrayState());
+    var array = (tq*)@new((ulong)sizeof(tq));
+    array->m_pData = null;
+    return array;
   }
 
-  internal static uint DimDataArrayLength(tq* array)
+  internal static int DimDataArrayLength(tq* array)
   {
-    return State<DimDataArrayState>(array).Length;
+    return array->m_pData == null ? 0 : ((int*)array->m_pData)[-1];
   }
 
   internal static OdDbDimData** DimDataArrayData(tq* array)
   {
-    return State<DimDataArrayState>(array).Data;
+    return array->m_pData;
   }
 }

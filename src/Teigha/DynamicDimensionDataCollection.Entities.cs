@@ -11,7 +11,7 @@ namespace Teigha.DatabaseServices
 
     public unsafe int Count
     {
-      get { return (int)Module1.DimDataArrayLength(GetImpObj()); }
+      get { return Module1.DimDataArrayLength(GetImpObj()); }
     }
 
     public unsafe DynamicDimensionData this[int index]
