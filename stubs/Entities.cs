@@ -50,8 +50,7 @@ internal static unsafe partial class Module1
     {
       case "AcDbArc":
         double start = m_DbArc.m_DbArc_GetStartAngle((OdDbArc*)curve);
-        double sweep = NormalizeAngle(m_DbArc.m_DbArc_GetEndAngle((OdDbArc*)curve) - start);
-        return start + (sweep == 0d ? 2 * Math.PI : sweep);
+        return start + NormalizeAngle(m_DbArc.m_DbArc_GetEndAngle((OdDbArc*)curve) - start);
       case "AcDbCircle": return 2 * Math.PI;
       default: return Number(curve, "EndParam", 2 * Math.PI);
     }
