@@ -8,7 +8,7 @@ using Teigha.Geometry;
 namespace Teigha.DatabaseServices
 {
   [Wrapper("OdDbTable")]
-  public class Table : BlockReference
+  public partial class Table : BlockReference
   {
     private CellRange m_cells = null;
     private ColumnsCollection m_columns = null;

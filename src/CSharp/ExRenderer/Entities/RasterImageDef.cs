@@ -7,7 +7,7 @@ namespace Teigha.DatabaseServices
     /// Image Definition object that defines a specific instance of an image (Teigha.NET native object - AcDbRasterImageDef).
     /// </summary>
 
-    [Wrapper("AcDbImage")]
+    [Wrapper("AcDbRasterImageDef")]
     public class RasterImageDef : DBObject  
    {
 		#region Internals

@@ -17,8 +17,8 @@ namespace Teigha.DatabaseServices
     internal CellIterator(CellRange cellRange)
     {
       m_cellRange = cellRange;
-      i_row = 0;
-      i_col = 0;
+      i_row = cellRange.mnTopRow - 1;
+      i_col = cellRange.mnLeftColumn;
     }
 
     internal CellReference InternalGet()
@@ -43,8 +43,8 @@ namespace Teigha.DatabaseServices
 
     public virtual bool MoveNext()
     {
-      int numRows = m_cellRange.m_table.NumRows;
-      int numColumns = m_cellRange.m_table.NumColumns;
+      int numRows = m_cellRange.mnBottomRow + 1;
+      int numColumns = m_cellRange.mnRightColumn + 1;
       int maxRowIndex = numRows-1;
 
       if ((i_row == maxRowIndex)&&(i_col == numColumns-1))
@@ -55,10 +55,10 @@ namespace Teigha.DatabaseServices
       {
         if (i_row < maxRowIndex)
           i_row++;
-        if (i_col < numColumns-1)
+        else if (i_col < numColumns-1)
         {
           i_col++;
-          i_row = 0;
+          i_row = m_cellRange.mnTopRow;
         }
       }
       return true;
@@ -66,8 +66,8 @@ namespace Teigha.DatabaseServices
 
     public virtual void Reset()
     {
-      i_row = 0;
-      i_col = 0;
+      i_row = m_cellRange.mnTopRow - 1;
+      i_col = m_cellRange.mnLeftColumn;
     }
 
     public virtual CellReference Current

@@ -1,0 +1,19 @@
+using System;
+using Teigha.Runtime;
+
+namespace Teigha.DatabaseServices
+{
+  [Wrapper("AcDbField")]
+  public partial class Field : DBObject
+  {
+    protected internal Field(IntPtr unmanagedPointer, bool autoDelete)
+      : base(unmanagedPointer, autoDelete)
+    {
+    }
+
+    internal unsafe OdDbField* GetImpObj()
+    {
+      return (OdDbField*)UnmanagedObject.ToPointer();
+    }
+  }
+}

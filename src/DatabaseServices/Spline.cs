@@ -1,0 +1,19 @@
+using System;
+using Teigha.Runtime;
+
+namespace Teigha.DatabaseServices
+{
+  [Wrapper("AcDbSpline")]
+  public partial class Spline : Curve
+  {
+    protected internal Spline(IntPtr unmanagedPointer, bool autoDelete)
+      : base(unmanagedPointer, autoDelete)
+    {
+    }
+
+    internal unsafe OdDbSpline* GetImpObj()
+    {
+      return (OdDbSpline*)UnmanagedObject.ToPointer();
+    }
+  }
+}

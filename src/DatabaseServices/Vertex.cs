@@ -1,0 +1,19 @@
+using System;
+using Teigha.Runtime;
+
+namespace Teigha.DatabaseServices
+{
+  [Wrapper("AcDbVertex")]
+  public abstract partial class Vertex : Entity
+  {
+    protected internal Vertex(IntPtr unmanagedPointer, bool autoDelete)
+      : base(unmanagedPointer, autoDelete)
+    {
+    }
+
+    internal unsafe OdDbVertex* GetImpObj()
+    {
+      return (OdDbVertex*)UnmanagedObject.ToPointer();
+    }
+  }
+}
