@@ -66,5 +66,22 @@ namespace TD_Mgd.Tests
         Assert.Equal(new[] { "a", "b", "c" }, cells.Cast<DataCell>().Select(c => NativeHost.DataCellValue(c.UnmanagedObject)));
       }
     }
+
+    [Fact]
+    public void ObjectContextCollectionEnumeratesItsContextsFromTheFirst()
+    {
+      using (new Services())
+      {
+        var contexts = (ObjectContextCollection)RXObject.Create(NativeHost.NewObjectContextCollection("OdDbAnnotationScale", "OdDbObjectContext"), false);
+        Assert.Equal(new[] { "AnnotationScale", "ImpObjectContext" }, ((IEnumerable)contexts).Cast<ObjectContext>().Select(c => c.GetType().Name));
+        ObjectContextCollectionEnumerator enumerator = contexts.GetEnumerator();
+        while (enumerator.MoveNext())
+        {
+        }
+        enumerator.Reset();
+        Assert.True(enumerator.MoveNext());
+        Assert.IsType<AnnotationScale>(enumerator.Current);
+      }
+    }
   }
 }
