@@ -1,3 +1,4 @@
+using System;
 using Teigha.Runtime;
 
 namespace Teigha.DatabaseServices
@@ -7,5 +8,13 @@ namespace Teigha.DatabaseServices
   /// </summary>
   public abstract partial class FieldResult : RXObject
   {
+    protected FieldResult()
+    {
+    }
+
+    protected internal FieldResult(IntPtr unmanagedPointer, bool autoDelete)
+      : base(unmanagedPointer, autoDelete)
+    {
+    }
   }
 }
