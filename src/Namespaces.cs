@@ -2,3 +2,4 @@
 namespace Teigha.Core { }
 namespace Teigha.TD { }
 namespace Teigha.Collections { }
+namespace Teigha.GraphicsSystem { }

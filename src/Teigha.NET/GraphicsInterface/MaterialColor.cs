@@ -27,7 +27,7 @@ namespace Teigha.GraphicsInterface
     }
     public sealed override int GetHashCode()
     {
-      return UnmanagedObject.ToInt32();
+      return UnmanagedObject.GetHashCode();
     }
   }
 }

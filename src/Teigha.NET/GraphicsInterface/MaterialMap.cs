@@ -45,13 +45,11 @@ namespace Teigha.GraphicsInterface
       return new MaterialMap(mapPtr, false);
     }
 
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Native)]
     [SuppressUnmanagedCodeSecurity]
-    private static extern unsafe OdGiMaterialMap* OdGiMaterialMap_copy_ctor(OdGiMaterialMap* result, OdGiMaterialMap* _0);
+    private static unsafe OdGiMaterialMap* OdGiMaterialMap_copy_ctor(OdGiMaterialMap* result, OdGiMaterialMap* _0) { *result = *_0; return result; }
 
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Native)]
     [SuppressUnmanagedCodeSecurity]
-    private static extern unsafe bool OdGiMaterialMap_operator_eqeq(OdGiMaterialMap* pthis, OdGiMaterialMap* rhs);
+    private static unsafe bool OdGiMaterialMap_operator_eqeq(OdGiMaterialMap* pthis, OdGiMaterialMap* rhs) { return new ReadOnlySpan<byte>(pthis, sizeof(OdGiMaterialMap)).SequenceEqual(new ReadOnlySpan<byte>(rhs, sizeof(OdGiMaterialMap))); }
 
     public unsafe Mapper Mapper
     {
@@ -80,7 +78,7 @@ namespace Teigha.GraphicsInterface
     }
     public sealed override int GetHashCode()
     {
-      return UnmanagedObject.ToInt32();
+      return UnmanagedObject.GetHashCode();
     }
 
     public static bool operator ==(MaterialMap lhs, MaterialMap rhs)

@@ -5,7 +5,7 @@ using Teigha.Geometry;
 
 namespace Teigha.GraphicsInterface
 {
-  class LinetypeCollectionEnumerator : System.Collections.IEnumerator
+  partial class LinetypeCollectionEnumerator : System.Collections.IEnumerator
   {
     private LinetypeCollection m_col;
     private int m_i;

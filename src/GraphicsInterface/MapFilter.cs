@@ -1,0 +1,7 @@
+namespace Teigha.GraphicsInterface
+{
+  /// <summary>The filter a material map's texture is sampled with.</summary>
+  public enum MapFilter
+  {
+  }
+}
