@@ -3,3 +3,4 @@ namespace Teigha.Core { }
 namespace Teigha.TD { }
 namespace Teigha.Collections { }
 namespace Teigha.GraphicsSystem { }
+namespace Teigha.BoundaryRepresentation { }

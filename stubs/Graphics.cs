@@ -16,9 +16,21 @@ internal struct OdGiMaterialColor
   [FieldOffset(0x10)] internal OdCmEntityColor color;
 }
 
-// How a material is mapped: opaque to the wrappers.
+// How a material is mapped: projection, tiling, automatic transform, which fields are set, and the transform.
 [StructLayout(LayoutKind.Sequential, Size = 0x90)]
-internal struct OdGiMapper { }
+internal struct OdGiMapper
+{
+  internal OdGiMapperProjectionEnum mappingType;
+  internal OdGiMapperTilingEnum autoTransform;
+  internal OdGiMapperAutoTransformEnum projectOnce;
+  internal OdGiMapperFieldMaskEnum fieldmask;
+  internal OdGeMatrix3d mappingXform;
+}
+
+internal enum OdGiMapperProjectionEnum { kProjectionPlanar }
+internal enum OdGiMapperTilingEnum { kTilingTrue }
+internal enum OdGiMapperAutoTransformEnum { kAutoTransformTrue }
+internal enum OdGiMapperFieldMaskEnum { kFieldMaskDefault }
 
 // A material map: its source, its mapper at 0x10 (MaterialMap.Mapper) and its blend factor; 0xa8 bytes (MaterialMap.Clone).
 [StructLayout(LayoutKind.Explicit, Size = 0xa8)]

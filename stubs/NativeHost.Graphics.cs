@@ -1,7 +1,11 @@
 // Stand-in for the host application: the graphics objects a host hands to TD_Mgd (material colours and maps,
-// light attenuation, raster images, edge line type arrays) and what it reads back from them.
+// light attenuation, raster images, edge line type arrays, clip boundaries, text styles), the renderer that
+// draws a drawable, and what it reads back from them.
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.InteropServices;
+using Teigha.GraphicsInterface;
 
 namespace StandIn
 {
@@ -55,6 +59,55 @@ namespace StandIn
     public static IntPtr NewLinetypeArray()
     {
       return (IntPtr)Module1.@new((ulong)sizeof(NativeLinetypeArrayHandle));
+    }
+  
+    /// <summary>A native clip boundary (no clipping, no transforms).</summary>
+    public static IntPtr NewClipBoundary()
+    {
+      return (IntPtr)Module1.@new((ulong)sizeof(OdGiClipBoundary));
+    }
+
+    /// <summary>A native text style of the given name.</summary>
+    public static IntPtr NewTextStyle(string name)
+    {
+      var style = (OdGiTextStyle*)Module1.@new((ulong)sizeof(OdGiTextStyle));
+      Module1.OdStringSet(&style->styleName, name);
+      return (IntPtr)style;
+    }
+
+    /// <summary>
+    /// Renders a drawable for the drawing database (zero for none): the renderer asks it for its attributes, then
+    /// to draw itself. Returns the renderer's world draw, which keeps what was drawn.
+    /// </summary>
+    public static IntPtr Draw(Drawable drawable, IntPtr database, bool plotGeneration)
+    {
+      OdGiWorldDraw* worldDraw = Module1.NewWorldDraw(database, plotGeneration);
+      drawable.SubSetAttributes(new ImpSubEntityTraits(Module1.WorldDraw(worldDraw).Traits, false));
+      drawable.SubWorldDraw(new ImpWorldDraw((IntPtr)worldDraw, false));
+      return (IntPtr)worldDraw;
+    }
+
+    /// <summary>The primitives the renderer received, in order, one line each.</summary>
+    public static string[] Drawn(IntPtr worldDraw)
+    {
+      return Module1.Recorder((void*)Module1.WorldDraw((void*)worldDraw).Geometry).Drawn.ToArray();
+    }
+
+    /// <summary>The sub-entity traits the renderer holds after drawing, by name.</summary>
+    public static IDictionary<string, string> Traits(IntPtr worldDraw)
+    {
+      var t = Module1.State<SubEntityTraitsState>((void*)Module1.WorldDraw((void*)worldDraw).Traits);
+      Func<object, string> text = value => Convert.ToString(value, CultureInfo.InvariantCulture);
+      return new Dictionary<string, string>
+      {
+        { "Color", text(t.Color) }, { "TrueColor", t.TrueColor.ToString("X8", CultureInfo.InvariantCulture) },
+        { "Layer", text(t.Layer.ToInt64()) }, { "LineType", text(t.LineType.ToInt64()) }, { "Material", text(t.Material.ToInt64()) },
+        { "VisualStyle", text(t.VisualStyle.ToInt64()) }, { "LineWeight", text(t.LineWeight) }, { "LineTypeScale", text(t.LineTypeScale) },
+        { "Thickness", text(t.Thickness) }, { "Transparency", t.Transparency.ToString("X8", CultureInfo.InvariantCulture) },
+        { "FillType", text(t.FillType) }, { "DrawFlags", text(t.DrawFlags) }, { "Sectionable", text(t.Sectionable) },
+        { "SelectionGeom", text(t.SelectionGeom) }, { "SelectionMarker", text(t.SelectionMarker.ToInt64()) },
+        { "Mapper", text(t.Mapper.ToInt64()) }, { "Lights", string.Join(",", t.Lights.ConvertAll(l => text(l.ToInt64()))) },
+      };
     }
   }
 }

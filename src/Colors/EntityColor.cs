@@ -4,7 +4,7 @@ namespace Teigha.Colors
   using Teigha.DatabaseServices;
 
   [Wrapper("OdCmEntityColor")]
-  public struct EntityColor
+  public partial struct EntityColor
   {
     internal uint m_RGBM;
     public int TrueColor

@@ -63,7 +63,7 @@ namespace Teigha.GraphicsInterface
     /// </summary>
     public virtual void SetSelectionMarker(IntPtr markerId)
     {
-      SetSelectionMarker(markerId);
+      unsafe { Module1.GiSubEntityTraitsSetSelectionMarker(GetImpObj(), markerId); }
     }
 
     public abstract ObjectId Layer { get; set; }

@@ -3,7 +3,7 @@ using System;
 namespace Teigha.Geometry
 {
   [Runtime.Wrapper("OdGePoint3d")]
-  public struct Point3d : IFormattable
+  public partial struct Point3d : IFormattable
   {
     internal double x;
     internal double y;

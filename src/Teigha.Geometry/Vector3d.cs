@@ -1,7 +1,7 @@
 namespace Teigha.Geometry
 {
   [Runtime.Wrapper("OdGeVector3d")]
-  public struct Vector3d
+  public partial struct Vector3d
   {
     internal double x;
     internal double y;

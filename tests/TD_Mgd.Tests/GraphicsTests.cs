@@ -2,6 +2,9 @@ using System;
 using System.Collections;
 using System.Drawing;
 using StandIn;
+using Teigha.Colors;
+using Teigha.DatabaseServices;
+using Teigha.Geometry;
 using Teigha.GraphicsInterface;
 using Teigha.Runtime;
 using Xunit;
@@ -121,6 +124,181 @@ namespace TD_Mgd.Tests
         Assert.Throws<ArgumentOutOfRangeException>(() => types[1]);
         types.Clear();
         Assert.Empty(types);
+      }
+    }
+
+    sealed class Sketch : Drawable
+    {
+      internal Action<SubEntityTraits> Attributes = t => { };
+      internal Action<WorldDraw> Drawing = wd => { };
+      internal Sketch() : base(IntPtr.Zero, false) { }
+      protected internal override int SubSetAttributes(DrawableTraits traits) { Attributes((SubEntityTraits)traits); return 0; }
+      protected internal override void SubViewportDraw(ViewportDraw vd) { }
+      protected internal override int SubViewportDrawLogicalFlags(ViewportDraw vd) { return 0; }
+      protected internal override bool SubWorldDraw(WorldDraw wd) { Drawing(wd); return true; }
+      public override ObjectId Id { get { return new ObjectId(); } }
+      public override bool IsPersistent { get { return false; } }
+    }
+
+    static string[] Draw(Action<WorldDraw> drawing)
+    {
+      return NativeHost.Drawn(NativeHost.Draw(new Sketch { Drawing = drawing }, IntPtr.Zero, false));
+    }
+
+    static Point3dCollection Points(params double[] xy)
+    {
+      var points = new Point3dCollection();
+      for (int i = 0; i < xy.Length; i += 2)
+        points.Add(new Point3d(xy[i], xy[i + 1], 0));
+      return points;
+    }
+
+    [Fact]
+    public void DrawableDrawsEachPrimitiveIntoTheRenderer()
+    {
+      using (new Services())
+      {
+        var z = new Vector3d(0, 0, 1);
+        var style = TextStyle.Create(NativeHost.NewTextStyle("Standard"), false);
+        string[] drawn = Draw(wd =>
+        {
+          WorldGeometry g = wd.Geometry;
+          g.Circle(new Point3d(1, 2, 0), 3, z);
+          g.Circle(new Point3d(0, 0, 0), new Point3d(1, 1, 0), new Point3d(2, 0, 0));
+          g.CircularArc(new Point3d(0, 0, 0), 2, z, new Vector3d(1, 0, 0), 1.5, (ArcType)1);
+          g.CircularArc(new Point3d(0, 0, 0), new Point3d(1, 1, 0), new Point3d(2, 0, 0), (ArcType)0);
+          g.Polyline(Points(0, 0, 1, 0, 1, 1), z, new IntPtr(7));
+          g.Polygon(Points(0, 0, 1, 0, 0, 1));
+          g.Xline(new Point3d(0, 0, 0), new Point3d(1, 1, 0));
+          g.Ray(new Point3d(0, 0, 0), new Point3d(0, 1, 0));
+          g.WorldLine(new Point3d(0, 0, 0), new Point3d(5, 0, 0));
+          g.Text(new Point3d(1, 1, 0), z, new Vector3d(1, 0, 0), "TD", true, style);
+          var faces = new FaceData();
+          faces.SetColors(new short[] { 5 });
+          var vertices = new VertexData();
+          vertices.SetNormalVectors(new[] { z, z, z, z });
+          g.Mesh(2, 2, Points(0, 0, 1, 0, 0, 1, 1, 1), null, faces, vertices, false);
+          var edges = new EdgeData();
+          edges.SetVisibility(new byte[] { 1, 0, 1 });
+          edges.SetLayers(new[] { new ObjectId(new IntPtr(11)), new ObjectId(new IntPtr(12)), new ObjectId(new IntPtr(13)) });
+          g.Shell(Points(0, 0, 1, 0, 0, 1), new IntegerCollection(new[] { 3, 0, 1, 2 }), edges, null, null, false);
+          wd.RawGeometry.Circle(new Point3d(0, 0, 0), 1, z);
+        });
+        Assert.Equal(new[]
+        {
+          "Circle (1,2,0) 3 <0,0,1>",
+          "Circle3P (0,0,0) (1,1,0) (2,0,0)",
+          "Arc (0,0,0) 2 <0,0,1> <1,0,0> 1.5 1",
+          "Arc3P (0,0,0) (1,1,0) (2,0,0) 0",
+          "Polyline (0,0,0)(1,0,0)(1,1,0) <0,0,1> 7",
+          "Polygon (0,0,0)(1,0,0)(0,1,0)",
+          "Xline (0,0,0) (1,1,0)",
+          "Ray (0,0,0) (0,1,0)",
+          "WorldLine (0,0,0) (5,0,0)",
+          "Text (1,1,0) <0,0,1> <1,0,0> \"TD\" True Standard",
+          "Mesh 2 2 (0,0,0)(1,0,0)(0,1,0)(1,1,0) faces[[5],,,,,] vertices[[<0,0,1>,<0,0,1>,<0,0,1>,<0,0,1>],]",
+          "Shell (0,0,0)(1,0,0)(0,1,0) [3,0,1,2] edges[,,[(11),(12),(13)],,,[1,0,1]]",
+          "Circle (0,0,0) 1 <0,0,1>",
+        }, drawn);
+      }
+    }
+
+    [Fact]
+    public void TraitsSetByTheDrawableAreWhatTheRendererHolds()
+    {
+      using (new Services())
+      {
+        var sketch = new Sketch
+        {
+          Attributes = t =>
+          {
+            t.Color = 3;
+            t.Layer = new ObjectId(new IntPtr(0x100));
+            t.LineType = new ObjectId(new IntPtr(0x200));
+            t.LineWeight = LineWeight.LineWeight009;
+            t.LineTypeScale = 2;
+            t.SetSelectionMarker(new IntPtr(9));
+            t.AddLight(new ObjectId(new IntPtr(0x500)));
+          },
+          Drawing = wd =>
+          {
+            SubEntityTraits t = wd.SubEntityTraits;
+            Assert.Equal(3, t.Color);
+            Assert.Equal(new ObjectId(new IntPtr(0x100)), t.Layer);
+            t.TrueColor = new EntityColor { m_RGBM = 0xC2FF8000 };
+            t.Thickness = 1.5;
+            t.Transparency = new Transparency { mWhole = 0x20000040 };
+            t.FillType = (FillType)1;
+            t.Material = new ObjectId(new IntPtr(0x300));
+            t.VisualStyle = new ObjectId(new IntPtr(0x400));
+            t.DrawFlags = 6;
+            t.Sectionable = true;
+            t.SelectionOnlyGeometry = true;
+            Assert.Equal(0xC2FF8000u, t.TrueColor.m_RGBM);
+            Assert.Equal(LineWeight.LineWeight009, t.LineWeight);
+            Assert.Equal(0x20000040, t.Transparency.mWhole);
+          },
+        };
+        var traits = NativeHost.Traits(NativeHost.Draw(sketch, IntPtr.Zero, false));
+        Assert.Equal("3", traits["Color"]);
+        Assert.Equal("C2FF8000", traits["TrueColor"]);
+        Assert.Equal("256", traits["Layer"]);
+        Assert.Equal("512", traits["LineType"]);
+        Assert.Equal("768", traits["Material"]);
+        Assert.Equal("1024", traits["VisualStyle"]);
+        Assert.Equal("9", traits["LineWeight"]);
+        Assert.Equal("2", traits["LineTypeScale"]);
+        Assert.Equal("1.5", traits["Thickness"]);
+        Assert.Equal("20000040", traits["Transparency"]);
+        Assert.Equal("1", traits["FillType"]);
+        Assert.Equal("6", traits["DrawFlags"]);
+        Assert.Equal("True", traits["Sectionable"]);
+        Assert.Equal("True", traits["SelectionGeom"]);
+        Assert.Equal("9", traits["SelectionMarker"]);
+        Assert.Equal("1280", traits["Lights"]);
+      }
+    }
+
+    [Fact]
+    public void WorldDrawHandsOnTheDrawingAndThePlotFlag()
+    {
+      using (new Services())
+      {
+        IntPtr database = NativeHost.NewDatabase();
+        Database seen = null;
+        bool plot = false;
+        NativeHost.Draw(new Sketch { Drawing = wd => { seen = wd.Context.Database; plot = wd.Context.IsPlotGeneration; } }, database, true);
+        Assert.Equal(database, seen.UnmanagedObject);
+        Assert.True(plot);
+      }
+    }
+
+    [Fact]
+    public void ClipBoundariesAndModelTransformsNestAndUnwind()
+    {
+      using (new Services())
+      {
+        var outer = new ClipBoundary(NativeHost.NewClipBoundary(), false) { ClippingFront = true, FrontClipZ = 2.5 };
+        var inner = new ClipBoundary(NativeHost.NewClipBoundary(), false) { ClippingBack = true, BackClipZ = -1 };
+        string[] drawn = Draw(wd =>
+        {
+          WorldGeometry g = wd.Geometry;
+          g.PushClipBoundary(outer);
+          g.PushModelTransform(new Vector3d(0, 0, 1));
+          g.PushClipBoundary(inner);
+          g.PushModelTransform(new Vector3d(1, 0, 0));
+          g.PopModelTransform();
+          g.PopClipBoundary();
+          g.PopModelTransform();
+          g.PopClipBoundary();
+        });
+        Assert.Equal(new[]
+        {
+          "PushClipBoundary 2.5 NaN 1", "PushModelTransform <0,0,1> 1", "PushClipBoundary NaN -1 2",
+          "PushModelTransform <1,0,0> 2", "PopModelTransform 1", "PopClipBoundary 1", "PopModelTransform 0", "PopClipBoundary 0",
+        }, drawn);
+        Assert.Throws<InvalidOperationException>(() => Draw(wd => wd.Geometry.PopClipBoundary()));
+        Assert.Throws<InvalidOperationException>(() => Draw(wd => wd.Geometry.PopModelTransform()));
       }
     }
 

@@ -35,7 +35,7 @@ namespace Teigha.GraphicsInterface
     public abstract bool IsBoundaryClipping { get; }
   }
 
-  internal class ImpContext: Context
+  internal partial class ImpContext: Context
   {
     public ImpContext(IntPtr unmanagedPointer, bool autoDelete)
       : base(unmanagedPointer, autoDelete)

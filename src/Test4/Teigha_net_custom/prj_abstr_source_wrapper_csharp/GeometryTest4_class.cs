@@ -929,11 +929,11 @@ internal partial class Module1
     System.IntPtr handlePtr;
     Teigha.GraphicsInterface.VertexData vertexData;
     Teigha.GraphicsInterface.FaceData faceData;
-    Teigha.GraphicsInterface.EdgeData edgeData = hqu(pEdgeData, ((numRows-1)*numColumns)+((numColumns-1)*numRows));
+    Teigha.GraphicsInterface.EdgeData edgeData = hly(pEdgeData, ((numRows-1)*numColumns)+((numColumns-1)*numRows));
 
-    faceData = hqv(pFaceData, (numRows-1)*(numColumns-1));
+    faceData = hlz(pFaceData, (numRows-1)*(numColumns-1));
     vertexCount = numRows*numColumns;
-    vertexData = hqw(pVertexData, vertexCount);
+    vertexData = hma(pVertexData, vertexCount);
     handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).Mesh(numRows, numColumns, new Teigha.Geometry.Point3dCollection(vertexCount, vertexList), edgeData, faceData, vertexData, false);
@@ -961,10 +961,10 @@ internal partial class Module1
     System.IntPtr handlePtr;
     Teigha.GraphicsInterface.VertexData vertexData;
     Teigha.GraphicsInterface.FaceData faceData;
-    Teigha.GraphicsInterface.EdgeData edgeData = hqu(pEdgeData, edgeCount);
+    Teigha.GraphicsInterface.EdgeData edgeData = hly(pEdgeData, edgeCount);
 
-    faceData = hqv(pFaceData, faceCount);
-    vertexData = hqw(pVertexData, numVertices);
+    faceData = hlz(pFaceData, faceCount);
+    vertexData = hma(pVertexData, numVertices);
     handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).Shell(new Teigha.Geometry.Point3dCollection(numVertices, vertexList), new Teigha.Geometry.IntegerCollection(faceList, faceListSize), edgeData, faceData, vertexData, false);

@@ -23,7 +23,7 @@ namespace Teigha.GraphicsInterface
     }
   }
 
-  class ImpWorldDraw : WorldDraw
+  partial class ImpWorldDraw : WorldDraw
   {
     public ImpWorldDraw(System.IntPtr unmanagedPointer, bool autoDelete)
       : base(unmanagedPointer, autoDelete)

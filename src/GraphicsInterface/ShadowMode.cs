@@ -1,0 +1,7 @@
+namespace Teigha.GraphicsInterface
+{
+  /// <summary>How shadows are rendered.</summary>
+  public enum ShadowMode
+  {
+  }
+}

@@ -1,0 +1,19 @@
+using System;
+using Teigha.Runtime;
+
+namespace Teigha.GraphicsInterface
+{
+  [Wrapper("OdGiViewportDraw")]
+  public abstract partial class ViewportDraw : CommonDraw
+  {
+    protected internal ViewportDraw(IntPtr unmanagedPointer, bool autoDelete)
+      : base(unmanagedPointer, autoDelete)
+    {
+    }
+
+    internal new unsafe OdGiViewportDraw* GetImpObj()
+    {
+      return (OdGiViewportDraw*)UnmanagedObject.ToPointer();
+    }
+  }
+}

@@ -1,0 +1,6 @@
+namespace Teigha.Geometry
+{
+  public partial class Vector3dCollection
+  {
+  }
+}

@@ -1,0 +1,479 @@
+// Stand-in for the native CAD SDK's renderer (OdGi): it asks a drawable for its attributes and to draw itself,
+// hands it a world draw whose sub-entity traits, context and world geometry are native objects, and keeps what
+// was drawn: the world geometry is a native OdMg geometry that forwards each primitive to a managed recorder.
+#pragma warning disable CS8981 // the native names are the ones the code uses
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Runtime.InteropServices;
+using Teigha.Colors;
+using Teigha.DatabaseServices;
+using Teigha.Geometry;
+using Teigha.GraphicsInterface;
+
+internal struct OdGiDrawable { internal IntPtr m_state; }
+internal struct OdGiDrawableTraits { internal IntPtr m_state; }
+internal struct OdGiSubEntityTraits { internal IntPtr m_state; }
+internal struct OdGiCommonDraw { internal IntPtr m_state; }
+internal struct OdGiWorldDraw { internal IntPtr m_state; }
+internal struct OdGiViewportDraw { internal IntPtr m_state; }
+internal struct OdGiGeometry { internal IntPtr m_state; }
+internal struct OdGiWorldGeometry { internal IntPtr m_state; }
+internal struct OdGiContext { internal IntPtr m_state; }
+internal struct OdGiLightTraits { internal IntPtr m_state; }
+internal struct OdGiStandardLightTraits { internal IntPtr m_state; }
+internal struct OdGiDistantLightTraits { internal IntPtr m_state; }
+internal struct OdGiImageBackgroundTraits { internal IntPtr m_state; }
+internal struct OdGiGradientBackgroundTraits { internal IntPtr m_state; }
+internal struct OdGiGroundPlaneBackgroundTraits { internal IntPtr m_state; }
+internal struct OdGiRenderSettingsTraits { internal IntPtr m_state; }
+internal struct OdGiMentalRayRenderSettingsTraits { internal IntPtr m_state; }
+internal struct OdCmTransparency { internal uint m_AM; }
+
+internal enum OdGiArcType : uint { }
+internal enum OdGiFillType { }
+internal enum OdGiDeviationType { }
+internal enum OdGiRegenType { }
+
+// A text style: its name and its track kerning.
+internal struct OdGiTextStyle
+{
+  internal OdString styleName;
+  internal double trackPercent;
+}
+
+// A clip boundary at the offsets ClipBoundary reads: normal, point, clip space and inverse block transforms,
+// front and back clip distances and the three flags.
+[StructLayout(LayoutKind.Explicit, Size = 336)]
+internal struct OdGiClipBoundary
+{
+  [FieldOffset(0)] internal OdGeVector3d normal;
+  [FieldOffset(0x18)] internal OdGePoint3d point;
+  [FieldOffset(0x38)] internal OdGeMatrix3d xToClipSpace;
+  [FieldOffset(0xb8)] internal OdGeMatrix3d xInverseBlockRefXForm;
+  [FieldOffset(312)] internal double frontClipZ;
+  [FieldOffset(320)] internal double backClipZ;
+  [FieldOffset(328)] internal bool clippingFront;
+  [FieldOffset(329)] internal bool drawBoundary;
+  [FieldOffset(330)] internal bool clippingBack;
+}
+
+// Per-edge, per-face and per-vertex attributes of a mesh or shell (each array may be null).
+internal unsafe struct OdGiEdgeData
+{
+  internal ushort* pColor;
+  internal OdCmEntityColor* pColors;
+  internal OdDbObjectId** pLayer;
+  internal OdDbObjectId** pLinetype;
+  internal int* pSelectionMarker;
+  internal byte* pVisibility;
+}
+
+internal unsafe struct OdGiFaceData
+{
+  internal ushort* pColor;
+  internal OdCmEntityColor* pColors;
+  internal OdDbObjectId** pLayer;
+  internal int* pSelectionMarker;
+  internal byte* pVisibility;
+  internal OdGeVector3d* pNormal;
+}
+
+internal unsafe struct OdGiVertexData
+{
+  internal OdGeVector3d* pNormals;
+  internal int orientationFlag;
+  internal OdCmEntityColor* pColors;
+}
+
+// Native objects implemented by managed ones (OdMg*): their class, then the handle of the managed object.
+internal struct xi { internal IntPtr m_state; internal IntPtr pImpObj; }
+internal struct xj { internal IntPtr m_state; internal IntPtr pImpObj; }
+internal struct xp { internal IntPtr m_state; internal IntPtr pImpObj; }
+internal struct xq { internal IntPtr m_state; internal IntPtr pImpObj; }
+internal struct xu { internal IntPtr m_state; internal IntPtr pImpObj; }
+internal struct OdGiViewportGeometry { internal IntPtr m_state; }
+internal struct OdRefCounter { internal int m_count; }
+
+namespace Teigha.GraphicsInterface
+{
+  internal struct xt { internal IntPtr m_state; internal IntPtr pImpObj; }
+  internal struct OdMgWorldDraw { internal IntPtr m_state; internal IntPtr pImpObj; }
+  internal struct OdMgWorldGeometry { internal IntPtr m_state; internal IntPtr pImpObj; }
+  internal struct OdMgViewportGeometry { internal IntPtr m_state; internal IntPtr pImpObj; }
+}
+
+/// <summary>The renderer's sub-entity traits: what a drawable set on them.</summary>
+internal sealed class SubEntityTraitsState : NativeState
+{
+  internal ushort Color;
+  internal uint DrawFlags, TrueColor, Transparency;
+  internal int FillType, LineWeight;
+  internal IntPtr Layer, LineType, Material, VisualStyle, Mapper, SelectionMarker;
+  internal double LineTypeScale = 1.0, Thickness;
+  internal bool Sectionable, SelectionGeom;
+  internal readonly List<IntPtr> Lights = new List<IntPtr>();
+  internal SubEntityTraitsState() : base("OdGiSubEntityTraits") { }
+}
+
+/// <summary>The world draw the renderer hands a drawable.</summary>
+internal sealed class WorldDrawState : NativeState
+{
+  internal IntPtr Geometry, Traits, Context;
+  internal int RegenType, Isolines = 4;
+  internal bool RegenAbort, Dragging;
+  internal double Deviation = 0.5;
+  internal WorldDrawState() : base("OdGiWorldDraw") { }
+}
+
+/// <summary>The context of a regeneration: the drawing and whether it is plotted.</summary>
+internal sealed class ContextState : NativeState
+{
+  internal IntPtr Database;
+  internal bool PlotGeneration;
+  internal ContextState(IntPtr database, bool plotGeneration) : base("OdGiContext")
+  {
+    Database = database;
+    PlotGeneration = plotGeneration;
+  }
+}
+
+/// <summary>
+/// The managed side of the renderer's world geometry: records each primitive it receives, one line each,
+/// with the depth of the model transform and clip boundary stacks.
+/// </summary>
+internal sealed unsafe class StandInGeometry : WorldGeometry
+{
+  internal readonly List<string> Drawn = new List<string>();
+  int m_transforms, m_clips;
+
+  internal StandInGeometry(IntPtr native) : base(native, false) { }
+
+  bool Record(string primitive, params object[] values)
+  {
+    var parts = new List<string> { primitive };
+    foreach (object value in values)
+      parts.Add(Format(value));
+    Drawn.Add(string.Join(" ", parts));
+    return false;
+  }
+
+  static string Format(object value)
+  {
+    if (value is Point3d p)
+      return string.Format(CultureInfo.InvariantCulture, "({0},{1},{2})", p.x, p.y, p.z);
+    if (value is Vector3d v)
+      return string.Format(CultureInfo.InvariantCulture, "<{0},{1},{2}>", v.x, v.y, v.z);
+    if (value is Point3dCollection points)
+    {
+      var texts = new List<string>();
+      foreach (Point3d point in points)
+        texts.Add(Format(point));
+      return string.Join("", texts);
+    }
+    if (value is Array array)
+    {
+      var texts = new List<string>();
+      foreach (object item in array)
+        texts.Add(Format(item));
+      return "[" + string.Join(",", texts) + "]";
+    }
+    if (value is ObjectId id)
+      return id.ToString();
+    if (value is EntityColor color)
+      return "#" + color.m_RGBM.ToString("X8", CultureInfo.InvariantCulture);
+    return Convert.ToString(value, CultureInfo.InvariantCulture);
+  }
+
+  public override bool Circle(Point3d center, double radius, Vector3d normal) { return Record("Circle", center, radius, normal); }
+  public override bool Circle(Point3d firstPoint, Point3d secondPoint, Point3d thirdPoint) { return Record("Circle3P", firstPoint, secondPoint, thirdPoint); }
+  public override bool CircularArc(Point3d center, double radius, Vector3d normal, Vector3d startVector, double sweepAngle, ArcType arcType) { return Record("Arc", center, radius, normal, startVector, sweepAngle, (int)arcType); }
+  public override bool CircularArc(Point3d start, Point3d point, Point3d endingPoint, ArcType arcType) { return Record("Arc3P", start, point, endingPoint, (int)arcType); }
+  public override bool Polyline(Point3dCollection points, Vector3d normal, IntPtr subEntityMarker) { return Record("Polyline", points, normal, subEntityMarker.ToInt64()); }
+  public override bool Polygon(Point3dCollection points) { return Record("Polygon", points); }
+  public override bool Xline(Point3d point1, Point3d point2) { return Record("Xline", point1, point2); }
+  public override bool Ray(Point3d point1, Point3d point2) { return Record("Ray", point1, point2); }
+  public override bool WorldLine(Point3d startPoint, Point3d endPoint) { return Record("WorldLine", startPoint, endPoint); }
+  public override bool Draw(Drawable value) { return Record("Draw", value.GetType().Name); }
+
+  public override bool Text(Point3d position, Vector3d normal, Vector3d direction, string message, bool raw, TextStyle textStyle)
+  {
+    return Record("Text", position, normal, direction, "\"" + message + "\"", raw, textStyle == null ? "-" : Module1.OdStringGet(&((OdGiTextStyle*)textStyle.UnmanagedObject)->styleName));
+  }
+
+  public override bool Mesh(int rows, int columns, Point3dCollection points, EdgeData edgeData, FaceData faceData, VertexData vertexData, bool bAutoGenerateNormals)
+  {
+    return Record("Mesh", rows, columns, points, Attributes(edgeData, faceData, vertexData));
+  }
+
+  public override bool Shell(Point3dCollection points, IntegerCollection faces, EdgeData edgeData, FaceData faceData, VertexData vertexData, bool bAutoGenerateNormals)
+  {
+    var faceList = new int[faces.Count];
+    for (int i = 0; i < faceList.Length; i++)
+      faceList[i] = faces[i];
+    return Record("Shell", points, faceList, Attributes(edgeData, faceData, vertexData));
+  }
+
+  static string Attributes(EdgeData edges, FaceData faces, VertexData vertices)
+  {
+    var parts = new List<string>();
+    if (edges != null)
+      parts.Add("edges" + Format(new object[] { edges.GetColors(), edges.GetTrueColors(), edges.GetLayers(), edges.GetLineTypes(), edges.GetSelectionMarkers(), edges.GetVisibility() }));
+    if (faces != null)
+      parts.Add("faces" + Format(new object[] { faces.GetColors(), faces.GetTrueColors(), faces.GetLayers(), faces.GetSelectionMarkers(), faces.GetVisibility(), faces.GetNormalVectors() }));
+    if (vertices != null)
+      parts.Add("vertices" + Format(new object[] { vertices.GetNormalVectors(), vertices.GetTrueColors() }));
+    return parts.Count == 0 ? "-" : string.Join(" ", parts);
+  }
+
+  public override bool PushModelTransform(Vector3d normal) { return Record("PushModelTransform", normal, ++m_transforms); }
+  public override bool PushModelTransform(Matrix3d matrix) { return Record("PushModelTransform", "matrix", ++m_transforms); }
+
+  public override bool PopModelTransform()
+  {
+    if (m_transforms == 0)
+      throw new InvalidOperationException("PopModelTransform without a pushed transform");
+    return Record("PopModelTransform", --m_transforms);
+  }
+
+  public override bool PushClipBoundary(ClipBoundary boundary)
+  {
+    return Record("PushClipBoundary", boundary.ClippingFront ? boundary.FrontClipZ : double.NaN, boundary.ClippingBack ? boundary.BackClipZ : double.NaN, ++m_clips);
+  }
+
+  public override void PopClipBoundary()
+  {
+    if (m_clips == 0)
+      throw new InvalidOperationException("PopClipBoundary without a pushed boundary");
+    Record("PopClipBoundary", --m_clips);
+  }
+
+  static System.Exception NotRendered() { return new NotSupportedException("The stand-in renderer does not draw this primitive."); }
+  public override bool EllipticalArc(Point3d center, Vector3d normal, double majorAxisLength, double minorAxisLength, double startDegreeInRads, double endDegreeInRads, double tiltDegreeInRads, ArcType arType) { throw NotRendered(); }
+  public override bool Image(ImageBGRA32 imageSource, Point3d position, Vector3d u, Vector3d v, TransparencyMode transparencyMode) { throw NotRendered(); }
+  public override bool Image(ImageBGRA32 imageSource, Point3d position, Vector3d u, Vector3d v) { throw NotRendered(); }
+  public override bool OwnerDraw(GdiDrawObject gdiDrawObject, Point3d position, Vector3d u, Vector3d v) { throw NotRendered(); }
+  public override bool Polyline(Teigha.DatabaseServices.Polyline value, int fromIndex, int segments) { throw NotRendered(); }
+  public override bool Polyline(Teigha.GraphicsInterface.Polyline polylineObj) { throw NotRendered(); }
+  public override bool PolyPolygon(UInt32Collection numPolygonPositions, Point3dCollection polygonPositions, UInt32Collection numPolygonPoints, Point3dCollection polygonPoints, EntityColorCollection outlineColors, LinetypeCollection outlineTypes, EntityColorCollection fillColors, TransparencyCollection fillOpacities) { throw NotRendered(); }
+  public override bool PolyPolyline(PolylineCollection polylineCollection) { throw NotRendered(); }
+  public override Matrix3d PushOrientationTransform(OrientationBehavior behavior) { throw NotRendered(); }
+  public override Matrix3d PushPositionTransform(PositionBehavior behavior, Point3d offset) { throw NotRendered(); }
+  public override Matrix3d PushPositionTransform(PositionBehavior behavior, Point2d offset) { throw NotRendered(); }
+  public override Matrix3d PushScaleTransform(ScaleBehavior behavior, Point3d extents) { throw NotRendered(); }
+  public override Matrix3d PushScaleTransform(ScaleBehavior behavior, Point2d extents) { throw NotRendered(); }
+  public override bool RowOfDots(int count, Point3d start, Vector3d step) { throw NotRendered(); }
+  public override bool Text(Point3d position, Vector3d normal, Vector3d direction, double height, double width, double oblique, string message) { throw NotRendered(); }
+  public override Matrix3d ModelToWorldTransform { get { throw NotRendered(); } }
+  public override Matrix3d WorldToModelTransform { get { throw NotRendered(); } }
+}
+
+internal static unsafe partial class Module1
+{
+  [System.Runtime.CompilerServices.ModuleInitializer]
+  internal static void RegisterGraphics()
+  {
+    AddParents("OdGiWorldDraw", "OdGiCommonDraw", "OdGiCommonDraw", "OdRxObject", "OdGiWorldGeometry", "OdGiGeometry",
+      "OdGiGeometry", "OdRxObject", "OdGiSubEntityTraits", "OdGiDrawableTraits", "OdGiDrawableTraits", "OdRxObject",
+      "OdGiContext", "OdRxObject", "OdGiRasterImage", "OdRxObject");
+  }
+
+  /// <summary>A new renderer world draw on the given drawing: its traits, its context and its recording geometry.</summary>
+  internal static OdGiWorldDraw* NewWorldDraw(IntPtr database, bool plotGeneration)
+  {
+    var geometry = (xt*)NewNative(new NativeState("OdGiWorldGeometry"));
+    geometry->pImpObj = GCHandle.ToIntPtr(GCHandle.Alloc(new StandInGeometry((IntPtr)geometry)));
+    return (OdGiWorldDraw*)NewNative(new WorldDrawState
+    {
+      Geometry = (IntPtr)geometry,
+      Traits = (IntPtr)NewNative(new SubEntityTraitsState()),
+      Context = (IntPtr)NewNative(new ContextState(database, plotGeneration)),
+    });
+  }
+
+  // OdGeMatrix3d(): the identity.
+  internal static void lws(OdGeMatrix3d* matrix)
+  {
+    for (int i = 0; i < 16; i++)
+      matrix->entry[i] = i % 5 == 0 ? 1.0 : 0.0;
+  }
+
+  // OdRefCounter: ++ and -- (returns the new count).
+  internal static void ksu(OdRefCounter* counter) { System.Threading.Interlocked.Increment(ref counter->m_count); }
+  internal static int kst(OdRefCounter* counter) { return System.Threading.Interlocked.Decrement(ref counter->m_count); }
+
+  // OdRxObject::release
+  internal static void ksw(OdRxObject* obj) { OdRxObjectRelease(obj); }
+
+  internal static void odrxFree(void* p) { delete(p); }
+
+  // ~OdMgGeometry, ~OdMgCommonDraw: let go of the managed object.
+  internal static void hml(xi* geometry) { FreeImpObj(&geometry->pImpObj); }
+  internal static void hpn(xp* draw) { FreeImpObj(&draw->pImpObj); }
+
+  static void FreeImpObj(IntPtr* handle)
+  {
+    if (*handle != IntPtr.Zero)
+      GCHandle.FromIntPtr(*handle).Free();
+    *handle = IntPtr.Zero;
+  }
+
+  internal static WorldDrawState WorldDraw(void* worldDraw) { return State<WorldDrawState>(worldDraw); }
+
+  internal static StandInGeometry Recorder(void* geometry)
+  {
+    return (StandInGeometry)GCHandle.FromIntPtr(((xt*)geometry)->pImpObj).Target;
+  }
+
+  static SubEntityTraitsState Traits(OdGiSubEntityTraits* traits) { return State<SubEntityTraitsState>(traits); }
+
+  // OdGiWorldDraw / OdGiCommonDraw
+  internal static OdGiWorldGeometry* GiWorldDrawGeometry(OdGiWorldDraw* wd) { return (OdGiWorldGeometry*)WorldDraw(wd).Geometry; }
+  internal static OdGiRegenType GiCommonDrawRegenType(OdGiCommonDraw* cd) { return (OdGiRegenType)WorldDraw(cd).RegenType; }
+  internal static bool GiCommonDrawRegenAbort(OdGiCommonDraw* cd) { return WorldDraw(cd).RegenAbort; }
+  internal static OdGiSubEntityTraits* GiCommonDrawSubEntityTraits(OdGiCommonDraw* cd) { return (OdGiSubEntityTraits*)WorldDraw(cd).Traits; }
+  internal static OdGiGeometry* GiCommonDrawRawGeometry(OdGiCommonDraw* cd) { return (OdGiGeometry*)WorldDraw(cd).Geometry; }
+  internal static bool GiCommonDrawIsDragging(OdGiCommonDraw* cd) { return WorldDraw(cd).Dragging; }
+  internal static double GiCommonDrawDeviation(OdGiCommonDraw* cd, OdGiDeviationType type, OdGePoint3d* pointOnCurve) { return WorldDraw(cd).Deviation; }
+  internal static uint GiCommonDrawNumberOfIsolines(OdGiCommonDraw* cd) { return (uint)WorldDraw(cd).Isolines; }
+  internal static OdGiContext* GiCommonDrawContext(OdGiCommonDraw* cd) { return (OdGiContext*)WorldDraw(cd).Context; }
+
+  // OdGiContext
+  internal static OdDbDatabase* GiContextDatabase(OdGiContext* context) { return (OdDbDatabase*)State<ContextState>(context).Database; }
+  internal static bool GiContextIsPlotGeneration(OdGiContext* context) { return State<ContextState>(context).PlotGeneration; }
+
+  // OdGiTextStyle::setTrackKerning
+  internal static void nkc(OdGiTextStyle* style, double trackPercent) { style->trackPercent = trackPercent; }
+
+  // OdGiSubEntityTraits
+  internal static void GiSubEntityTraitsAddLight(OdGiSubEntityTraits* t, OdDbStub* light) { Traits(t).Lights.Add((IntPtr)light); }
+  internal static ushort GiSubEntityTraitsColor(OdGiSubEntityTraits* t) { return Traits(t).Color; }
+  internal static void GiSubEntityTraitsSetColor(OdGiSubEntityTraits* t, ushort color) { Traits(t).Color = color; }
+  internal static uint GiSubEntityTraitsDrawFlags(OdGiSubEntityTraits* t) { return Traits(t).DrawFlags; }
+  internal static void GiSubEntityTraitsSetDrawFlags(OdGiSubEntityTraits* t, uint flags) { Traits(t).DrawFlags = flags; }
+  internal static OdGiFillType GiSubEntityTraitsFillType(OdGiSubEntityTraits* t) { return (OdGiFillType)Traits(t).FillType; }
+  internal static void GiSubEntityTraitsSetFillType(OdGiSubEntityTraits* t, OdGiFillType fillType) { Traits(t).FillType = (int)fillType; }
+  internal static OdDbStub* GiSubEntityTraitsLayer(OdGiSubEntityTraits* t) { return (OdDbStub*)Traits(t).Layer; }
+  internal static void GiSubEntityTraitsSetLayer(OdGiSubEntityTraits* t, OdDbStub* id) { Traits(t).Layer = (IntPtr)id; }
+  internal static OdDbStub* GiSubEntityTraitsLineType(OdGiSubEntityTraits* t) { return (OdDbStub*)Traits(t).LineType; }
+  internal static void GiSubEntityTraitsSetLineType(OdGiSubEntityTraits* t, OdDbStub* id) { Traits(t).LineType = (IntPtr)id; }
+  internal static double GiSubEntityTraitsLineTypeScale(OdGiSubEntityTraits* t) { return Traits(t).LineTypeScale; }
+  internal static void GiSubEntityTraitsSetLineTypeScale(OdGiSubEntityTraits* t, double scale) { Traits(t).LineTypeScale = scale; }
+  internal static int GiSubEntityTraitsLineWeight(OdGiSubEntityTraits* t) { return Traits(t).LineWeight; }
+  internal static void GiSubEntityTraitsSetLineWeight(OdGiSubEntityTraits* t, int lineWeight) { Traits(t).LineWeight = lineWeight; }
+  internal static OdGiMapper* GiSubEntityTraitsMapper(OdGiSubEntityTraits* t) { return (OdGiMapper*)Traits(t).Mapper; }
+  internal static void GiSubEntityTraitsSetMapper(OdGiSubEntityTraits* t, OdGiMapper* mapper) { Traits(t).Mapper = (IntPtr)mapper; }
+  internal static OdDbStub* GiSubEntityTraitsMaterial(OdGiSubEntityTraits* t) { return (OdDbStub*)Traits(t).Material; }
+  internal static void GiSubEntityTraitsSetMaterial(OdGiSubEntityTraits* t, OdDbStub* id) { Traits(t).Material = (IntPtr)id; }
+  internal static bool GiSubEntityTraitsSectionable(OdGiSubEntityTraits* t) { return Traits(t).Sectionable; }
+  internal static void GiSubEntityTraitsSetSectionable(OdGiSubEntityTraits* t, bool value) { Traits(t).Sectionable = value; }
+  internal static bool GiSubEntityTraitsSelectionGeom(OdGiSubEntityTraits* t) { return Traits(t).SelectionGeom; }
+  internal static void GiSubEntityTraitsSetSelectionGeom(OdGiSubEntityTraits* t, bool value) { Traits(t).SelectionGeom = value; }
+  internal static void GiSubEntityTraitsSetSelectionMarker(OdGiSubEntityTraits* t, IntPtr marker) { Traits(t).SelectionMarker = marker; }
+  internal static double GiSubEntityTraitsThickness(OdGiSubEntityTraits* t) { return Traits(t).Thickness; }
+  internal static void GiSubEntityTraitsSetThickness(OdGiSubEntityTraits* t, double thickness) { Traits(t).Thickness = thickness; }
+  internal static OdCmEntityColor GiSubEntityTraitsTrueColor(OdGiSubEntityTraits* t) { return new OdCmEntityColor { m_RGBM = Traits(t).TrueColor }; }
+  internal static void GiSubEntityTraitsSetTrueColor(OdGiSubEntityTraits* t, OdCmEntityColor* color) { Traits(t).TrueColor = color->m_RGBM; }
+  internal static OdDbStub* GiSubEntityTraitsVisualStyle(OdGiSubEntityTraits* t) { return (OdDbStub*)Traits(t).VisualStyle; }
+  internal static void GiSubEntityTraitsSetVisualStyle(OdGiSubEntityTraits* t, OdDbStub* id) { Traits(t).VisualStyle = (IntPtr)id; }
+  internal static OdCmTransparency GiSubEntityTraitsTransparency(OdGiSubEntityTraits* t) { return new OdCmTransparency { m_AM = Traits(t).Transparency }; }
+  internal static void GiSubEntityTraitsSetTransparency(OdGiSubEntityTraits* t, OdCmTransparency* transparency) { Traits(t).Transparency = transparency->m_AM; }
+
+  // OdGiGeometry: the renderer's geometry hands each primitive to its recorder.
+  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal) { Recorder(g).Circle(new Point3d(center), radius, new Vector3d(normal)); }
+  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third) { Recorder(g).Circle(new Point3d(first), new Point3d(second), new Point3d(third)); }
+  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal, OdGeVector3d* startVector, double sweepAngle, OdGiArcType arcType) { Recorder(g).CircularArc(new Point3d(center), radius, new Vector3d(normal), new Vector3d(startVector), sweepAngle, (ArcType)(uint)arcType); }
+  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third, OdGiArcType arcType) { Recorder(g).CircularArc(new Point3d(first), new Point3d(second), new Point3d(third), (ArcType)(uint)arcType); }
+  internal static void GiGeometryPolyline(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList, OdGeVector3d* normal, int baseSubEntMarker) { Recorder(g).Polyline(new Point3dCollection(numVertices, vertexList), new Vector3d(normal), new IntPtr(baseSubEntMarker)); }
+  internal static void GiGeometryPolygon(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList) { Recorder(g).Polygon(new Point3dCollection(numVertices, vertexList)); }
+  internal static void GiGeometryXline(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second) { Recorder(g).Xline(new Point3d(first), new Point3d(second)); }
+  internal static void GiGeometryRay(OdGiGeometry* g, OdGePoint3d* basePoint, OdGePoint3d* throughPoint) { Recorder(g).Ray(new Point3d(basePoint), new Point3d(throughPoint)); }
+  internal static void GiGeometryWorldLine(OdGiGeometry* g, OdGePoint3d* points) { Recorder(g).WorldLine(new Point3d(points), new Point3d(points + 1)); }
+  internal static void GiGeometryDraw(OdGiGeometry* g, OdGiDrawable* drawable) { Recorder(g).Draw((Drawable)Teigha.Runtime.RXObject.Create(new IntPtr(drawable), false)); }
+  internal static void GiGeometryPushModelTransform(OdGiGeometry* g, OdGeVector3d* normal) { Recorder(g).PushModelTransform(new Vector3d(normal)); }
+  internal static void GiGeometryPopModelTransform(OdGiGeometry* g) { Recorder(g).PopModelTransform(); }
+  internal static void GiGeometryPushClipBoundary(OdGiGeometry* g, OdGiClipBoundary* boundary) { Recorder(g).PushClipBoundary(new ClipBoundary(new IntPtr(boundary), false)); }
+  internal static void GiGeometryPopClipBoundary(OdGiGeometry* g) { Recorder(g).PopClipBoundary(); }
+
+  internal static void GiGeometryText(OdGiGeometry* g, OdGePoint3d* position, OdGeVector3d* normal, OdGeVector3d* direction, ushort* msg, int length, bool raw, OdGiTextStyle* style)
+  {
+    Recorder(g).Text(new Point3d(position), new Vector3d(normal), new Vector3d(direction), new string((char*)msg, 0, length), raw, TextStyle.Create(new IntPtr(style), false));
+  }
+
+  internal static void GiGeometryMesh(OdGiGeometry* g, int rows, int columns, OdGePoint3d* vertexList, OdGiEdgeData* edges, OdGiFaceData* faces, OdGiVertexData* vertices)
+  {
+    Recorder(g).Mesh(rows, columns, new Point3dCollection(rows * columns, vertexList), hly(edges, (rows - 1) * columns + (columns - 1) * rows), hlz(faces, (rows - 1) * (columns - 1)), hma(vertices, rows * columns), false);
+  }
+
+  internal static void GiGeometryShell(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList, int faceListSize, int* faceList, OdGiEdgeData* edges, OdGiFaceData* faces, OdGiVertexData* vertices)
+  {
+    int faceCount = 0, edgeCount = 0;
+    for (int i = 0; i < faceListSize; i += Math.Abs(faceList[i]) + 1, faceCount++)
+      edgeCount += Math.Abs(faceList[i]);
+    Recorder(g).Shell(new Point3dCollection(numVertices, vertexList), new IntegerCollection(faceList, faceListSize), hly(edges, edgeCount), hlz(faces, faceCount), hma(vertices, numVertices), false);
+  }
+
+  /// <summary>Native copies of a primitive's managed edge, face and vertex data (null where there is none), freed on Dispose.</summary>
+  internal sealed class GiPrimitiveData : IDisposable
+  {
+    internal OdGiEdgeData* Edges;
+    internal OdGiFaceData* Faces;
+    internal OdGiVertexData* Vertices;
+    readonly List<IntPtr> m_blocks = new List<IntPtr>();
+
+    internal GiPrimitiveData(EdgeData edges, FaceData faces, VertexData vertices)
+    {
+      if (edges != null)
+      {
+        Edges = (OdGiEdgeData*)Block(sizeof(OdGiEdgeData));
+        Edges->pColor = Copy(edges.m_colors, c => (ushort)c);
+        Edges->pColors = Copy(edges.m_entityColors, c => new OdCmEntityColor { m_RGBM = c.m_RGBM });
+        Edges->pLayer = (OdDbObjectId**)Copy(edges.m_layers, id => id.m_id);
+        Edges->pLinetype = (OdDbObjectId**)Copy(edges.m_linetypes, id => id.m_id);
+        Edges->pSelectionMarker = Copy(edges.m_selectionMarkers, m => m.ToInt32());
+        Edges->pVisibility = Copy(edges.m_visibility, v => v);
+      }
+      if (faces != null)
+      {
+        Faces = (OdGiFaceData*)Block(sizeof(OdGiFaceData));
+        Faces->pColor = Copy(faces.m_colors, c => (ushort)c);
+        Faces->pColors = Copy(faces.m_entityColors, c => new OdCmEntityColor { m_RGBM = c.m_RGBM });
+        Faces->pLayer = (OdDbObjectId**)Copy(faces.m_layers, id => id.m_id);
+        Faces->pSelectionMarker = Copy(faces.m_selectionMarkers, m => m.ToInt32());
+        Faces->pVisibility = Copy(faces.m_visibility, v => v);
+        Faces->pNormal = Copy(faces.m_normals, n => new OdGeVector3d { x = n.x, y = n.y, z = n.z });
+      }
+      if (vertices != null)
+      {
+        Vertices = (OdGiVertexData*)Block(sizeof(OdGiVertexData));
+        Vertices->pNormals = Copy(vertices.m_normals, n => new OdGeVector3d { x = n.x, y = n.y, z = n.z });
+        Vertices->orientationFlag = (int)vertices.m_orientationFlag;
+        Vertices->pColors = Copy(vertices.m_entityColors, c => new OdCmEntityColor { m_RGBM = c.m_RGBM });
+      }
+    }
+
+    void* Block(int size)
+    {
+      void* block = @new((ulong)Math.Max(size, 1));
+      m_blocks.Add((IntPtr)block);
+      return block;
+    }
+
+    TNative* Copy<TManaged, TNative>(TManaged[] values, Func<TManaged, TNative> convert) where TNative : unmanaged
+    {
+      if (values == null)
+        return null;
+      var array = (TNative*)Block(values.Length * sizeof(TNative));
+      for (int i = 0; i < values.Length; i++)
+        array[i] = convert(values[i]);
+      return array;
+    }
+
+    public void Dispose()
+    {
+      foreach (IntPtr block in m_blocks)
+        delete((void*)block);
+      m_blocks.Clear();
+    }
+  }
+}
