@@ -2,3 +2,6 @@
 namespace Teigha.Core { }
 namespace Teigha.TD { }
 namespace Teigha.Collections { }
+namespace Teigha.TD_Db { }
+namespace Teigha.GraphicsSystem { }
+namespace Teigha.BoundaryRepresentation { }
