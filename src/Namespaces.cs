@@ -3,3 +3,5 @@ namespace Teigha.Core { }
 namespace Teigha.TD { }
 namespace Teigha.Collections { }
 namespace Teigha.TD_Db { }
+namespace Teigha.GraphicsSystem { }
+namespace Teigha.BoundaryRepresentation { }

@@ -126,7 +126,7 @@ namespace Teigha.DatabaseServices
   #region DwgFiler
 
   [Wrapper("OdDbDwgFiler")]
-  public abstract class DwgFiler : RXObject
+  public abstract partial class DwgFiler : RXObject
   {
     #region Constructors
 
@@ -218,7 +218,7 @@ namespace Teigha.DatabaseServices
   #region Curve
 
   [Wrapper("AcDbCurve")]
-  public abstract class Curve : Entity
+  public abstract partial class Curve : Entity
   {
     #region Constructors
 
