@@ -72,12 +72,8 @@ internal unsafe struct gj { internal OdRxObject* m_pPtr; }
 internal unsafe struct OdBaseObjectPtr { internal OdRxObject* m_pPtr; }
 internal struct acd { internal IntPtr m_state; }
 internal struct OdDbObjectReactor { internal IntPtr m_state; }
-internal struct OdGePlane { internal IntPtr m_state; }
-internal struct OdDbDimData { internal IntPtr m_state; }
 internal struct OdDbGripData { internal IntPtr m_state; }
 internal unsafe struct adg { internal OdDbGripData* m_pData; internal uint* m_pRefs; }
-internal struct OdDbField { internal IntPtr m_state; }
-internal struct OdFdFieldResult { internal IntPtr m_state; }
 internal struct OdValue { internal IntPtr m_state; }
 internal struct OdFieldValue { internal IntPtr m_state; }
 internal struct OdFdFieldEvaluator { internal IntPtr m_state; }
@@ -97,7 +93,6 @@ internal struct acz { internal IntPtr m_state; }
 
 /// <summary>An OdArray: a pointer to its first element; the 16 bytes before it hold its header.</summary>
 internal unsafe struct OdArrayBuffer { internal int m_nRefCounter; internal int m_nGrowBy; internal int m_nAllocated; internal int m_nLength; }
-internal unsafe struct tq { internal OdDbDimData** m_pData; }
 internal unsafe struct co { internal OdDbGraphNode** m_pData; }
 internal unsafe struct wg { internal adg* m_pData; }
 internal unsafe struct tp { internal adg* m_pData; }
@@ -157,8 +152,6 @@ internal static unsafe partial class Module1
     return buffer;
   }
 
-  internal static OdDbDimData** DimDataArrayData(tq* array) { return array->m_pData; }
-  internal static int DimDataArrayLength(tq* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
   /// <summary>Drops the array's elements: it holds plain pointers, so only its length changes.</summary>
   internal static void DimDataArrayDestroy(tq* array, int length, OdDbDimData** data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
 

@@ -93,7 +93,6 @@ internal struct xp { internal IntPtr m_state; internal IntPtr pImpObj; }
 internal struct xq { internal IntPtr m_state; internal IntPtr pImpObj; }
 internal struct xu { internal IntPtr m_state; internal IntPtr pImpObj; }
 internal struct OdGiViewportGeometry { internal IntPtr m_state; }
-internal struct OdRefCounter { internal int m_count; }
 
 namespace Teigha.GraphicsInterface
 {
@@ -298,14 +297,8 @@ internal static unsafe partial class Module1
       matrix->entry[i] = i % 5 == 0 ? 1.0 : 0.0;
   }
 
-  // OdRefCounter: ++ and -- (returns the new count).
-  internal static void ksu(OdRefCounter* counter) { System.Threading.Interlocked.Increment(ref counter->m_count); }
-  internal static int kst(OdRefCounter* counter) { return System.Threading.Interlocked.Decrement(ref counter->m_count); }
 
-  // OdRxObject::release
-  internal static void ksw(OdRxObject* obj) { OdRxObjectRelease(obj); }
 
-  internal static void odrxFree(void* p) { delete(p); }
 
   // ~OdMgGeometry, ~OdMgCommonDraw: let go of the managed object.
   internal static void hml(xi* geometry) { FreeImpObj(&geometry->pImpObj); }

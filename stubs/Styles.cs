@@ -7,11 +7,6 @@ internal struct OdDbVisualStyle { internal IntPtr m_state; }
 internal struct OdGiDisplayStyle { internal IntPtr m_state; }
 internal struct OdGiFaceStyle { internal IntPtr m_state; }
 
-internal struct OdGiEdgeStyle
-{
-  internal enum LineType { }
-}
-
 internal struct OdGiVisualStyle
 {
   internal enum Type { }

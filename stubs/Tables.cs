@@ -20,7 +20,6 @@ internal struct OdDbDictionaryIterator { internal IntPtr m_state; }
 internal struct OdDbXrefGraphNode { internal IntPtr m_state; }
 internal struct OdDbIdMapping { internal IntPtr m_state; }
 internal struct OdDbIdMappingIter { internal IntPtr m_state; }
-internal struct OdCmColor { internal IntPtr m_state; }
 
 /// <summary>OdDbObjectIdArray: the ids in a block of native memory.</summary>
 internal unsafe struct OdDbObjectIdArray
@@ -516,15 +515,6 @@ namespace StandIn
   }
 }
 
-/// <summary>A colour: its entity colour (method and value) and its optional names.</summary>
-internal sealed class CmColorState : NativeState
-{
-  internal OdCmEntityColor EntityColor;
-  internal string ColorName = "";
-  internal string BookName = "";
-  internal CmColorState() : base("OdCmColor") { }
-}
-
 internal static unsafe partial class Module1
 {
   /// <summary>A layer's colour when none is set: colour index 7 (method byte 0xC3, by colour index).</summary>
@@ -535,13 +525,13 @@ internal static unsafe partial class Module1
 
   internal static OdCmColor* CmColorNew(uint rgbm)
   {
-    var state = new CmColorState();
-    state.EntityColor.m_RGBM = rgbm;
-    return (OdCmColor*)NewNative(state);
+    var color = (OdCmColor*)NativeMemory.AllocZeroed((nuint)sizeof(OdCmColor));
+    color->m_color.m_RGBM = rgbm;
+    return color;
   }
 
   internal static uint CmColorRGBM(OdCmColor* color)
   {
-    return State<CmColorState>(color).EntityColor.m_RGBM;
+    return color->m_color.m_RGBM;
   }
 }

@@ -2,12 +2,6 @@ namespace Teigha.Geometry
 {
   public partial struct Vector3d
   {
-    internal unsafe Vector3d(OdGeVector3d* vector)
-    {
-      x = vector->x;
-      y = vector->y;
-      z = vector->z;
-    }
 
     internal double m_x { get { return x; } }
     internal double m_y { get { return y; } }

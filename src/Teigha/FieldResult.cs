@@ -2,7 +2,7 @@ using System;
 
 namespace Teigha.DatabaseServices
 {
-  public class FieldResultImp : FieldResult
+  public partial class FieldResultImp : FieldResult
   {
     public unsafe OdFdFieldResult* GetImpObj()
     {
