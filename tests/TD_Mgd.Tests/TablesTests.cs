@@ -148,7 +148,7 @@ namespace TD_Mgd.Tests
         Assert.Equal(LineWeight.ByLineWeightDefault, layer.LineWeight);
         Assert.Equal(Ids(Table<LinetypeTable>(db, "AcDbLinetypeTable"))[2], layer.LinetypeObjectId);
         Assert.True(layer.PlotStyleNameId.IsNull);
-        Assert.NotNull(layer.Color);
+        Assert.Equal("7", layer.Color.ToString());
       }
     }
 
@@ -228,6 +228,9 @@ namespace TD_Mgd.Tests
         Assert.Equal(LineWeight.LineWeight035, style.Dimlwd);
         Assert.Equal(block, style.Dimblk);
         Assert.True(style.Dimblk1.IsNull);
+        Assert.Equal("BYBLOCK", style.Dimclrd.ToString());
+        style.Dimclrt = Open<LayerTableRecord>(Ids(Table<LayerTable>(db, "AcDbLayerTable"))[0]).Color;
+        Assert.Equal("7", style.Dimclrt.ToString());
       }
     }
 
