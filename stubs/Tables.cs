@@ -523,6 +523,7 @@ internal static unsafe partial class Module1
   /// <summary>The colour by block (method byte 0xC1).</summary>
   internal const uint ByBlockColor = 0xC1000000;
 
+  /// <summary>A new colour of the given RGBM value, without names.</summary>
   internal static OdCmColor* CmColorNew(uint rgbm)
   {
     var color = (OdCmColor*)NativeMemory.AllocZeroed((nuint)sizeof(OdCmColor));
