@@ -178,7 +178,7 @@ internal static unsafe partial class Module1
       destination[i] = source[i];
   }
 
-  /// <summary>The base geometry overrule: it adds no intersection points.</summary>
+  /// <summary>The base geometry overrule: the stand-in computes no intersections or extents for it.</summary>
   internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, cm* points, int thisGsMarker, int otherGsMarker) { return OdResult.eNotImplementedYet; }
   internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, OdGePlane* projPlane, cm* points, int thisGsMarker, int otherGsMarker) { return OdResult.eNotImplementedYet; }
   internal static OdResult OdDbGeometryOverrule_getGeomExtents(OdDbGeometryOverrule* overrule, OdDbEntity* subject, OdGeExtents3d* extents) { return OdResult.eNotImplementedYet; }
