@@ -819,8 +819,7 @@ internal static unsafe partial class Module1
 
   internal static OdCmColor* CmColorCopy(OdCmColor* source)
   {
-    var color = (OdCmColor*)NativeMemory.AllocZeroed((nuint)sizeof(OdCmColor));
-    color->m_color = source->m_color;
+    OdCmColor* color = CmColorNew(source->m_color.m_RGBM);
     OdStringSet(&color->m_colorName, OdStringGet(&source->m_colorName));
     OdStringSet(&color->m_bookName, OdStringGet(&source->m_bookName));
     return color;

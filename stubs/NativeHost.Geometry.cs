@@ -143,8 +143,9 @@ namespace StandIn
     /// <summary>A true colour, with a colour name and book name when they are not null.</summary>
     public static IntPtr NewColor(byte red, byte green, byte blue, string colorName, string bookName)
     {
-      var color = (OdCmColor*)Module1.@new((ulong)sizeof(OdCmColor));
-      Module1.fhe(&color->m_color, red, green, blue);
+      OdCmEntityColor entityColor = default;
+      Module1.fhe(&entityColor, red, green, blue);
+      OdCmColor* color = Module1.CmColorNew(entityColor.m_RGBM);
       Module1.OdStringSet(&color->m_colorName, colorName);
       Module1.OdStringSet(&color->m_bookName, bookName);
       return (IntPtr)color;
