@@ -87,3 +87,18 @@ internal struct OdPsPlotStyleData
   [System.Runtime.InteropServices.FieldOffset(24)] internal double linePatternSize;
   [System.Runtime.InteropServices.FieldOffset(32)] internal double lineweight;
 }
+
+/// <summary>The grid properties of a table cell edge, 48 bytes at the offsets GridPropertyParameter writes.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 48)]
+internal struct OdGridProperty { }
+
+internal static unsafe partial class Module1
+{
+  /// <summary>Copies a colour (OdCmColor::operator=).</summary>
+  internal static void pdh(OdCmColor* destination, OdCmColor* source)
+  {
+    destination->m_color = source->m_color;
+    OdStringSet(&destination->m_colorName, OdStringGet(&source->m_colorName));
+    OdStringSet(&destination->m_bookName, OdStringGet(&source->m_bookName));
+  }
+}

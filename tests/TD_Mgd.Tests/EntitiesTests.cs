@@ -194,5 +194,106 @@ namespace TD_Mgd.Tests
         Assert.Equal(default(PlotStyleData), ReadPlotStyleData(IntPtr.Zero));
       }
     }
+
+    static Dimension AppendDimension(IntPtr db) => (Dimension)RXObject.Create(NativeHost.AppendEntity(db, "AcDbRotatedDimension"), false);
+
+    [Fact]
+    public void DimensionOverridesTheDrawingsDimensionVariables()
+    {
+      using (new Services())
+      {
+        IntPtr db = NativeHost.NewDatabase();
+        Dimension dim = AppendDimension(db);
+        Assert.Equal(0.18, dim.Dimtxt);
+        dim.Dimtxt = 0.25;
+        dim.Dimlfac = 2;
+        Assert.Equal(0.25, dim.Dimtxt);
+        Assert.Equal(2, dim.GetDimstyleData().Dimlfac);
+        Assert.Equal(0.18, AppendDimension(db).Dimtxt);
+
+        dim.Dimcen = 0.09;
+        Assert.Equal(DimensionCenterMarkType.Mark, dim.CenterMarkType);
+        dim.Dimcen = -0.09;
+        Assert.Equal(0.09, dim.CenterMarkSize);
+        Assert.Equal(DimensionCenterMarkType.Line, dim.CenterMarkType);
+        dim.Dimcen = 0;
+        Assert.Equal(DimensionCenterMarkType.None, dim.CenterMarkType);
+      }
+    }
+
+    [Fact]
+    public void DimensionPrefixAndSuffixStandAroundTheMeasurement()
+    {
+      using (new Services())
+      {
+        Dimension dim = AppendDimension(NativeHost.NewDatabase());
+        dim.Prefix = "R";
+        Assert.Equal("R<>", dim.Dimpost);
+        Assert.Equal("R", dim.Prefix);
+        Assert.Equal("", dim.Suffix);
+        dim.Suffix = " mm";
+        Assert.Equal("R<> mm", dim.Dimpost);
+        dim.Prefix = "D";
+        Assert.Equal("D<> mm", dim.Dimpost);
+        dim.Prefix = "";
+        Assert.Equal("<> mm", dim.Dimpost);
+        Assert.Equal(" mm", dim.Suffix);
+
+        dim.AlternateSuffix = "in";
+        Assert.Equal("<>in", dim.Dimapost);
+        Assert.Equal("", dim.AlternatePrefix);
+        dim.Dimpost = "mm";
+        Assert.Equal("", dim.Prefix);
+        Assert.Equal("", dim.Suffix);
+      }
+    }
+
+    [Theory]
+    [InlineData(true, true, 0)]
+    [InlineData(false, false, 1)]
+    [InlineData(false, true, 2)]
+    [InlineData(true, false, 3)]
+    public void DimensionZeroSuppressionOfFeetAndInchesSharesTheTwoLowBits(bool feet, bool inches, int bits)
+    {
+      using (new Services())
+      {
+        Dimension dim = AppendDimension(NativeHost.NewDatabase());
+        foreach (int start in new[] { 0, 1, 2, 3 })
+        {
+          dim.Dimzin = start | 12;
+          dim.SuppressZeroFeet = feet;
+          dim.SuppressZeroInches = inches;
+          Assert.Equal(bits | 12, dim.Dimzin);
+          Assert.Equal(feet, dim.SuppressZeroFeet);
+          Assert.Equal(inches, dim.SuppressZeroInches);
+          Assert.True(dim.SuppressLeadingZeros && dim.SuppressTrailingZeros);
+        }
+        dim.AltToleranceSuppressZeroInches = inches;
+        dim.AltToleranceSuppressZeroFeet = feet;
+        Assert.Equal(bits, dim.Dimalttz);
+      }
+    }
+
+    [Fact]
+    public void DimensionLeadingAndTrailingZeroSuppressionAreBitsOfTheirOwn()
+    {
+      using (new Services())
+      {
+        Dimension dim = AppendDimension(NativeHost.NewDatabase());
+        dim.Dimzin = 1;
+        dim.SuppressLeadingZeros = true;
+        dim.SuppressTrailingZeros = true;
+        Assert.Equal(13, dim.Dimzin);
+        dim.SuppressLeadingZeros = false;
+        Assert.Equal(9, dim.Dimzin);
+        Assert.False(dim.SuppressZeroFeet);
+        dim.SuppressAngularTrailingZeros = true;
+        Assert.Equal(2, dim.Dimazin);
+        Assert.False(dim.SuppressAngularLeadingZeros);
+        dim.ToleranceSuppressTrailingZeros = true;
+        Assert.True(dim.ToleranceSuppressTrailingZeros);
+        Assert.Equal(8, dim.Dimtzin);
+      }
+    }
   }
 }
