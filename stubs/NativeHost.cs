@@ -4,7 +4,7 @@ using System;
 
 namespace StandIn
 {
-  public static unsafe class NativeHost
+  public static unsafe partial class NativeHost
   {
     /// <summary>A new native drawing database with its default tables and model space.</summary>
     public static IntPtr NewDatabase()

@@ -10,9 +10,9 @@ using Teigha.DatabaseServices;
 namespace Teigha.GraphicsSystem
 {
   [Wrapper("OdGsDevice")]
-  public abstract class Device : RXObject
+  public abstract partial class Device : RXObject
   {
-    protected internal unsafe OdGsDevice* GetImpObj()
+    internal unsafe OdGsDevice* GetImpObj()
     { return (OdGsDevice*)UnmanagedObject.ToPointer(); }
     
     protected internal Device(IntPtr unmanagedPointer, bool autoDelete)
@@ -31,7 +31,7 @@ namespace Teigha.GraphicsSystem
           clr = Color.FromArgb((Int32)(byte)(odClr >> 24),
             (Int32)(byte)odClr,
             (Int32)(byte)(((UInt16) odClr) >> 8),
-            (Int32)*(((byte*)odPalette) + i * 4 + 2));
+            (Int32)(*(((byte*)odPalette) + i * 4 + 2)));
           palette[i] = clr;
         }
         return palette;
@@ -52,7 +52,7 @@ namespace Teigha.GraphicsSystem
           clr = Color.FromArgb((Int32)(byte)(odClr >> 24),
             (Int32)(byte)odClr,
             (Int32)(byte)(((UInt16) odClr) >> 8),
-            (Int32)*(((byte*)odPalette) + i * 4 + 2));
+            (Int32)(*(((byte*)odPalette) + i * 4 + 2)));
           palette[i] = clr;
         }
         return palette;
@@ -87,7 +87,7 @@ namespace Teigha.GraphicsSystem
   }
 
   
-  public class ImpDevice : Device
+  public partial class ImpDevice : Device
   {
     protected internal ImpDevice(IntPtr unmanagedPointer, bool autoDelete)
       : base(unmanagedPointer, autoDelete) { }

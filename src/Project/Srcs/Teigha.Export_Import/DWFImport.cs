@@ -12,7 +12,7 @@ namespace Teigha.Export_Import {
     /// 
     /// </summary>
     /// <returns></returns>
-    unsafe protected internal OdDwfImport* GetImpObj() {
+    unsafe internal OdDwfImport* GetImpObj() {
       return (OdDwfImport*)UnmanagedObject.ToPointer();
     }
 

@@ -7,7 +7,7 @@ namespace Teigha.Export_Import {
   /// 
   /// </summary>
   [Wrapper("DwExportParams")]
-  public sealed class mDwfExportParams : DisposableWrapper {
+  public sealed partial class mDwfExportParams : DisposableWrapper {
     internal unsafe uint* pal;
 
     /// <summary>
@@ -169,7 +169,7 @@ namespace Teigha.Export_Import {
       get {
         IntPtr retVal;
         retVal = new IntPtr(GetImpObj()->db);
-        return new Teigha.DatabaseServices.Database(retVal, true);
+        return new Teigha.DatabaseServices.Database(retVal, false);
       }
       set {
         GetImpObj()->db = value.GetImpObj();
@@ -268,7 +268,7 @@ namespace Teigha.Export_Import {
             resources.Add(new DWFPageData(
               new System.IntPtr(resourcePointer), true));
             // 76 - DwfPageData.sizeInBytes
-            resourcePointer = (DwfPageData*)((byte*)resourcePointer + 76);
+            resourcePointer = (DwfPageData*)((byte*)resourcePointer + sizeof(DwfPageData));
           } while (resourcePointer != Module1.koe(&GetImpObj()->pageDataSet));
         }
         return resources;

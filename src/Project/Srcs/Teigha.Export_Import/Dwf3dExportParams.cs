@@ -7,7 +7,7 @@ namespace Teigha.Export_Import {
   /// 
   /// </summary>
   [Wrapper("Dwf3dExportParams")]
-  public sealed class mDwf3dExportParams : DisposableWrapper {
+  public sealed partial class mDwf3dExportParams : DisposableWrapper {
     internal unsafe uint* pal;
 
     /// <summary>
@@ -49,7 +49,7 @@ namespace Teigha.Export_Import {
       get {
         IntPtr retVal;
         retVal = new IntPtr(GetImpObj()->db);
-        return new Teigha.DatabaseServices.Database(retVal, true);
+        return new Teigha.DatabaseServices.Database(retVal, false);
       }
       set {
         GetImpObj()->db = value.GetImpObj();

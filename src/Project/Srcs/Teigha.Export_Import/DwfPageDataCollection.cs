@@ -5,7 +5,7 @@ namespace Teigha.Export_Import {
   /// <summary>
   /// 
   /// </summary>
-  public class DwfPageDataCollection : CollectionBase {
+  public class DwfPageDataCollection : CollectionBase, IList {
     #region DwfPageDataCollection Add/Remove
 
     /// <summary>

@@ -10,7 +10,7 @@ namespace Teigha.Export_Import {
   /// 
   /// </summary>
   [Wrapper("PDFExportParams")]
-  public sealed class mPDFExportParams : DisposableWrapper {
+  public sealed partial class mPDFExportParams : DisposableWrapper {
     internal unsafe uint* pal;
 
     /// <summary>
@@ -50,7 +50,7 @@ namespace Teigha.Export_Import {
     /// </summary>
     public unsafe Teigha.DatabaseServices.Database Database {
       get {
-        return new Database(new IntPtr(GetImpObj()->db), true);
+        return new Database(new IntPtr(GetImpObj()->db), false);
       }
       set {
         GetImpObj()->db = value.GetImpObj();
@@ -134,8 +134,8 @@ namespace Teigha.Export_Import {
         resourcePointer = Module1.kpt(&GetImpObj()->excludedLayouts);
         if (resourcePointer != Module1.kpu(&GetImpObj()->excludedLayouts)) {
           do {
-            resources.Add(new string((char*)(resourcePointer)));
-            resourcePointer = (OdString*)((byte*)resourcePointer + 4);
+            resources.Add(new string((char*)(resourcePointer->m_data)));
+            resourcePointer = (OdString*)((byte*)resourcePointer + sizeof(OdString));
           } while (
             resourcePointer != Module1.kpu(&GetImpObj()->excludedLayouts));
         }
@@ -154,7 +154,7 @@ namespace Teigha.Export_Import {
         resourcePointer = Module1.kpw(&GetImpObj()->pageParamsSet);
         if (resourcePointer != Module1.kpx(&GetImpObj()->pageParamsSet)) {
           do {
-            resources.Add(new Teigha.GraphicsSystem.PageParams(new System.IntPtr(resourcePointer), true));
+            resources.Add(new Teigha.GraphicsSystem.PageParams(new System.IntPtr(resourcePointer), false));
             // 48 - OdGsPageParams.sizeInBytes
             resourcePointer = (OdGsPageParams*)((byte*)resourcePointer + 48);
           } while (

@@ -3,7 +3,7 @@ using Teigha.Export_Import;
 namespace Teigha.Export_Import
 {
   public class DwfFontResourceCollection :
-    System.Collections.CollectionBase
+    System.Collections.CollectionBase, System.Collections.IList
   {
     public DwfFontResourceCollection() {}
 
@@ -62,11 +62,11 @@ namespace Teigha.Export_Import
     {
       get
       {
-        return ((object)List[index]);
+        return ((object)InnerList[index]);
       }
       set
       {
-        List[index] = value;
+        InnerList[index] = value;
       }
     }
   }

@@ -1,7 +1,7 @@
 namespace Teigha.GraphicsSystem
 {
   public class PageParamsCollection :
-    System.Collections.CollectionBase
+    System.Collections.CollectionBase, System.Collections.IList
   {
     public PageParamsCollection() {}
 
@@ -60,11 +60,11 @@ namespace Teigha.GraphicsSystem
     {
       get
       {
-        return ((object)List[index]);
+        return ((object)InnerList[index]);
       }
       set
       {
-        List[index] = value;
+        InnerList[index] = value;
       }
     }
   }

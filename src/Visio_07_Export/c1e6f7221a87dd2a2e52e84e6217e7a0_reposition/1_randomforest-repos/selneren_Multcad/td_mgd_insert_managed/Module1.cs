@@ -532,7 +532,7 @@ internal partial class Module1
 
     unsafe internal static OdGiContext* kka(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         return ((Teigha.GraphicsSystem.Device)handle.Target).UserGiContext.GetImpObj();
     }
@@ -540,7 +540,7 @@ internal partial class Module1
 
     unsafe internal static void kkb(Teigha.GraphicsSystem.OdMgDevice* device, OdGiContext* pUserGiContext)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).UserGiContext = ((Teigha.GraphicsInterface.Context)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pUserGiContext))));
     }
@@ -548,7 +548,7 @@ internal partial class Module1
 
     unsafe internal static void kkc(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).Invalidate();
     }
@@ -559,7 +559,7 @@ internal partial class Module1
         int top = ((*((int*)((byte*)screenRect + 4))));
         int left = *((int*)screenRect);
         System.Drawing.Rectangle screenRect1 = new System.Drawing.Rectangle(left, top, ((*((int*)((byte*)screenRect + 8)))) - left, ((*((int*)((byte*)screenRect + 12)))) - top);
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).Invalidate(screenRect1);
     }
@@ -568,7 +568,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool kkd(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         bool flag = ((Teigha.GraphicsSystem.Device)handle.Target).IsValid;
         return flag;
@@ -584,7 +584,7 @@ internal partial class Module1
 
         if (pUpdatedRect == null)
         {
-            objPtr = new IntPtr(*((int*)((byte*)device + 4)));
+            objPtr = new IntPtr(*((long*)((byte*)device + 8)));
             target = ((GCHandle)(objPtr));
             ((Teigha.GraphicsSystem.Device)target.Target).Update();
         }
@@ -593,7 +593,7 @@ internal partial class Module1
             int top = ((*((int*)((byte*)pUpdatedRect + 4))));
             left = *((int*)pUpdatedRect);
             updatedRect = new System.Drawing.Rectangle(left, top, ((*((int*)((byte*)pUpdatedRect + 8)))) - left, ((*((int*)((byte*)pUpdatedRect + 12)))) - top);
-            objPtr = new IntPtr(*((int*)((byte*)device + 4)));
+            objPtr = new IntPtr(*((long*)((byte*)device + 8)));
             target = ((GCHandle)(objPtr));
             ((Teigha.GraphicsSystem.Device)target.Target).Update(updatedRect);
         }
@@ -605,7 +605,7 @@ internal partial class Module1
         int top = ((*((int*)((byte*)outputRect + 4))));
         int left = *((int*)outputRect);
         System.Drawing.Rectangle outputRect1 = new System.Drawing.Rectangle(left, top, ((*((int*)((byte*)outputRect + 8)))) - left, ((*((int*)((byte*)outputRect + 12)))) - top);
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).OnSize(outputRect1);
     }
@@ -616,7 +616,7 @@ internal partial class Module1
         double right = *((double*)((byte*)outputRect + 16));
         double bottom = *((double*)((byte*)outputRect + 24));
         Teigha.DatabaseServices.Extents2d outputRect1 = new Teigha.DatabaseServices.Extents2d(new Teigha.Geometry.Point2d(*((double*)outputRect), *((double*)((byte*)outputRect + 8))),new Teigha.Geometry.Point2d(right,bottom));
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).OnSize(outputRect1);
     }
@@ -624,7 +624,7 @@ internal partial class Module1
 
     unsafe internal static void kkg(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).OnRealizeForegroundPalette();
     }
@@ -632,7 +632,7 @@ internal partial class Module1
 
     unsafe internal static void kkh(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).OnRealizeBackgroundPalette();
     }
@@ -640,7 +640,7 @@ internal partial class Module1
 
     unsafe internal static void kki(Teigha.GraphicsSystem.OdMgDevice* device, int bitsPerPixel, int xPixels, int yPixels)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).OnDisplayChange(bitsPerPixel, xPixels, yPixels);
     }
@@ -648,7 +648,7 @@ internal partial class Module1
 
     unsafe internal static void kkk(Teigha.GraphicsSystem.OdMgDevice* device, OdGsView* pView)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).AddView(((Teigha.GraphicsSystem.View)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pView)))));
     }
@@ -656,7 +656,7 @@ internal partial class Module1
 
     unsafe internal static void kkl(Teigha.GraphicsSystem.OdMgDevice* device, int viewIndex, OdGsView* pView)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).InsertView(viewIndex, ((Teigha.GraphicsSystem.View)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pView)))));
     }
@@ -665,7 +665,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool kkn(Teigha.GraphicsSystem.OdMgDevice* device, OdGsView* pView)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         bool flag = ((Teigha.GraphicsSystem.Device)handle.Target).EraseView(((Teigha.GraphicsSystem.View)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pView)))));
         return flag;
@@ -675,7 +675,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool kkn(Teigha.GraphicsSystem.OdMgDevice* device, int viewIndex)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         bool flag = ((Teigha.GraphicsSystem.Device)handle.Target).EraseView(viewIndex);
         return flag;
@@ -684,7 +684,7 @@ internal partial class Module1
 
     unsafe internal static void kko(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).EraseAllViews();
     }
@@ -692,7 +692,7 @@ internal partial class Module1
 
     unsafe internal static int kkp(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         int count = ((Teigha.GraphicsSystem.Device)handle.Target).NumViews;
         return count;
@@ -701,7 +701,7 @@ internal partial class Module1
 
     unsafe internal static OdGsView* kkq(Teigha.GraphicsSystem.OdMgDevice* device, int viewIndex)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         return ((Teigha.GraphicsSystem.Device)handle.Target).ViewAt(viewIndex).GetImpObj();
     }
@@ -713,7 +713,7 @@ internal partial class Module1
         try
         {
             System.Drawing.Color backgroundColor1 = System.Drawing.Color.FromArgb((byte)(color >> 24), (byte)color, (byte)(color >> 8), (byte)(color >> 16));
-            kkx(((aje*)((byte*)device + 4))).BackgroundColor = backgroundColor1;
+            kkx(((aje*)((byte*)device + 8))).BackgroundColor = backgroundColor1;
         }
         catch (Teigha.Runtime.Exception)
         {
@@ -725,7 +725,7 @@ internal partial class Module1
 
     unsafe internal static uint kks(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         System.Drawing.Color backgroundColor = ((Teigha.GraphicsSystem.Device)handle.Target).BackgroundColor;
         uint alpha = (uint)backgroundColor.A << 8;
@@ -751,7 +751,7 @@ internal partial class Module1
             }
             while ((index < numColors));
         }
-        IntPtr ptr = new IntPtr(*((int*)((byte*)device + 4)));
+        IntPtr ptr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(ptr));
         ((Teigha.GraphicsSystem.Device)handle.Target).SetLogicalPalette(colors);
     }
@@ -760,7 +760,7 @@ internal partial class Module1
     [System.Security.SecuritySafeCritical()]
     unsafe internal static Teigha.GraphicsSystem.Device kkx(aje* holder)
     {
-        IntPtr intPtr = new IntPtr(*((int*)holder));
+        IntPtr intPtr = new IntPtr(*((long*)holder));
         GCHandle handle = ((GCHandle)(intPtr));
         Teigha.GraphicsSystem.Device target = ((Teigha.GraphicsSystem.Device)handle.Target);
         return target;
@@ -801,16 +801,16 @@ internal partial class Module1
        [System.Security.SecurityCritical()]
     unsafe internal static void klm(aje* holder)
     {
-        IntPtr intPtr = new IntPtr(*((int*)holder));
+        IntPtr intPtr = new IntPtr(*((long*)holder));
         GCHandle handle = ((GCHandle)(intPtr));
         handle.Free();
-        *((int*)holder) = 0;
+        *((long*)holder) = 0;
     }
 
 
     unsafe internal static void kln(Teigha.GraphicsSystem.OdMgGsReactor* reactor, OdGsView* pView)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)reactor + 8)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)reactor + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.GsModule)handle.Target).FireViewWasCreated(new Teigha.GraphicsSystem.ViewEventArgs(((Teigha.GraphicsSystem.View)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pView))))));
     }
@@ -818,7 +818,7 @@ internal partial class Module1
 
     unsafe internal static void klo(Teigha.GraphicsSystem.OdMgGsReactor* reactor, OdGsView* pView)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)reactor + 8)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)reactor + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.GsModule)handle.Target).FireViewToBeDestroyed(new Teigha.GraphicsSystem.ViewEventArgs(((Teigha.GraphicsSystem.View)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pView))))));
     }
@@ -826,7 +826,7 @@ internal partial class Module1
 
     unsafe internal static void klp(Teigha.GraphicsSystem.OdMgGsReactor* reactor, OdGsModule* pModule)
     {
-        IntPtr intPtr = new IntPtr(*((int*)((byte*)reactor + 8)));
+        IntPtr intPtr = new IntPtr(*((long*)((byte*)reactor + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
         ((Teigha.GraphicsSystem.GsModule)handle.Target).FireGsToBeUnloaded(new Teigha.GraphicsSystem.ModuleEventArgs(((Teigha.GraphicsSystem.GsModule)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pModule))))));
     }

@@ -1,0 +1,386 @@
+// Stand-in for the native CAD SDK: the graphics system. A native device (OdGsDevice) keeps its views,
+// user context, background colour and palette; an OdMgDevice is the native device a managed Device
+// creates: it keeps a handle to that Device and its virtual methods call the Module1 callbacks
+// (kka..kkt) instead. A GS module keeps its reactors and tells them of views created and destroyed
+// and of its unloading; an OdMgGsReactor keeps a handle to its managed GsModule. The renderer is not here.
+#pragma warning disable CS8981 // the native names are the ones the code uses
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace Teigha.GraphicsSystem
+{
+  /// <summary>The native device of a managed Device: the handle to it stands behind the object's first word.</summary>
+  internal struct OdMgDevice
+  {
+    internal IntPtr m_state;
+    internal aje m_device;
+  }
+
+  /// <summary>The native reactor of a managed GsModule: the handle to it at byte offset 8.</summary>
+  internal struct OdMgGsReactor
+  {
+    internal IntPtr m_state;
+    internal IntPtr m_module;
+  }
+}
+
+// gcroot<Device>: a handle to the managed device.
+internal struct aje { internal IntPtr m_handle; }
+// OdRxObjectImpl<OdMgDevice>, OdRxObjectImpl<OdMgGsReactor>.
+internal struct ajf { internal IntPtr m_state; }
+internal struct ajj { internal IntPtr m_state; }
+
+internal struct OdGsDevice { internal IntPtr m_state; }
+internal struct OdGsView { internal IntPtr m_state; }
+internal struct OdGsModel { internal IntPtr m_state; }
+internal struct OdGsModule { internal IntPtr m_state; }
+internal struct OdGsReactor { internal IntPtr m_state; }
+internal struct OdGiContext { internal IntPtr m_state; }
+
+internal struct OdGsDCRect { internal int xmin, ymin, xmax, ymax; }
+internal struct OdGsDCRectDouble { internal double xmin, ymin, xmax, ymax; }
+
+internal class GsDeviceState : NativeState
+{
+  internal readonly List<IntPtr> Views = new List<IntPtr>();
+  internal IntPtr UserGiContext;
+  internal bool Valid;
+  internal uint BackgroundColor;
+  internal uint[] LogicalPalette = new uint[0];
+
+  internal GsDeviceState(string className) : base(className) { }
+}
+
+internal sealed class GsModuleState : NativeState
+{
+  internal readonly List<IntPtr> Reactors = new List<IntPtr>();
+  internal GsModuleState() : base("OdGsModule") { }
+}
+
+/// <summary>The host's colour palettes: 256 ODCOLORREF entries (red in the low byte) each.</summary>
+internal static unsafe class GlobalFunctions
+{
+  private static uint* s_light;
+  private static uint* s_dark;
+
+  internal static uint* odcmAcadLightPalette()
+  {
+    return s_light != null ? s_light : s_light = AcadPalette(0xFFFFFF, 0x000000);
+  }
+
+  internal static uint* odcmAcadDarkPalette()
+  {
+    return s_dark != null ? s_dark : s_dark = AcadPalette(0x000000, 0xFFFFFF);
+  }
+
+  private static uint Rgb(int r, int g, int b)
+  {
+    return (uint)(r | (g << 8) | (b << 16));
+  }
+
+  // The AutoCAD colour index: entry 0 is the background, 7 the foreground; 1-6 the primaries;
+  // 10-249 a 15 degree hue wheel in five shades, each full and half saturated; 250-255 greys.
+  private static uint* AcadPalette(uint background, uint foreground)
+  {
+    uint* palette = (uint*)NativeMemory.Alloc(256 * sizeof(uint));
+    palette[0] = background;
+    palette[1] = Rgb(255, 0, 0);
+    palette[2] = Rgb(255, 255, 0);
+    palette[3] = Rgb(0, 255, 0);
+    palette[4] = Rgb(0, 255, 255);
+    palette[5] = Rgb(0, 0, 255);
+    palette[6] = Rgb(255, 0, 255);
+    palette[7] = foreground;
+    palette[8] = Rgb(128, 128, 128);
+    palette[9] = Rgb(192, 192, 192);
+    int[] shades = { 255, 204, 153, 127, 76 };
+    int[] sector = { 5, 3, 1 };
+    for (int i = 10; i < 250; i++)
+    {
+      double hue = (i / 10 - 1) * 15 / 60.0;
+      double value = shades[i % 10 / 2];
+      double[] channel = new double[3];
+      for (int c = 0; c < 3; c++)
+      {
+        // full-saturation channel of red (c = 0), green (1), blue (2) at this hue
+        double k = (sector[c] + hue) % 6;
+        double full = value * (1 - Math.Max(0, Math.Min(1, Math.Min(k, 4 - k))));
+        channel[c] = i % 2 == 0 ? full : (value + full) / 2;
+      }
+      palette[i] = Rgb((int)channel[0], (int)channel[1], (int)channel[2]);
+    }
+    for (int i = 250; i < 256; i++)
+    {
+      int grey = (int)(51 + (i - 250) * 40.8);
+      palette[i] = Rgb(grey, grey, grey);
+    }
+    return palette;
+  }
+}
+
+internal static unsafe partial class Module1
+{
+  [System.Runtime.CompilerServices.ModuleInitializer]
+  internal static void RegisterGraphicsSystem()
+  {
+    AddParents("OdMgDevice", "OdGsDevice", "OdMgGsReactor", "OdGsReactor");
+  }
+
+  private static Teigha.GraphicsSystem.OdMgDevice* Mg(OdGsDevice* device)
+  {
+    return RxClassName((OdRxObject*)device) == "OdMgDevice" ? (Teigha.GraphicsSystem.OdMgDevice*)device : null;
+  }
+
+  private static GsDeviceState GsDevice(OdGsDevice* device)
+  {
+    return State<GsDeviceState>(device);
+  }
+
+  /// <summary>The native device of a managed device; AttachMgDevice gives it the handle.</summary>
+  internal static Teigha.GraphicsSystem.OdMgDevice* NewMgDevice()
+  {
+    return (Teigha.GraphicsSystem.OdMgDevice*)NewNative(new GsDeviceState("OdMgDevice"));
+  }
+
+  internal static void AttachMgDevice(Teigha.GraphicsSystem.OdMgDevice* device, Teigha.GraphicsSystem.Device managed)
+  {
+    device->m_device.m_handle = GCHandle.ToIntPtr(GCHandle.Alloc(managed));
+  }
+
+  // ~OdMgDevice: lets go of the managed device.
+  internal static void klh(Teigha.GraphicsSystem.OdMgDevice* device)
+  {
+    if (device->m_device.m_handle != IntPtr.Zero)
+      klm(&device->m_device);
+  }
+
+  internal static void GsDeviceRelease(OdGsDevice* device)
+  {
+    if (Mg(device) != null)
+      klh(Mg(device));
+    OdRxObjectRelease((OdRxObject*)device);
+  }
+
+  internal static OdGiContext* GsDeviceUserGiContext(OdGsDevice* device)
+  {
+    return Mg(device) != null ? kka(Mg(device)) : (OdGiContext*)GsDevice(device).UserGiContext;
+  }
+
+  internal static void GsDeviceSetUserGiContext(OdGsDevice* device, OdGiContext* context)
+  {
+    if (Mg(device) != null)
+      kkb(Mg(device), context);
+    else
+      GsDevice(device).UserGiContext = (IntPtr)context;
+  }
+
+  internal static void GsDeviceInvalidate(OdGsDevice* device)
+  {
+    if (Mg(device) != null)
+      kkc(Mg(device));
+    else
+      GsDevice(device).Valid = false;
+  }
+
+  internal static void GsDeviceInvalidate(OdGsDevice* device, OdGsDCRect* screenRect)
+  {
+    if (Mg(device) != null)
+      kkc(Mg(device), screenRect);
+    else
+      GsDevice(device).Valid = false;
+  }
+
+  internal static bool GsDeviceIsValid(OdGsDevice* device)
+  {
+    return Mg(device) != null ? kkd(Mg(device)) : GsDevice(device).Valid;
+  }
+
+  /// <summary>Updates the rectangle, or the whole device when it is null.</summary>
+  internal static void GsDeviceUpdate(OdGsDevice* device, OdGsDCRect* updatedRect)
+  {
+    if (Mg(device) != null)
+      kke(Mg(device), updatedRect);
+    else
+      GsDevice(device).Valid = true;
+  }
+
+  internal static void GsDeviceOnSize(OdGsDevice* device, OdGsDCRect* outputRect)
+  {
+    if (Mg(device) != null)
+      kkf(Mg(device), outputRect);
+    else
+      GsDevice(device).Valid = false;
+  }
+
+  internal static void GsDeviceOnSize(OdGsDevice* device, OdGsDCRectDouble* outputRect)
+  {
+    if (Mg(device) != null)
+      kkf(Mg(device), outputRect);
+    else
+      GsDevice(device).Valid = false;
+  }
+
+  internal static void GsDeviceOnRealizeForegroundPalette(OdGsDevice* device)
+  {
+    if (Mg(device) != null)
+      kkg(Mg(device));
+  }
+
+  internal static void GsDeviceOnRealizeBackgroundPalette(OdGsDevice* device)
+  {
+    if (Mg(device) != null)
+      kkh(Mg(device));
+  }
+
+  internal static void GsDeviceOnDisplayChange(OdGsDevice* device, int bitsPerPixel, int xPixels, int yPixels)
+  {
+    if (Mg(device) != null)
+      kki(Mg(device), bitsPerPixel, xPixels, yPixels);
+    else
+      GsDevice(device).Valid = false;
+  }
+
+  internal static OdGsView* GsDeviceCreateView(OdGsDevice* device, bool enableLayerVisibilityPerView)
+  {
+    return NewGsView();
+  }
+
+  internal static OdGsView* NewGsView()
+  {
+    return (OdGsView*)NewNative(new NativeState("OdGsView"));
+  }
+
+  internal static OdGsModel* GsDeviceCreateModel(OdGsDevice* device)
+  {
+    return (OdGsModel*)NewNative(new NativeState("OdGsModel"));
+  }
+
+  internal static void GsDeviceAddView(OdGsDevice* device, OdGsView* view)
+  {
+    if (Mg(device) != null)
+      kkk(Mg(device), view);
+    else
+      GsDevice(device).Views.Add((IntPtr)view);
+  }
+
+  internal static void GsDeviceInsertView(OdGsDevice* device, int viewIndex, OdGsView* view)
+  {
+    if (Mg(device) != null)
+      kkl(Mg(device), viewIndex, view);
+    else
+      GsDevice(device).Views.Insert(viewIndex, (IntPtr)view);
+  }
+
+  internal static bool GsDeviceEraseView(OdGsDevice* device, OdGsView* view)
+  {
+    return Mg(device) != null ? kkn(Mg(device), view) : GsDevice(device).Views.Remove((IntPtr)view);
+  }
+
+  internal static bool GsDeviceEraseView(OdGsDevice* device, int viewIndex)
+  {
+    if (Mg(device) != null)
+      return kkn(Mg(device), viewIndex);
+    List<IntPtr> views = GsDevice(device).Views;
+    if (viewIndex < 0 || viewIndex >= views.Count)
+      return false;
+    views.RemoveAt(viewIndex);
+    return true;
+  }
+
+  internal static void GsDeviceEraseAllViews(OdGsDevice* device)
+  {
+    if (Mg(device) != null)
+      kko(Mg(device));
+    else
+      GsDevice(device).Views.Clear();
+  }
+
+  internal static int GsDeviceNumViews(OdGsDevice* device)
+  {
+    return Mg(device) != null ? kkp(Mg(device)) : GsDevice(device).Views.Count;
+  }
+
+  internal static OdGsView* GsDeviceViewAt(OdGsDevice* device, int viewIndex)
+  {
+    return Mg(device) != null ? kkq(Mg(device), viewIndex) : (OdGsView*)GsDevice(device).Views[viewIndex];
+  }
+
+  internal static bool GsDeviceSetBackgroundColor(OdGsDevice* device, uint color)
+  {
+    if (Mg(device) != null)
+      return kkr(Mg(device), color);
+    GsDevice(device).BackgroundColor = color;
+    return true;
+  }
+
+  internal static uint GsDeviceGetBackgroundColor(OdGsDevice* device)
+  {
+    return Mg(device) != null ? kks(Mg(device)) : GsDevice(device).BackgroundColor;
+  }
+
+  internal static void GsDeviceSetLogicalPalette(OdGsDevice* device, uint* logicalPalette, int numColors)
+  {
+    if (Mg(device) != null)
+    {
+      kkt(Mg(device), logicalPalette, numColors);
+      return;
+    }
+    uint[] palette = new uint[numColors];
+    for (int i = 0; i < numColors; i++)
+      palette[i] = logicalPalette[i];
+    GsDevice(device).LogicalPalette = palette;
+  }
+
+  internal static OdGsModule* NewGsModule()
+  {
+    return (OdGsModule*)NewNative(new GsModuleState());
+  }
+
+  /// <summary>A reactor that tells the managed module of the native module's events.</summary>
+  internal static Teigha.GraphicsSystem.OdMgGsReactor* NewMgGsReactor(Teigha.GraphicsSystem.GsModule module)
+  {
+    var reactor = (Teigha.GraphicsSystem.OdMgGsReactor*)NewNative(new NativeState("OdMgGsReactor"));
+    reactor->m_module = GCHandle.ToIntPtr(GCHandle.Alloc(module));
+    return reactor;
+  }
+
+  internal static void MgGsReactorRelease(Teigha.GraphicsSystem.OdMgGsReactor* reactor)
+  {
+    GCHandle.FromIntPtr(reactor->m_module).Free();
+    klr((OdGsReactor*)reactor);
+  }
+
+  internal static void GsModuleAddReactor(OdGsModule* module, OdGsReactor* reactor)
+  {
+    State<GsModuleState>(module).Reactors.Add((IntPtr)reactor);
+  }
+
+  internal static void GsModuleRemoveReactor(OdGsModule* module, OdGsReactor* reactor)
+  {
+    State<GsModuleState>(module).Reactors.Remove((IntPtr)reactor);
+  }
+
+  private static IntPtr[] GsModuleReactors(OdGsModule* module)
+  {
+    return State<GsModuleState>(module).Reactors.ToArray();
+  }
+
+  internal static void GsModuleFireViewWasCreated(OdGsModule* module, OdGsView* view)
+  {
+    foreach (IntPtr reactor in GsModuleReactors(module))
+      kln((Teigha.GraphicsSystem.OdMgGsReactor*)reactor, view);
+  }
+
+  internal static void GsModuleFireViewToBeDestroyed(OdGsModule* module, OdGsView* view)
+  {
+    foreach (IntPtr reactor in GsModuleReactors(module))
+      klo((Teigha.GraphicsSystem.OdMgGsReactor*)reactor, view);
+  }
+
+  internal static void GsModuleFireGsToBeUnloaded(OdGsModule* module)
+  {
+    foreach (IntPtr reactor in GsModuleReactors(module))
+      klp((Teigha.GraphicsSystem.OdMgGsReactor*)reactor, module);
+  }
+}

@@ -1,0 +1,184 @@
+// Stand-in for the native CAD SDK: what the device callbacks' Module1 part (Visio_07_Export/.../Module1.cs)
+// calls besides the device: reference counters, object release, the undo controller, the Win32 file
+// calls of the file buffers (here on FileStream, by handle), the crypt object and colour indexes.
+// No job reaches these: they keep that part compiling and do plainly what their names say.
+#pragma warning disable CS8981 // the native names are the ones the code uses
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+internal struct OdRefCounter { internal int m_count; }
+internal struct OdRxClass { internal IntPtr m_state; }
+internal struct OdCmTransparency { internal uint m_AM; }
+internal struct OdError { internal IntPtr m_data; }
+internal struct OdError_FileException { internal IntPtr m_data; }
+internal struct OdStreamBuf { internal IntPtr m_state; }
+internal struct OdBaseFileBuf { internal IntPtr m_state; }
+internal struct OdRdFileBuf { internal IntPtr m_state; }
+internal struct OdWrFileBuf { internal IntPtr m_state; }
+internal struct OdCrypt { internal IntPtr m_state; }
+internal struct OdWinNTCrypt { internal IntPtr m_state; }
+internal struct ExUndoController { internal IntPtr m_state; }
+internal struct ExUndoControllerRecord { internal IntPtr m_state; }
+internal struct ExUndoControllerIterator { internal IntPtr m_state; }
+internal struct OdDbUndoControllerRecord { internal IntPtr m_state; }
+// OdRxObjectImpl<> instances of the undo controller, its record, the file buffer and the crypt object.
+internal struct aiw { internal IntPtr m_state; }
+internal struct aiy { internal IntPtr m_state; }
+internal struct aip { internal IntPtr m_state; }
+internal struct ajd { internal IntPtr m_state; }
+// An OdString's buffer.
+internal struct ju { internal IntPtr m_data; }
+
+namespace std
+{
+  // The undo controller's record list.
+  internal unsafe struct aea { internal void* first; internal void* last; internal void* end; }
+  // Its allocator.
+  internal struct aja { internal IntPtr m_unused; }
+}
+
+internal static partial class OdDb
+{
+  internal enum FilerSeekType
+  {
+    kSeekFromStart = 0,
+    kSeekFromCurrent = 1,
+    kSeekFromEnd = 2,
+  }
+}
+
+internal static unsafe partial class Module1
+{
+  internal static OdRxClass* eyr;
+
+  private static readonly Dictionary<uint, FileStream> s_files = new Dictionary<uint, FileStream>();
+
+  private static FileStream OpenFile(long handle)
+  {
+    FileStream file;
+    return s_files.TryGetValue((uint)handle, out file) ? file : null;
+  }
+
+  // OdRefCounter: ++ and -- (returns the new count).
+  internal static void ksu(OdRefCounter* counter) { Interlocked.Increment(ref counter->m_count); }
+  internal static void ksu(int counter) { ksu((OdRefCounter*)counter); }
+  internal static int kst(OdRefCounter* counter) { return Interlocked.Decrement(ref counter->m_count); }
+
+  // OdRxObject::release
+  internal static void ksw(OdRxObject* obj) { OdRxObjectRelease(obj); }
+
+  internal static void odrxFree(void* p) { delete(p); }
+
+  // placement delete: the memory stays with its owner
+  internal static void delete(void* memory, void* place) { }
+
+  // ~OdString
+  internal static void qej(OdString* text) { OdStringSet(text, null); }
+
+  // ~OdError
+  internal static void ktx(OdError* error) { error->m_data = IntPtr.Zero; }
+
+  // The record list's clear.
+  internal static void jcz(std.aea* list)
+  {
+    NativeMemory.Free(list->first);
+    list->first = list->last = list->end = null;
+  }
+
+  internal static bool FlushFileBuffers(uint handle)
+  {
+    FileStream file = OpenFile(handle);
+    file?.Flush();
+    return file != null;
+  }
+
+  internal static bool CloseHandle(uint handle)
+  {
+    FileStream file = OpenFile(handle);
+    file?.Dispose();
+    return s_files.Remove(handle);
+  }
+
+  internal static bool CloseHandle(int handle) { return CloseHandle((uint)handle); }
+
+  internal static uint GetFileSize(int handle, int fileSizeHigh)
+  {
+    FileStream file = OpenFile(handle);
+    return file == null ? uint.MaxValue : (uint)file.Length;
+  }
+
+  internal static uint SetFilePointer(int handle, int distance, int distanceHigh, uint moveMethod)
+  {
+    FileStream file = OpenFile(handle);
+    return file == null ? uint.MaxValue : (uint)file.Seek(distance, (SeekOrigin)moveMethod);
+  }
+
+  internal static bool UnmapViewOfFile(uint view) { return view != 0u; }
+
+  private static FileStream FileOf(OdBaseFileBuf* fileBuf)
+  {
+    FileStream file = OpenFile(*((int*)((byte*)fileBuf + 12)));
+    if (file == null)
+      throw new IOException("The file is not open.");
+    return file;
+  }
+
+  // OdBaseFileBuf: putBytes, seek, getByte, getBytes, copyDataTo.
+  internal static void khp(OdBaseFileBuf* fileBuf, void* buffer, uint numBytes)
+  {
+    FileOf(fileBuf).Write(new ReadOnlySpan<byte>(buffer, (int)numBytes));
+  }
+
+  internal static ulong khj(OdBaseFileBuf* fileBuf, long offset, OdDb.FilerSeekType seekType)
+  {
+    return (ulong)FileOf(fileBuf).Seek(offset, (SeekOrigin)seekType);
+  }
+
+  internal static byte khm(OdBaseFileBuf* fileBuf)
+  {
+    int value = FileOf(fileBuf).ReadByte();
+    if (value < 0)
+      throw new EndOfStreamException();
+    return (byte)value;
+  }
+
+  internal static void khn(OdBaseFileBuf* fileBuf, void* buffer, uint numBytes)
+  {
+    FileOf(fileBuf).ReadExactly(new Span<byte>(buffer, (int)numBytes));
+  }
+
+  internal static void khr(OdBaseFileBuf* fileBuf, OdStreamBuf* pDestination, ulong sourceStart, ulong sourceEnd)
+  {
+    FileStream source = FileOf(fileBuf);
+    FileStream destination = OpenFile(*((int*)((byte*)pDestination + 12)));
+    byte[] bytes = new byte[sourceEnd - sourceStart];
+    source.Seek((long)sourceStart, SeekOrigin.Begin);
+    source.ReadExactly(bytes);
+    destination.Write(bytes);
+  }
+
+  // OdWinNTCrypt::queryX and its destructor (it holds nothing).
+  internal static OdRxObject* kjr(OdWinNTCrypt* crypt, OdRxClass* protocolClass)
+  {
+    return protocolClass == eyr ? (OdRxObject*)crypt : null;
+  }
+
+  internal static void kje(OdWinNTCrypt* crypt) { }
+
+  // OdCmEntityColor::colorIndex
+  internal static short kjs(uint* color)
+  {
+    switch ((byte)(*color >> 24))
+    {
+      case 192: return 256;
+      case 193: return 0;
+      case 195: return (short)*color;
+      case 197: return 7;
+      case 200: return 257;
+      default: return 0;
+    }
+  }
+}
