@@ -36,7 +36,6 @@ internal struct OdGsView { internal IntPtr m_state; }
 internal struct OdGsModel { internal IntPtr m_state; }
 internal struct OdGsModule { internal IntPtr m_state; }
 internal struct OdGsReactor { internal IntPtr m_state; }
-internal struct OdGiContext { internal IntPtr m_state; }
 
 internal struct OdGsDCRect { internal int xmin, ymin, xmax, ymax; }
 internal struct OdGsDCRectDouble { internal double xmin, ymin, xmax, ymax; }

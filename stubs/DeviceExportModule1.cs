@@ -1,17 +1,15 @@
 // Stand-in for the native CAD SDK: what the device callbacks' Module1 part (Visio_07_Export/.../Module1.cs)
-// calls besides the device: reference counters, object release, the undo controller, the Win32 file
-// calls of the file buffers (here on FileStream, by handle), the crypt object and colour indexes.
+// calls besides the device and what the other parts hold: a reference count by address, the undo
+// controller, the Win32 file calls of the file buffers (here on FileStream, by handle), the crypt
+// object and colour indexes.
 // No job reaches these: they keep that part compiling and do plainly what their names say.
 #pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Threading;
 
-internal struct OdRefCounter { internal int m_count; }
 internal struct OdRxClass { internal IntPtr m_state; }
-internal struct OdCmTransparency { internal uint m_AM; }
 internal struct OdError { internal IntPtr m_data; }
 internal struct OdError_FileException { internal IntPtr m_data; }
 internal struct OdStreamBuf { internal IntPtr m_state; }
@@ -40,16 +38,6 @@ namespace std
   internal struct aja { internal IntPtr m_unused; }
 }
 
-internal static partial class OdDb
-{
-  internal enum FilerSeekType
-  {
-    kSeekFromStart = 0,
-    kSeekFromCurrent = 1,
-    kSeekFromEnd = 2,
-  }
-}
-
 internal static unsafe partial class Module1
 {
   internal static OdRxClass* eyr;
@@ -62,18 +50,8 @@ internal static unsafe partial class Module1
     return s_files.TryGetValue((uint)handle, out file) ? file : null;
   }
 
-  // OdRefCounter: ++ and -- (returns the new count).
-  internal static void ksu(OdRefCounter* counter) { Interlocked.Increment(ref counter->m_count); }
+  // OdRefCounter ++ on a 32-bit address.
   internal static void ksu(int counter) { ksu((OdRefCounter*)counter); }
-  internal static int kst(OdRefCounter* counter) { return Interlocked.Decrement(ref counter->m_count); }
-
-  // OdRxObject::release
-  internal static void ksw(OdRxObject* obj) { OdRxObjectRelease(obj); }
-
-  internal static void odrxFree(void* p) { delete(p); }
-
-  // placement delete: the memory stays with its owner
-  internal static void delete(void* memory, void* place) { }
 
   // ~OdString
   internal static void qej(OdString* text) { OdStringSet(text, null); }

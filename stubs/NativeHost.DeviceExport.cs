@@ -1,7 +1,7 @@
 // Stand-in for the host application: its part in the graphics system and the exporters. It creates
-// native views and GS modules, drives a device the way a host's window does (sizing, updating,
-// adding views, colours), has a module announce its events, and fills in what an exporter's caller
-// cannot: the layouts a PDF export leaves out, the pages and fonts of a DWF export.
+// native views, drawing contexts and GS modules, drives a device the way a host's window does (sizing,
+// updating, adding views, colours), has a module announce its events, and fills in what an exporter's
+// caller cannot: the layouts a PDF export leaves out, the pages and fonts of a DWF export.
 using System;
 
 namespace StandIn
@@ -12,6 +12,12 @@ namespace StandIn
     public static IntPtr NewGsView()
     {
       return (IntPtr)Module1.NewGsView();
+    }
+
+    /// <summary>A new native drawing context on the database, as a host hands it to a device.</summary>
+    public static IntPtr NewGiContext(IntPtr database)
+    {
+      return (IntPtr)Module1.NewNative(new ContextState(database, false));
     }
 
     /// <summary>A new native GS module.</summary>

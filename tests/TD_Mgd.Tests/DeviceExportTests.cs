@@ -123,6 +123,11 @@ namespace TD_Mgd.Tests
         wrapper.EraseAllViews();
         Assert.Empty(device.Views);
 
+        IntPtr context = NativeHost.NewGiContext(NativeHost.NewDatabase());
+        wrapper.UserGiContext = (Context)RXObject.Create(context, false);
+        Assert.Equal(context, device.UserGiContext.UnmanagedObject);
+        Assert.Equal(context, wrapper.UserGiContext.UnmanagedObject);
+
         wrapper.OnSize(new Rectangle(1, 2, 30, 40));
         Assert.Equal(new Rectangle(1, 2, 30, 40), device.Size);
         wrapper.OnSize(new Extents2d(-1, -2, 3, 4));
