@@ -379,38 +379,35 @@ internal static unsafe partial class Module1
   internal static OdCmTransparency GiSubEntityTraitsTransparency(OdGiSubEntityTraits* t) { return new OdCmTransparency { m_AM = Traits(t).Transparency }; }
   internal static void GiSubEntityTraitsSetTransparency(OdGiSubEntityTraits* t, OdCmTransparency* transparency) { Traits(t).Transparency = transparency->m_AM; }
 
-  // OdGiGeometry: the renderer's geometry hands each primitive to its recorder.
-  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal) { Recorder(g).Circle(new Point3d(center), radius, new Vector3d(normal)); }
-  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third) { Recorder(g).Circle(new Point3d(first), new Point3d(second), new Point3d(third)); }
-  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal, OdGeVector3d* startVector, double sweepAngle, OdGiArcType arcType) { Recorder(g).CircularArc(new Point3d(center), radius, new Vector3d(normal), new Vector3d(startVector), sweepAngle, (ArcType)(uint)arcType); }
-  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third, OdGiArcType arcType) { Recorder(g).CircularArc(new Point3d(first), new Point3d(second), new Point3d(third), (ArcType)(uint)arcType); }
-  internal static void GiGeometryPolyline(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList, OdGeVector3d* normal, int baseSubEntMarker) { Recorder(g).Polyline(new Point3dCollection(numVertices, vertexList), new Vector3d(normal), new IntPtr(baseSubEntMarker)); }
-  internal static void GiGeometryPolygon(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList) { Recorder(g).Polygon(new Point3dCollection(numVertices, vertexList)); }
+  // OdGiGeometry: the renderer's geometry is an OdMg geometry; each primitive goes through its callback to the recorder.
+  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal) { hpz((xt*)g, center, radius, normal); }
+  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third) { hpz((xt*)g, first, second, third); }
+  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal, OdGeVector3d* startVector, double sweepAngle, OdGiArcType arcType) { hqa((xt*)g, center, radius, normal, startVector, sweepAngle, arcType); }
+  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third, OdGiArcType arcType) { hqa((xt*)g, first, second, third, arcType); }
+  internal static void GiGeometryPolyline(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList, OdGeVector3d* normal, int baseSubEntMarker) { hqb((xt*)g, numVertices, vertexList, normal, baseSubEntMarker); }
+  internal static void GiGeometryPolygon(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList) { hqc((xt*)g, numVertices, vertexList); }
   internal static void GiGeometryXline(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second) { Recorder(g).Xline(new Point3d(first), new Point3d(second)); }
   internal static void GiGeometryRay(OdGiGeometry* g, OdGePoint3d* basePoint, OdGePoint3d* throughPoint) { Recorder(g).Ray(new Point3d(basePoint), new Point3d(throughPoint)); }
   internal static void GiGeometryWorldLine(OdGiGeometry* g, OdGePoint3d* points) { Recorder(g).WorldLine(new Point3d(points), new Point3d(points + 1)); }
   internal static void GiGeometryDraw(OdGiGeometry* g, OdGiDrawable* drawable) { Recorder(g).Draw((Drawable)Teigha.Runtime.RXObject.Create(new IntPtr(drawable), false)); }
-  internal static void GiGeometryPushModelTransform(OdGiGeometry* g, OdGeVector3d* normal) { Recorder(g).PushModelTransform(new Vector3d(normal)); }
-  internal static void GiGeometryPopModelTransform(OdGiGeometry* g) { Recorder(g).PopModelTransform(); }
+  internal static void GiGeometryPushModelTransform(OdGiGeometry* g, OdGeVector3d* normal) { hpx((xt*)g, normal); }
+  internal static void GiGeometryPopModelTransform(OdGiGeometry* g) { hpy((xt*)g); }
   internal static void GiGeometryPushClipBoundary(OdGiGeometry* g, OdGiClipBoundary* boundary) { Recorder(g).PushClipBoundary(new ClipBoundary(new IntPtr(boundary), false)); }
   internal static void GiGeometryPopClipBoundary(OdGiGeometry* g) { Recorder(g).PopClipBoundary(); }
 
   internal static void GiGeometryText(OdGiGeometry* g, OdGePoint3d* position, OdGeVector3d* normal, OdGeVector3d* direction, ushort* msg, int length, bool raw, OdGiTextStyle* style)
   {
-    Recorder(g).Text(new Point3d(position), new Vector3d(normal), new Vector3d(direction), new string((char*)msg, 0, length), raw, TextStyle.Create(new IntPtr(style), false));
+    hqg((xt*)g, position, normal, direction, msg, length, raw, style);
   }
 
   internal static void GiGeometryMesh(OdGiGeometry* g, int rows, int columns, OdGePoint3d* vertexList, OdGiEdgeData* edges, OdGiFaceData* faces, OdGiVertexData* vertices)
   {
-    Recorder(g).Mesh(rows, columns, new Point3dCollection(rows * columns, vertexList), hly(edges, (rows - 1) * columns + (columns - 1) * rows), hlz(faces, (rows - 1) * (columns - 1)), hma(vertices, rows * columns), false);
+    hqe((xt*)g, rows, columns, vertexList, edges, faces, vertices);
   }
 
   internal static void GiGeometryShell(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList, int faceListSize, int* faceList, OdGiEdgeData* edges, OdGiFaceData* faces, OdGiVertexData* vertices)
   {
-    int faceCount = 0, edgeCount = 0;
-    for (int i = 0; i < faceListSize; i += Math.Abs(faceList[i]) + 1, faceCount++)
-      edgeCount += Math.Abs(faceList[i]);
-    Recorder(g).Shell(new Point3dCollection(numVertices, vertexList), new IntegerCollection(faceList, faceListSize), hly(edges, edgeCount), hlz(faces, faceCount), hma(vertices, numVertices), false);
+    hqf((xt*)g, numVertices, vertexList, faceListSize, faceList, edges, faces, vertices);
   }
 
   /// <summary>Native copies of a primitive's managed edge, face and vertex data (null where there is none), freed on Dispose.</summary>

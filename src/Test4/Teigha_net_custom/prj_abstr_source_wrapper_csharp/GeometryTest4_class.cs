@@ -799,7 +799,7 @@ internal partial class Module1
     System.IntPtr handlePtr;
     Teigha.Geometry.Vector3d normalVec = new Teigha.Geometry.Vector3d(normal);
 
-    handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
+    handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).PushModelTransform(normalVec);
   }
@@ -824,7 +824,7 @@ internal partial class Module1
   {
     System.IntPtr handlePtr;
 
-    handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
+    handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).PopModelTransform();
   }
@@ -839,7 +839,7 @@ internal partial class Module1
     Teigha.Geometry.Vector3d normalVec = new Teigha.Geometry.Vector3d(normal);
 
     centerPt = new Teigha.Geometry.Point3d(center);
-    handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
+    handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).Circle(centerPt, radius, normalVec);
   }
@@ -855,7 +855,7 @@ internal partial class Module1
 
     secondPt = new Teigha.Geometry.Point3d(secondPoint);
     firstPt = new Teigha.Geometry.Point3d(firstPoint);
-    handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
+    handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).Circle(firstPt, secondPt, thirdPt);
   }
@@ -872,7 +872,7 @@ internal partial class Module1
 
     normalVec = new Teigha.Geometry.Vector3d(normal);
     centerPt = new Teigha.Geometry.Point3d(center);
-    handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
+    handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).CircularArc(centerPt, radius, normalVec, startVec, sweepAngle, (Teigha.GraphicsInterface.ArcType)arcType);
   }
@@ -888,7 +888,7 @@ internal partial class Module1
 
     secondPt = new Teigha.Geometry.Point3d(secondPoint);
     firstPt = new Teigha.Geometry.Point3d(firstPoint);
-    handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
+    handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).CircularArc(firstPt, secondPt, thirdPt, (Teigha.GraphicsInterface.ArcType)arcType);
   }
@@ -903,7 +903,7 @@ internal partial class Module1
     IntPtr markerPtr = new IntPtr(baseSubEntMarker);
 
     normalVec = new Teigha.Geometry.Vector3d(pNormal);
-    handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
+    handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).Polyline(new Teigha.Geometry.Point3dCollection(numVertices, vertexList), normalVec, markerPtr);
   }
@@ -915,7 +915,7 @@ internal partial class Module1
   {
     System.IntPtr handlePtr;
 
-    handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
+    handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).Polygon(new Teigha.Geometry.Point3dCollection(numVertices, vertexList));
   }
@@ -934,7 +934,7 @@ internal partial class Module1
     faceData = hlz(pFaceData, (numRows-1)*(numColumns-1));
     vertexCount = numRows*numColumns;
     vertexData = hma(pVertexData, vertexCount);
-    handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
+    handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).Mesh(numRows, numColumns, new Teigha.Geometry.Point3dCollection(vertexCount, vertexList), edgeData, faceData, vertexData, false);
   }
@@ -965,7 +965,7 @@ internal partial class Module1
 
     faceData = hlz(pFaceData, faceCount);
     vertexData = hma(pVertexData, numVertices);
-    handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
+    handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).Shell(new Teigha.Geometry.Point3dCollection(numVertices, vertexList), new Teigha.Geometry.IntegerCollection(faceList, faceListSize), edgeData, faceData, vertexData, false);
   }
@@ -983,7 +983,7 @@ internal partial class Module1
     directionVec = new Teigha.Geometry.Vector3d(direction);
     normalVec = new Teigha.Geometry.Vector3d(normal);
     positionPt = new Teigha.Geometry.Point3d(position);
-    handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
+    handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).Text(positionPt, normalVec, directionVec, new string((char*)(msg), 0, length), raw, Teigha.GraphicsInterface.TextStyle.Create(textStylePtr, false));
   }
