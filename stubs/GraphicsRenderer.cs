@@ -87,20 +87,20 @@ internal unsafe struct OdGiVertexData
 }
 
 // Native objects implemented by managed ones (OdMg*): their class, then the handle of the managed object.
-internal struct xi { internal IntPtr m_state; internal IntPtr pImpObj; }
-internal struct xj { internal IntPtr m_state; internal IntPtr pImpObj; }
-internal struct xp { internal IntPtr m_state; internal IntPtr pImpObj; }
-internal struct xq { internal IntPtr m_state; internal IntPtr pImpObj; }
-internal struct xu { internal IntPtr m_state; internal IntPtr pImpObj; }
+internal unsafe struct xi { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct xj { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct xp { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct xq { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct xu { internal IntPtr m_state; internal void* pImpObj; }
 internal struct OdGiViewportGeometry { internal IntPtr m_state; }
 internal struct OdRefCounter { internal int m_count; }
 
 namespace Teigha.GraphicsInterface
 {
-  internal struct xt { internal IntPtr m_state; internal IntPtr pImpObj; }
-  internal struct OdMgWorldDraw { internal IntPtr m_state; internal IntPtr pImpObj; }
-  internal struct OdMgWorldGeometry { internal IntPtr m_state; internal IntPtr pImpObj; }
-  internal struct OdMgViewportGeometry { internal IntPtr m_state; internal IntPtr pImpObj; }
+  internal unsafe struct xt { internal IntPtr m_state; internal void* pImpObj; }
+  internal unsafe struct OdMgWorldDraw { internal IntPtr m_state; internal void* pImpObj; }
+  internal unsafe struct OdMgWorldGeometry { internal IntPtr m_state; internal void* pImpObj; }
+  internal unsafe struct OdMgViewportGeometry { internal IntPtr m_state; internal void* pImpObj; }
 }
 
 /// <summary>The renderer's sub-entity traits: what a drawable set on them.</summary>
@@ -282,7 +282,7 @@ internal static unsafe partial class Module1
   internal static OdGiWorldDraw* NewWorldDraw(IntPtr database, bool plotGeneration)
   {
     var geometry = (xt*)NewNative(new NativeState("OdGiWorldGeometry"));
-    geometry->pImpObj = GCHandle.ToIntPtr(GCHandle.Alloc(new StandInGeometry((IntPtr)geometry)));
+    geometry->pImpObj = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(new StandInGeometry((IntPtr)geometry)));
     return (OdGiWorldDraw*)NewNative(new WorldDrawState
     {
       Geometry = (IntPtr)geometry,
@@ -311,18 +311,18 @@ internal static unsafe partial class Module1
   internal static void hml(xi* geometry) { FreeImpObj(&geometry->pImpObj); }
   internal static void hpn(xp* draw) { FreeImpObj(&draw->pImpObj); }
 
-  static void FreeImpObj(IntPtr* handle)
+  internal static void FreeImpObj(void** handle)
   {
-    if (*handle != IntPtr.Zero)
-      GCHandle.FromIntPtr(*handle).Free();
-    *handle = IntPtr.Zero;
+    if (*handle != null)
+      GCHandle.FromIntPtr((IntPtr)(*handle)).Free();
+    *handle = null;
   }
 
   internal static WorldDrawState WorldDraw(void* worldDraw) { return State<WorldDrawState>(worldDraw); }
 
   internal static StandInGeometry Recorder(void* geometry)
   {
-    return (StandInGeometry)GCHandle.FromIntPtr(((xt*)geometry)->pImpObj).Target;
+    return (StandInGeometry)GCHandle.FromIntPtr((IntPtr)((xt*)geometry)->pImpObj).Target;
   }
 
   static SubEntityTraitsState Traits(OdGiSubEntityTraits* traits) { return State<SubEntityTraitsState>(traits); }

@@ -1,7 +1,7 @@
 // Stand-in for the native CAD SDK: the native enums of the OdDb layer and the plain native structs.
 using System;
 
-internal static class OdDb
+internal static partial class OdDb
 {
   internal enum DwgVersion
   {

@@ -15,5 +15,10 @@ namespace Teigha.GraphicsInterface
     {
       return (OdGiViewportDraw*)UnmanagedObject.ToPointer();
     }
+
+    public abstract Viewport Viewport { get; }
+    public abstract int SequenceNumber { get; }
+    public abstract bool IsValidId(IntPtr viewportId);
+    public abstract ViewportGeometry Geometry { get; }
   }
 }
