@@ -77,6 +77,8 @@ internal unsafe struct OdGiFaceData
   internal int* pSelectionMarker;
   internal byte* pVisibility;
   internal OdGeVector3d* pNormal;
+  internal OdGiMapper* mappers;
+  internal OdCmTransparency* transparencies;
 }
 
 internal unsafe struct OdGiVertexData
