@@ -381,14 +381,14 @@ internal static unsafe partial class Module1
   internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third, OdGiArcType arcType) { hqa((xt*)g, first, second, third, arcType); }
   internal static void GiGeometryPolyline(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList, OdGeVector3d* normal, int baseSubEntMarker) { hqb((xt*)g, numVertices, vertexList, normal, baseSubEntMarker); }
   internal static void GiGeometryPolygon(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList) { hqc((xt*)g, numVertices, vertexList); }
-  internal static void GiGeometryXline(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second) { Recorder(g).Xline(new Point3d(first), new Point3d(second)); }
-  internal static void GiGeometryRay(OdGiGeometry* g, OdGePoint3d* basePoint, OdGePoint3d* throughPoint) { Recorder(g).Ray(new Point3d(basePoint), new Point3d(throughPoint)); }
-  internal static void GiGeometryWorldLine(OdGiGeometry* g, OdGePoint3d* points) { Recorder(g).WorldLine(new Point3d(points), new Point3d(points + 1)); }
-  internal static void GiGeometryDraw(OdGiGeometry* g, OdGiDrawable* drawable) { Recorder(g).Draw((Drawable)Teigha.Runtime.RXObject.Create(new IntPtr(drawable), false)); }
+  internal static void GiGeometryXline(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second) { hqh((xt*)g, first, second); }
+  internal static void GiGeometryRay(OdGiGeometry* g, OdGePoint3d* basePoint, OdGePoint3d* throughPoint) { hqi((xt*)g, basePoint, throughPoint); }
+  internal static void GiGeometryWorldLine(OdGiGeometry* g, OdGePoint3d* points) { hqo((xt*)g, points); }
+  internal static void GiGeometryDraw(OdGiGeometry* g, OdGiDrawable* drawable) { hql((xt*)g, drawable); }
   internal static void GiGeometryPushModelTransform(OdGiGeometry* g, OdGeVector3d* normal) { hpx((xt*)g, normal); }
   internal static void GiGeometryPopModelTransform(OdGiGeometry* g) { hpy((xt*)g); }
-  internal static void GiGeometryPushClipBoundary(OdGiGeometry* g, OdGiClipBoundary* boundary) { Recorder(g).PushClipBoundary(new ClipBoundary(new IntPtr(boundary), false)); }
-  internal static void GiGeometryPopClipBoundary(OdGiGeometry* g) { Recorder(g).PopClipBoundary(); }
+  internal static void GiGeometryPushClipBoundary(OdGiGeometry* g, OdGiClipBoundary* boundary) { hqm((xt*)g, boundary); }
+  internal static void GiGeometryPopClipBoundary(OdGiGeometry* g) { hqn((xt*)g); }
 
   internal static void GiGeometryText(OdGiGeometry* g, OdGePoint3d* position, OdGeVector3d* normal, OdGeVector3d* direction, ushort* msg, int length, bool raw, OdGiTextStyle* style)
   {

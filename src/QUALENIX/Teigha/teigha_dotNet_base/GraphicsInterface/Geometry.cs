@@ -16,7 +16,7 @@ unsafe internal partial class Module1
 	{
 		Teigha.Geometry.Point3d point2 = new Teigha.Geometry.Point3d(secondPoint);
 		Teigha.Geometry.Point3d point1 = new Teigha.Geometry.Point3d(firstPoint);
-		IntPtr handlePtr = new IntPtr(*(int*)((byte*)geometry + 4));
+		IntPtr handlePtr = *(IntPtr*)((byte*)geometry + 8);
 		GCHandle handle = (GCHandle)handlePtr;
 		((Teigha.GraphicsInterface.Geometry)handle.Target).Xline(point1, point2);
 	}
@@ -30,7 +30,7 @@ unsafe internal partial class Module1
 	{
 		Teigha.Geometry.Point3d point2 = new Teigha.Geometry.Point3d(throughPoint);
 		Teigha.Geometry.Point3d point1 = new Teigha.Geometry.Point3d(basePoint);
-		IntPtr handlePtr = new IntPtr(*(int*)((byte*)geometry + 4));
+		IntPtr handlePtr = *(IntPtr*)((byte*)geometry + 8);
 		GCHandle handle = (GCHandle)handlePtr;
 		((Teigha.GraphicsInterface.Geometry)handle.Target).Ray(point1, point2);
 	}
@@ -42,7 +42,7 @@ unsafe internal partial class Module1
 	unsafe static internal void  hql(Teigha.GraphicsInterface.xt* geometry, OdGiDrawable* pDrawable)
 	{
 		IntPtr drawablePtr = new IntPtr((void*)pDrawable);
-		IntPtr handlePtr = new IntPtr(*(int*)((byte*)geometry + 4));
+		IntPtr handlePtr = *(IntPtr*)((byte*)geometry + 8);
 		GCHandle handle = (GCHandle)handlePtr;
 		((Teigha.GraphicsInterface.Geometry)handle.Target).Draw((Teigha.GraphicsInterface.Drawable)(object)RXObject.Create(drawablePtr, false));
 	}
@@ -54,7 +54,7 @@ unsafe internal partial class Module1
 	unsafe static internal void  hqm(Teigha.GraphicsInterface.xt* geometry, OdGiClipBoundary* pBoundary)
 	{
 		IntPtr boundaryPtr = new IntPtr((void*)pBoundary);
-		IntPtr handlePtr = new IntPtr(*(int*)((byte*)geometry + 4));
+		IntPtr handlePtr = *(IntPtr*)((byte*)geometry + 8);
 		GCHandle handle = (GCHandle)handlePtr;
 		((Teigha.GraphicsInterface.Geometry)handle.Target).PushClipBoundary(new Teigha.GraphicsInterface.ClipBoundary(boundaryPtr, false));
 	}
@@ -64,7 +64,7 @@ unsafe internal partial class Module1
 	/// </summary>
 	unsafe static internal void  hqn(Teigha.GraphicsInterface.xt* geometry)
 	{
-		IntPtr handlePtr = new IntPtr(*(int*)((byte*)geometry + 4));
+		IntPtr handlePtr = *(IntPtr*)((byte*)geometry + 8);
 		GCHandle handle = (GCHandle)handlePtr;
 		((Teigha.GraphicsInterface.Geometry)handle.Target).PopClipBoundary();
 	}
@@ -77,7 +77,7 @@ unsafe internal partial class Module1
 	{
 		Teigha.Geometry.Point3d point2 = new Teigha.Geometry.Point3d((OdGePoint3d*)((byte*)points + 24));
 		Teigha.Geometry.Point3d point1 = new Teigha.Geometry.Point3d(points);
-		IntPtr handlePtr = new IntPtr(*(int*)((byte*)geometry + 4));
+		IntPtr handlePtr = *(IntPtr*)((byte*)geometry + 8);
 		GCHandle handle = (GCHandle)handlePtr;
 		((Teigha.GraphicsInterface.Geometry)handle.Target).WorldLine(point1, point2);
 	}
