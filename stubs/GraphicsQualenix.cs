@@ -10,7 +10,7 @@ internal struct ya { internal IntPtr m_state; }
 internal struct yb { internal IntPtr m_state; }
 internal struct yv { internal IntPtr m_state; }
 internal struct yx { internal IntPtr m_state; }
-internal struct cd { internal IntPtr m_state; }
+internal struct cd { internal IntPtr m_data; }
 internal struct OdCellRange { internal int m_topRow, m_leftColumn, m_bottomRow, m_rightColumn; }
 internal struct OdGeBoundBlock2d { internal IntPtr m_state; }
 internal struct OdDbAuditInfo { internal IntPtr m_state; }

@@ -76,14 +76,25 @@ namespace StandIn
     }
 
     /// <summary>
-    /// Renders a drawable for the drawing database (zero for none): the renderer asks it for its attributes, then
-    /// to draw itself. Returns the renderer's world draw, which keeps what was drawn.
+    /// Renders a drawable for the drawing database (zero for none): the renderer wraps it in a native OdMg drawable
+    /// and asks that, through the drawable callbacks, for its attributes, then to draw itself. Returns the
+    /// renderer's world draw, which keeps what was drawn.
     /// </summary>
     public static IntPtr Draw(Drawable drawable, IntPtr database, bool plotGeneration)
     {
       OdGiWorldDraw* worldDraw = Module1.NewWorldDraw(database, plotGeneration);
-      drawable.SubSetAttributes(new ImpSubEntityTraits(Module1.WorldDraw(worldDraw).Traits, false));
-      drawable.SubWorldDraw(new ImpWorldDraw((IntPtr)worldDraw, false));
+      var native = (OdMgGiDrawable*)Module1.NewNative(new NativeState("AcGiDrawable"));
+      native->pImpObj = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(drawable));
+      try
+      {
+        Module1.DrawableSetAttributes(native, (OdGiDrawableTraits*)Module1.WorldDraw(worldDraw).Traits);
+        Module1.DrawableWorldDraw(native, worldDraw);
+      }
+      finally
+      {
+        Module1.FreeImpObj(&native->pImpObj);
+        Module1.OdRxObjectRelease((OdRxObject*)native);
+      }
       return (IntPtr)worldDraw;
     }
 

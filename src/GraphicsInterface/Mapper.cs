@@ -23,5 +23,18 @@ namespace Teigha.GraphicsInterface
     {
       return mapper == null ? null : new Mapper(new IntPtr(mapper), false);
     }
+
+    /// <summary>A mapper of its own: a copy of the native one.</summary>
+    internal static unsafe Mapper qib(OdGiMapper* mapper)
+    {
+      var copy = (OdGiMapper*)Teigha.Core.Utility.Allocate(sizeof(OdGiMapper), 1);
+      *copy = *mapper;
+      return new Mapper(new IntPtr(copy), true);
+    }
+
+    protected override unsafe void DeleteUnmanagedObject()
+    {
+      Teigha.Core.Utility.Free(GetImpObj());
+    }
   }
 }

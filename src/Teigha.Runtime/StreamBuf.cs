@@ -5,7 +5,7 @@ namespace Teigha.Runtime
   /// <summary>
   /// A stream the native side reads a drawing from or writes it to.
   /// </summary>
-  public class StreamBuf
+  public partial class StreamBuf
   {
     internal Stream m_stream;
 

@@ -81,18 +81,18 @@ internal partial class Module1
         if (gxh((OdRxObject*)((byte*)traits), nin()))
         {
             var value = new IntPtr(traits);
-            var    intPtr = new IntPtr(*(int*)((byte*)a+4));
+            var    intPtr = *(IntPtr*)((byte*)a+8);
             return (uint)((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubSetAttributes(new ImpSubEntityTraits(value, false));
         }
         var value2 = new IntPtr(traits);
-        var    intPtr2 = new IntPtr(*(int*)((byte*)a+4));
+        var    intPtr2 = *(IntPtr*)((byte*)a+8);
         return (uint)((Drawable)GCHandle.FromIntPtr(intPtr2).Target).SubSetAttributes(new ImpDrawableTraits(value2, false));
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DrawableWorldDraw(OdMgGiDrawable* a, OdGiWorldDraw* wd)
     {
         var value = new IntPtr(wd);
-        var    intPtr = new IntPtr(*(int*)((byte*)a+4));
+        var    intPtr = *(IntPtr*)((byte*)a+8);
         return ((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubWorldDraw(new ImpWorldDraw(value, false));
     }
     internal static unsafe void DrawableViewportDraw(OdMgGiDrawable* a, OdGiViewportDraw* vd)

@@ -1,0 +1,127 @@
+// Stand-in for the native CAD SDK: the OdMg objects through which native code calls a managed drawable,
+// context, light traits, stream buffer or overrule (their class, then the handle of the managed object),
+// the runtime class descriptors isKindOf compares, and the id, sub-entity path and GS marker arrays the
+// sub-entity overrule callbacks fill.
+#pragma warning disable CS8981 // the native names are the ones the code uses
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using Teigha.DatabaseServices;
+
+// A native drawable implemented by a managed Drawable: its class, the handle at 8, its GS node at 16.
+internal unsafe struct OdMgGiDrawable { internal IntPtr m_state; internal void* pImpObj; internal OdGsCache* gsNode; }
+internal unsafe struct OdMgContext { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct OdMgLightTraits { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct OdMgStreamBuf { internal IntPtr m_state; internal void* pImpObj; }
+internal struct MgDrawableOverrule { internal IntPtr m_state; }
+internal struct MgSubentityOverrule { internal IntPtr m_state; }
+internal struct OdGiDrawableOverrule { internal IntPtr m_state; }
+internal struct OdDbSubentityOverrule { internal IntPtr m_state; }
+internal struct OdRxClass { internal IntPtr m_state; }
+internal struct OdGsCache { internal IntPtr m_state; }
+internal struct OdStreamBuf { internal IntPtr m_state; }
+internal struct OdDbFullSubentPath { internal IntPtr m_state; }
+internal struct vg { internal IntPtr m_handle; }
+internal struct vh { internal IntPtr m_state; }
+internal struct vn { internal IntPtr m_state; }
+internal struct vr { internal IntPtr m_state; }
+internal struct vt { internal IntPtr m_state; }
+internal struct vv { internal IntPtr m_state; }
+internal struct vy { internal IntPtr m_state; }
+internal struct wb { internal IntPtr m_state; }
+internal struct wh { internal IntPtr m_state; }
+internal struct wi { internal IntPtr m_handle; }
+internal struct wj { internal IntPtr m_state; }
+
+// OdDbFullSubentPathArray and OdGsMarkerArray: elements in unmanaged memory.
+internal unsafe struct cj { internal OdDbFullSubentPath* data; internal int length; }
+internal unsafe struct tr { internal int* data; internal int length; }
+
+internal static partial class OdDb
+{
+  internal enum SubentType { }
+  internal enum GripStat { }
+}
+
+internal static unsafe partial class Module1
+{
+  static readonly Dictionary<string, IntPtr> s_classes = new Dictionary<string, IntPtr>();
+
+  // The class descriptor of a native class (one per class, made when first asked for).
+  static OdRxClass* RxClass(string className)
+  {
+    IntPtr descriptor;
+    if (!s_classes.TryGetValue(className, out descriptor))
+      s_classes[className] = descriptor = (IntPtr)Construct(@new(16), new NativeState(className));
+    return (OdRxClass*)descriptor;
+  }
+
+  // OdGiSubEntityTraits::desc()
+  internal static OdRxClass* nin() { return RxClass("OdGiSubEntityTraits"); }
+
+  // OdRxObject::isKindOf: the object's class or one of its parents is the described class.
+  internal static bool gxh(OdRxObject* obj, OdRxClass* descriptor)
+  {
+    string wanted = State<NativeState>(descriptor).ClassName;
+    for (string name = RxClassName(obj); name != null; name = RxParentClassName(name))
+      if (name == wanted)
+        return true;
+    return false;
+  }
+
+  // OdCmEntityColor::setColorIndex: by colour index (method byte 0xC3), the index in the low bits.
+  internal static void hea(uint* color, short colorIndex) { *color = 0xC3000000u | (ushort)colorIndex; }
+
+  // The destructors of the OdMg overrule, light traits and their bases: the stand-in keeps nothing in them.
+  internal static void gyu(vt* overrule) { }
+  internal static void hdt(wh* overrule) { }
+  internal static void hah(OdMgLightTraits* traits) { FreeImpObj(&traits->pImpObj); }
+  internal static void nio(OdRxOverrule* overrule) { }
+
+  // OdDbObjectIdArray (an OdArray buffer: the logical length 4 bytes before the data).
+  internal static int fkp(cd* ids) { return *(int*)((byte*)*(IntPtr*)ids - 4); }
+  internal static IntPtr hcp(cd* ids, uint index) { return ((IntPtr*)*(IntPtr*)ids)[index]; }
+
+  // OdDbFullSubentPathArray::resize and at.
+  internal static void hcq(cj* paths, uint length)
+  {
+    paths->data = (OdDbFullSubentPath*)NativeMemory.Realloc(paths->data, (nuint)(Math.Max(length, 1) * sizeof(OdDbFullSubentPath)));
+    for (int i = paths->length; i < length; i++)
+      paths->data[i] = default(OdDbFullSubentPath);
+    paths->length = (int)length;
+  }
+
+  internal static OdDbFullSubentPath* hcr(cj* paths, uint index) { return paths->data + index; }
+
+  internal static FullSubentityPath[] hbh(cj* paths)
+  {
+    var result = new FullSubentityPath[paths->length];
+    for (int i = 0; i < result.Length; i++)
+      result[i] = new FullSubentityPath((IntPtr)(paths->data + i));
+    return result;
+  }
+
+  // OdGsMarkerArray::resize and at.
+  internal static void hcx(tr* markers, uint length)
+  {
+    markers->data = (int*)NativeMemory.Realloc(markers->data, (nuint)(Math.Max(length, 1) * sizeof(int)));
+    for (int i = markers->length; i < length; i++)
+      markers->data[i] = 0;
+    markers->length = (int)length;
+  }
+
+  internal static int* hcy(tr* markers, uint index) { return markers->data + index; }
+
+  // OdDbSubentityOverrule's own implementations hand the call to the entity: the stand-in's entities have no
+  // sub-entities, so there is nothing they can do.
+  internal static OdResult njk(OdDbSubentityOverrule* o, OdDbEntity* e, cj* paths) { return OdResult.eNotImplementedYet; }
+  internal static OdResult njl(OdDbSubentityOverrule* o, OdDbEntity* e, cj* paths, OdGeMatrix3d* xform) { return OdResult.eNotImplementedYet; }
+  internal static OdResult njm(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, wg* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags) { return OdResult.eNotImplementedYet; }
+  internal static OdResult njn(OdDbSubentityOverrule* o, OdDbEntity* e, cj* paths, tp* gripAppData, OdGeVector3d* offset, uint bitflags) { return OdResult.eNotImplementedYet; }
+  internal static OdResult njo(OdDbSubentityOverrule* o, OdDbEntity* e, OdDb.SubentType type, int gsMark, OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, cj* subentPaths, cd* entAndInsertStack) { return OdResult.eNotImplementedYet; }
+  internal static OdResult njp(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, tr* gsMarkers) { return OdResult.eNotImplementedYet; }
+  internal static OdResult njr(OdDbSubentityOverrule* o, OdDbEntity* e, OdGeMatrix3d* xform) { return OdResult.eNotImplementedYet; }
+  internal static OdResult njs(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, OdGeExtents3d* extents) { return OdResult.eNotImplementedYet; }
+  internal static OdResult nju(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, void* classId) { return OdResult.eNotImplementedYet; }
+  internal static void njt(OdDbSubentityOverrule* o, OdDbEntity* e, OdDb.GripStat status, OdDbFullSubentPath* path) { }
+}
