@@ -1,6 +1,0 @@
-namespace Teigha.Geometry
-{
-  public partial class Vector3dCollection
-  {
-  }
-}
