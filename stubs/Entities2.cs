@@ -79,6 +79,7 @@ public struct OdFdFieldResult { internal IntPtr m_state; }
 internal struct OdUnderlayLayer { internal IntPtr m_state; }
 internal struct OdUnderlayLayerArray { internal IntPtr m_state; }
 internal struct OdUnderlayItemArray { internal IntPtr m_state; }
+internal struct OdDbXrefFullSubentPath { internal IntPtr m_state; }
 
 /// <summary>A data cell: its value as text.</summary>
 internal sealed class DataCellState : NativeState
@@ -101,7 +102,7 @@ internal sealed class UnderlayLayerState : NativeState
   internal UnderlayLayerState(string name, bool on) : base("OdUnderlayLayer") { Name = name; On = on; }
 }
 
-/// <summary>A list of native objects (underlay layers, underlay items, object contexts).</summary>
+/// <summary>A list of native objects (underlay layers, underlay items, object contexts, the object ids of a path).</summary>
 internal sealed class NativeListState : NativeState
 {
   internal readonly List<IntPtr> Items = new List<IntPtr>();
@@ -181,6 +182,13 @@ internal static unsafe partial class Module1
     state.Props["Active"] = isActive.ToString();
     if (dimId != IntPtr.Zero)
       Obj((void*)dimId).Props["DimAssocId"] = state.Database.Objects.IndexOf(dimAssocId).ToString();
+  }
+
+  /// <summary>Files the object ids of the path out, each under group code 331 plus the offset.</summary>
+  internal static void XrefFullSubentPathDxfOut(OdDbXrefFullSubentPath* path, OdDbDxfFiler* filer, int groupCodeOffset)
+  {
+    foreach (IntPtr id in NativeList(path).Items)
+      DxfFilerWrite(filer, 331 + groupCodeOffset, new Teigha.DatabaseServices.ObjectId(id));
   }
 
   internal static void DimAssocSet(OdDbDimAssoc* dimAssoc, string name, bool value) { Obj(dimAssoc).Props[name] = value.ToString(); }

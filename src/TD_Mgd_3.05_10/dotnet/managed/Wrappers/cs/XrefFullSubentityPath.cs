@@ -16,7 +16,7 @@ namespace Teigha.DatabaseServices
       return (OdDbXrefFullSubentPath*)UnmanagedObject.ToPointer();
     }
 
-    public void DxfOut(Teigha.Runtime.DxfFiler outputFiler)
+    public void DxfOut(Teigha.DatabaseServices.DxfFiler outputFiler)
     {
       DxfOut(outputFiler, 0);
     }
