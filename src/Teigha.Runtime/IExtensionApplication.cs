@@ -1,0 +1,6 @@
+namespace Teigha.Runtime
+{
+  public partial interface IExtensionApplication
+  {
+  }
+}
