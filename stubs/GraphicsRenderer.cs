@@ -146,7 +146,7 @@ internal sealed class ContextState : NativeState
 internal sealed unsafe class StandInGeometry : WorldGeometry
 {
   internal readonly List<string> Drawn = new List<string>();
-  int m_transforms, m_clips;
+  int m_clips;
 
   internal StandInGeometry(IntPtr native) : base(native, false) { }
 
@@ -227,15 +227,56 @@ internal sealed unsafe class StandInGeometry : WorldGeometry
     return parts.Count == 0 ? "-" : string.Join(" ", parts);
   }
 
-  public override bool PushModelTransform(Vector3d normal) { return Record("PushModelTransform", normal, ++m_transforms); }
-  public override bool PushModelTransform(Matrix3d matrix) { return Record("PushModelTransform", "matrix", ++m_transforms); }
+  // The model transform stack: each entry is the model-to-world transform in force after that push.
+  readonly List<double[]> m_transforms = new List<double[]>();
+
+  public override bool PushModelTransform(Vector3d normal)
+  {
+    Push(Module1.PlaneToWorld(normal));
+    return Record("PushModelTransform", normal, m_transforms.Count);
+  }
+
+  public override bool PushModelTransform(Matrix3d matrix)
+  {
+    var entries = new double[16];
+    for (int i = 0; i < 16; i++)
+      entries[i] = ((OdGeMatrix3d*)&matrix)->entry[i];
+    Push(entries);
+    return Record("PushModelTransform", entries, m_transforms.Count);
+  }
+
+  void Push(double[] matrix)
+  {
+    m_transforms.Add(Module1.Multiply(ModelToWorld(), matrix));
+  }
 
   public override bool PopModelTransform()
   {
-    if (m_transforms == 0)
+    if (m_transforms.Count == 0)
       throw new InvalidOperationException("PopModelTransform without a pushed transform");
-    return Record("PopModelTransform", --m_transforms);
+    m_transforms.RemoveAt(m_transforms.Count - 1);
+    return Record("PopModelTransform", m_transforms.Count);
   }
+
+  internal double[] ModelToWorld()
+  {
+    return m_transforms.Count == 0 ? Module1.Identity() : m_transforms[m_transforms.Count - 1];
+  }
+
+  public override Matrix3d ModelToWorldTransform { get { return Module1.ToMatrix3d(ModelToWorld()); } }
+  public override Matrix3d WorldToModelTransform { get { return Module1.ToMatrix3d(Module1.Invert(ModelToWorld())); } }
+
+  public override bool EllipticalArc(Point3d center, Vector3d normal, double majorAxisLength, double minorAxisLength, double startDegreeInRads, double endDegreeInRads, double tiltDegreeInRads, ArcType arType)
+  {
+    return Record("EllipticalArc", center, normal, majorAxisLength, minorAxisLength, startDegreeInRads, endDegreeInRads, tiltDegreeInRads, (int)arType);
+  }
+
+  public override bool Text(Point3d position, Vector3d normal, Vector3d direction, double height, double width, double oblique, string message)
+  {
+    return Record("Text", position, normal, direction, height, width, oblique, "\"" + message + "\"");
+  }
+
+  public override bool RowOfDots(int count, Point3d start, Vector3d step) { return Record("RowOfDots", count, start, step); }
 
   public override bool PushClipBoundary(ClipBoundary boundary)
   {
@@ -250,7 +291,6 @@ internal sealed unsafe class StandInGeometry : WorldGeometry
   }
 
   static System.Exception NotRendered() { return new NotSupportedException("The stand-in renderer does not draw this primitive."); }
-  public override bool EllipticalArc(Point3d center, Vector3d normal, double majorAxisLength, double minorAxisLength, double startDegreeInRads, double endDegreeInRads, double tiltDegreeInRads, ArcType arType) { throw NotRendered(); }
   public override bool Image(ImageBGRA32 imageSource, Point3d position, Vector3d u, Vector3d v, TransparencyMode transparencyMode) { throw NotRendered(); }
   public override bool Image(ImageBGRA32 imageSource, Point3d position, Vector3d u, Vector3d v) { throw NotRendered(); }
   public override bool OwnerDraw(GdiDrawObject gdiDrawObject, Point3d position, Vector3d u, Vector3d v) { throw NotRendered(); }
@@ -263,10 +303,6 @@ internal sealed unsafe class StandInGeometry : WorldGeometry
   public override Matrix3d PushPositionTransform(PositionBehavior behavior, Point2d offset) { throw NotRendered(); }
   public override Matrix3d PushScaleTransform(ScaleBehavior behavior, Point3d extents) { throw NotRendered(); }
   public override Matrix3d PushScaleTransform(ScaleBehavior behavior, Point2d extents) { throw NotRendered(); }
-  public override bool RowOfDots(int count, Point3d start, Vector3d step) { throw NotRendered(); }
-  public override bool Text(Point3d position, Vector3d normal, Vector3d direction, double height, double width, double oblique, string message) { throw NotRendered(); }
-  public override Matrix3d ModelToWorldTransform { get { throw NotRendered(); } }
-  public override Matrix3d WorldToModelTransform { get { throw NotRendered(); } }
 }
 
 internal static unsafe partial class Module1
@@ -311,6 +347,97 @@ internal static unsafe partial class Module1
     if (*handle != null)
       GCHandle.FromIntPtr((IntPtr)(*handle)).Free();
     *handle = null;
+  }
+
+  // 4x4 matrices as 16 entries, row by row.
+  internal static double[] Identity()
+  {
+    var m = new double[16];
+    for (int i = 0; i < 16; i += 5)
+      m[i] = 1.0;
+    return m;
+  }
+
+  internal static double[] Multiply(double[] a, double[] b)
+  {
+    var m = new double[16];
+    for (int r = 0; r < 4; r++)
+      for (int c = 0; c < 4; c++)
+        for (int k = 0; k < 4; k++)
+          m[r * 4 + c] += a[r * 4 + k] * b[k * 4 + c];
+    return m;
+  }
+
+  // Gauss-Jordan elimination with partial pivoting; a singular matrix has no inverse.
+  internal static double[] Invert(double[] matrix)
+  {
+    var a = (double[])matrix.Clone();
+    var inverse = Identity();
+    for (int c = 0; c < 4; c++)
+    {
+      int pivot = c;
+      for (int r = c + 1; r < 4; r++)
+        if (Math.Abs(a[r * 4 + c]) > Math.Abs(a[pivot * 4 + c]))
+          pivot = r;
+      if (a[pivot * 4 + c] == 0.0)
+        throw new InvalidOperationException("The model transform is singular");
+      for (int k = 0; k < 4; k++)
+      {
+        (a[c * 4 + k], a[pivot * 4 + k]) = (a[pivot * 4 + k], a[c * 4 + k]);
+        (inverse[c * 4 + k], inverse[pivot * 4 + k]) = (inverse[pivot * 4 + k], inverse[c * 4 + k]);
+      }
+      double scale = a[c * 4 + c];
+      for (int k = 0; k < 4; k++)
+      {
+        a[c * 4 + k] /= scale;
+        inverse[c * 4 + k] /= scale;
+      }
+      for (int r = 0; r < 4; r++)
+      {
+        double factor = a[r * 4 + c];
+        if (r == c || factor == 0.0)
+          continue;
+        for (int k = 0; k < 4; k++)
+        {
+          a[r * 4 + k] -= factor * a[c * 4 + k];
+          inverse[r * 4 + k] -= factor * inverse[c * 4 + k];
+        }
+      }
+    }
+    return inverse;
+  }
+
+  // The plane-to-world transform of a normal: the arbitrary axis algorithm picks the plane's x and y axes.
+  internal static double[] PlaneToWorld(Vector3d normal)
+  {
+    double length = Math.Sqrt(normal.x * normal.x + normal.y * normal.y + normal.z * normal.z);
+    double nx = normal.x / length, ny = normal.y / length, nz = normal.z / length;
+    double ax, ay, az;
+    if (Math.Abs(nx) < 1.0 / 64 && Math.Abs(ny) < 1.0 / 64)
+    {
+      ax = nz; ay = 0; az = -nx;  // world y x normal
+    }
+    else
+    {
+      ax = -ny; ay = nx; az = 0;  // world z x normal
+    }
+    double axisLength = Math.Sqrt(ax * ax + ay * ay + az * az);
+    ax /= axisLength; ay /= axisLength; az /= axisLength;
+    double bx = ny * az - nz * ay, by = nz * ax - nx * az, bz = nx * ay - ny * ax;
+    return new[] { ax, bx, nx, 0, ay, by, ny, 0, az, bz, nz, 0, 0, 0, 0, 1.0 };
+  }
+
+  internal static void ToNative(double[] entries, OdGeMatrix3d* matrix)
+  {
+    for (int i = 0; i < 16; i++)
+      matrix->entry[i] = entries[i];
+  }
+
+  internal static Matrix3d ToMatrix3d(double[] entries)
+  {
+    OdGeMatrix3d matrix;
+    ToNative(entries, &matrix);
+    return new Matrix3d(&matrix);
   }
 
   internal static WorldDrawState WorldDraw(void* worldDraw) { return State<WorldDrawState>(worldDraw); }
@@ -386,6 +513,7 @@ internal static unsafe partial class Module1
   internal static void GiGeometryWorldLine(OdGiGeometry* g, OdGePoint3d* points) { hqo((xt*)g, points); }
   internal static void GiGeometryDraw(OdGiGeometry* g, OdGiDrawable* drawable) { hql((xt*)g, drawable); }
   internal static void GiGeometryPushModelTransform(OdGiGeometry* g, OdGeVector3d* normal) { hpx((xt*)g, normal); }
+  internal static void GiGeometryPushModelTransform(OdGiGeometry* g, OdGeMatrix3d* xfm) { hpx((xt*)g, xfm); }
   internal static void GiGeometryPopModelTransform(OdGiGeometry* g) { hpy((xt*)g); }
   internal static void GiGeometryPushClipBoundary(OdGiGeometry* g, OdGiClipBoundary* boundary) { hqm((xt*)g, boundary); }
   internal static void GiGeometryPopClipBoundary(OdGiGeometry* g) { hqn((xt*)g); }
@@ -393,6 +521,25 @@ internal static unsafe partial class Module1
   internal static void GiGeometryText(OdGiGeometry* g, OdGePoint3d* position, OdGeVector3d* normal, OdGeVector3d* direction, ushort* msg, int length, bool raw, OdGiTextStyle* style)
   {
     hqg((xt*)g, position, normal, direction, msg, length, raw, style);
+  }
+
+  // The transforms, elliptical arcs, sized text and rows of dots have no OdMg callback: the renderer answers and records them itself.
+  internal static void GiGeometryModelToWorldTransform(OdGiGeometry* g, OdGeMatrix3d* result) { ToNative(Recorder(g).ModelToWorld(), result); }
+  internal static void GiGeometryWorldToModelTransform(OdGiGeometry* g, OdGeMatrix3d* result) { ToNative(Invert(Recorder(g).ModelToWorld()), result); }
+
+  internal static void GiGeometryEllipArc(OdGiGeometry* g, OdGePoint3d* center, OdGeVector3d* normal, double majorAxisLength, double minorAxisLength, double startAngle, double endAngle, double tiltAngle, OdGiArcType arcType)
+  {
+    Recorder(g).EllipticalArc(new Point3d(center), new Vector3d(normal), majorAxisLength, minorAxisLength, startAngle, endAngle, tiltAngle, (ArcType)arcType);
+  }
+
+  internal static void GiGeometryText(OdGiGeometry* g, OdGePoint3d* position, OdGeVector3d* normal, OdGeVector3d* direction, double height, double width, double oblique, ushort* msg, int length)
+  {
+    Recorder(g).Text(new Point3d(position), new Vector3d(normal), new Vector3d(direction), height, width, oblique, new string((char*)msg, 0, length));
+  }
+
+  internal static void GiGeometryRowOfDots(OdGiGeometry* g, int count, OdGePoint3d* start, OdGeVector3d* step)
+  {
+    Recorder(g).RowOfDots(count, new Point3d(start), new Vector3d(step));
   }
 
   internal static void GiGeometryMesh(OdGiGeometry* g, int rows, int columns, OdGePoint3d* vertexList, OdGiEdgeData* edges, OdGiFaceData* faces, OdGiVertexData* vertices)

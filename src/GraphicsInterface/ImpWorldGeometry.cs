@@ -118,7 +118,28 @@ namespace Teigha.GraphicsInterface
 
     public override bool PushModelTransform(Matrix3d matrix)
     {
-      throw Unsupported();
+      Module1.GiGeometryPushModelTransform(Native, (OdGeMatrix3d*)&matrix);
+      return false;
+    }
+
+    public override Matrix3d ModelToWorldTransform
+    {
+      get
+      {
+        OdGeMatrix3d matrix;
+        Module1.GiGeometryModelToWorldTransform(Native, &matrix);
+        return new Matrix3d(&matrix);
+      }
+    }
+
+    public override Matrix3d WorldToModelTransform
+    {
+      get
+      {
+        OdGeMatrix3d matrix;
+        Module1.GiGeometryWorldToModelTransform(Native, &matrix);
+        return new Matrix3d(&matrix);
+      }
     }
 
     public override bool Ray(Point3d point1, Point3d point2)
@@ -131,6 +152,38 @@ namespace Teigha.GraphicsInterface
     {
       fixed (char* msg = message)
         Module1.GiGeometryText(Native, (OdGePoint3d*)&position, (OdGeVector3d*)&normal, (OdGeVector3d*)&direction, (ushort*)msg, message.Length, raw, textStyle == null ? null : textStyle.GetImpObj());
+      return false;
+    }
+
+    public override bool Text(Point3d position, Vector3d normal, Vector3d direction, double height, double width, double oblique, string message)
+    {
+      fixed (char* msg = message)
+        Module1.GiGeometryText(Native, (OdGePoint3d*)&position, (OdGeVector3d*)&normal, (OdGeVector3d*)&direction, height, width, oblique, (ushort*)msg, message.Length);
+      return false;
+    }
+
+    public override bool EllipticalArc(Point3d center, Vector3d normal, double majorAxisLength, double minorAxisLength, double startDegreeInRads, double endDegreeInRads, double tiltDegreeInRads, ArcType arType)
+    {
+      Module1.GiGeometryEllipArc(Native, (OdGePoint3d*)&center, (OdGeVector3d*)&normal, majorAxisLength, minorAxisLength, startDegreeInRads, endDegreeInRads, tiltDegreeInRads, (OdGiArcType)arType);
+      return false;
+    }
+
+    public override bool RowOfDots(int count, Point3d start, Vector3d step)
+    {
+      Module1.GiGeometryRowOfDots(Native, count, (OdGePoint3d*)&start, (OdGeVector3d*)&step);
+      return false;
+    }
+
+    // A polyline object and a collection of them are drawn as the polylines they hold.
+    public override bool Polyline(Polyline polylineObj)
+    {
+      return Polyline(polylineObj.Points, polylineObj.Normal, polylineObj.BaseSubEntMarker);
+    }
+
+    public override bool PolyPolyline(PolylineCollection polylineCollection)
+    {
+      for (int i = 0; i < polylineCollection.Count; i++)
+        Polyline(polylineCollection[i]);
       return false;
     }
 
@@ -160,23 +213,17 @@ namespace Teigha.GraphicsInterface
       return vertices;
     }
 
-    // Primitives the native geometry of the stand-in has no entry for.
-    public override bool EllipticalArc(Point3d center, Vector3d normal, double majorAxisLength, double minorAxisLength, double startDegreeInRads, double endDegreeInRads, double tiltDegreeInRads, ArcType arType) { throw Unsupported(); }
+    // What the stand-in renderer cannot draw: it has no image source it can read, no GDI, no polyline entity,
+    // no fill colours or line types for polygons, and no view for behaviour-bound transforms.
     public override bool Image(ImageBGRA32 imageSource, Point3d position, Vector3d u, Vector3d v, TransparencyMode transparencyMode) { throw Unsupported(); }
     public override bool Image(ImageBGRA32 imageSource, Point3d position, Vector3d u, Vector3d v) { throw Unsupported(); }
     public override bool OwnerDraw(GdiDrawObject gdiDrawObject, Point3d position, Vector3d u, Vector3d v) { throw Unsupported(); }
     public override bool Polyline(Teigha.DatabaseServices.Polyline value, int fromIndex, int segments) { throw Unsupported(); }
-    public override bool Polyline(Polyline polylineObj) { throw Unsupported(); }
     public override bool PolyPolygon(UInt32Collection numPolygonPositions, Point3dCollection polygonPositions, UInt32Collection numPolygonPoints, Point3dCollection polygonPoints, EntityColorCollection outlineColors, LinetypeCollection outlineTypes, EntityColorCollection fillColors, TransparencyCollection fillOpacities) { throw Unsupported(); }
-    public override bool PolyPolyline(PolylineCollection polylineCollection) { throw Unsupported(); }
     public override Matrix3d PushOrientationTransform(OrientationBehavior behavior) { throw Unsupported(); }
     public override Matrix3d PushPositionTransform(PositionBehavior behavior, Point3d offset) { throw Unsupported(); }
     public override Matrix3d PushPositionTransform(PositionBehavior behavior, Point2d offset) { throw Unsupported(); }
     public override Matrix3d PushScaleTransform(ScaleBehavior behavior, Point3d extents) { throw Unsupported(); }
     public override Matrix3d PushScaleTransform(ScaleBehavior behavior, Point2d extents) { throw Unsupported(); }
-    public override bool RowOfDots(int count, Point3d start, Vector3d step) { throw Unsupported(); }
-    public override bool Text(Point3d position, Vector3d normal, Vector3d direction, double height, double width, double oblique, string message) { throw Unsupported(); }
-    public override Matrix3d ModelToWorldTransform { get { throw Unsupported(); } }
-    public override Matrix3d WorldToModelTransform { get { throw Unsupported(); } }
   }
 }

@@ -173,6 +173,13 @@ namespace TD_Mgd.Tests
           g.Ray(new Point3d(0, 0, 0), new Point3d(0, 1, 0));
           g.WorldLine(new Point3d(0, 0, 0), new Point3d(5, 0, 0));
           g.Text(new Point3d(1, 1, 0), z, new Vector3d(1, 0, 0), "TD", true, style);
+          g.Text(new Point3d(2, 1, 0), z, new Vector3d(0, 1, 0), 2.5, 0.8, 0.25, "Mgd");
+          g.EllipticalArc(new Point3d(1, 1, 0), z, 4, 2, 0.5, 3, 0.25, (ArcType)2);
+          g.RowOfDots(3, new Point3d(0, 0, 0), new Vector3d(0.5, 0, 0));
+          var polylines = new PolylineCollection();
+          polylines.Add(new Teigha.GraphicsInterface.Polyline(Points(0, 0, 2, 0), z, new IntPtr(4)));
+          polylines.Add(new Teigha.GraphicsInterface.Polyline(Points(0, 1, 2, 1), z, new IntPtr(5)));
+          g.PolyPolyline(polylines);
           var faces = new FaceData();
           faces.SetColors(new short[] { 5 });
           var vertices = new VertexData();
@@ -196,6 +203,11 @@ namespace TD_Mgd.Tests
           "Ray (0,0,0) (0,1,0)",
           "WorldLine (0,0,0) (5,0,0)",
           "Text (1,1,0) <0,0,1> <1,0,0> \"TD\" True Standard",
+          "Text (2,1,0) <0,0,1> <0,1,0> 2.5 0.8 0.25 \"Mgd\"",
+          "EllipticalArc (1,1,0) <0,0,1> 4 2 0.5 3 0.25 2",
+          "RowOfDots 3 (0,0,0) <0.5,0,0>",
+          "Polyline (0,0,0)(2,0,0) <0,0,1> 4",
+          "Polyline (0,1,0)(2,1,0) <0,0,1> 5",
           "Mesh 2 2 (0,0,0)(1,0,0)(0,1,0)(1,1,0) faces[[5],,,,,] vertices[[<0,0,1>,<0,0,1>,<0,0,1>,<0,0,1>],]",
           "Shell (0,0,0)(1,0,0)(0,1,0) [3,0,1,2] edges[,,[(11),(12),(13)],,,[1,0,1]]",
           "Circle (0,0,0) 1 <0,0,1>",
@@ -280,26 +292,51 @@ namespace TD_Mgd.Tests
       {
         var outer = new ClipBoundary(NativeHost.NewClipBoundary(), false) { ClippingFront = true, FrontClipZ = 2.5 };
         var inner = new ClipBoundary(NativeHost.NewClipBoundary(), false) { ClippingBack = true, BackClipZ = -1 };
+        double[] translation = { 1, 0, 0, 1, 0, 1, 0, 2, 0, 0, 1, 3, 0, 0, 0, 1 };
+        double[] modelToWorld = null, worldToModel = null, afterPop = null, afterAll = null;
         string[] drawn = Draw(wd =>
         {
           WorldGeometry g = wd.Geometry;
           g.PushClipBoundary(outer);
-          g.PushModelTransform(new Vector3d(0, 0, 1));
+          g.PushModelTransform(Matrix(translation));
           g.PushClipBoundary(inner);
-          g.PushModelTransform(new Vector3d(1, 0, 0));
+          g.PushModelTransform(new Vector3d(2, 0, 0));
+          modelToWorld = Entries(g.ModelToWorldTransform);
+          worldToModel = Entries(g.WorldToModelTransform);
           g.PopModelTransform();
+          afterPop = Entries(g.ModelToWorldTransform);
           g.PopClipBoundary();
           g.PopModelTransform();
+          afterAll = Entries(wd.Geometry.ModelToWorldTransform);
           g.PopClipBoundary();
         });
         Assert.Equal(new[]
         {
-          "PushClipBoundary 2.5 NaN 1", "PushModelTransform <0,0,1> 1", "PushClipBoundary NaN -1 2",
-          "PushModelTransform <1,0,0> 2", "PopModelTransform 1", "PopClipBoundary 1", "PopModelTransform 0", "PopClipBoundary 0",
+          "PushClipBoundary 2.5 NaN 1", "PushModelTransform [1,0,0,1,0,1,0,2,0,0,1,3,0,0,0,1] 1", "PushClipBoundary NaN -1 2",
+          "PushModelTransform <2,0,0> 2", "PopModelTransform 1", "PopClipBoundary 1", "PopModelTransform 0", "PopClipBoundary 0",
         }, drawn);
+        // The normal's plane maps x to world y, y to world z, z to world x; then the translation applies.
+        Assert.Equal(new double[] { 0, 0, 1, 1, 1, 0, 0, 2, 0, 1, 0, 3, 0, 0, 0, 1 }, modelToWorld);
+        Assert.Equal(new double[] { 0, 1, 0, -2, 0, 0, 1, -3, 1, 0, 0, -1, 0, 0, 0, 1 }, worldToModel);
+        Assert.Equal(translation, afterPop);
+        Assert.Equal(new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 }, afterAll);
         Assert.Throws<InvalidOperationException>(() => Draw(wd => wd.Geometry.PopClipBoundary()));
         Assert.Throws<InvalidOperationException>(() => Draw(wd => wd.Geometry.PopModelTransform()));
       }
+    }
+
+    static Matrix3d Matrix(double[] entries)
+    {
+      fixed (double* p = entries)
+        return new Matrix3d((OdGeMatrix3d*)p);
+    }
+
+    static double[] Entries(Matrix3d matrix)
+    {
+      var entries = new double[16];
+      for (int i = 0; i < 16; i++)
+        entries[i] = ((double*)&matrix)[i];
+      return entries;
     }
 
     static Linetype[] ToArray(IEnumerable items)

@@ -812,7 +812,7 @@ internal partial class Module1
     System.IntPtr handlePtr;
     Teigha.Geometry.Matrix3d matrix = new Teigha.Geometry.Matrix3d(xfm);
 
-    handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
+    handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).PushModelTransform(matrix);
   }
