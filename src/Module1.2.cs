@@ -192,7 +192,7 @@ internal unsafe partial class Module1
     [System.Security.SecuritySafeCritical]
     internal static OsnapOverrule GetOsnapOverrule(afo* wrapper)
     {
-        IntPtr handlePtr = new IntPtr(*(int*)wrapper);
+        IntPtr handlePtr = new IntPtr(*(long*)wrapper);
         GCHandle handle = (GCHandle)handlePtr;
         return (OsnapOverrule)handle.Target;
     }
@@ -626,7 +626,7 @@ internal unsafe partial class Module1
     [System.Security.SecuritySafeCritical]
     internal static TransformOverrule GetTransformOverrule(agd* wrapper)
     {
-        IntPtr handlePtr = new IntPtr(*(int*)wrapper);
+        IntPtr handlePtr = new IntPtr(*(long*)wrapper);
         GCHandle handle = (GCHandle)handlePtr;
         return (TransformOverrule)handle.Target;
     }

@@ -491,7 +491,7 @@ using System.Security;
         [SecuritySafeCritical]
         unsafe internal static Teigha.DatabaseServices.GeometryOverrule GetGeometryOverrule(adc* pThis)
         {
-            IntPtr thisHandle = new IntPtr(*(int*)pThis);
+            IntPtr thisHandle = new IntPtr(*(long*)pThis);
             GCHandle gch = (GCHandle)thisHandle;
             return (Teigha.DatabaseServices.GeometryOverrule)gch.Target;
         }

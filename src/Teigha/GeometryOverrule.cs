@@ -6,7 +6,7 @@ using Teigha.GraphicsInterface;
 namespace Teigha.DatabaseServices
 {
   [Wrapper("OdDbGeometryOverrule")]  // Used internally for code generation, do not modify.
-  public abstract class GeometryOverrule : Overrule
+  public abstract partial class GeometryOverrule : Overrule
   {
     /// <summary>
     /// Used internally by the wrapper code, should not be called directly.

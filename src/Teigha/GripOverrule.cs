@@ -6,7 +6,7 @@ using Teigha.Geometry;
 namespace Teigha.DatabaseServices
 {
   [Wrapper("OdDbGripOverrule")]
-  public abstract class GripOverrule : Overrule
+  public abstract partial class GripOverrule : Overrule
   {
     internal readonly Dictionary<IntPtr, List<GripData>> m_entityGripDataMap = new Dictionary<IntPtr, List<GripData>>();
 

@@ -4,7 +4,7 @@ using Teigha.Runtime;
 namespace Teigha.DatabaseServices
 {
   [Wrapper("OdDbHighlightOverrule")]  // Used internally for code generation, do not modify.
-  public abstract class HighlightOverrule : Overrule
+  public abstract partial class HighlightOverrule : Overrule
   {
     /// <summary>
     /// Used internally by the wrapper code, should not be called directly.

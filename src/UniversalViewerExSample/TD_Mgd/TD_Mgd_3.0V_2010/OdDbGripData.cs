@@ -3,7 +3,7 @@ using Teigha.Runtime;
 namespace Teigha.DatabaseServices
 {
   [Wrapper("OdDbGripData")]
-  public class GripData : DisposableWrapper
+  public partial class GripData : DisposableWrapper
   {
     internal unsafe OdDbGripData* GetImpObj()
     {

@@ -5,7 +5,7 @@ using Teigha.Geometry;
 namespace Teigha.DatabaseServices
 {
   [Teigha.Runtime.Wrapper("OdDbSubentityOverrule")]
-  public abstract class SubentityOverrule : Teigha.Runtime.Overrule
+  public abstract partial class SubentityOverrule : Teigha.Runtime.Overrule
   {
     internal SubentityOverrule(System.IntPtr unmanagedPointer, bool autoDelete)
       : base(unmanagedPointer, autoDelete)

@@ -5,7 +5,7 @@ using Teigha.Geometry;
 namespace Teigha.GraphicsInterface
 {
   [Teigha.Runtime.Wrapper("OdGiDrawableOverrule")]
-  public abstract class DrawableOverrule : Teigha.Runtime.Overrule
+  public abstract partial class DrawableOverrule : Teigha.Runtime.Overrule
   {
     internal unsafe OdGiDrawableOverrule* GetImpObj()
     {

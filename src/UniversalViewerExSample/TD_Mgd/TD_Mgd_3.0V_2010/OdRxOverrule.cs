@@ -4,7 +4,7 @@ using Teigha.Runtime;
 namespace Teigha.Runtime
 {
   [Wrapper("OdRxOverrule")]
-  public abstract class Overrule : RXObject
+  public abstract partial class Overrule : RXObject
   {
     public abstract void SetCustomFilter();
     public abstract void SetExtensionDictionaryEntryFilter(string entryName);

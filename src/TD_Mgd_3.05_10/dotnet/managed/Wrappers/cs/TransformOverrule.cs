@@ -3,7 +3,7 @@ using Teigha.Runtime;
 namespace Teigha.DatabaseServices
 {
   [Teigha.Runtime.Wrapper("OdDbTransformOverrule")]
-  public abstract class TransformOverrule :
+  public abstract partial class TransformOverrule :
     Teigha.Runtime.Overrule
   {
     internal TransformOverrule(System.IntPtr unmanagedPointer, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool autoDelete)

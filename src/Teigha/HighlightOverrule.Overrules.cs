@@ -1,0 +1,10 @@
+namespace Teigha.DatabaseServices
+{
+  public abstract partial class HighlightOverrule
+  {
+    protected HighlightOverrule()
+      : base("OdDbHighlightOverrule")
+    {
+    }
+  }
+}

@@ -1,0 +1,10 @@
+namespace Teigha.GraphicsInterface
+{
+  public abstract partial class DrawableOverrule
+  {
+    protected DrawableOverrule()
+      : base("OdGiDrawableOverrule")
+    {
+    }
+  }
+}

@@ -1,0 +1,49 @@
+using System;
+
+namespace Teigha.DatabaseServices
+{
+  public sealed partial class GripDataCollection
+  {
+    internal unsafe GripDataCollection(wg* grips)
+      : base(new IntPtr(grips), false)
+    {
+    }
+
+    public unsafe int Count
+    {
+      get { return Module1.GripDataArrayLength((wg*)GetImpObj()); }
+    }
+
+    public unsafe void Add(GripData item)
+    {
+      ThrowIfReadOnly();
+      Module1.GripDataArrayAppend((wg*)GetImpObj(), item.GetImpObj());
+    }
+
+    public unsafe void Clear()
+    {
+      ThrowIfReadOnly();
+      Module1.ReleaseGripDataArray((wg*)GetImpObj());
+    }
+
+    public bool Contains(GripData item)
+    {
+      for (int i = 0; i < Count; i++)
+        if (this[i].UnmanagedObject == item.UnmanagedObject)
+          return true;
+      return false;
+    }
+
+    public void CopyTo(GripData[] array, int arrayIndex)
+    {
+      for (int i = 0; i < Count; i++)
+        array[arrayIndex + i] = this[i];
+    }
+
+    public unsafe bool Remove(GripData item)
+    {
+      ThrowIfReadOnly();
+      return Module1.GripDataArrayRemove((wg*)GetImpObj(), item.GetImpObj());
+    }
+  }
+}

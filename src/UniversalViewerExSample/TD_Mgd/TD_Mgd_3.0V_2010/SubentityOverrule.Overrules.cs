@@ -1,0 +1,10 @@
+namespace Teigha.DatabaseServices
+{
+  public abstract partial class SubentityOverrule
+  {
+    protected SubentityOverrule()
+      : base("OdDbSubentityOverrule")
+    {
+    }
+  }
+}

@@ -1,0 +1,135 @@
+// Stand-in for the host application: the runtime classes a host names, and the operations a host performs
+// on an entity (transform, copy, intersect, grips, stretch and snap points), run through the first overrule
+// of the kind added for the entity's class that admits it, or by the entity itself without one.
+using System;
+using Teigha.Geometry;
+using Teigha.Runtime;
+using Teigha.DatabaseServices;
+
+namespace StandIn
+{
+  public static unsafe partial class NativeHost
+  {
+    /// <summary>The native runtime class of the class name (AcDbCircle, AcDbEntity, OdDbTransformOverrule, ...).</summary>
+    public static IntPtr RxClass(string className)
+    {
+      return (IntPtr)Module1.RxClassOf(className);
+    }
+
+    static OdGeMatrix3d Matrix(double[] entries)
+    {
+      var matrix = new OdGeMatrix3d();
+      for (int i = 0; i < 16; i++)
+        matrix.entry[i] = entries[i];
+      return matrix;
+    }
+
+    static Point3d[] Points(cm* array)
+    {
+      OdGePoint3d[] points = Module1.PointArray(array);
+      return Array.ConvertAll(points, p => new Point3d(p.x, p.y, p.z));
+    }
+
+    static OdRxOverrule* Overrule(IntPtr entity, string kind)
+    {
+      return Module1.OverruleFor((void*)entity, kind);
+    }
+
+    /// <summary>Transforms the entity by the matrix (16 entries, row by row).</summary>
+    public static ErrorStatus TransformBy(IntPtr entity, double[] matrix)
+    {
+      OdGeMatrix3d xform = Matrix(matrix);
+      OdRxOverrule* overrule = Overrule(entity, "OdDbTransformOverrule");
+      if (overrule != null)
+        return (ErrorStatus)Module1.MgTransformOverrule_TransformBy((MgTransformOverrule*)overrule, (OdDbEntity*)entity, &xform);
+      return (ErrorStatus)Module1.qav(null, (OdDbEntity*)entity, &xform);
+    }
+
+    /// <summary>A transformed copy of the entity (a native object outside any database).</summary>
+    public static ErrorStatus GetTransformedCopy(IntPtr entity, double[] matrix, out IntPtr copy)
+    {
+      OdGeMatrix3d xform = Matrix(matrix);
+      ch result = default(ch);
+      OdRxOverrule* overrule = Overrule(entity, "OdDbTransformOverrule");
+      OdResult status = overrule != null
+        ? Module1.MgTransformOverrule_GetTransformedCopy((MgTransformOverrule*)overrule, (OdDbEntity*)entity, &xform, &result)
+        : Module1.qaw(null, (OdDbEntity*)entity, &xform, &result);
+      copy = (IntPtr)result.m_pObject;
+      return (ErrorStatus)status;
+    }
+
+    /// <summary>The points where the entity meets the other one.</summary>
+    public static ErrorStatus IntersectWith(IntPtr entity, IntPtr other, Intersect intersectType, out Point3d[] points)
+    {
+      cm* array = Module1.PointArrayNew();
+      OdRxOverrule* overrule = Overrule(entity, "OdDbGeometryOverrule");
+      OdResult status = overrule != null
+        ? Module1.GeometryOverruleIntersectWith((MgGeometryOverrule*)overrule, (OdDbEntity*)entity, (OdDbEntity*)other, (OdDb.Intersect)intersectType, array, 0, 0)
+        : Module1.OdDbGeometryOverrule_intersectWith(null, (OdDbEntity*)entity, (OdDbEntity*)other, (OdDb.Intersect)intersectType, array, 0, 0);
+      points = Points(array);
+      return (ErrorStatus)status;
+    }
+
+    /// <summary>The entity's grip points.</summary>
+    public static ErrorStatus GetGripPoints(IntPtr entity, out Point3d[] points)
+    {
+      cm* array = Module1.PointArrayNew();
+      OdRxOverrule* overrule = Overrule(entity, "OdDbGripOverrule");
+      OdResult status = overrule != null
+        ? Module1.GripOverruleGetGripPoints((MgGripOverrule*)overrule, (OdDbEntity*)entity, array)
+        : EntityPoints(entity, array, true, true);
+      points = Points(array);
+      return (ErrorStatus)status;
+    }
+
+    /// <summary>The entity's stretch points.</summary>
+    public static ErrorStatus GetStretchPoints(IntPtr entity, out Point3d[] points)
+    {
+      cm* array = Module1.PointArrayNew();
+      OdRxOverrule* overrule = Overrule(entity, "OdDbGripOverrule");
+      OdResult status = overrule != null
+        ? Module1.GripOverruleGetStretchPoints((MgGripOverrule*)overrule, (OdDbEntity*)entity, array)
+        : EntityPoints(entity, array, false, true);
+      points = Points(array);
+      return (ErrorStatus)status;
+    }
+
+    static OdResult EntityPoints(IntPtr entity, cm* array, bool centre, bool quadrants)
+    {
+      if (Module1.RxClassName((OdRxObject*)entity) != "AcDbCircle")
+        return OdResult.eNotImplementedYet;
+      Module1.PointArraySet(array, Module1.CirclePoints((OdDbEntity*)entity, centre, quadrants));
+      return OdResult.eOk;
+    }
+
+    /// <summary>Asks the entity for its grips given as grip data, starting from the number of grips given;
+    /// returns the number of grips it holds after.</summary>
+    public static ErrorStatus GetGripData(IntPtr entity, int grips, out int count)
+    {
+      wg array = default(wg);
+      for (int i = 0; i < grips; i++)
+        Module1.GripDataArrayAppend(&array, Module1.InitGripData((OdDbGripData*)Module1.odrxAlloc(80)));
+      OdGeVector3d viewDir = new OdGeVector3d { z = 1 };
+      OdRxOverrule* overrule = Overrule(entity, "OdDbGripOverrule");
+      OdResult status = overrule != null
+        ? Module1.GripOverruleGetGripPoints((MgGripOverrule*)overrule, (OdDbEntity*)entity, &array, 1.0, 3, &viewDir, 0)
+        : OdResult.eNotImplementedYet;
+      count = Module1.GripDataArrayLength(&array);
+      return (ErrorStatus)status;
+    }
+
+    /// <summary>The entity's object snap points of the mode for the pick point.</summary>
+    public static ErrorStatus GetObjectSnapPoints(IntPtr entity, ObjectSnapModes mode, Point3d pickPoint, out Point3d[] points)
+    {
+      cm* array = Module1.PointArrayNew();
+      OdGePoint3d pick = new OdGePoint3d { x = pickPoint.x, y = pickPoint.y, z = pickPoint.z };
+      OdGeMatrix3d worldToEye = Matrix(new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 });
+      OdRxOverrule* overrule = Overrule(entity, "OdDbOsnapOverrule");
+      OdResult status = overrule != null
+        ? Module1.MgOsnapOverrule_GetObjectSnapPoints((MgOsnapOverrule*)overrule, (OdDbEntity*)entity, (OdDb.OsnapMode)mode, 0, &pick, &pick, &worldToEye, array)
+        : Module1.ppk(null, (OdDbEntity*)entity, (OdDb.OsnapMode)mode, 0, &pick, &pick, &worldToEye, array);
+      points = Points(array);
+      return (ErrorStatus)status;
+    }
+  }
+}

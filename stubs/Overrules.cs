@@ -1,0 +1,448 @@
+// Stand-in for the native CAD SDK: the overrule registry (overrules added per runtime class, the global
+// overruling switch, the filters), the native overrules that hold a caller's managed overrule, the base
+// behaviour the overrules forward to, and the other natives src/Module1.2.cs names.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace Teigha.DatabaseServices
+{
+  internal struct MgObjectOverrule { internal IntPtr m_state; }
+  internal struct MgPropertiesOverrule { internal IntPtr m_state; }
+  internal struct MgOsnapOverrule { internal IntPtr m_state; }
+  internal struct MgTransformOverrule { internal IntPtr m_state; }
+}
+
+namespace std
+{
+  internal unsafe struct agt { internal void* m_ptr; }
+  internal unsafe struct agu { internal void* m_ptr; }
+}
+
+internal static partial class OdDb
+{
+  internal enum OsnapMode
+  {
+    kOsModeEnd = 1,
+    kOsModeMid = 2,
+    kOsModeCen = 3,
+    kOsModeNode = 4,
+    kOsModeQuad = 5,
+    kOsModeIntersec = 6,
+    kOsModeIns = 7,
+    kOsModePerp = 8,
+    kOsModeTan = 9,
+    kOsModeNear = 10,
+  }
+}
+
+internal struct OdRxClass { internal IntPtr m_state; }
+internal struct OdDbTransformOverrule { internal IntPtr m_state; }
+internal struct OdDbObjectOverrule { internal IntPtr m_state; }
+internal struct OdDbPropertiesOverrule { internal IntPtr m_state; }
+internal struct OdDbOsnapOverrule { internal IntPtr m_state; }
+internal struct OdDbGripOverrule { internal IntPtr m_state; }
+internal struct OdDbHighlightOverrule { internal IntPtr m_state; }
+internal struct OdDbSubentityOverrule { internal IntPtr m_state; }
+internal struct OdGiDrawableOverrule { internal IntPtr m_state; }
+internal struct NativeSubentityOverruleHandle { internal IntPtr m_state; }
+internal struct NativeDrawableOverruleHandle { internal IntPtr m_state; }
+internal struct ExHostAppServices { internal IntPtr m_state; }
+internal struct ExSystemServices { internal IntPtr m_state; }
+internal struct ExUndoController { internal IntPtr m_state; }
+internal struct OdDbMgdPointRef { internal IntPtr m_state; }
+internal struct OdDbXrefFullSubentPath { internal IntPtr m_state; }
+internal struct OdDbTransactionManagerImpl { internal IntPtr m_state; }
+internal struct OdTransactionImpl { internal IntPtr m_state; }
+internal struct OdFlatMemStream { internal IntPtr m_state; }
+internal struct OdRectangle3d { internal OdGePoint3d lowLeft, lowRight, upLeft, upRight; }
+internal struct OdRxIterator { internal IntPtr m_state; }
+internal struct OdDbSubentId { internal IntPtr m_state; }
+internal enum OdCodePageId { }
+internal struct adh { internal IntPtr m_state; }
+internal struct adp { internal IntPtr m_state; }
+/// <summary>The managed object overrule an MgObjectOverrule keeps: a handle to it.</summary>
+internal struct afd { internal IntPtr m_handle; }
+internal struct afh { internal IntPtr m_handle; }
+internal struct afo { internal IntPtr m_handle; }
+internal struct agd { internal IntPtr m_handle; }
+internal struct afc { internal IntPtr m_state; }
+internal struct afe { internal IntPtr m_state; }
+internal struct afg { internal IntPtr m_state; }
+internal struct afi { internal IntPtr m_state; }
+internal struct afl { internal IntPtr m_state; }
+internal struct afn { internal IntPtr m_state; }
+internal struct afp { internal IntPtr m_state; }
+internal struct afz { internal IntPtr m_state; }
+internal struct agc { internal IntPtr m_state; }
+internal struct age { internal IntPtr m_state; }
+internal struct agj { internal IntPtr m_state; }
+internal struct dz { internal IntPtr m_state; }
+internal unsafe struct afs { internal void* m_pData; }
+internal unsafe struct agl { internal void* m_pData; }
+internal unsafe struct cd { internal OdDbObjectId* m_pData; }
+internal unsafe struct cj { internal void* m_pData; }
+internal unsafe struct cn { internal OdRxObject** m_pData; }
+internal unsafe struct ch { internal OdDbEntity* m_pObject; }
+internal struct bt { internal unsafe struct reallocator { internal void* m_pBuffer; internal byte m_bUsed; } }
+internal unsafe struct NativeGripDataArrayHandle { internal adg* m_pData; }
+internal struct ju { internal IntPtr m_data; }
+internal struct OdGridProperty { }
+
+/// <summary>A runtime class (OdRxClass): the class it describes and the overrules added for it, in order.</summary>
+internal sealed class RxClassState : NativeState
+{
+  internal readonly string Described;
+  internal readonly List<IntPtr> Overrules = new List<IntPtr>();
+  internal RxClassState(string described) : base("OdRxClass") { Described = described; }
+}
+
+/// <summary>A native overrule: the ids its id filter admits. Its block holds the filter kind at +8
+/// (0 none, 1 custom, 2 ids) and the handle of the caller's managed overrule at +20.</summary>
+internal sealed class OverruleState : NativeState
+{
+  internal readonly HashSet<IntPtr> Ids = new HashSet<IntPtr>();
+  internal OverruleState(string className) : base(className) { }
+}
+
+internal static unsafe partial class NativeMethods
+{
+  internal static void SetIdFilter(OdDbTransformOverrule* overrule, Teigha.DatabaseServices.ObjectId[] ids) { Module1.SetOverruleIds(overrule, ids); }
+}
+
+internal static unsafe partial class Module1
+{
+  [System.Runtime.CompilerServices.ModuleInitializer]
+  internal static void RegisterOverrules()
+  {
+    AddParents("OdRxClass", "OdRxObject", "OdRxDynamicLinker", "OdRxObject", "OdRxOverrule", "OdRxObject",
+      "OdDbGeometryOverrule", "OdRxOverrule", "OdDbGripOverrule", "OdRxOverrule", "OdDbHighlightOverrule", "OdRxOverrule",
+      "OdDbTransformOverrule", "OdRxOverrule", "OdDbSubentityOverrule", "OdRxOverrule", "OdGiDrawableOverrule", "OdRxOverrule",
+      "OdDbObjectOverrule", "OdRxOverrule", "OdDbPropertiesOverrule", "OdRxOverrule", "OdDbOsnapOverrule", "OdRxOverrule");
+  }
+
+  /// <summary>The global overruling switch (off until a caller turns it on).</summary>
+  internal static readonly byte* fdm = (byte*)NativeMemory.AllocZeroed(1);
+
+  internal static OdRxClass* dnr;
+  internal static OdRxClass* dns;
+
+  private static readonly Dictionary<string, IntPtr> s_rxClasses = new Dictionary<string, IntPtr>();
+  private static IntPtr s_dynamicLinker;
+
+  /// <summary>The runtime class of the native class name (one per name).</summary>
+  internal static OdRxClass* RxClassOf(string className)
+  {
+    IntPtr p;
+    if (!s_rxClasses.TryGetValue(className, out p))
+      s_rxClasses[className] = p = (IntPtr)NewNative(new RxClassState(className));
+    return (OdRxClass*)p;
+  }
+
+  internal static void* odrxDynamicLinker()
+  {
+    if (s_dynamicLinker == IntPtr.Zero)
+      s_dynamicLinker = (IntPtr)NewNative(new NativeState("OdRxDynamicLinker"));
+    return (void*)s_dynamicLinker;
+  }
+
+  internal static IntPtr NewOverrule(string className)
+  {
+    if (!IsInitialized)
+      throw new InvalidOperationException("The runtime is not started: create a Teigha.Runtime.Services first.");
+    return (IntPtr)Construct(@new(32), new OverruleState(className));
+  }
+
+  internal static void SetManagedOverrule(OdRxOverrule* overrule, object managed)
+  {
+    *(IntPtr*)((byte*)overrule + 20) = GCHandle.ToIntPtr(GCHandle.Alloc(managed));
+  }
+
+  /// <summary>Removes the overrule from every class it was added to, frees its managed handle and its block.</summary>
+  internal static void ReleaseOverrule(OdRxOverrule* overrule)
+  {
+    foreach (IntPtr cls in s_rxClasses.Values)
+      State<RxClassState>((void*)cls).Overrules.Remove((IntPtr)overrule);
+    IntPtr handle = *(IntPtr*)((byte*)overrule + 20);
+    if (handle != IntPtr.Zero)
+      GCHandle.FromIntPtr(handle).Free();
+    OdRxObjectRelease((OdRxObject*)overrule);
+  }
+
+  internal static void nhq(OdRxClass* targetClass, OdRxOverrule* overrule, bool bAtLast)
+  {
+    List<IntPtr> overrules = State<RxClassState>(targetClass).Overrules;
+    overrules.Insert(bAtLast ? overrules.Count : 0, (IntPtr)overrule);
+  }
+
+  internal static OdResult nhr(OdRxClass* targetClass, OdRxOverrule* overrule)
+  {
+    return State<RxClassState>(targetClass).Overrules.Remove((IntPtr)overrule) ? OdResult.eOk : OdResult.eInvalidInput;
+  }
+
+  internal static void nhs(bool value) { *fdm = value ? (byte)1 : (byte)0; }
+
+  /// <summary>Whether an overrule of the overrule class is added for the subject's class (or a parent) and applies to it.</summary>
+  internal static bool nht(OdRxObject* subject, OdRxClass* overruleClass)
+  {
+    return FirstOverrule(subject, State<RxClassState>(overruleClass).Described) != null;
+  }
+
+  /// <summary>The overrule of the kind that the host runs for the subject: none while overruling is off.</summary>
+  internal static OdRxOverrule* OverruleFor(void* subject, string kind)
+  {
+    return *fdm == 0 ? null : FirstOverrule((OdRxObject*)subject, kind);
+  }
+
+  private static OdRxOverrule* FirstOverrule(OdRxObject* subject, string kind)
+  {
+    for (string name = RxClassName(subject); name != null; name = RxParentClassName(name))
+    {
+      IntPtr cls;
+      if (!s_rxClasses.TryGetValue(name, out cls))
+        continue;
+      foreach (IntPtr overrule in State<RxClassState>((void*)cls).Overrules)
+        if (IsKindOf(RxClassName((OdRxObject*)overrule), kind) && IsApplicable((OdRxOverrule*)overrule, subject))
+          return (OdRxOverrule*)overrule;
+    }
+    return null;
+  }
+
+  private static bool IsKindOf(string className, string kind)
+  {
+    for (; className != null; className = RxParentClassName(className))
+      if (className == kind)
+        return true;
+    return false;
+  }
+
+  /// <summary>Whether the overrule's filter admits the subject.</summary>
+  private static bool IsApplicable(OdRxOverrule* overrule, OdRxObject* subject)
+  {
+    switch (*(int*)((byte*)overrule + 8))
+    {
+      case 1:
+        var managed = (Teigha.Runtime.Overrule)GCHandle.FromIntPtr(*(IntPtr*)((byte*)overrule + 20)).Target;
+        return managed.IsApplicable(Teigha.Runtime.RXObject.Create(subject));
+      case 2:
+        return State<OverruleState>(overrule).Ids.Contains((IntPtr)subject);
+      default:
+        return true;
+    }
+  }
+
+  internal static void SetOverruleIds(void* overrule, Teigha.DatabaseServices.ObjectId[] ids)
+  {
+    HashSet<IntPtr> admitted = State<OverruleState>(overrule).Ids;
+    admitted.Clear();
+    foreach (Teigha.DatabaseServices.ObjectId id in ids)
+      admitted.Add(id.m_id);
+    *(int*)((byte*)overrule + 8) = 2;
+  }
+
+  internal static void ivo(adb* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
+  internal static void iza(adh* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
+  internal static void jau(adp* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
+  internal static void gyi(NativeDrawableOverruleHandle* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
+  internal static void hcv(NativeSubentityOverruleHandle* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
+
+  internal static void nio(OdRxOverrule* overrule) { }
+  internal static void jol(afc* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
+  internal static void joo(afg* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
+  internal static void jpz(afn* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
+  internal static void jzc(agc* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
+
+  // The entities' own behaviour, which the base overrules forward to and the host runs without an overrule.
+  // A circle (centred at the origin in the stand-in) scales with a matrix and snaps and grips at its
+  // centre and quadrants; other classes do not stand in these operations.
+
+  /// <summary>The length the matrix gives a unit vector along x: the scale it applies.</summary>
+  private static double MatrixScale(OdGeMatrix3d* xform)
+  {
+    double x = xform->entry[0], y = xform->entry[4], z = xform->entry[8];
+    return Math.Sqrt(x * x + y * y + z * z);
+  }
+
+  internal static OdResult qav(OdDbTransformOverrule* overrule, OdDbEntity* subject, OdGeMatrix3d* xform)
+  {
+    if (RxClassName((OdRxObject*)subject) != "AcDbCircle")
+      return OdResult.eNotImplementedYet;
+    Obj(subject).SetNumber("Radius", Obj(subject).Number("Radius") * MatrixScale(xform));
+    return OdResult.eOk;
+  }
+
+  internal static OdResult qaw(OdDbTransformOverrule* overrule, OdDbEntity* subject, OdGeMatrix3d* xform, ch* pEnt)
+  {
+    if (RxClassName((OdRxObject*)subject) != "AcDbCircle")
+      return OdResult.eNotImplementedYet;
+    var copy = new DbObjectState("AcDbCircle", null);
+    copy.SetNumber("Radius", Obj(subject).Number("Radius") * MatrixScale(xform));
+    jkn(pEnt, (OdDbEntity*)NewNative(copy));
+    return OdResult.eOk;
+  }
+
+  internal static OdResult qax(OdDbTransformOverrule* overrule, OdDbEntity* subject, cn* entitySet) { return OdResult.eNotImplementedYet; }
+  internal static bool qay(OdDbTransformOverrule* overrule, OdDbEntity* subject) { return true; }
+  internal static bool qaz(OdDbTransformOverrule* overrule, OdDbEntity* subject) { return true; }
+
+  internal static void jkn(ch* pEnt, OdDbEntity* entity) { pEnt->m_pObject = entity; }
+
+  /// <summary>The circle's centre and its four quadrant points.</summary>
+  internal static OdGePoint3d[] CirclePoints(OdDbEntity* subject, bool centre, bool quadrants)
+  {
+    double r = Obj(subject).Number("Radius");
+    var points = new List<OdGePoint3d>();
+    if (centre)
+      points.Add(new OdGePoint3d());
+    if (quadrants)
+    {
+      points.Add(new OdGePoint3d { x = r });
+      points.Add(new OdGePoint3d { y = r });
+      points.Add(new OdGePoint3d { x = -r });
+      points.Add(new OdGePoint3d { y = -r });
+    }
+    return points.ToArray();
+  }
+
+  internal static OdResult ppk(OdDbOsnapOverrule* overrule, OdDbEntity* subject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, cm* snapPoints)
+  {
+    if (RxClassName((OdRxObject*)subject) != "AcDbCircle")
+      return OdResult.eNotImplementedYet;
+    var points = new List<OdGePoint3d>(PointArray(snapPoints));
+    points.AddRange(CirclePoints(subject, osnapMode == OdDb.OsnapMode.kOsModeCen, osnapMode == OdDb.OsnapMode.kOsModeQuad));
+    PointArraySet(snapPoints, points.ToArray());
+    return OdResult.eOk;
+  }
+
+  internal static OdResult ppk(OdDbOsnapOverrule* overrule, OdDbEntity* subject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, cm* snapPoints, OdGeMatrix3d* insertionMat)
+  {
+    return ppk(overrule, subject, osnapMode, gsSelectionMark, pickPoint, lastPoint, xWorldToEye, snapPoints);
+  }
+
+  internal static bool ppl(OdDbOsnapOverrule* overrule, OdDbEntity* subject) { return false; }
+
+  /// <summary>The base object overrule's erase: marks the object erased or unerased.</summary>
+  internal static OdResult poz(OdDbObjectOverrule* overrule, OdDbObject* subject, bool erasing)
+  {
+    Obj(subject).Erased = erasing;
+    return OdResult.eOk;
+  }
+
+  // OdArray buffers: the element pointer; the 16 bytes before it are the header (see OdArrayBuffer).
+
+  /// <summary>Gives the array room for length elements of elementSize bytes and that length.</summary>
+  private static void* ArrayResize(void* data, int elementSize, int length)
+  {
+    int old = data == null ? 0 : ArrayHeader(data)->m_nLength;
+    if (data == null || ArrayHeader(data)->m_nAllocated < length)
+    {
+      var buffer = (OdArrayBuffer*)odrxAlloc(16 + (ulong)(elementSize * Math.Max(length, 1)));
+      buffer->m_nRefCounter = 1;
+      buffer->m_nGrowBy = 8;
+      buffer->m_nAllocated = Math.Max(length, 1);
+      if (data != null)
+        Buffer.MemoryCopy(data, buffer + 1, elementSize * old, elementSize * Math.Min(old, length));
+      data = buffer + 1;
+    }
+    ArrayHeader(data)->m_nLength = length;
+    return data;
+  }
+
+  internal static cm* PointArrayNew() { return (cm*)odrxAlloc((ulong)sizeof(cm)); }
+
+  internal static int PointArrayLength(cm* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
+
+  internal static OdGePoint3d[] PointArray(cm* array)
+  {
+    var points = new OdGePoint3d[PointArrayLength(array)];
+    for (int i = 0; i < points.Length; i++)
+      points[i] = array->m_pData[i];
+    return points;
+  }
+
+  internal static void PointArraySet(cm* array, OdGePoint3d[] points)
+  {
+    array->m_pData = (OdGePoint3d*)ArrayResize(array->m_pData, sizeof(OdGePoint3d), points.Length);
+    for (int i = 0; i < points.Length; i++)
+      array->m_pData[i] = points[i];
+  }
+
+  internal static adg* ixq(NativeGripDataArrayHandle* array, uint index) { return array->m_pData + index; }
+
+  internal static void GripDataArrayAppend(wg* array, OdDbGripData* grip)
+  {
+    int length = GripDataArrayLength(array);
+    array->m_pData = (adg*)ArrayResize(array->m_pData, sizeof(adg), length + 1);
+    array->m_pData[length] = new adg { m_pData = grip };
+  }
+
+  internal static bool GripDataArrayRemove(wg* array, OdDbGripData* grip)
+  {
+    int length = GripDataArrayLength(array);
+    for (int i = 0; i < length; i++)
+    {
+      if (array->m_pData[i].m_pData != grip)
+        continue;
+      for (int j = i + 1; j < length; j++)
+        array->m_pData[j - 1] = array->m_pData[j];
+      ArrayHeader(array->m_pData)->m_nLength = length - 1;
+      return true;
+    }
+    return false;
+  }
+
+  // The other natives src/Module1.2.cs names: arrays, strings, transactions, xref graphs, subentity paths.
+
+  internal static OdString* fgo(OdString* text, OdString* source)
+  {
+    OdStringSet(text, OdStringGet(source));
+    return text;
+  }
+
+  /// <summary>Frees a reallocator's buffer given as a 32-bit address: nothing on this machine is one.</summary>
+  internal static void ffx(int buffer) { }
+
+  internal static OdArrayBuffer* gsc(uint physicalLength, int growLength) { return FieldValueArrayAllocate(physicalLength, growLength); }
+  internal static OdArrayBuffer* gsa(uint physicalLength, int growLength) { return FieldValueArrayAllocate(physicalLength, growLength); }
+
+  internal static byte* kak(ju* array) { return (byte*)array->m_data; }
+  internal static byte* kal(ju* array) { return array->m_data == IntPtr.Zero ? null : (byte*)array->m_data + ArrayHeader((void*)array->m_data)->m_nLength; }
+
+  /// <summary>Erases the bytes [first, last) of the array.</summary>
+  internal static void kaj(ju* array, byte* first, byte* last)
+  {
+    if (array->m_data == IntPtr.Zero)
+      return;
+    byte* end = kal(array);
+    Buffer.MemoryCopy(last, first, end - first, end - last);
+    ArrayHeader((void*)array->m_data)->m_nLength -= (int)(last - first);
+  }
+
+  /// <summary>Inserts the bytes [first, afterLast) before position.</summary>
+  internal static void kai(ju* array, byte* position, byte* first, byte* afterLast)
+  {
+    int at = array->m_data == IntPtr.Zero ? 0 : (int)(position - (byte*)array->m_data);
+    int count = (int)(afterLast - first);
+    int old = array->m_data == IntPtr.Zero ? 0 : ArrayHeader((void*)array->m_data)->m_nLength;
+    var copy = new byte[count];
+    Marshal.Copy((IntPtr)first, copy, 0, count);
+    var data = (byte*)ArrayResize((void*)array->m_data, 1, old + count);
+    Buffer.MemoryCopy(data + at, data + at + count, old - at, old - at);
+    Marshal.Copy(copy, 0, (IntPtr)(data + at), count);
+    array->m_data = (IntPtr)data;
+  }
+
+  internal static void lhv(OdCmColor* color) { *color = default(OdCmColor); }
+
+  internal static OdRxObject* jyd(OdTransaction* transaction, OdRxClass* protocolClass) { return null; }
+  internal static OdRxObject* jye(OdDbTransactionManager* manager, OdRxClass* protocolClass) { return null; }
+  internal static void jxb(OdDbTransactionManagerImpl* manager) { }
+
+  /// <summary>The graph's root node: the stand-in's xref graph keeps its nodes by name, not as native nodes.</summary>
+  internal static OdDbGraphNode* pcw(OdDbGraph* graph) { return null; }
+
+  internal static void hcq(cj* array, uint physicalLength) { array->m_pData = ArrayResize(array->m_pData, 12, (int)physicalLength); }
+  internal static void hdj(cj* array, uint index) { }
+  internal static void hdh(cj* array) { }
+  internal static void kcx(OdDbXrefFullSubentPath* path) { }
+}

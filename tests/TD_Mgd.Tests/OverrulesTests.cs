@@ -1,0 +1,327 @@
+using System;
+using System.Collections.Generic;
+using StandIn;
+using Teigha.DatabaseServices;
+using Teigha.Geometry;
+using Teigha.GraphicsInterface;
+using Teigha.Runtime;
+using Xunit;
+using TeighaException = Teigha.Runtime.Exception;
+
+namespace TD_Mgd.Tests
+{
+  /// <summary>A caller's transform overrule: it records the entities it sees and leaves them as they are.</summary>
+  class CallersTransformOverrule : TransformOverrule
+  {
+    public readonly List<Entity> Seen = new List<Entity>();
+    public Func<RXObject, bool> Applicable = s => true;
+
+    public override void SetExtensionDictionaryEntryFilter(string entryName) { }
+    public override void SetXDataFilter(string registeredApplicationName) { }
+    public override bool IsApplicable(RXObject overruledSubject) { return Applicable(overruledSubject); }
+    public override void TransformBy(Entity entity, Matrix3d transform) { Seen.Add(entity); }
+    public override Entity GetTransformedCopy(Entity entity, Matrix3d transform) { Seen.Add(entity); return entity; }
+  }
+
+  class CallersGeometryOverrule : GeometryOverrule
+  {
+    public override void SetExtensionDictionaryEntryFilter(string entryName) { }
+    public override void SetXDataFilter(string registeredApplicationName) { }
+    public override void IntersectWith(Entity entity, Entity otherEntity, Intersect intersectType, Point3dCollection points, IntPtr thisGraphicSystemMarker, IntPtr otherGraphicSystemMarker)
+    {
+      points.Add(new Point3d(((Circle)entity).Diameter, ((Circle)otherEntity).Diameter, 0));
+    }
+  }
+
+  class CallersGripOverrule : GripOverrule
+  {
+    public override void SetExtensionDictionaryEntryFilter(string entryName) { }
+    public override void SetXDataFilter(string registeredApplicationName) { }
+    public override void GetGripPoints(Entity entity, Point3dCollection gripPoints, IntegerCollection snapModes, IntegerCollection geometryIds)
+    {
+      gripPoints.Add(new Point3d(1, 2, 3));
+    }
+    public override void GetGripPoints(Entity entity, GripDataCollection grips, double curViewUnitSize, int gripSize, Vector3d curViewDir, GetGripPointsFlags bitFlags)
+    {
+      var all = new List<GripData>(grips);
+      Assert.Equal(grips.Count, all.Count);
+      Assert.True(grips.Contains(all[1]));
+      Assert.True(grips.Remove(all[0]));
+      Assert.False(grips.Contains(all[0]));
+      grips.Add(all[0]);
+      grips.Add(all[1]);
+    }
+    public override void MoveGripPointsAt(Entity entity, GripDataCollection grips, Vector3d offset, MoveGripPointsFlags bitFlags) { }
+    public override void GetStretchPoints(Entity entity, Point3dCollection stretchPoints)
+    {
+      stretchPoints.Add(new Point3d(((Circle)entity).Diameter, 0, 0));
+    }
+  }
+
+  /// <summary>Adds the pick point to the snap points the entity itself gives.</summary>
+  class CallersOsnapOverrule : OsnapOverrule
+  {
+    public override void SetExtensionDictionaryEntryFilter(string entryName) { }
+    public override void SetXDataFilter(string registeredApplicationName) { }
+    public override void SetCustomFilter() { }
+    public override void SetIdFilter(ObjectId[] ids) { }
+    public override void SetNoFilter() { }
+    public override void GetObjectSnapPoints(Entity entity, ObjectSnapModes snapMode, IntPtr gsSelectionMark, Point3d pickPoint, Point3d lastPoint, Matrix3d viewTransform, Point3dCollection snapPoints, IntegerCollection geometryIds)
+    {
+      base.GetObjectSnapPoints(entity, snapMode, gsSelectionMark, pickPoint, lastPoint, viewTransform, snapPoints, geometryIds);
+      snapPoints.Add(pickPoint);
+    }
+  }
+
+  class CallersHighlightOverrule : HighlightOverrule
+  {
+    public override void SetExtensionDictionaryEntryFilter(string entryName) { }
+    public override void SetXDataFilter(string registeredApplicationName) { }
+  }
+
+  class CallersSubentityOverrule : SubentityOverrule
+  {
+    public override void SetExtensionDictionaryEntryFilter(string entryName) { }
+    public override void SetXDataFilter(string registeredApplicationName) { }
+  }
+
+  class CallersDrawableOverrule : DrawableOverrule
+  {
+    public override void SetExtensionDictionaryEntryFilter(string entryName) { }
+    public override void SetXDataFilter(string registeredApplicationName) { }
+  }
+
+  class CallersObjectOverrule : ObjectOverrule
+  {
+    public override void SetExtensionDictionaryEntryFilter(string entryName) { }
+    public override void SetXDataFilter(string registeredApplicationName) { }
+    public override void SetCustomFilter() { }
+    public override void SetIdFilter(ObjectId[] ids) { }
+    public override void SetNoFilter() { }
+  }
+
+  class CallersPropertiesOverrule : PropertiesOverrule
+  {
+    public override void SetExtensionDictionaryEntryFilter(string entryName) { }
+    public override void SetXDataFilter(string registeredApplicationName) { }
+    public override void SetCustomFilter() { }
+    public override void SetIdFilter(ObjectId[] ids) { }
+    public override void SetNoFilter() { }
+  }
+
+  [Collection("runtime")]
+  public class OverrulesTests : IDisposable
+  {
+    static readonly double[] Twice = { 2, 0, 0, 0, 0, 2, 0, 0, 0, 0, 2, 0, 0, 0, 0, 1 };
+
+    readonly Services m_services = new Services();
+    readonly IntPtr m_db;
+
+    public OverrulesTests()
+    {
+      m_db = NativeHost.NewDatabase();
+      Overrule.Overruling = true;
+    }
+
+    public void Dispose()
+    {
+      Overrule.Overruling = false;
+      m_services.Dispose();
+    }
+
+    static RXClass Class(string name) => (RXClass)RXObject.Create(NativeHost.RxClass(name), false);
+
+    Circle NewCircle(double radius) => (Circle)RXObject.Create(NativeHost.AppendCircle(m_db, radius), false);
+
+    static void Add(Overrule overrule) => Overrule.AddOverrule(Class("AcDbCircle"), overrule, true);
+
+    [Fact]
+    public void OverrulesAreAddedQueriedAndRemovedPerClass()
+    {
+      Circle circle = NewCircle(1);
+      RXClass transformOverrules = Class("OdDbTransformOverrule");
+      using (var overrule = new CallersTransformOverrule())
+      {
+        Assert.False(Overrule.HasOverrule(circle, transformOverrules));
+        Overrule.AddOverrule(Class("AcDbEntity"), overrule, false);
+        Assert.True(Overrule.HasOverrule(circle, transformOverrules));
+        Assert.False(Overrule.HasOverrule(circle, Class("OdDbGripOverrule")));
+        Overrule.RemoveOverrule(Class("AcDbEntity"), overrule);
+        Assert.False(Overrule.HasOverrule(circle, transformOverrules));
+      }
+      Overrule.Overruling = false;
+      Assert.False(Overrule.Overruling);
+      Overrule.Overruling = true;
+      Assert.True(Overrule.Overruling);
+      Assert.Same(SystemObjects.DynamicLinker, SystemObjects.DynamicLinker);
+    }
+
+    [Fact]
+    public void EachKindOfOverruleIsMadeByItsCallerAndAdded()
+    {
+      Circle circle = NewCircle(1);
+      var overrules = new Dictionary<string, Overrule>
+      {
+        { "OdDbGeometryOverrule", new CallersGeometryOverrule() }, { "OdDbGripOverrule", new CallersGripOverrule() },
+        { "OdDbHighlightOverrule", new CallersHighlightOverrule() }, { "OdDbTransformOverrule", new CallersTransformOverrule() },
+        { "OdDbSubentityOverrule", new CallersSubentityOverrule() }, { "OdGiDrawableOverrule", new CallersDrawableOverrule() },
+        { "OdDbObjectOverrule", new CallersObjectOverrule() }, { "OdDbPropertiesOverrule", new CallersPropertiesOverrule() },
+        { "OdDbOsnapOverrule", new CallersOsnapOverrule() },
+      };
+      foreach (KeyValuePair<string, Overrule> kind in overrules)
+      {
+        Add(kind.Value);
+        Assert.True(Overrule.HasOverrule(circle, Class(kind.Key)), kind.Key);
+        Assert.True(Overrule.HasOverrule(circle, Class("OdRxOverrule")));
+        kind.Value.Dispose();
+        Assert.False(Overrule.HasOverrule(circle, Class(kind.Key)), kind.Key);
+      }
+    }
+
+    [Fact]
+    public void TransformOverruleRunsWhenTheHostTransformsAndNotOnceRemoved()
+    {
+      Circle circle = NewCircle(1);
+      using (var overrule = new CallersTransformOverrule())
+      {
+        Add(overrule);
+        Assert.Equal(ErrorStatus.OK, NativeHost.TransformBy(circle.UnmanagedObject, Twice));
+        Assert.Equal(2d, circle.Diameter);
+        Assert.IsType<Circle>(Assert.Single(overrule.Seen));
+        IntPtr copy;
+        Assert.Equal(ErrorStatus.OK, NativeHost.GetTransformedCopy(circle.UnmanagedObject, Twice, out copy));
+        Assert.Equal(circle.UnmanagedObject, copy);
+
+        Overrule.RemoveOverrule(Class("AcDbCircle"), overrule);
+        Assert.Equal(ErrorStatus.OK, NativeHost.TransformBy(circle.UnmanagedObject, Twice));
+        Assert.Equal(4d, circle.Diameter);
+        Assert.Equal(2, overrule.Seen.Count);
+      }
+    }
+
+    [Fact]
+    public void WithOverrulingOffTheEntityDoesItsOwnPart()
+    {
+      Circle circle = NewCircle(1);
+      using (var overrule = new CallersTransformOverrule())
+      {
+        Add(overrule);
+        Overrule.Overruling = false;
+        IntPtr copy;
+        Assert.Equal(ErrorStatus.OK, NativeHost.GetTransformedCopy(circle.UnmanagedObject, Twice, out copy));
+        Assert.Equal(4d, ((Circle)RXObject.Create(copy, true)).Diameter);
+        Assert.Empty(overrule.Seen);
+      }
+    }
+
+    [Fact]
+    public void GeometryOverruleGivesTheIntersections()
+    {
+      Circle circle = NewCircle(1), other = NewCircle(3);
+      Point3d[] points;
+      using (var overrule = new CallersGeometryOverrule())
+      {
+        Add(overrule);
+        Assert.Equal(ErrorStatus.OK, NativeHost.IntersectWith(circle.UnmanagedObject, other.UnmanagedObject, (Intersect)0, out points));
+        Assert.Equal("(2,6,0)", Assert.Single(points).ToString());
+      }
+      Assert.Equal(ErrorStatus.NotImplementedYet, NativeHost.IntersectWith(circle.UnmanagedObject, other.UnmanagedObject, (Intersect)0, out points));
+    }
+
+    [Fact]
+    public void GripOverruleGivesTheGripAndStretchPoints()
+    {
+      Circle circle = NewCircle(1);
+      Point3d[] points;
+      using (var overrule = new CallersGripOverrule())
+      {
+        Add(overrule);
+        Assert.Equal(ErrorStatus.OK, NativeHost.GetGripPoints(circle.UnmanagedObject, out points));
+        Assert.Equal("(1,2,3)", Assert.Single(points).ToString());
+        Assert.Equal(ErrorStatus.OK, NativeHost.GetStretchPoints(circle.UnmanagedObject, out points));
+        Assert.Equal("(2,0,0)", Assert.Single(points).ToString());
+      }
+      Assert.Equal(ErrorStatus.OK, NativeHost.GetGripPoints(circle.UnmanagedObject, out points));
+      Assert.Equal(5, points.Length);
+    }
+
+    [Fact]
+    public void GripOverruleChangesTheGripDataTheHostHandsIt()
+    {
+      Circle circle = NewCircle(1);
+      using (var overrule = new CallersGripOverrule())
+      {
+        Add(overrule);
+        int count;
+        Assert.Equal(ErrorStatus.OK, NativeHost.GetGripData(circle.UnmanagedObject, 3, out count));
+        Assert.Equal(4, count);
+      }
+    }
+
+    [Fact]
+    public void OsnapOverruleAddsToTheEntitysOwnSnapPoints()
+    {
+      Circle circle = NewCircle(2);
+      Point3d[] points;
+      using (var overrule = new CallersOsnapOverrule())
+      {
+        Add(overrule);
+        Assert.Equal(ErrorStatus.OK, NativeHost.GetObjectSnapPoints(circle.UnmanagedObject, ObjectSnapModes.ModeQuad, new Point3d(7, 8, 9), out points));
+        Assert.Equal(new[] { "(2,0,0)", "(0,2,0)", "(-2,0,0)", "(0,-2,0)", "(7,8,9)" }, Array.ConvertAll(points, p => p.ToString()));
+      }
+      Assert.Equal(ErrorStatus.OK, NativeHost.GetObjectSnapPoints(circle.UnmanagedObject, ObjectSnapModes.ModeCenter, new Point3d(7, 8, 9), out points));
+      Assert.Equal("(0,0,0)", Assert.Single(points).ToString());
+    }
+
+    [Fact]
+    public void AnIdFilterAdmitsOnlyItsEntities()
+    {
+      Circle first = NewCircle(1), second = NewCircle(1);
+      using (var overrule = new CallersTransformOverrule())
+      {
+        overrule.SetIdFilter(new[] { new ObjectId(second.UnmanagedObject) });
+        Add(overrule);
+        NativeHost.TransformBy(first.UnmanagedObject, Twice);
+        NativeHost.TransformBy(second.UnmanagedObject, Twice);
+        Assert.Equal(4d, first.Diameter);
+        Assert.Equal(2d, second.Diameter);
+        Assert.Equal(second.UnmanagedObject, Assert.Single(overrule.Seen).UnmanagedObject);
+        Assert.False(Overrule.HasOverrule(first, Class("OdDbTransformOverrule")));
+
+        overrule.SetNoFilter();
+        NativeHost.TransformBy(first.UnmanagedObject, Twice);
+        Assert.Equal(4d, first.Diameter);
+      }
+    }
+
+    [Fact]
+    public void ACustomFilterAsksTheOverrule()
+    {
+      Circle small = NewCircle(1), large = NewCircle(5);
+      using (var overrule = new CallersTransformOverrule())
+      {
+        overrule.Applicable = s => ((Circle)s).Diameter > 5;
+        overrule.SetCustomFilter();
+        Add(overrule);
+        NativeHost.TransformBy(small.UnmanagedObject, Twice);
+        NativeHost.TransformBy(large.UnmanagedObject, Twice);
+        Assert.Equal(4d, small.Diameter);
+        Assert.Equal(10d, large.Diameter);
+      }
+    }
+
+    [Fact]
+    public void AddingOrRemovingWithoutClassOrOverruleThrowsAndRemovingOneNotAddedFails()
+    {
+      using (var overrule = new CallersTransformOverrule())
+      {
+        Assert.Throws<ArgumentNullException>(() => Overrule.AddOverrule(null, overrule, true));
+        Assert.Throws<ArgumentNullException>(() => Overrule.AddOverrule(Class("AcDbCircle"), null, true));
+        Assert.Throws<ArgumentNullException>(() => Overrule.RemoveOverrule(Class("AcDbCircle"), null));
+        Assert.Throws<ArgumentNullException>(() => Overrule.HasOverrule(null, Class("OdDbTransformOverrule")));
+        var ex = Assert.Throws<TeighaException>(() => Overrule.RemoveOverrule(Class("AcDbCircle"), overrule));
+        Assert.Equal(ErrorStatus.InvalidInput, ex.ErrorStatus);
+      }
+    }
+  }
+}
