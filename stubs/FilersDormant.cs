@@ -1,7 +1,7 @@
-// Stand-in for the native CAD SDK: the native helpers that the filer, field evaluator and overrule
-// callbacks of src/Module1.cs and src/elretra/SWIG_TD_CS/ExDrxInclude.cs call besides the filers
-// (reference counts, smart pointers, OdArray buffers, std containers, overrule bases). The callbacks
-// that reach them are dormant: nothing in the stand-in starts them.
+// Stand-in for the native CAD SDK: the native helpers that the filer and field evaluator callbacks of
+// src/Module1.cs and src/elretra/SWIG_TD_CS/ExDrxInclude.cs call besides the filers (reference counts,
+// smart pointers, OdArray buffers, std containers). The callbacks that reach them are dormant: nothing
+// in the stand-in starts them. The overrules' natives are in stubs/Overrules.cs.
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -72,21 +72,11 @@ internal unsafe struct gj { internal OdRxObject* m_pPtr; }
 internal unsafe struct OdBaseObjectPtr { internal OdRxObject* m_pPtr; }
 internal struct acd { internal IntPtr m_state; }
 internal struct OdDbObjectReactor { internal IntPtr m_state; }
-internal struct OdDbGripData { internal IntPtr m_state; }
-internal unsafe struct adg { internal OdDbGripData* m_pData; internal uint* m_pRefs; }
 internal struct OdValue { internal IntPtr m_state; }
 internal struct OdFieldValue { internal IntPtr m_state; }
 internal struct OdFdFieldEvaluator { internal IntPtr m_state; }
 internal struct OdFdFieldEvaluatorLoader { internal IntPtr m_state; }
 internal struct OdMgFieldEvaluator { internal IntPtr m_state; }
-internal struct OdRxOverrule { internal IntPtr m_state; }
-internal struct OdDbGeometryOverrule { internal IntPtr m_state; }
-internal struct MgGeometryOverrule { internal IntPtr m_state; }
-internal struct MgGripOverrule { internal IntPtr m_state; }
-internal struct adb { internal IntPtr m_state; }
-internal struct adc { internal IntPtr m_owner; }
-internal struct ade { internal IntPtr m_state; }
-internal struct adi { internal IntPtr m_owner; }
 internal struct acv { internal IntPtr m_owner; }
 internal struct acw { internal IntPtr m_state; }
 internal struct acz { internal IntPtr m_state; }
@@ -94,8 +84,6 @@ internal struct acz { internal IntPtr m_state; }
 /// <summary>An OdArray: a pointer to its first element; the 16 bytes before it hold its header.</summary>
 internal unsafe struct OdArrayBuffer { internal int m_nRefCounter; internal int m_nGrowBy; internal int m_nAllocated; internal int m_nLength; }
 internal unsafe struct co { internal OdDbGraphNode** m_pData; }
-internal unsafe struct wg { internal adg* m_pData; }
-internal unsafe struct tp { internal adg* m_pData; }
 internal unsafe struct cm { internal OdGePoint3d* m_pData; }
 internal unsafe struct acu { internal OdFieldValue* m_pData; }
 
@@ -127,10 +115,6 @@ internal static unsafe partial class Module1
 
   internal static void OdRxObject_dtor(OdRxObject* p) { OdRxObjectRelease(p); }
 
-  internal static void OdRxOverrule_dtor(OdRxOverrule* p) { OdRxObjectRelease((OdRxObject*)p); }
-
-  internal static void GeometryOverrule_dtor(adb* p) { OdRxObjectRelease((OdRxObject*)p); }
-
   internal static void OdValue_dtor(OdValue* p) { OdRxObjectRelease((OdRxObject*)p); }
 
   /// <summary>Points the smart pointer at the object (the stand-in's objects are not counted).</summary>
@@ -159,22 +143,7 @@ internal static unsafe partial class Module1
   internal static int GraphNodeArrayLength(co* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
   internal static void GraphNodeArrayDestroy(co* array, int length, OdDbGraphNode** data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
 
-  internal static adg* GripDataArrayData(wg* array) { return array->m_pData; }
-  internal static int GripDataArrayLength(wg* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
-  internal static void GripDataArrayDestroy(wg* array, int length, adg* data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
-
-  internal static void CopyConstructGripData(adg* destination, adg* source) { *destination = *source; }
-
-  internal static void CopyUninitializedGripData(adg* destination, adg* source, uint count)
-  {
-    for (uint i = 0; i < count; i++)
-      destination[i] = source[i];
-  }
-
   /// <summary>The base geometry overrule: the stand-in computes no intersections or extents for it.</summary>
-  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, cm* points, int thisGsMarker, int otherGsMarker) { return OdResult.eNotImplementedYet; }
-  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, OdGePlane* projPlane, cm* points, int thisGsMarker, int otherGsMarker) { return OdResult.eNotImplementedYet; }
-  internal static OdResult OdDbGeometryOverrule_getGeomExtents(OdDbGeometryOverrule* overrule, OdDbEntity* subject, OdGeExtents3d* extents) { return OdResult.eNotImplementedYet; }
 
   /// <summary>Runs func when the module unloads: the stand-in keeps it for the process exit.</summary>
   internal static int _atexit_m(delegate*<void> func)

@@ -37,6 +37,18 @@ internal static partial class OdDb
 }
 
 internal struct OdRxClass { internal IntPtr m_state; }
+internal struct OdDbGripData { internal IntPtr m_state; }
+internal unsafe struct adg { internal OdDbGripData* m_pData; internal uint* m_pRefs; }
+internal struct OdRxOverrule { internal IntPtr m_state; }
+internal struct OdDbGeometryOverrule { internal IntPtr m_state; }
+internal struct MgGeometryOverrule { internal IntPtr m_state; }
+internal struct MgGripOverrule { internal IntPtr m_state; }
+internal struct adb { internal IntPtr m_state; }
+internal struct adc { internal IntPtr m_owner; }
+internal struct ade { internal IntPtr m_state; }
+internal struct adi { internal IntPtr m_owner; }
+internal unsafe struct wg { internal adg* m_pData; }
+internal unsafe struct tp { internal adg* m_pData; }
 internal struct OdDbTransformOverrule { internal IntPtr m_state; }
 internal struct OdDbObjectOverrule { internal IntPtr m_state; }
 internal struct OdDbPropertiesOverrule { internal IntPtr m_state; }
@@ -247,6 +259,23 @@ internal static unsafe partial class Module1
   internal static void hcv(NativeSubentityOverruleHandle* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
 
   internal static void nio(OdRxOverrule* overrule) { }
+  internal static void OdRxOverrule_dtor(OdRxOverrule* p) { ReleaseOverrule(p); }
+  internal static void GeometryOverrule_dtor(adb* p) { ReleaseOverrule((OdRxOverrule*)p); }
+  internal static adg* GripDataArrayData(wg* array) { return array->m_pData; }
+  internal static int GripDataArrayLength(wg* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
+  internal static void GripDataArrayDestroy(wg* array, int length, adg* data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
+
+  internal static void CopyConstructGripData(adg* destination, adg* source) { *destination = *source; }
+
+  internal static void CopyUninitializedGripData(adg* destination, adg* source, uint count)
+  {
+    for (uint i = 0; i < count; i++)
+      destination[i] = source[i];
+  }
+
+  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, cm* points, int thisGsMarker, int otherGsMarker) { return OdResult.eNotImplementedYet; }
+  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, OdGePlane* projPlane, cm* points, int thisGsMarker, int otherGsMarker) { return OdResult.eNotImplementedYet; }
+  internal static OdResult OdDbGeometryOverrule_getGeomExtents(OdDbGeometryOverrule* overrule, OdDbEntity* subject, OdGeExtents3d* extents) { return OdResult.eNotImplementedYet; }
   internal static void jol(afc* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
   internal static void joo(afg* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
   internal static void jpz(afn* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
