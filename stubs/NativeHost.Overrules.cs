@@ -118,6 +118,21 @@ namespace StandIn
       return (ErrorStatus)status;
     }
 
+    /// <summary>Renders the native drawable for the drawing database (zero for none) through the first drawable
+    /// overrule added for its class that admits it: its attributes, then its world draw. Without one the
+    /// drawable does its own part: the stand-in's native drawables draw nothing. Returns the world draw.</summary>
+    public static IntPtr DrawOverruled(IntPtr drawable, IntPtr database)
+    {
+      OdGiWorldDraw* worldDraw = Module1.NewWorldDraw(database, false);
+      OdRxOverrule* overrule = Overrule(drawable, "OdGiDrawableOverrule");
+      if (overrule != null)
+      {
+        Module1.DrawableOverruleSetAttributes((MgDrawableOverrule*)overrule, (OdGiDrawable*)drawable, (OdGiDrawableTraits*)Module1.WorldDraw(worldDraw).Traits);
+        Module1.DrawableOverruleWorldDraw((MgDrawableOverrule*)overrule, (OdGiDrawable*)drawable, worldDraw);
+      }
+      return (IntPtr)worldDraw;
+    }
+
     /// <summary>The entity's object snap points of the mode for the pick point.</summary>
     public static ErrorStatus GetObjectSnapPoints(IntPtr entity, ObjectSnapModes mode, Point3d pickPoint, out Point3d[] points)
     {

@@ -36,7 +36,6 @@ internal static partial class OdDb
   }
 }
 
-internal struct OdRxClass { internal IntPtr m_state; }
 internal struct OdDbGripData { internal IntPtr m_state; }
 internal unsafe struct adg { internal OdDbGripData* m_pData; internal uint* m_pRefs; }
 internal struct OdRxOverrule { internal IntPtr m_state; }
@@ -55,13 +54,10 @@ internal struct OdDbPropertiesOverrule { internal IntPtr m_state; }
 internal struct OdDbOsnapOverrule { internal IntPtr m_state; }
 internal struct OdDbGripOverrule { internal IntPtr m_state; }
 internal struct OdDbHighlightOverrule { internal IntPtr m_state; }
-internal struct OdDbSubentityOverrule { internal IntPtr m_state; }
-internal struct OdGiDrawableOverrule { internal IntPtr m_state; }
 internal struct NativeSubentityOverruleHandle { internal IntPtr m_state; }
 internal struct NativeDrawableOverruleHandle { internal IntPtr m_state; }
 internal struct ExHostAppServices { internal IntPtr m_state; }
 internal struct ExSystemServices { internal IntPtr m_state; }
-internal struct ExUndoController { internal IntPtr m_state; }
 internal struct OdDbMgdPointRef { internal IntPtr m_state; }
 internal struct OdDbXrefFullSubentPath { internal IntPtr m_state; }
 internal struct OdDbTransactionManagerImpl { internal IntPtr m_state; }
@@ -92,14 +88,10 @@ internal struct agj { internal IntPtr m_state; }
 internal struct dz { internal IntPtr m_state; }
 internal unsafe struct afs { internal void* m_pData; }
 internal unsafe struct agl { internal void* m_pData; }
-internal unsafe struct cd { internal OdDbObjectId* m_pData; }
-internal unsafe struct cj { internal void* m_pData; }
 internal unsafe struct cn { internal OdRxObject** m_pData; }
 internal unsafe struct ch { internal OdDbEntity* m_pObject; }
 internal struct bt { internal unsafe struct reallocator { internal void* m_pBuffer; internal byte m_bUsed; } }
 internal unsafe struct NativeGripDataArrayHandle { internal adg* m_pData; }
-internal struct ju { internal IntPtr m_data; }
-internal struct OdGridProperty { }
 
 /// <summary>A runtime class (OdRxClass): the class it describes and the overrules added for it, in order.</summary>
 internal sealed class RxClassState : NativeState
@@ -258,7 +250,6 @@ internal static unsafe partial class Module1
   internal static void gyi(NativeDrawableOverruleHandle* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
   internal static void hcv(NativeSubentityOverruleHandle* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
 
-  internal static void nio(OdRxOverrule* overrule) { }
   internal static void OdRxOverrule_dtor(OdRxOverrule* p) { ReleaseOverrule(p); }
   internal static void GeometryOverrule_dtor(adb* p) { ReleaseOverrule((OdRxOverrule*)p); }
   internal static adg* GripDataArrayData(wg* array) { return array->m_pData; }
@@ -422,12 +413,6 @@ internal static unsafe partial class Module1
 
   // The other natives src/Module1.2.cs names: arrays, strings, transactions, xref graphs, subentity paths.
 
-  internal static OdString* fgo(OdString* text, OdString* source)
-  {
-    OdStringSet(text, OdStringGet(source));
-    return text;
-  }
-
   /// <summary>Frees a reallocator's buffer given as a 32-bit address: nothing on this machine is one.</summary>
   internal static void ffx(int buffer) { }
 
@@ -470,7 +455,6 @@ internal static unsafe partial class Module1
   /// <summary>The graph's root node: the stand-in's xref graph keeps its nodes by name, not as native nodes.</summary>
   internal static OdDbGraphNode* pcw(OdDbGraph* graph) { return null; }
 
-  internal static void hcq(cj* array, uint physicalLength) { array->m_pData = ArrayResize(array->m_pData, 12, (int)physicalLength); }
   internal static void hdj(cj* array, uint index) { }
   internal static void hdh(cj* array) { }
   internal static void kcx(OdDbXrefFullSubentPath* path) { }

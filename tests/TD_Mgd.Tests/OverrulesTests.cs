@@ -85,10 +85,21 @@ namespace TD_Mgd.Tests
     public override void SetXDataFilter(string registeredApplicationName) { }
   }
 
+  /// <summary>Draws a circle for each drawable, after giving it a colour.</summary>
   class CallersDrawableOverrule : DrawableOverrule
   {
     public override void SetExtensionDictionaryEntryFilter(string entryName) { }
     public override void SetXDataFilter(string registeredApplicationName) { }
+    public override int SetAttributes(Drawable drawable, DrawableTraits traits)
+    {
+      ((SubEntityTraits)traits).Color = 3;
+      return base.SetAttributes(drawable, traits);
+    }
+    public override bool WorldDraw(Drawable drawable, WorldDraw wd)
+    {
+      wd.Geometry.Circle(new Point3d(0, 0, 0), wd.SubEntityTraits.Color, new Vector3d(0, 0, 1));
+      return base.WorldDraw(drawable, wd);
+    }
   }
 
   class CallersObjectOverrule : ObjectOverrule
@@ -212,6 +223,18 @@ namespace TD_Mgd.Tests
         Assert.Equal(4d, ((Circle)RXObject.Create(copy, true)).Diameter);
         Assert.Empty(overrule.Seen);
       }
+    }
+
+    [Fact]
+    public void DrawableOverruleDrawsForTheDrawable()
+    {
+      IntPtr drawable = NativeHost.NewObject("AcGiDrawable");
+      using (var overrule = new CallersDrawableOverrule())
+      {
+        Overrule.AddOverrule(Class("AcGiDrawable"), overrule, true);
+        Assert.Equal(new[] { "Circle (0,0,0) 3 <0,0,1>" }, NativeHost.Drawn(NativeHost.DrawOverruled(drawable, m_db)));
+      }
+      Assert.Empty(NativeHost.Drawn(NativeHost.DrawOverruled(drawable, m_db)));
     }
 
     [Fact]

@@ -9,6 +9,11 @@ namespace Teigha.DatabaseServices
     {
     }
 
+    internal unsafe GripDataCollection(wg* grips, bool autoDelete)
+      : base(new IntPtr(grips), autoDelete)
+    {
+    }
+
     public unsafe int Count
     {
       get { return Module1.GripDataArrayLength((wg*)GetImpObj()); }

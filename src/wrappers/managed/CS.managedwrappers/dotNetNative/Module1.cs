@@ -125,13 +125,13 @@ internal partial class Module1
     }
     internal static unsafe uint DrawableOverruleSetAttributes(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiDrawableTraits* traits)
     {
-        return (uint)((DrawableOverrule)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+20))).Target).SetAttributes((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (DrawableTraits)(object)RXObject.Create((OdRxObject*)((byte*)traits)));
+        return (uint)((DrawableOverrule)GCHandle.FromIntPtr(new IntPtr(*(long*)((byte*)a+20))).Target).SetAttributes((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (DrawableTraits)(object)RXObject.Create((OdRxObject*)((byte*)traits)));
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DrawableOverruleWorldDraw(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiWorldDraw* wd)
     {
         var value = new IntPtr(wd);
-        var    intPtr = new IntPtr(*(int*)((byte*)a+20));
+        var    intPtr = new IntPtr(*(long*)((byte*)a+20));
         return ((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).WorldDraw((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (WorldDraw)(object)RXObject.Create(value, false));
     }
     internal static unsafe void DrawableOverruleViewportDraw(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiViewportDraw* vd)
