@@ -15,4 +15,14 @@ internal static unsafe partial class Module1
     CheckResult(result);
     points.Reload();
   }
+
+  /// <summary>A native OdDbFullSubentPathArray holding the paths.</summary>
+  internal static cj SubentPathArray(Teigha.DatabaseServices.FullSubentityPath[] paths)
+  {
+    cj array = default(cj);
+    hcq(&array, (uint)paths.Length);
+    for (int i = 0; i < paths.Length; i++)
+      paths[i].CopyToUnmanagedObject(new System.IntPtr(hcr(&array, (uint)i)));
+    return array;
+  }
 }

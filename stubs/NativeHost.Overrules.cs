@@ -118,6 +118,17 @@ namespace StandIn
       return (ErrorStatus)status;
     }
 
+    /// <summary>Deletes the entity's sub-entities at the paths (the host names none: the stand-in's entities have
+    /// no sub-entities), through the first sub-entity overrule added for its class that admits it, else by the entity.</summary>
+    public static ErrorStatus DeleteSubentPaths(IntPtr entity)
+    {
+      cj paths = default(cj);
+      OdRxOverrule* overrule = Overrule(entity, "OdDbSubentityOverrule");
+      if (overrule != null)
+        return (ErrorStatus)Module1.SubentityOverruleDeleteSubentPaths((MgSubentityOverrule*)overrule, (OdDbEntity*)entity, &paths);
+      return (ErrorStatus)Module1.njk(null, (OdDbEntity*)entity, &paths);
+    }
+
     /// <summary>Renders the native drawable for the drawing database (zero for none) through the first drawable
     /// overrule added for its class that admits it: its attributes, then its world draw. Without one the
     /// drawable does its own part: the stand-in's native drawables draw nothing. Returns the world draw.</summary>

@@ -459,3 +459,15 @@ internal static unsafe partial class Module1
   internal static void hdh(cj* array) { }
   internal static void kcx(OdDbXrefFullSubentPath* path) { }
 }
+
+internal static unsafe partial class Module1
+{
+  /// <summary>A native OdDbObjectIdArray of the ids.</summary>
+  internal static cd IdArray(Teigha.DatabaseServices.ObjectId[] ids)
+  {
+    var data = (IntPtr*)ArrayResize(null, sizeof(IntPtr), ids.Length);
+    for (int i = 0; i < ids.Length; i++)
+      data[i] = ids[i].m_id;
+    return new cd { m_data = (IntPtr)data };
+  }
+}

@@ -45,9 +45,8 @@ namespace TD_Mgd.Tests
     {
       var all = new List<GripData>(grips);
       Assert.Equal(grips.Count, all.Count);
-      Assert.True(grips.Contains(all[1]));
-      Assert.True(grips.Remove(all[0]));
-      Assert.False(grips.Contains(all[0]));
+      bool hasSecond = grips.Contains(all[1]), removed = grips.Remove(all[0]), hasFirst = grips.Contains(all[0]);
+      Assert.True(hasSecond && removed && !hasFirst);
       grips.Add(all[0]);
       grips.Add(all[1]);
     }
@@ -81,8 +80,14 @@ namespace TD_Mgd.Tests
 
   class CallersSubentityOverrule : SubentityOverrule
   {
+    public readonly List<int> Deleted = new List<int>();
     public override void SetExtensionDictionaryEntryFilter(string entryName) { }
     public override void SetXDataFilter(string registeredApplicationName) { }
+    public override void DeleteSubentPaths(Entity entity, FullSubentityPath[] paths) { Deleted.Add(paths.Length); }
+    public override void TransformSubentPathsBy(Entity entity, FullSubentityPath[] paths, Matrix3d transform)
+    {
+      base.TransformSubentPathsBy(entity, paths, transform);
+    }
   }
 
   /// <summary>Draws a circle for each drawable, after giving it a colour.</summary>
@@ -223,6 +228,21 @@ namespace TD_Mgd.Tests
         Assert.Equal(4d, ((Circle)RXObject.Create(copy, true)).Diameter);
         Assert.Empty(overrule.Seen);
       }
+    }
+
+    [Fact]
+    public void SubentityOverruleDeletesForTheEntity()
+    {
+      Circle circle = NewCircle(1);
+      using (var overrule = new CallersSubentityOverrule())
+      {
+        Add(overrule);
+        Assert.Equal(ErrorStatus.OK, NativeHost.DeleteSubentPaths(circle.UnmanagedObject));
+        Assert.Equal(new[] { 0 }, overrule.Deleted);
+        var ex = Assert.Throws<TeighaException>(() => overrule.TransformSubentPathsBy(circle, new FullSubentityPath[0], new Matrix3d()));
+        Assert.Equal(ErrorStatus.NotImplementedYet, ex.ErrorStatus);
+      }
+      Assert.Equal(ErrorStatus.NotImplementedYet, NativeHost.DeleteSubentPaths(circle.UnmanagedObject));
     }
 
     [Fact]

@@ -530,7 +530,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe SubentityOverrule SubentityOverruleFromHandle(wi* a)
     {
-        return (SubentityOverrule)GCHandle.FromIntPtr(new IntPtr(*(int*)a)).Target;
+        return (SubentityOverrule)GCHandle.FromIntPtr(new IntPtr(*(long*)a)).Target;
     }
     internal static unsafe void SubentityOverruleImplAddRef(wj* a)
     {
