@@ -59,7 +59,6 @@ internal struct NativeDrawableOverruleHandle { internal IntPtr m_state; }
 internal struct ExHostAppServices { internal IntPtr m_state; }
 internal struct ExSystemServices { internal IntPtr m_state; }
 internal struct OdDbMgdPointRef { internal IntPtr m_state; }
-internal struct OdDbXrefFullSubentPath { internal IntPtr m_state; }
 internal struct OdDbTransactionManagerImpl { internal IntPtr m_state; }
 internal struct OdTransactionImpl { internal IntPtr m_state; }
 internal struct OdFlatMemStream { internal IntPtr m_state; }
