@@ -19,8 +19,18 @@ namespace TD_Mgd.Tests
     public override void SetExtensionDictionaryEntryFilter(string entryName) { }
     public override void SetXDataFilter(string registeredApplicationName) { }
     public override bool IsApplicable(RXObject overruledSubject) { return Applicable(overruledSubject); }
-    public override void TransformBy(Entity entity, Matrix3d transform) { Seen.Add(entity); }
-    public override Entity GetTransformedCopy(Entity entity, Matrix3d transform) { Seen.Add(entity); return entity; }
+    public int BaseCalls;
+    public override void TransformBy(Entity entity, Matrix3d transform)
+    {
+      Seen.Add(entity);
+      for (int i = 0; i < BaseCalls; i++)
+        base.TransformBy(entity, transform);
+    }
+    public override Entity GetTransformedCopy(Entity entity, Matrix3d transform)
+    {
+      Seen.Add(entity);
+      return BaseCalls > 0 ? base.GetTransformedCopy(entity, transform) : entity;
+    }
   }
 
   class CallersGeometryOverrule : GeometryOverrule
@@ -212,6 +222,21 @@ namespace TD_Mgd.Tests
         Assert.Equal(ErrorStatus.OK, NativeHost.TransformBy(circle.UnmanagedObject, Twice));
         Assert.Equal(4d, circle.Diameter);
         Assert.Equal(2, overrule.Seen.Count);
+      }
+    }
+
+    [Fact]
+    public void AnOverruleHandsOnToTheEntityThroughItsBase()
+    {
+      Circle circle = NewCircle(1);
+      using (var overrule = new CallersTransformOverrule { BaseCalls = 2 })
+      {
+        Add(overrule);
+        Assert.Equal(ErrorStatus.OK, NativeHost.TransformBy(circle.UnmanagedObject, Twice));
+        Assert.Equal(8d, circle.Diameter);
+        IntPtr copy;
+        Assert.Equal(ErrorStatus.OK, NativeHost.GetTransformedCopy(circle.UnmanagedObject, Twice, out copy));
+        Assert.Equal(16d, ((Circle)RXObject.Create(copy, false)).Diameter);
       }
     }
 

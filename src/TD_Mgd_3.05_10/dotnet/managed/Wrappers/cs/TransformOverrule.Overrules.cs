@@ -18,7 +18,7 @@ namespace Teigha.DatabaseServices
     {
             ch copy = default(ch);
       Module1.CheckResult(Module1.MgTransformOverrule_GetTransformedCopyBase((MgTransformOverrule*)GetImpObj(), entity.GetImpObj(), (OdGeMatrix3d*)&transform, &copy));
-      return (Entity)Teigha.Runtime.RXObject.Create(new System.IntPtr(copy.m_pObject), true);
+      return (Entity)Teigha.Runtime.RXObject.Create(new System.IntPtr(copy.m_pObject), false);
     }
 
     public virtual unsafe void Explode(Entity entity, DBObjectCollection entitySet)
