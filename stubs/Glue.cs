@@ -38,7 +38,6 @@ internal struct qu { [FieldOffset(0x0)] internal IntPtr m_state; [FieldOffset(0x
 internal struct ui { [FieldOffset(0x0)] internal IntPtr m_state; [FieldOffset(0x8)] internal OdRefCounter m_nRefCounter; }
 [StructLayout(LayoutKind.Explicit, Size = 0xc8)]
 internal struct uk { [FieldOffset(0x0)] internal IntPtr m_state; [FieldOffset(0xc0)] internal OdRefCounter m_nRefCounter; }
-internal struct bt { internal unsafe struct reallocator { internal void* m_pBuffer; internal byte m_bUsed; } }
 internal struct el { internal IntPtr m_state; }
 internal struct en { internal IntPtr m_state; }
 internal struct ew { internal IntPtr m_state; }
@@ -85,8 +84,6 @@ internal struct _NETLOAD_cmd
 internal struct HINSTANCE__ { internal IntPtr m_state; }
 internal struct OdEdCommandStack { internal IntPtr m_state; }
 internal struct ExStringIO { internal IntPtr m_state; }
-internal struct ExHostAppServices { internal IntPtr m_state; }
-internal struct ExSystemServices { internal IntPtr m_state; }
 internal struct OdGeBoundBlock3d { internal IntPtr m_state; }
 internal struct OdRxSystemServices { internal IntPtr m_state; }
 internal struct OdDbHostAppServices2 { internal IntPtr m_state; }
@@ -125,9 +122,6 @@ internal static unsafe partial class Module1
   {
     time->m_msec = (uint)(((hour * 60 + minute) * 60 + second) * 1000 + msec);
   }
-
-  /// <summary>Frees a reallocator's buffer given as a 32-bit address: nothing on this machine is one.</summary>
-  internal static void ffx(int buffer) { }
 
   // OdGeMatrix3d::operator==: every entry within the default tolerance.
   internal static bool lwt(OdGeMatrix3d* matrix, OdGeMatrix3d* other)
