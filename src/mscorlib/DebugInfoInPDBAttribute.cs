@@ -2,7 +2,6 @@ using System;
 
 namespace Microsoft.VisualC
 {
-  [AttributeUsage(AttributeTargets.All)]
   internal sealed partial class DebugInfoInPDBAttribute : Attribute
   {
   }
