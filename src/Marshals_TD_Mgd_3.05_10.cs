@@ -336,29 +336,29 @@ internal partial class Module1
 
     internal unsafe static OdDbObjectId* LayerStateManager_LayerStatesDictionaryId(OdDbLayerStateManager* self, OdDbObjectId* result, [MarshalAs(UnmanagedType.U1)] bool bCreateIfNotPresent)
     {
-        pgk(result, *(int*)((int)self + 4), bCreateIfNotPresent);
+        pgk(result, *(long*)((long)self + 8), bCreateIfNotPresent);
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool LayerStateManager_HasLayerState(OdDbLayerStateManager* self, OdString* sName)
     {
-        return pgl(*(int*)((int)self + 4), sName);
+        return pgl(*(long*)((long)self + 8), sName);
     }
 
     internal unsafe static void LayerStateManager_SaveLayerState(OdDbLayerStateManager* self, OdString* sName, OdDbLayerState.Mask mask, OdDbObjectId* idVp)
     {
-        pgm(*(int*)((int)self + 4), sName, (int)mask, idVp);
+        pgm(*(long*)((long)self + 8), sName, (int)mask, idVp);
     }
 
     internal unsafe static void LayerStateManager_SetLayerStateMask(OdDbLayerStateManager* self, OdString* sName, OdDbLayerState.Mask mask)
     {
-        pgo(*(int*)((int)self + 4), sName, (int)mask);
+        pgo(*(long*)((long)self + 8), sName, (int)mask);
     }
 
     internal unsafe static OdDbLayerState.Mask LayerStateManager_GetLayerStateMask(OdDbLayerStateManager* self, OdString* sName)
     {
-        return (OdDbLayerState.Mask)pgp(*(int*)((int)self + 4), sName);
+        return (OdDbLayerState.Mask)pgp(*(long*)((long)self + 8), sName);
     }
 
     internal unsafe static void LayerStateObject_Destroy(aek* self)
@@ -368,13 +368,13 @@ internal partial class Module1
 
     internal unsafe static void LayerStateManager_SetLayerStateDescription(OdDbLayerStateManager* self, OdString* sName, OdString* sDesc)
     {
-        pgu(*(int*)((int)self + 4), sName, sDesc);
+        pgu(*(long*)((long)self + 8), sName, sDesc);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool LayerStateManager_LayerStateHasViewportData(OdDbLayerStateManager* self, OdString* sName)
     {
-        return pgw(*(int*)((int)self + 4), sName);
+        return pgw(*(long*)((long)self + 8), sName);
     }
 
     internal unsafe static void LayerStateManager_AddRef(aem* self)
@@ -642,17 +642,17 @@ internal partial class Module1
     {
         IntPtr intPtr;
         GCHandle handle;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr = new IntPtr(*(long*)((long)self + 8));
         handle = (GCHandle)intPtr;
         handle.Target = eventExt;
-        *(long*)((int)self + 8) = 0L;
+        *(long*)((long)self + 16) = 0L;
     }
 
     internal unsafe static void ObjectReactor_Cancelled(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr = new IntPtr(*(long*)((long)self + 8));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Cancelled(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -663,7 +663,7 @@ internal partial class Module1
         Teigha.DatabaseServices.DBObject dBObject;
         IntPtr intPtr1;
         dBObject = (Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pObject));
-        intPtr1 = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = new IntPtr(*(long*)((long)self + 8));
         intPtr = (IntPtr)((GCHandle)intPtr1);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_Copied(dBObject, new Teigha.DatabaseServices.ObjectEventArgs(dBObject));
     }
@@ -674,7 +674,7 @@ internal partial class Module1
         Teigha.DatabaseServices.DBObject dBObject;
         IntPtr intPtr1;
         dBObject = (Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pObject));
-        intPtr1 = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = new IntPtr(*(long*)((long)self + 8));
         intPtr = (IntPtr)((GCHandle)intPtr1);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_Erased(dBObject, new Teigha.DatabaseServices.ObjectErasedEventArgs(dBObject, erasing));
     }
@@ -683,7 +683,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr = new IntPtr(*(long*)((long)self + 8));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Goodbye(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -692,7 +692,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr = new IntPtr(*(long*)((long)self + 8));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_OpenedForModify(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -701,7 +701,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr = new IntPtr(*(long*)((long)self + 8));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Modified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -710,7 +710,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr = new IntPtr(*(long*)((long)self + 8));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Modified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -719,7 +719,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr1 = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = new IntPtr(*(long*)((long)self + 8));
         intPtr = (IntPtr)((GCHandle)intPtr1);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_SubObjectModified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), new Teigha.DatabaseServices.ObjectEventArgs((Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pSubObj))));
     }
@@ -728,7 +728,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr = new IntPtr(*(long*)((long)self + 8));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_ModifyUndone(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -737,7 +737,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr = new IntPtr(*(long*)((long)self + 8));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_ModifiedXData(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -746,7 +746,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr = new IntPtr(*(long*)((long)self + 8));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Unappended(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -755,7 +755,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
+        intPtr = new IntPtr(*(long*)((long)self + 8));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Reappended(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -766,7 +766,7 @@ internal partial class Module1
         IntPtr intPtr1;
         Teigha.DatabaseServices.ObjectId objectId1;
         objectId1 = new Teigha.DatabaseServices.ObjectId(objectId);
-        intPtr1 = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = new IntPtr(*(long*)((long)self + 8));
         intPtr = (IntPtr)((GCHandle)intPtr1);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_ObjectClosed(null, new Teigha.DatabaseServices.ObjectClosedEventArgs(objectId1));
     }

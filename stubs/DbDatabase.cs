@@ -26,6 +26,7 @@ internal sealed class DbObjectState : NativeState
   internal void SetNumber(string name, double value)
   {
     Props[name] = value.ToString("R", CultureInfo.InvariantCulture);
+    Module1.NotifyModified(this);
   }
 }
 
@@ -76,6 +77,7 @@ internal static unsafe partial class Module1
     AppendObject(db, "AcDbBlockTableRecord", blockTable, "Name", "*Model_Space");
     AppendObject(db, "AcDbBlockTableRecord", blockTable, "Name", "*Paper_Space");
     AppendDefaultTables(db);
+    NotifyDatabaseConstructed(db);
     return db;
   }
 
@@ -110,6 +112,7 @@ internal static unsafe partial class Module1
     if (Obj((void*)id).Erased && !openErased)
       return OdResult.eWasErased;
     *result = (OdDbObject*)id;
+    if (mode == OdDb.OpenMode.kForWrite) NotifyOpenedForModify(*result);
     return OdResult.eOk;
   }
 
@@ -244,6 +247,7 @@ internal static unsafe partial class Module1
       }
     }
     state.FileName = fileName;
+    NotifyInitialDwgFileOpenComplete(db);
     return OdResult.eOk;
   }
 }

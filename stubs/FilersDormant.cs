@@ -59,7 +59,6 @@ namespace ATL
 
 namespace Teigha.DatabaseServices
 {
-  internal struct CUnMgdDatabaseEventImpl { internal IntPtr m_state; }
 }
 
 internal struct IAcadBaseDatabase { internal IntPtr m_state; }

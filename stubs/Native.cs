@@ -98,6 +98,7 @@ internal static unsafe partial class Module1
   /// <summary>Releases the native object: frees its state handle and its block.</summary>
   internal static void OdRxObjectRelease(OdRxObject* p)
   {
+    if (State<NativeState>(p) is DbDatabaseState) NotifyDatabaseGoodbye((OdDbDatabase*)p);
     GCHandle.FromIntPtr(p->m_state).Free();
     delete(p);
   }

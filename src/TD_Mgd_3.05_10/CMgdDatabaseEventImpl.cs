@@ -6,7 +6,7 @@ namespace Teigha.DatabaseServices
   /// <summary>
   /// The managed side of a database's events: the handlers each event of one database holds.
   /// </summary>
-  internal sealed class CMgdDatabaseEventImpl
+  internal sealed partial class CMgdDatabaseEventImpl
   {
     private static readonly Dictionary<IntPtr, CMgdDatabaseEventImpl> s_impls = new Dictionary<IntPtr, CMgdDatabaseEventImpl>();
 
@@ -67,7 +67,7 @@ namespace Teigha.DatabaseServices
     {
       CMgdDatabaseEventImpl impl;
       if (!s_impls.TryGetValue((IntPtr)database, out impl))
-        s_impls[(IntPtr)database] = impl = new CMgdDatabaseEventImpl();
+        s_impls[(IntPtr)database] = impl = new CMgdDatabaseEventImpl(database);
       return impl;
     }
 

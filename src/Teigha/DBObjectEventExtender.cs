@@ -11,7 +11,7 @@ namespace Teigha.DatabaseServices
 
     unsafe public DBObjectEventExtender()
     {
-      m_pReactor = null;
+      m_pReactor = Module1.NewObjectReactor(this);
     }
     EventHandler m_pCancelledEvent;
     unsafe public event EventHandler Cancelled

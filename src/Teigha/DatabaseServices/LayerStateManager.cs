@@ -7,7 +7,7 @@ using Teigha.Runtime;
 namespace Teigha.DatabaseServices
 {
   [Wrapper("OdDbLayerStateManager")]
-  public sealed class LayerStateManager : RXObject
+  public sealed partial class LayerStateManager : RXObject
   {
     #region Reactor
 
@@ -32,7 +32,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
         }
       }
       remove
@@ -43,7 +43,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
         }
       }
     }
@@ -62,7 +62,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateRenameEventHandler del = ((LayerStateRenameEventHandler)(gch.Target));
-          del = ((LayerStateRenameEventHandler)(Delegate.Combine(del, value)));
+          gch.Target = ((LayerStateRenameEventHandler)(Delegate.Combine(del, value)));
         }
       }
       remove
@@ -73,7 +73,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateRenameEventHandler del = ((LayerStateRenameEventHandler)(gch.Target));
-          del = ((LayerStateRenameEventHandler)(Delegate.Remove(del, value)));
+          gch.Target = ((LayerStateRenameEventHandler)(Delegate.Remove(del, value)));
         }
       }
     }
@@ -92,7 +92,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
         }
       }
       remove    
@@ -103,7 +103,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
         }
       }
     }
@@ -122,7 +122,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
         }
       }
       remove
@@ -133,7 +133,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
         }
       }
     }
@@ -151,7 +151,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
         }
       }
       remove
@@ -162,7 +162,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
         }
       }
     }
@@ -180,7 +180,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateDeletedEventHandler del = ((LayerStateDeletedEventHandler)(gch.Target));
-          del = ((LayerStateDeletedEventHandler)(Delegate.Combine(del, value)));
+          gch.Target = ((LayerStateDeletedEventHandler)(Delegate.Combine(del, value)));
         }
       }
       remove
@@ -191,7 +191,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateDeletedEventHandler del = ((LayerStateDeletedEventHandler)(gch.Target));
-          del = ((LayerStateDeletedEventHandler)(Delegate.Remove(del, value)));
+          gch.Target = ((LayerStateDeletedEventHandler)(Delegate.Remove(del, value)));
         }
       }
     }
@@ -209,7 +209,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateRenameEventHandler del = ((LayerStateRenameEventHandler)(gch.Target));
-          del = ((LayerStateRenameEventHandler)(Delegate.Combine(del, value)));
+          gch.Target = ((LayerStateRenameEventHandler)(Delegate.Combine(del, value)));
         }
       }
       remove
@@ -220,7 +220,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateRenameEventHandler del = ((LayerStateRenameEventHandler)(gch.Target));
-          del = ((LayerStateRenameEventHandler)(Delegate.Remove(del, value)));
+          gch.Target = ((LayerStateRenameEventHandler)(Delegate.Remove(del, value)));
         }
       }
     }
@@ -238,7 +238,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
         }
       }
       remove
@@ -249,7 +249,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
         }
       }
     }
@@ -267,7 +267,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
         }
       }
       remove
@@ -278,7 +278,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
         }
       }
     }
@@ -296,7 +296,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateRenameEventHandler del = ((LayerStateRenameEventHandler)(gch.Target));
-          del = ((LayerStateRenameEventHandler)(Delegate.Combine(del, value)));
+          gch.Target = ((LayerStateRenameEventHandler)(Delegate.Combine(del, value)));
         }
       }
       remove
@@ -307,7 +307,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateRenameEventHandler del = ((LayerStateRenameEventHandler)(gch.Target));
-          del = ((LayerStateRenameEventHandler)(Delegate.Remove(del, value)));
+          gch.Target = ((LayerStateRenameEventHandler)(Delegate.Remove(del, value)));
         }
       }
     }
@@ -325,7 +325,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Combine(del, value)));
         }
       }
       remove
@@ -336,7 +336,7 @@ namespace Teigha.DatabaseServices
           GCHandle gch = (GCHandle)ptr;
           
           LayerStateEventHandler del = ((LayerStateEventHandler)(gch.Target));
-          del = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
+          gch.Target = ((LayerStateEventHandler)(Delegate.Remove(del, value)));
         }
       }
     }

@@ -50,8 +50,8 @@ internal partial class Module1
 
     internal unsafe static void DatabaseToBeDestroyedReactor(CUnMgdDatabaseEventImpl* a, OdDbDatabase* pDb)
     {
-        if (GetEventImpl(new IntPtr(a->m_pEventWrapper)).m_pDatabaseToBeDestroyedEvent != null)
-            GetEventImpl(new IntPtr(a->m_pEventWrapper)).m_pDatabaseToBeDestroyedEvent(new Database((IntPtr)pDb, false), new EventArgs());
+        if (GetEventImpl(new IntPtr(a->m_pEventWrapper)).m_goodByeHandler != null)
+            GetEventImpl(new IntPtr(a->m_pEventWrapper)).m_goodByeHandler(new Database((IntPtr)pDb, false), new EventArgs());
     }
 
     internal unsafe static void AbortSave(CUnMgdDatabaseEventImpl* a, OdDbDatabase* pDb)

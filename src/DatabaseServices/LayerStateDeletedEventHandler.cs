@@ -1,0 +1,4 @@
+namespace Teigha.DatabaseServices
+{
+  public delegate void LayerStateDeletedEventHandler(object sender, LayerStateDeletedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace Teigha.DatabaseServices
+{
+  public delegate void LayerStateEventHandler(object sender, LayerStateEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace Teigha.DatabaseServices
+{
+  public delegate void LayerStateRenameEventHandler(object sender, LayerStateRenameEventArgs e);
+}

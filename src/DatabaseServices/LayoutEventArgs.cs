@@ -1,0 +1,8 @@
+using System;
+
+namespace Teigha.DatabaseServices
+{
+  public sealed partial class LayoutEventArgs : EventArgs
+  {
+  }
+}

@@ -1,0 +1,4 @@
+namespace Teigha.DatabaseServices
+{
+  public delegate void LayoutEventHandler(object sender, LayoutEventArgs e);
+}

@@ -1,0 +1,6 @@
+namespace Teigha.DatabaseServices
+{
+  public abstract partial class HighlightOverrule
+  {
+  }
+}

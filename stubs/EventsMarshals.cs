@@ -1,0 +1,129 @@
+// Stand-in for the native CAD SDK: the native classes and functions that Marshals_TD_Mgd_3.05_10.cs names
+// besides the events (overrules, hyperlinks, layouts, host services, undo, colours, layer state lists).
+// Reference counts, copies, strings and handles work; the overrules' base behaviour is not stood in here.
+using System;
+using System.Runtime.InteropServices;
+
+namespace Teigha.DatabaseServices
+{
+  internal struct MgGripOverrule { internal IntPtr m_state; }
+  internal struct MgHighlightOverrule { internal IntPtr m_state; }
+  internal struct MgObjectOverrule { internal IntPtr m_state; }
+  internal struct OdMgHostApplicationServices { internal IntPtr m_state; }
+  internal struct OdMgLayoutPaperPE { internal IntPtr m_state; }
+  internal struct LayoutManagerReactorImpl { internal IntPtr m_state; }
+  internal struct LayerStateManagerReactorImpl { internal IntPtr m_state; }
+}
+
+namespace std
+{
+  internal struct aeb { internal IntPtr m_state; }
+  internal struct aec { internal IntPtr m_state; }
+  internal struct aed { internal struct _Node { internal IntPtr m_state; } }
+  internal struct ael { internal IntPtr m_state; }
+  internal struct _Nonscalar_ptr_iterator_tag { }
+}
+
+internal struct OdRxClass { internal IntPtr m_state; }
+internal struct OdDbGripOverrule { internal IntPtr m_state; }
+internal struct OdDbHighlightOverrule { internal IntPtr m_state; }
+internal struct OdDbObjectOverrule { internal IntPtr m_state; }
+internal struct OdDbFullSubentPath { internal IntPtr m_state; }
+internal struct ExHostAppServices { internal IntPtr m_state; }
+internal struct ExUndoController { internal IntPtr m_state; }
+internal struct OdDbUndoController { internal IntPtr m_state; }
+internal struct OdDbHyperlinkImpl { internal IntPtr m_state; }
+internal struct OdDbLayoutPaperPE { internal IntPtr m_state; }
+internal struct OdDbLayoutManagerReactor { internal IntPtr m_state; }
+internal struct ue { internal IntPtr m_state; }
+internal struct jj { internal IntPtr m_state; }
+internal struct adh { internal IntPtr m_state; }
+internal struct adj { internal IntPtr m_state; }
+internal struct adp { internal IntPtr m_state; }
+internal struct adq { internal IntPtr m_owner; }
+internal struct adr { internal IntPtr m_state; }
+internal struct adv { internal IntPtr m_state; }
+internal struct adx { internal IntPtr m_state; }
+internal struct aek { internal IntPtr m_state; }
+internal struct aem { internal IntPtr m_state; }
+internal struct aen { internal IntPtr m_state; }
+internal struct aeo { internal IntPtr m_handle; }
+internal struct aep { internal IntPtr m_handle; }
+internal struct aeq { internal IntPtr m_handle; }
+internal struct aer { internal IntPtr m_state; }
+internal struct aex { internal IntPtr m_state; }
+internal struct aez { internal IntPtr m_handle; }
+internal struct afa { internal IntPtr m_state; }
+/// <summary>The managed object overrule an MgObjectOverrule keeps: a handle to it.</summary>
+internal struct afd { internal IntPtr m_handle; }
+
+internal static partial class OdDb
+{
+  internal enum GripStat
+  {
+  }
+}
+
+internal static unsafe partial class Module1
+{
+  internal static OdRxClass* dhb;
+  internal static OdRxClass* dfv;
+
+
+  internal static void nio(OdRxOverrule* overrule) { }
+  internal static void izn(adh* overrule) { }
+  internal static void jbg(adp* overrule) { }
+  internal static void jcr(ExUndoController* controller) { }
+  internal static void jgz(OdDbLayerStateManager* manager) { }
+  internal static void jhe(Teigha.DatabaseServices.LayerStateManagerReactorImpl* reactor) { }
+  internal static void jmr(OdDbMTextFragment* fragment) { }
+
+  internal static void lhu(OdCmColor* color) { *color = default(OdCmColor); }
+
+  internal static void lhu(OdCmColor* color, OdCmColor* source)
+  {
+    *color = default(OdCmColor);
+    color->m_color = source->m_color;
+    OdStringSet(&color->m_colorName, OdStringGet(&source->m_colorName));
+    OdStringSet(&color->m_bookName, OdStringGet(&source->m_bookName));
+  }
+
+  internal static OdString* fgo(OdString* text, OdString* source)
+  {
+    OdStringSet(text, OdStringGet(source));
+    return text;
+  }
+
+  /// <summary>The stand-in's objects carry no protocol extensions.</summary>
+  internal static OdRxObject* jhr(OdDbLayerStateManager* manager, OdRxClass* protocolClass) { return null; }
+  internal static OdRxObject* jhs(OdDbLayerStateManagerReactor* reactor, OdRxClass* protocolClass) { return null; }
+
+  /// <summary>Copies the items [first, last) to dest; returns the end of the copy.</summary>
+  internal static jj* jhw(jj* _First, jj* _Last, jj* _Ptr, std.aet* allocator, int unused, std._Nonscalar_ptr_iterator_tag tag)
+  {
+    for (; _First != _Last; _First++, _Ptr++)
+      *_Ptr = *_First;
+    return _Ptr;
+  }
+
+  internal static OdDbHostAppProgressMeter* kdv(ExHostAppServices* services)
+  {
+    return (OdDbHostAppProgressMeter*)NewNative(new NativeState("OdDbHostAppProgressMeter"));
+  }
+
+  internal static Teigha.DatabaseServices.ObjectOverrule jnp(afd* overrule)
+  {
+    return (Teigha.DatabaseServices.ObjectOverrule)GCHandle.FromIntPtr(overrule->m_handle).Target;
+  }
+
+  internal static OdResult pdj(OdDbGripOverrule* overrule, OdDbEntity* entity, cm* gripPoints) { return OdResult.eNotImplementedYet; }
+  internal static OdResult pdj(OdDbGripOverrule* overrule, OdDbEntity* entity, wg* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags) { return OdResult.eNotImplementedYet; }
+  internal static OdResult pdk(OdDbGripOverrule* overrule, OdDbEntity* entity, ue* indices, OdGeVector3d* offset) { return OdResult.eNotImplementedYet; }
+  internal static OdResult pdk(OdDbGripOverrule* overrule, OdDbEntity* entity, tp* grips, OdGeVector3d* offset, int bitFlags) { return OdResult.eNotImplementedYet; }
+  internal static OdResult pdl(OdDbGripOverrule* overrule, OdDbEntity* entity, cm* stretchPoints) { return OdResult.eNotImplementedYet; }
+  internal static OdResult pdm(OdDbGripOverrule* overrule, OdDbEntity* entity, ue* indices, OdGeVector3d* offset) { return OdResult.eNotImplementedYet; }
+  internal static void pdn(OdDbGripOverrule* overrule, OdDbEntity* entity, OdDb.GripStat status) { }
+  internal static void pfy(OdDbHighlightOverrule* overrule, OdDbEntity* entity, bool bDoIt, OdDbFullSubentPath* subId, bool highlightAll) { }
+  internal static OdResult pox(OdDbObjectOverrule* overrule, OdDbObject* subject, OdDb.OpenMode mode) { return OdResult.eNotImplementedYet; }
+  internal static OdResult poy(OdDbObjectOverrule* overrule, OdDbObject* subject) { return OdResult.eNotImplementedYet; }
+}
