@@ -1,5 +1,5 @@
 // Stand-in for the host application: what a host program does to the native database and its objects
-// that raises events (erasing an object, attaching an object reactor), and its calls of a layer state
+// that raises events (attaching an object reactor to an object), and its calls of a layer state
 // manager of a database through the manager's native entry points.
 using System;
 using Teigha.DatabaseServices;
@@ -8,12 +8,6 @@ namespace StandIn
 {
   public static unsafe partial class NativeHost
   {
-    /// <summary>Erases the object (unerases it when erasing is false).</summary>
-    public static void EraseObject(IntPtr id, bool erasing)
-    {
-      Module1.ObjectErase((OdDbObject*)id, erasing);
-    }
-
     /// <summary>Attaches the extender's native object reactor to the object: the extender then raises the object's events.</summary>
     public static void AddObjectReactor(IntPtr id, DBObjectEventExtender extender)
     {

@@ -501,7 +501,7 @@ namespace StandIn
     /// <summary>Erases or unerases the object with the given id.</summary>
     public static void SetErased(IntPtr id, bool erased)
     {
-      Module1.Obj((void*)id).Erased = erased;
+      Module1.ObjectErase((OdDbObject*)id, erased);
     }
 
     /// <summary>A new id mapping holding the given pairs of source and clone ids.</summary>

@@ -34,13 +34,13 @@ namespace TD_Mgd.Tests
         db.ObjectErased += erased;
 
         Open(id, OpenMode.ForWrite).Radius = 2;
-        NativeHost.EraseObject(id, true);
+        NativeHost.SetErased(id, true);
         Assert.Equal(new[] { "opened " + db.UnmanagedObject + " " + id, "modified " + db.UnmanagedObject + " 2", "erased " + db.UnmanagedObject + " " + id + " True" }, seen);
 
         db.ObjectOpenedForModify -= opened;
         db.ObjectModified -= modified;
         db.ObjectErased -= erased;
-        NativeHost.EraseObject(id, false);
+        NativeHost.SetErased(id, false);
         (Open(id, OpenMode.ForWrite)).Radius = 3;
         Assert.Equal(3, seen.Count);
       }
@@ -56,9 +56,9 @@ namespace TD_Mgd.Tests
         var seen = new List<string>();
         db.ObjectErased += (s, e) => seen.Add("erased " + e.Erased);
         db.ObjectOpenedForModify += (s, e) => seen.Add("opened");
-        NativeHost.EraseObject(id, true);
+        NativeHost.SetErased(id, true);
         Assert.Throws<Teigha.Runtime.Exception>(() => Open(id, OpenMode.ForRead));
-        NativeHost.EraseObject(id, false);
+        NativeHost.SetErased(id, false);
         Open(id, OpenMode.ForRead);
         Assert.Equal(new[] { "erased True", "erased False" }, seen);
       }
@@ -77,10 +77,10 @@ namespace TD_Mgd.Tests
         db.ObjectErased += first;
         db.ObjectErased += second;
         other.ObjectErased += (s, e) => seen.Add("other " + ((Database)s).UnmanagedObject);
-        NativeHost.EraseObject(id, true);
+        NativeHost.SetErased(id, true);
         db.ObjectErased -= first;
-        NativeHost.EraseObject(id, false);
-        NativeHost.EraseObject(otherId, true);
+        NativeHost.SetErased(id, false);
+        NativeHost.SetErased(otherId, true);
         Assert.Equal(new[] { "first", "second", "second", "other " + other.UnmanagedObject }, seen);
       }
     }
@@ -169,16 +169,16 @@ namespace TD_Mgd.Tests
         extender.Erased += erased;
 
         (Open(id, OpenMode.ForWrite)).Radius = 4;
-        NativeHost.EraseObject(id, true);
-        NativeHost.EraseObject(id, false);
-        NativeHost.EraseObject(otherId, true);
+        NativeHost.SetErased(id, true);
+        NativeHost.SetErased(id, false);
+        NativeHost.SetErased(otherId, true);
         Assert.Equal(new[] { "opened " + id, "modified 4", "erased " + id + " True", "erased " + id + " False" }, seen);
 
         extender.OpenedForModify -= opened;
         extender.Modified -= modified;
         extender.Erased -= erased;
         (Open(id, OpenMode.ForWrite)).Radius = 5;
-        NativeHost.EraseObject(id, true);
+        NativeHost.SetErased(id, true);
         Assert.Equal(4, seen.Count);
       }
     }
