@@ -9,14 +9,6 @@ using System.Runtime.InteropServices;
 
 namespace Teigha.DatabaseServices
 {
-  /// <summary>The native database reactor of one database's managed events: its handle at +16.</summary>
-  internal struct CDatabaseReactorImpl
-  {
-    internal IntPtr m_vtbl;
-    internal IntPtr m_pDb;
-    internal long m_pEventWrapper;
-  }
-
   /// <summary>The native event reactor (file, insert, wblock, xref events) of one database's managed events.</summary>
   internal struct CUnMgdDatabaseEventImpl
   {

@@ -24,13 +24,10 @@ namespace std
   internal struct _Nonscalar_ptr_iterator_tag { }
 }
 
-internal struct OdRxClass { internal IntPtr m_state; }
 internal struct OdDbGripOverrule { internal IntPtr m_state; }
 internal struct OdDbHighlightOverrule { internal IntPtr m_state; }
 internal struct OdDbObjectOverrule { internal IntPtr m_state; }
-internal struct OdDbFullSubentPath { internal IntPtr m_state; }
 internal struct ExHostAppServices { internal IntPtr m_state; }
-internal struct ExUndoController { internal IntPtr m_state; }
 internal struct OdDbUndoController { internal IntPtr m_state; }
 internal struct OdDbHyperlinkImpl { internal IntPtr m_state; }
 internal struct OdDbLayoutPaperPE { internal IntPtr m_state; }
@@ -57,20 +54,12 @@ internal struct afa { internal IntPtr m_state; }
 /// <summary>The managed object overrule an MgObjectOverrule keeps: a handle to it.</summary>
 internal struct afd { internal IntPtr m_handle; }
 
-internal static partial class OdDb
-{
-  internal enum GripStat
-  {
-  }
-}
-
 internal static unsafe partial class Module1
 {
   internal static OdRxClass* dhb;
   internal static OdRxClass* dfv;
 
 
-  internal static void nio(OdRxOverrule* overrule) { }
   internal static void izn(adh* overrule) { }
   internal static void jbg(adp* overrule) { }
   internal static void jcr(ExUndoController* controller) { }
@@ -86,12 +75,6 @@ internal static unsafe partial class Module1
     color->m_color = source->m_color;
     OdStringSet(&color->m_colorName, OdStringGet(&source->m_colorName));
     OdStringSet(&color->m_bookName, OdStringGet(&source->m_bookName));
-  }
-
-  internal static OdString* fgo(OdString* text, OdString* source)
-  {
-    OdStringSet(text, OdStringGet(source));
-    return text;
   }
 
   /// <summary>The stand-in's objects carry no protocol extensions.</summary>

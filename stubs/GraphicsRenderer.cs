@@ -77,6 +77,8 @@ internal unsafe struct OdGiFaceData
   internal int* pSelectionMarker;
   internal byte* pVisibility;
   internal OdGeVector3d* pNormal;
+  internal OdGiMapper* mappers;
+  internal OdCmTransparency* transparencies;
 }
 
 internal unsafe struct OdGiVertexData
@@ -87,19 +89,19 @@ internal unsafe struct OdGiVertexData
 }
 
 // Native objects implemented by managed ones (OdMg*): their class, then the handle of the managed object.
-internal struct xi { internal IntPtr m_state; internal IntPtr pImpObj; }
-internal struct xj { internal IntPtr m_state; internal IntPtr pImpObj; }
-internal struct xp { internal IntPtr m_state; internal IntPtr pImpObj; }
-internal struct xq { internal IntPtr m_state; internal IntPtr pImpObj; }
-internal struct xu { internal IntPtr m_state; internal IntPtr pImpObj; }
+internal unsafe struct xi { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct xj { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct xp { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct xq { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct xu { internal IntPtr m_state; internal void* pImpObj; }
 internal struct OdGiViewportGeometry { internal IntPtr m_state; }
 
 namespace Teigha.GraphicsInterface
 {
-  internal struct xt { internal IntPtr m_state; internal IntPtr pImpObj; }
-  internal struct OdMgWorldDraw { internal IntPtr m_state; internal IntPtr pImpObj; }
-  internal struct OdMgWorldGeometry { internal IntPtr m_state; internal IntPtr pImpObj; }
-  internal struct OdMgViewportGeometry { internal IntPtr m_state; internal IntPtr pImpObj; }
+  internal unsafe struct xt { internal IntPtr m_state; internal void* pImpObj; }
+  internal unsafe struct OdMgWorldDraw { internal IntPtr m_state; internal void* pImpObj; }
+  internal unsafe struct OdMgWorldGeometry { internal IntPtr m_state; internal void* pImpObj; }
+  internal unsafe struct OdMgViewportGeometry { internal IntPtr m_state; internal void* pImpObj; }
 }
 
 /// <summary>The renderer's sub-entity traits: what a drawable set on them.</summary>
@@ -144,7 +146,7 @@ internal sealed class ContextState : NativeState
 internal sealed unsafe class StandInGeometry : WorldGeometry
 {
   internal readonly List<string> Drawn = new List<string>();
-  int m_transforms, m_clips;
+  int m_clips;
 
   internal StandInGeometry(IntPtr native) : base(native, false) { }
 
@@ -225,15 +227,56 @@ internal sealed unsafe class StandInGeometry : WorldGeometry
     return parts.Count == 0 ? "-" : string.Join(" ", parts);
   }
 
-  public override bool PushModelTransform(Vector3d normal) { return Record("PushModelTransform", normal, ++m_transforms); }
-  public override bool PushModelTransform(Matrix3d matrix) { return Record("PushModelTransform", "matrix", ++m_transforms); }
+  // The model transform stack: each entry is the model-to-world transform in force after that push.
+  readonly List<double[]> m_transforms = new List<double[]>();
+
+  public override bool PushModelTransform(Vector3d normal)
+  {
+    Push(Module1.PlaneToWorld(normal));
+    return Record("PushModelTransform", normal, m_transforms.Count);
+  }
+
+  public override bool PushModelTransform(Matrix3d matrix)
+  {
+    var entries = new double[16];
+    for (int i = 0; i < 16; i++)
+      entries[i] = ((OdGeMatrix3d*)&matrix)->entry[i];
+    Push(entries);
+    return Record("PushModelTransform", entries, m_transforms.Count);
+  }
+
+  void Push(double[] matrix)
+  {
+    m_transforms.Add(Module1.Multiply(ModelToWorld(), matrix));
+  }
 
   public override bool PopModelTransform()
   {
-    if (m_transforms == 0)
+    if (m_transforms.Count == 0)
       throw new InvalidOperationException("PopModelTransform without a pushed transform");
-    return Record("PopModelTransform", --m_transforms);
+    m_transforms.RemoveAt(m_transforms.Count - 1);
+    return Record("PopModelTransform", m_transforms.Count);
   }
+
+  internal double[] ModelToWorld()
+  {
+    return m_transforms.Count == 0 ? Module1.Identity() : m_transforms[m_transforms.Count - 1];
+  }
+
+  public override Matrix3d ModelToWorldTransform { get { return Module1.ToMatrix3d(ModelToWorld()); } }
+  public override Matrix3d WorldToModelTransform { get { return Module1.ToMatrix3d(Module1.Invert(ModelToWorld())); } }
+
+  public override bool EllipticalArc(Point3d center, Vector3d normal, double majorAxisLength, double minorAxisLength, double startDegreeInRads, double endDegreeInRads, double tiltDegreeInRads, ArcType arType)
+  {
+    return Record("EllipticalArc", center, normal, majorAxisLength, minorAxisLength, startDegreeInRads, endDegreeInRads, tiltDegreeInRads, (int)arType);
+  }
+
+  public override bool Text(Point3d position, Vector3d normal, Vector3d direction, double height, double width, double oblique, string message)
+  {
+    return Record("Text", position, normal, direction, height, width, oblique, "\"" + message + "\"");
+  }
+
+  public override bool RowOfDots(int count, Point3d start, Vector3d step) { return Record("RowOfDots", count, start, step); }
 
   public override bool PushClipBoundary(ClipBoundary boundary)
   {
@@ -248,7 +291,6 @@ internal sealed unsafe class StandInGeometry : WorldGeometry
   }
 
   static System.Exception NotRendered() { return new NotSupportedException("The stand-in renderer does not draw this primitive."); }
-  public override bool EllipticalArc(Point3d center, Vector3d normal, double majorAxisLength, double minorAxisLength, double startDegreeInRads, double endDegreeInRads, double tiltDegreeInRads, ArcType arType) { throw NotRendered(); }
   public override bool Image(ImageBGRA32 imageSource, Point3d position, Vector3d u, Vector3d v, TransparencyMode transparencyMode) { throw NotRendered(); }
   public override bool Image(ImageBGRA32 imageSource, Point3d position, Vector3d u, Vector3d v) { throw NotRendered(); }
   public override bool OwnerDraw(GdiDrawObject gdiDrawObject, Point3d position, Vector3d u, Vector3d v) { throw NotRendered(); }
@@ -261,10 +303,6 @@ internal sealed unsafe class StandInGeometry : WorldGeometry
   public override Matrix3d PushPositionTransform(PositionBehavior behavior, Point2d offset) { throw NotRendered(); }
   public override Matrix3d PushScaleTransform(ScaleBehavior behavior, Point3d extents) { throw NotRendered(); }
   public override Matrix3d PushScaleTransform(ScaleBehavior behavior, Point2d extents) { throw NotRendered(); }
-  public override bool RowOfDots(int count, Point3d start, Vector3d step) { throw NotRendered(); }
-  public override bool Text(Point3d position, Vector3d normal, Vector3d direction, double height, double width, double oblique, string message) { throw NotRendered(); }
-  public override Matrix3d ModelToWorldTransform { get { throw NotRendered(); } }
-  public override Matrix3d WorldToModelTransform { get { throw NotRendered(); } }
 }
 
 internal static unsafe partial class Module1
@@ -281,7 +319,7 @@ internal static unsafe partial class Module1
   internal static OdGiWorldDraw* NewWorldDraw(IntPtr database, bool plotGeneration)
   {
     var geometry = (xt*)NewNative(new NativeState("OdGiWorldGeometry"));
-    geometry->pImpObj = GCHandle.ToIntPtr(GCHandle.Alloc(new StandInGeometry((IntPtr)geometry)));
+    geometry->pImpObj = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(new StandInGeometry((IntPtr)geometry)));
     return (OdGiWorldDraw*)NewNative(new WorldDrawState
     {
       Geometry = (IntPtr)geometry,
@@ -304,18 +342,109 @@ internal static unsafe partial class Module1
   internal static void hml(xi* geometry) { FreeImpObj(&geometry->pImpObj); }
   internal static void hpn(xp* draw) { FreeImpObj(&draw->pImpObj); }
 
-  static void FreeImpObj(IntPtr* handle)
+  internal static void FreeImpObj(void** handle)
   {
-    if (*handle != IntPtr.Zero)
-      GCHandle.FromIntPtr(*handle).Free();
-    *handle = IntPtr.Zero;
+    if (*handle != null)
+      GCHandle.FromIntPtr((IntPtr)(*handle)).Free();
+    *handle = null;
+  }
+
+  // 4x4 matrices as 16 entries, row by row.
+  internal static double[] Identity()
+  {
+    var m = new double[16];
+    for (int i = 0; i < 16; i += 5)
+      m[i] = 1.0;
+    return m;
+  }
+
+  internal static double[] Multiply(double[] a, double[] b)
+  {
+    var m = new double[16];
+    for (int r = 0; r < 4; r++)
+      for (int c = 0; c < 4; c++)
+        for (int k = 0; k < 4; k++)
+          m[r * 4 + c] += a[r * 4 + k] * b[k * 4 + c];
+    return m;
+  }
+
+  // Gauss-Jordan elimination with partial pivoting; a singular matrix has no inverse.
+  internal static double[] Invert(double[] matrix)
+  {
+    var a = (double[])matrix.Clone();
+    var inverse = Identity();
+    for (int c = 0; c < 4; c++)
+    {
+      int pivot = c;
+      for (int r = c + 1; r < 4; r++)
+        if (Math.Abs(a[r * 4 + c]) > Math.Abs(a[pivot * 4 + c]))
+          pivot = r;
+      if (a[pivot * 4 + c] == 0.0)
+        throw new InvalidOperationException("The model transform is singular");
+      for (int k = 0; k < 4; k++)
+      {
+        (a[c * 4 + k], a[pivot * 4 + k]) = (a[pivot * 4 + k], a[c * 4 + k]);
+        (inverse[c * 4 + k], inverse[pivot * 4 + k]) = (inverse[pivot * 4 + k], inverse[c * 4 + k]);
+      }
+      double scale = a[c * 4 + c];
+      for (int k = 0; k < 4; k++)
+      {
+        a[c * 4 + k] /= scale;
+        inverse[c * 4 + k] /= scale;
+      }
+      for (int r = 0; r < 4; r++)
+      {
+        double factor = a[r * 4 + c];
+        if (r == c || factor == 0.0)
+          continue;
+        for (int k = 0; k < 4; k++)
+        {
+          a[r * 4 + k] -= factor * a[c * 4 + k];
+          inverse[r * 4 + k] -= factor * inverse[c * 4 + k];
+        }
+      }
+    }
+    return inverse;
+  }
+
+  // The plane-to-world transform of a normal: the arbitrary axis algorithm picks the plane's x and y axes.
+  internal static double[] PlaneToWorld(Vector3d normal)
+  {
+    double length = Math.Sqrt(normal.x * normal.x + normal.y * normal.y + normal.z * normal.z);
+    double nx = normal.x / length, ny = normal.y / length, nz = normal.z / length;
+    double ax, ay, az;
+    if (Math.Abs(nx) < 1.0 / 64 && Math.Abs(ny) < 1.0 / 64)
+    {
+      ax = nz; ay = 0; az = -nx;  // world y x normal
+    }
+    else
+    {
+      ax = -ny; ay = nx; az = 0;  // world z x normal
+    }
+    double axisLength = Math.Sqrt(ax * ax + ay * ay + az * az);
+    ax /= axisLength; ay /= axisLength; az /= axisLength;
+    double bx = ny * az - nz * ay, by = nz * ax - nx * az, bz = nx * ay - ny * ax;
+    return new[] { ax, bx, nx, 0, ay, by, ny, 0, az, bz, nz, 0, 0, 0, 0, 1.0 };
+  }
+
+  internal static void ToNative(double[] entries, OdGeMatrix3d* matrix)
+  {
+    for (int i = 0; i < 16; i++)
+      matrix->entry[i] = entries[i];
+  }
+
+  internal static Matrix3d ToMatrix3d(double[] entries)
+  {
+    OdGeMatrix3d matrix;
+    ToNative(entries, &matrix);
+    return new Matrix3d(&matrix);
   }
 
   internal static WorldDrawState WorldDraw(void* worldDraw) { return State<WorldDrawState>(worldDraw); }
 
   internal static StandInGeometry Recorder(void* geometry)
   {
-    return (StandInGeometry)GCHandle.FromIntPtr(((xt*)geometry)->pImpObj).Target;
+    return (StandInGeometry)GCHandle.FromIntPtr((IntPtr)((xt*)geometry)->pImpObj).Target;
   }
 
   static SubEntityTraitsState Traits(OdGiSubEntityTraits* traits) { return State<SubEntityTraitsState>(traits); }
@@ -372,38 +501,55 @@ internal static unsafe partial class Module1
   internal static OdCmTransparency GiSubEntityTraitsTransparency(OdGiSubEntityTraits* t) { return new OdCmTransparency { m_AM = Traits(t).Transparency }; }
   internal static void GiSubEntityTraitsSetTransparency(OdGiSubEntityTraits* t, OdCmTransparency* transparency) { Traits(t).Transparency = transparency->m_AM; }
 
-  // OdGiGeometry: the renderer's geometry hands each primitive to its recorder.
-  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal) { Recorder(g).Circle(new Point3d(center), radius, new Vector3d(normal)); }
-  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third) { Recorder(g).Circle(new Point3d(first), new Point3d(second), new Point3d(third)); }
-  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal, OdGeVector3d* startVector, double sweepAngle, OdGiArcType arcType) { Recorder(g).CircularArc(new Point3d(center), radius, new Vector3d(normal), new Vector3d(startVector), sweepAngle, (ArcType)(uint)arcType); }
-  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third, OdGiArcType arcType) { Recorder(g).CircularArc(new Point3d(first), new Point3d(second), new Point3d(third), (ArcType)(uint)arcType); }
-  internal static void GiGeometryPolyline(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList, OdGeVector3d* normal, int baseSubEntMarker) { Recorder(g).Polyline(new Point3dCollection(numVertices, vertexList), new Vector3d(normal), new IntPtr(baseSubEntMarker)); }
-  internal static void GiGeometryPolygon(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList) { Recorder(g).Polygon(new Point3dCollection(numVertices, vertexList)); }
-  internal static void GiGeometryXline(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second) { Recorder(g).Xline(new Point3d(first), new Point3d(second)); }
-  internal static void GiGeometryRay(OdGiGeometry* g, OdGePoint3d* basePoint, OdGePoint3d* throughPoint) { Recorder(g).Ray(new Point3d(basePoint), new Point3d(throughPoint)); }
-  internal static void GiGeometryWorldLine(OdGiGeometry* g, OdGePoint3d* points) { Recorder(g).WorldLine(new Point3d(points), new Point3d(points + 1)); }
-  internal static void GiGeometryDraw(OdGiGeometry* g, OdGiDrawable* drawable) { Recorder(g).Draw((Drawable)Teigha.Runtime.RXObject.Create(new IntPtr(drawable), false)); }
-  internal static void GiGeometryPushModelTransform(OdGiGeometry* g, OdGeVector3d* normal) { Recorder(g).PushModelTransform(new Vector3d(normal)); }
-  internal static void GiGeometryPopModelTransform(OdGiGeometry* g) { Recorder(g).PopModelTransform(); }
-  internal static void GiGeometryPushClipBoundary(OdGiGeometry* g, OdGiClipBoundary* boundary) { Recorder(g).PushClipBoundary(new ClipBoundary(new IntPtr(boundary), false)); }
-  internal static void GiGeometryPopClipBoundary(OdGiGeometry* g) { Recorder(g).PopClipBoundary(); }
+  // OdGiGeometry: the renderer's geometry is an OdMg geometry; each primitive goes through its callback to the recorder.
+  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal) { hpz((xt*)g, center, radius, normal); }
+  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third) { hpz((xt*)g, first, second, third); }
+  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal, OdGeVector3d* startVector, double sweepAngle, OdGiArcType arcType) { hqa((xt*)g, center, radius, normal, startVector, sweepAngle, arcType); }
+  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third, OdGiArcType arcType) { hqa((xt*)g, first, second, third, arcType); }
+  internal static void GiGeometryPolyline(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList, OdGeVector3d* normal, int baseSubEntMarker) { hqb((xt*)g, numVertices, vertexList, normal, baseSubEntMarker); }
+  internal static void GiGeometryPolygon(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList) { hqc((xt*)g, numVertices, vertexList); }
+  internal static void GiGeometryXline(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second) { hqh((xt*)g, first, second); }
+  internal static void GiGeometryRay(OdGiGeometry* g, OdGePoint3d* basePoint, OdGePoint3d* throughPoint) { hqi((xt*)g, basePoint, throughPoint); }
+  internal static void GiGeometryWorldLine(OdGiGeometry* g, OdGePoint3d* points) { hqo((xt*)g, points); }
+  internal static void GiGeometryDraw(OdGiGeometry* g, OdGiDrawable* drawable) { hql((xt*)g, drawable); }
+  internal static void GiGeometryPushModelTransform(OdGiGeometry* g, OdGeVector3d* normal) { hpx((xt*)g, normal); }
+  internal static void GiGeometryPushModelTransform(OdGiGeometry* g, OdGeMatrix3d* xfm) { hpx((xt*)g, xfm); }
+  internal static void GiGeometryPopModelTransform(OdGiGeometry* g) { hpy((xt*)g); }
+  internal static void GiGeometryPushClipBoundary(OdGiGeometry* g, OdGiClipBoundary* boundary) { hqm((xt*)g, boundary); }
+  internal static void GiGeometryPopClipBoundary(OdGiGeometry* g) { hqn((xt*)g); }
 
   internal static void GiGeometryText(OdGiGeometry* g, OdGePoint3d* position, OdGeVector3d* normal, OdGeVector3d* direction, ushort* msg, int length, bool raw, OdGiTextStyle* style)
   {
-    Recorder(g).Text(new Point3d(position), new Vector3d(normal), new Vector3d(direction), new string((char*)msg, 0, length), raw, TextStyle.Create(new IntPtr(style), false));
+    hqg((xt*)g, position, normal, direction, msg, length, raw, style);
+  }
+
+  // The transforms, elliptical arcs, sized text and rows of dots have no OdMg callback: the renderer answers and records them itself.
+  internal static void GiGeometryModelToWorldTransform(OdGiGeometry* g, OdGeMatrix3d* result) { ToNative(Recorder(g).ModelToWorld(), result); }
+  internal static void GiGeometryWorldToModelTransform(OdGiGeometry* g, OdGeMatrix3d* result) { ToNative(Invert(Recorder(g).ModelToWorld()), result); }
+
+  internal static void GiGeometryEllipArc(OdGiGeometry* g, OdGePoint3d* center, OdGeVector3d* normal, double majorAxisLength, double minorAxisLength, double startAngle, double endAngle, double tiltAngle, OdGiArcType arcType)
+  {
+    Recorder(g).EllipticalArc(new Point3d(center), new Vector3d(normal), majorAxisLength, minorAxisLength, startAngle, endAngle, tiltAngle, (ArcType)arcType);
+  }
+
+  internal static void GiGeometryText(OdGiGeometry* g, OdGePoint3d* position, OdGeVector3d* normal, OdGeVector3d* direction, double height, double width, double oblique, ushort* msg, int length)
+  {
+    Recorder(g).Text(new Point3d(position), new Vector3d(normal), new Vector3d(direction), height, width, oblique, new string((char*)msg, 0, length));
+  }
+
+  internal static void GiGeometryRowOfDots(OdGiGeometry* g, int count, OdGePoint3d* start, OdGeVector3d* step)
+  {
+    Recorder(g).RowOfDots(count, new Point3d(start), new Vector3d(step));
   }
 
   internal static void GiGeometryMesh(OdGiGeometry* g, int rows, int columns, OdGePoint3d* vertexList, OdGiEdgeData* edges, OdGiFaceData* faces, OdGiVertexData* vertices)
   {
-    Recorder(g).Mesh(rows, columns, new Point3dCollection(rows * columns, vertexList), hly(edges, (rows - 1) * columns + (columns - 1) * rows), hlz(faces, (rows - 1) * (columns - 1)), hma(vertices, rows * columns), false);
+    hqe((xt*)g, rows, columns, vertexList, edges, faces, vertices);
   }
 
   internal static void GiGeometryShell(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList, int faceListSize, int* faceList, OdGiEdgeData* edges, OdGiFaceData* faces, OdGiVertexData* vertices)
   {
-    int faceCount = 0, edgeCount = 0;
-    for (int i = 0; i < faceListSize; i += Math.Abs(faceList[i]) + 1, faceCount++)
-      edgeCount += Math.Abs(faceList[i]);
-    Recorder(g).Shell(new Point3dCollection(numVertices, vertexList), new IntegerCollection(faceList, faceListSize), hly(edges, edgeCount), hlz(faces, faceCount), hma(vertices, numVertices), false);
+    hqf((xt*)g, numVertices, vertexList, faceListSize, faceList, edges, faces, vertices);
   }
 
   /// <summary>Native copies of a primitive's managed edge, face and vertex data (null where there is none), freed on Dispose.</summary>
