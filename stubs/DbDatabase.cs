@@ -89,6 +89,7 @@ internal static unsafe partial class Module1
     for (int i = 0; i + 1 < props.Length; i += 2)
       obj.Props[props[i]] = props[i + 1];
     state.Objects.Add((IntPtr)NewNative(obj));
+    NotifyAppended((OdDbObject*)state.Objects[state.Objects.Count - 1]);
     return state.Objects.Count - 1;
   }
 

@@ -1,6 +1,6 @@
 // Stand-in for the native CAD SDK: the reactors of the drawing database and of its objects. The native
 // reactor objects keep a GCHandle to their managed side and call the wrappers' dispatchers (Module1) when
-// the stand-in database changes: an object opened for write, modified, erased or unerased; a database
+// the stand-in database changes: an object appended, opened for write, modified, erased or unerased; a database
 // constructed, read from a file or destroyed.
 using System;
 using System.Collections.Generic;
@@ -134,6 +134,12 @@ internal static unsafe partial class Module1
       delete((void*)p);
     s_databaseReactors.Remove(state);
     s_eventReactors.Remove(state);
+  }
+
+  internal static void NotifyAppended(OdDbObject* obj)
+  {
+    foreach (IntPtr p in DatabaseReactors(Obj(obj).Database))
+      ibw((Teigha.DatabaseServices.CDatabaseReactorImpl*)p, (OdDbDatabase*)((Teigha.DatabaseServices.CDatabaseReactorImpl*)p)->m_pDb, obj);
   }
 
   internal static void NotifyOpenedForModify(OdDbObject* obj)

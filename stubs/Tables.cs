@@ -270,6 +270,7 @@ internal static unsafe partial class Module1
     {
       obj.Database = state.Database;
       state.Database.Objects.Add((IntPtr)value);
+      NotifyAppended(value);
     }
     obj.Owner = ObjectIndex(state, dictionary);
     SetIdProp(state, DictionaryEntryPrefix + key, (IntPtr)value);
@@ -495,6 +496,7 @@ namespace StandIn
       record.Props["Name"] = name;
       var id = (IntPtr)Module1.NewNative(record);
       table.Database.Objects.Add(id);
+      Module1.NotifyAppended((OdDbObject*)id);
       return id;
     }
 

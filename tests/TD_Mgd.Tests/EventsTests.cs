@@ -24,25 +24,30 @@ namespace TD_Mgd.Tests
       using (new Services())
       {
         Database db = NewDatabase();
-        IntPtr id = AppendCircle(db);
         var seen = new List<string>();
+        ObjectEventHandler appended = (s, e) => seen.Add("appended " + ((Database)s).UnmanagedObject + " " + e.DBObject.GetType().Name);
         ObjectEventHandler opened = (s, e) => seen.Add("opened " + ((Database)s).UnmanagedObject + " " + e.DBObject.UnmanagedObject);
         ObjectEventHandler modified = (s, e) => seen.Add("modified " + ((Database)s).UnmanagedObject + " " + ((Circle)e.DBObject).Radius);
         ObjectErasedEventHandler erased = (s, e) => seen.Add("erased " + ((Database)s).UnmanagedObject + " " + e.DBObject.UnmanagedObject + " " + e.Erased);
+        db.ObjectAppended += appended;
         db.ObjectOpenedForModify += opened;
         db.ObjectModified += modified;
         db.ObjectErased += erased;
 
+        IntPtr id = AppendCircle(db);
         Open(id, OpenMode.ForWrite).Radius = 2;
         NativeHost.SetErased(id, true);
-        Assert.Equal(new[] { "opened " + db.UnmanagedObject + " " + id, "modified " + db.UnmanagedObject + " 2", "erased " + db.UnmanagedObject + " " + id + " True" }, seen);
+        string d = db.UnmanagedObject + " ";
+        Assert.Equal(new[] { "appended " + d + "Circle", "modified " + d + "1", "opened " + d + id, "modified " + d + "2", "erased " + d + id + " True" }, seen);
 
+        db.ObjectAppended -= appended;
         db.ObjectOpenedForModify -= opened;
         db.ObjectModified -= modified;
         db.ObjectErased -= erased;
+        AppendCircle(db);
         NativeHost.SetErased(id, false);
-        (Open(id, OpenMode.ForWrite)).Radius = 3;
-        Assert.Equal(3, seen.Count);
+        Open(id, OpenMode.ForWrite).Radius = 3;
+        Assert.Equal(5, seen.Count);
       }
     }
 
