@@ -8,7 +8,6 @@ namespace Teigha.DatabaseServices
 {
   internal struct MgGripOverrule { internal IntPtr m_state; }
   internal struct MgHighlightOverrule { internal IntPtr m_state; }
-  internal struct MgObjectOverrule { internal IntPtr m_state; }
   internal struct OdMgHostApplicationServices { internal IntPtr m_state; }
   internal struct OdMgLayoutPaperPE { internal IntPtr m_state; }
   internal struct LayoutManagerReactorImpl { internal IntPtr m_state; }
@@ -24,19 +23,13 @@ namespace std
   internal struct _Nonscalar_ptr_iterator_tag { }
 }
 
-internal struct OdDbGripOverrule { internal IntPtr m_state; }
-internal struct OdDbHighlightOverrule { internal IntPtr m_state; }
-internal struct OdDbObjectOverrule { internal IntPtr m_state; }
-internal struct ExHostAppServices { internal IntPtr m_state; }
 internal struct OdDbUndoController { internal IntPtr m_state; }
 internal struct OdDbHyperlinkImpl { internal IntPtr m_state; }
 internal struct OdDbLayoutPaperPE { internal IntPtr m_state; }
 internal struct OdDbLayoutManagerReactor { internal IntPtr m_state; }
 internal struct ue { internal IntPtr m_state; }
 internal struct jj { internal IntPtr m_state; }
-internal struct adh { internal IntPtr m_state; }
 internal struct adj { internal IntPtr m_state; }
-internal struct adp { internal IntPtr m_state; }
 internal struct adq { internal IntPtr m_owner; }
 internal struct adr { internal IntPtr m_state; }
 internal struct adv { internal IntPtr m_state; }
@@ -51,8 +44,6 @@ internal struct aer { internal IntPtr m_state; }
 internal struct aex { internal IntPtr m_state; }
 internal struct aez { internal IntPtr m_handle; }
 internal struct afa { internal IntPtr m_state; }
-/// <summary>The managed object overrule an MgObjectOverrule keeps: a handle to it.</summary>
-internal struct afd { internal IntPtr m_handle; }
 
 internal static unsafe partial class Module1
 {
@@ -96,7 +87,7 @@ internal static unsafe partial class Module1
 
   internal static Teigha.DatabaseServices.ObjectOverrule jnp(afd* overrule)
   {
-    return (Teigha.DatabaseServices.ObjectOverrule)GCHandle.FromIntPtr(overrule->m_handle).Target;
+    return GetObjectOverrule(overrule);
   }
 
   internal static OdResult pdj(OdDbGripOverrule* overrule, OdDbEntity* entity, cm* gripPoints) { return OdResult.eNotImplementedYet; }
@@ -107,6 +98,7 @@ internal static unsafe partial class Module1
   internal static OdResult pdm(OdDbGripOverrule* overrule, OdDbEntity* entity, ue* indices, OdGeVector3d* offset) { return OdResult.eNotImplementedYet; }
   internal static void pdn(OdDbGripOverrule* overrule, OdDbEntity* entity, OdDb.GripStat status) { }
   internal static void pfy(OdDbHighlightOverrule* overrule, OdDbEntity* entity, bool bDoIt, OdDbFullSubentPath* subId, bool highlightAll) { }
-  internal static OdResult pox(OdDbObjectOverrule* overrule, OdDbObject* subject, OdDb.OpenMode mode) { return OdResult.eNotImplementedYet; }
-  internal static OdResult poy(OdDbObjectOverrule* overrule, OdDbObject* subject) { return OdResult.eNotImplementedYet; }
+  // The base open and close of an object overrule: the stand-in's objects do nothing of their own then.
+  internal static OdResult pox(OdDbObjectOverrule* overrule, OdDbObject* subject, OdDb.OpenMode mode) { return OdResult.eOk; }
+  internal static OdResult poy(OdDbObjectOverrule* overrule, OdDbObject* subject) { return OdResult.eOk; }
 }

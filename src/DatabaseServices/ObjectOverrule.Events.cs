@@ -2,8 +2,14 @@ namespace Teigha.DatabaseServices
 {
   public abstract partial class ObjectOverrule
   {
-    public abstract void Open(DBObject dbObject, OpenMode mode);
-    public abstract void Close(DBObject dbObject);
-    public abstract void Erase(DBObject dbObject, bool erasing);
+    public virtual unsafe void Open(DBObject dbObject, OpenMode mode)
+    {
+      Module1.CheckResult(Module1.ObjectOverrule_BaseOpen((MgObjectOverrule*)GetImpObj(), dbObject.GetImpObj(), (OdDb.OpenMode)mode));
+    }
+
+    public virtual unsafe void Close(DBObject dbObject)
+    {
+      Module1.CheckResult(Module1.ObjectOverrule_BaseClose((MgObjectOverrule*)GetImpObj(), dbObject.GetImpObj()));
+    }
   }
 }

@@ -2,5 +2,9 @@ namespace Teigha.DatabaseServices
 {
   public abstract partial class HighlightOverrule
   {
+    protected HighlightOverrule()
+      : base("OdDbHighlightOverrule")
+    {
+    }
   }
 }

@@ -1,6 +1,0 @@
-namespace Teigha.DatabaseServices
-{
-  public abstract partial class GripOverrule
-  {
-  }
-}
