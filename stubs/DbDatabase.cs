@@ -26,6 +26,7 @@ internal sealed class DbObjectState : NativeState
   internal void SetNumber(string name, double value)
   {
     Props[name] = value.ToString("R", CultureInfo.InvariantCulture);
+    Module1.NotifyModified(this);
   }
 }
 
@@ -76,6 +77,7 @@ internal static unsafe partial class Module1
     AppendObject(db, "AcDbBlockTableRecord", blockTable, "Name", "*Model_Space");
     AppendObject(db, "AcDbBlockTableRecord", blockTable, "Name", "*Paper_Space");
     AppendDefaultTables(db);
+    NotifyDatabaseConstructed(db);
     return db;
   }
 
@@ -87,6 +89,7 @@ internal static unsafe partial class Module1
     for (int i = 0; i + 1 < props.Length; i += 2)
       obj.Props[props[i]] = props[i + 1];
     state.Objects.Add((IntPtr)NewNative(obj));
+    NotifyAppended((OdDbObject*)state.Objects[state.Objects.Count - 1]);
     return state.Objects.Count - 1;
   }
 
@@ -110,6 +113,7 @@ internal static unsafe partial class Module1
     if (Obj((void*)id).Erased && !openErased)
       return OdResult.eWasErased;
     *result = (OdDbObject*)id;
+    if (mode == OdDb.OpenMode.kForWrite) NotifyOpenedForModify(*result);
     return OdResult.eOk;
   }
 
@@ -244,6 +248,7 @@ internal static unsafe partial class Module1
       }
     }
     state.FileName = fileName;
+    NotifyInitialDwgFileOpenComplete(db);
     return OdResult.eOk;
   }
 }

@@ -15,7 +15,6 @@ namespace std
   internal struct qx { }
   internal struct qz { }
   internal struct rb { }
-  internal struct _Nonscalar_ptr_iterator_tag { }
   internal struct _Container_base0 { }
 }
 

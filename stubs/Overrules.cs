@@ -343,7 +343,7 @@ internal static unsafe partial class Module1
   /// <summary>The base object overrule's erase: marks the object erased or unerased.</summary>
   internal static OdResult poz(OdDbObjectOverrule* overrule, OdDbObject* subject, bool erasing)
   {
-    Obj(subject).Erased = erasing;
+    ObjectErase(subject, erasing);
     return OdResult.eOk;
   }
 

@@ -270,6 +270,7 @@ internal static unsafe partial class Module1
     {
       obj.Database = state.Database;
       state.Database.Objects.Add((IntPtr)value);
+      NotifyAppended(value);
     }
     obj.Owner = ObjectIndex(state, dictionary);
     SetIdProp(state, DictionaryEntryPrefix + key, (IntPtr)value);
@@ -495,13 +496,14 @@ namespace StandIn
       record.Props["Name"] = name;
       var id = (IntPtr)Module1.NewNative(record);
       table.Database.Objects.Add(id);
+      Module1.NotifyAppended((OdDbObject*)id);
       return id;
     }
 
     /// <summary>Erases or unerases the object with the given id.</summary>
     public static void SetErased(IntPtr id, bool erased)
     {
-      Module1.Obj((void*)id).Erased = erased;
+      Module1.ObjectErase((OdDbObject*)id, erased);
     }
 
     /// <summary>A new id mapping holding the given pairs of source and clone ids.</summary>
