@@ -46,7 +46,7 @@ internal partial class Module1
     internal unsafe static Teigha.DatabaseServices.GripOverrule GripOverrule_GetManaged(adi* self)
     {
         IntPtr intPtr;
-        intPtr = new IntPtr(*(int*)self);
+        intPtr = new IntPtr(*(long*)self);
         return (Teigha.DatabaseServices.GripOverrule)((GCHandle)intPtr).Target;
     }
 

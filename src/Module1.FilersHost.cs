@@ -7,8 +7,6 @@ partial class Module1
   [SecuritySafeCritical]
   unsafe internal static Teigha.DatabaseServices.GripOverrule GetGripOverrule(adi* pThis)
   {
-    IntPtr thisHandle = *(IntPtr*)pThis;
-    GCHandle gch = (GCHandle)thisHandle;
-    return (Teigha.DatabaseServices.GripOverrule)gch.Target;
+    return GripOverrule_GetManaged(pThis);
   }
 }
