@@ -794,7 +794,7 @@ internal partial class Module1
         OdResult odResult;
         try
         {
-            jnp((afd*)((int)self + 20)).Open((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)), (Teigha.DatabaseServices.OpenMode)mode);
+            jnp((afd*)((long)self + 20)).Open((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)), (Teigha.DatabaseServices.OpenMode)mode);
         }
         catch (Teigha.Runtime.Exception exception)
         {
@@ -809,7 +809,7 @@ internal partial class Module1
         OdResult odResult;
         try
         {
-            jnp((afd*)((int)self + 20)).Close((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)));
+            jnp((afd*)((long)self + 20)).Close((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)));
         }
         catch (Teigha.Runtime.Exception exception)
         {
@@ -824,7 +824,7 @@ internal partial class Module1
         OdResult odResult;
         try
         {
-            jnp((afd*)((int)self + 20)).Erase((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)), erasing);
+            jnp((afd*)((long)self + 20)).Erase((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)), erasing);
         }
         catch (Teigha.Runtime.Exception exception)
         {

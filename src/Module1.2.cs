@@ -16,7 +16,7 @@ internal unsafe partial class Module1
     [System.Security.SecuritySafeCritical]
     internal static ObjectOverrule GetObjectOverrule(afd* wrapper)
     {
-        IntPtr handlePtr = new IntPtr(*(int*)wrapper);
+        IntPtr handlePtr = new IntPtr(*(long*)wrapper);
         GCHandle handle = (GCHandle)handlePtr;
         return (ObjectOverrule)handle.Target;
     }

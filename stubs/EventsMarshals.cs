@@ -90,11 +90,11 @@ internal static unsafe partial class Module1
     return GetObjectOverrule(overrule);
   }
 
-  internal static OdResult pdj(OdDbGripOverrule* overrule, OdDbEntity* entity, cm* gripPoints) { return OdResult.eNotImplementedYet; }
+  internal static OdResult pdj(OdDbGripOverrule* overrule, OdDbEntity* entity, cm* gripPoints) { return EntityPoints(entity, gripPoints, true, true); }
   internal static OdResult pdj(OdDbGripOverrule* overrule, OdDbEntity* entity, wg* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags) { return OdResult.eNotImplementedYet; }
   internal static OdResult pdk(OdDbGripOverrule* overrule, OdDbEntity* entity, ue* indices, OdGeVector3d* offset) { return OdResult.eNotImplementedYet; }
   internal static OdResult pdk(OdDbGripOverrule* overrule, OdDbEntity* entity, tp* grips, OdGeVector3d* offset, int bitFlags) { return OdResult.eNotImplementedYet; }
-  internal static OdResult pdl(OdDbGripOverrule* overrule, OdDbEntity* entity, cm* stretchPoints) { return OdResult.eNotImplementedYet; }
+  internal static OdResult pdl(OdDbGripOverrule* overrule, OdDbEntity* entity, cm* stretchPoints) { return EntityPoints(entity, stretchPoints, false, true); }
   internal static OdResult pdm(OdDbGripOverrule* overrule, OdDbEntity* entity, ue* indices, OdGeVector3d* offset) { return OdResult.eNotImplementedYet; }
   internal static void pdn(OdDbGripOverrule* overrule, OdDbEntity* entity, OdDb.GripStat status) { }
   internal static void pfy(OdDbHighlightOverrule* overrule, OdDbEntity* entity, bool bDoIt, OdDbFullSubentPath* subId, bool highlightAll) { }

@@ -77,7 +77,7 @@ namespace StandIn
       OdRxOverrule* overrule = Overrule(entity, "OdDbGripOverrule");
       OdResult status = overrule != null
         ? Module1.GripOverruleGetGripPoints((MgGripOverrule*)overrule, (OdDbEntity*)entity, array)
-        : EntityPoints(entity, array, true, true);
+        : Module1.pdj(null, (OdDbEntity*)entity, array);
       points = Points(array);
       return (ErrorStatus)status;
     }
@@ -89,17 +89,9 @@ namespace StandIn
       OdRxOverrule* overrule = Overrule(entity, "OdDbGripOverrule");
       OdResult status = overrule != null
         ? Module1.GripOverruleGetStretchPoints((MgGripOverrule*)overrule, (OdDbEntity*)entity, array)
-        : EntityPoints(entity, array, false, true);
+        : Module1.pdl(null, (OdDbEntity*)entity, array);
       points = Points(array);
       return (ErrorStatus)status;
-    }
-
-    static OdResult EntityPoints(IntPtr entity, cm* array, bool centre, bool quadrants)
-    {
-      if (Module1.RxClassName((OdRxObject*)entity) != "AcDbCircle")
-        return OdResult.eNotImplementedYet;
-      Module1.PointArraySet(array, Module1.CirclePoints((OdDbEntity*)entity, centre, quadrants));
-      return OdResult.eOk;
     }
 
     /// <summary>Asks the entity for its grips given as grip data, starting from the number of grips given;
@@ -116,6 +108,34 @@ namespace StandIn
         : OdResult.eNotImplementedYet;
       count = Module1.GripDataArrayLength(&array);
       return (ErrorStatus)status;
+    }
+
+    /// <summary>Opens the object in the mode through the first object overrule added for its class that admits it, else by itself.</summary>
+    public static ErrorStatus OpenObject(IntPtr id, OpenMode mode)
+    {
+      OdRxOverrule* overrule = Overrule(id, "OdDbObjectOverrule");
+      if (overrule != null)
+        return (ErrorStatus)Module1.ObjectOverrule_Open((MgObjectOverrule*)overrule, (OdDbObject*)id, (OdDb.OpenMode)mode);
+      return (ErrorStatus)Module1.pox(null, (OdDbObject*)id, (OdDb.OpenMode)mode);
+    }
+
+    /// <summary>Closes the object through the first object overrule added for its class that admits it, else by itself.</summary>
+    public static ErrorStatus CloseObject(IntPtr id)
+    {
+      OdRxOverrule* overrule = Overrule(id, "OdDbObjectOverrule");
+      if (overrule != null)
+        return (ErrorStatus)Module1.ObjectOverrule_Close((MgObjectOverrule*)overrule, (OdDbObject*)id);
+      return (ErrorStatus)Module1.poy(null, (OdDbObject*)id);
+    }
+
+    /// <summary>Erases (or unerases) the object through the first object overrule added for its class that admits
+    /// it, else by itself: the database tells its erased event.</summary>
+    public static ErrorStatus EraseObject(IntPtr id, bool erasing)
+    {
+      OdRxOverrule* overrule = Overrule(id, "OdDbObjectOverrule");
+      if (overrule != null)
+        return (ErrorStatus)Module1.ObjectOverrule_Erase((MgObjectOverrule*)overrule, (OdDbObject*)id, erasing);
+      return (ErrorStatus)Module1.poz(null, (OdDbObject*)id, erasing);
     }
 
     /// <summary>Deletes the entity's sub-entities at the paths (the host names none: the stand-in's entities have

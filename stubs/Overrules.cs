@@ -323,6 +323,15 @@ internal static unsafe partial class Module1
     return points.ToArray();
   }
 
+  /// <summary>The entity's own grip (centre and quadrants) or stretch (quadrants) points.</summary>
+  internal static OdResult EntityPoints(OdDbEntity* entity, cm* array, bool centre, bool quadrants)
+  {
+    if (RxClassName((OdRxObject*)entity) != "AcDbCircle")
+      return OdResult.eNotImplementedYet;
+    PointArraySet(array, CirclePoints(entity, centre, quadrants));
+    return OdResult.eOk;
+  }
+
   internal static OdResult ppk(OdDbOsnapOverrule* overrule, OdDbEntity* subject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, cm* snapPoints)
   {
     if (RxClassName((OdRxObject*)subject) != "AcDbCircle")

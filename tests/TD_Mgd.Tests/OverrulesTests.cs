@@ -49,6 +49,8 @@ namespace TD_Mgd.Tests
     public override void SetXDataFilter(string registeredApplicationName) { }
     public override void GetGripPoints(Entity entity, Point3dCollection gripPoints, IntegerCollection snapModes, IntegerCollection geometryIds)
     {
+      base.GetGripPoints(entity, gripPoints, snapModes, geometryIds);
+      gripPoints.RemoveAt(0);
       gripPoints.Add(new Point3d(1, 2, 3));
     }
     public override void GetGripPoints(Entity entity, GripDataCollection grips, double curViewUnitSize, int gripSize, Vector3d curViewDir, GetGripPointsFlags bitFlags)
@@ -117,8 +119,18 @@ namespace TD_Mgd.Tests
     }
   }
 
+  /// <summary>Keeps circles larger than 5 from being erased; records each open and close.</summary>
   class CallersObjectOverrule : ObjectOverrule
   {
+    public readonly List<string> Seen = new List<string>();
+    public override void Open(DBObject dbObject, OpenMode mode) { Seen.Add("open " + mode); base.Open(dbObject, mode); }
+    public override void Close(DBObject dbObject) { Seen.Add("close"); base.Close(dbObject); }
+    public override void Erase(DBObject dbObject, bool erasing)
+    {
+      if (((Circle)dbObject).Diameter > 5)
+        throw new TeighaException(ErrorStatus.InvalidInput);
+      base.Erase(dbObject, erasing);
+    }
     public override void SetExtensionDictionaryEntryFilter(string entryName) { }
     public override void SetXDataFilter(string registeredApplicationName) { }
     public override void SetCustomFilter() { }
@@ -256,6 +268,27 @@ namespace TD_Mgd.Tests
     }
 
     [Fact]
+    public void ObjectOverruleDecidesTheEraseAndSeesOpenAndClose()
+    {
+      var db = (Database)RXObject.Create(m_db, false);
+      var erased = new List<double>();
+      db.ObjectErased += (s, e) => erased.Add(((Circle)e.DBObject).Diameter);
+      Circle small = NewCircle(1), large = NewCircle(5);
+      using (var overrule = new CallersObjectOverrule())
+      {
+        Add(overrule);
+        Assert.Equal(ErrorStatus.OK, NativeHost.OpenObject(large.UnmanagedObject, OpenMode.ForWrite));
+        Assert.Equal(ErrorStatus.OK, NativeHost.CloseObject(large.UnmanagedObject));
+        Assert.Equal(new[] { "open ForWrite", "close" }, overrule.Seen);
+        Assert.Equal(ErrorStatus.InvalidInput, NativeHost.EraseObject(large.UnmanagedObject, true));
+        Assert.Equal(ErrorStatus.OK, NativeHost.EraseObject(small.UnmanagedObject, true));
+        Assert.Equal(new[] { 2d }, erased);
+      }
+      Assert.Equal(ErrorStatus.OK, NativeHost.EraseObject(large.UnmanagedObject, true));
+      Assert.Equal(new[] { 2d, 10d }, erased);
+    }
+
+    [Fact]
     public void SubentityOverruleDeletesForTheEntity()
     {
       Circle circle = NewCircle(1);
@@ -305,11 +338,12 @@ namespace TD_Mgd.Tests
       {
         Add(overrule);
         Assert.Equal(ErrorStatus.OK, NativeHost.GetGripPoints(circle.UnmanagedObject, out points));
-        Assert.Equal("(1,2,3)", Assert.Single(points).ToString());
+        Assert.Equal(new[] { "(1,0,0)", "(0,1,0)", "(-1,0,0)", "(0,-1,0)", "(1,2,3)" }, Array.ConvertAll(points, p => p.ToString()));
         Assert.Equal(ErrorStatus.OK, NativeHost.GetStretchPoints(circle.UnmanagedObject, out points));
         Assert.Equal("(2,0,0)", Assert.Single(points).ToString());
       }
       Assert.Equal(ErrorStatus.OK, NativeHost.GetGripPoints(circle.UnmanagedObject, out points));
+      Assert.Equal("(0,0,0)", points[0].ToString());
       Assert.Equal(5, points.Length);
     }
 
