@@ -376,6 +376,15 @@ internal static unsafe partial class Module1
     return data;
   }
 
+  /// <summary>A native OdDbObjectIdArray of the ids.</summary>
+  internal static cd IdArray(Teigha.DatabaseServices.ObjectId[] ids)
+  {
+    var data = (IntPtr*)ArrayResize(null, sizeof(IntPtr), ids.Length);
+    for (int i = 0; i < ids.Length; i++)
+      data[i] = ids[i].m_id;
+    return new cd { m_data = (IntPtr)data };
+  }
+
   internal static cm* PointArrayNew() { return (cm*)odrxAlloc((ulong)sizeof(cm)); }
 
   internal static int PointArrayLength(cm* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
@@ -466,16 +475,4 @@ internal static unsafe partial class Module1
   internal static void hdj(cj* array, uint index) { }
   internal static void hdh(cj* array) { }
   internal static void kcx(OdDbXrefFullSubentPath* path) { }
-}
-
-internal static unsafe partial class Module1
-{
-  /// <summary>A native OdDbObjectIdArray of the ids.</summary>
-  internal static cd IdArray(Teigha.DatabaseServices.ObjectId[] ids)
-  {
-    var data = (IntPtr*)ArrayResize(null, sizeof(IntPtr), ids.Length);
-    for (int i = 0; i < ids.Length; i++)
-      data[i] = ids[i].m_id;
-    return new cd { m_data = (IntPtr)data };
-  }
 }
