@@ -323,6 +323,15 @@ internal static unsafe partial class Module1
     return points.ToArray();
   }
 
+  /// <summary>The entity's own grip (centre and quadrants) or stretch (quadrants) points.</summary>
+  internal static OdResult EntityPoints(OdDbEntity* entity, cm* array, bool centre, bool quadrants)
+  {
+    if (RxClassName((OdRxObject*)entity) != "AcDbCircle")
+      return OdResult.eNotImplementedYet;
+    PointArraySet(array, CirclePoints(entity, centre, quadrants));
+    return OdResult.eOk;
+  }
+
   internal static OdResult ppk(OdDbOsnapOverrule* overrule, OdDbEntity* subject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, cm* snapPoints)
   {
     if (RxClassName((OdRxObject*)subject) != "AcDbCircle")
@@ -365,6 +374,15 @@ internal static unsafe partial class Module1
     }
     ArrayHeader(data)->m_nLength = length;
     return data;
+  }
+
+  /// <summary>A native OdDbObjectIdArray of the ids.</summary>
+  internal static cd IdArray(Teigha.DatabaseServices.ObjectId[] ids)
+  {
+    var data = (IntPtr*)ArrayResize(null, sizeof(IntPtr), ids.Length);
+    for (int i = 0; i < ids.Length; i++)
+      data[i] = ids[i].m_id;
+    return new cd { m_data = (IntPtr)data };
   }
 
   internal static cm* PointArrayNew() { return (cm*)odrxAlloc((ulong)sizeof(cm)); }
@@ -457,16 +475,4 @@ internal static unsafe partial class Module1
   internal static void hdj(cj* array, uint index) { }
   internal static void hdh(cj* array) { }
   internal static void kcx(OdDbXrefFullSubentPath* path) { }
-}
-
-internal static unsafe partial class Module1
-{
-  /// <summary>A native OdDbObjectIdArray of the ids.</summary>
-  internal static cd IdArray(Teigha.DatabaseServices.ObjectId[] ids)
-  {
-    var data = (IntPtr*)ArrayResize(null, sizeof(IntPtr), ids.Length);
-    for (int i = 0; i < ids.Length; i++)
-      data[i] = ids[i].m_id;
-    return new cd { m_data = (IntPtr)data };
-  }
 }
