@@ -18,7 +18,6 @@ internal struct MgSubentityOverrule { internal IntPtr m_state; }
 internal struct OdGiDrawableOverrule { internal IntPtr m_state; }
 internal struct OdDbSubentityOverrule { internal IntPtr m_state; }
 internal struct OdGsCache { internal IntPtr m_state; }
-internal struct OdDbFullSubentPath { internal IntPtr m_state; }
 internal struct vg { internal IntPtr m_handle; }
 internal struct vh { internal IntPtr m_state; }
 internal struct vn { internal IntPtr m_state; }
@@ -109,17 +108,4 @@ internal static unsafe partial class Module1
   }
 
   internal static int* hcy(tr* markers, uint index) { return markers->data + index; }
-
-  // OdDbSubentityOverrule's own implementations hand the call to the entity: the stand-in's entities have no
-  // sub-entities, so there is nothing they can do.
-  internal static OdResult njk(OdDbSubentityOverrule* o, OdDbEntity* e, cj* paths) { return OdResult.eNotImplementedYet; }
-  internal static OdResult njl(OdDbSubentityOverrule* o, OdDbEntity* e, cj* paths, OdGeMatrix3d* xform) { return OdResult.eNotImplementedYet; }
-  internal static OdResult njm(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, wg* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags) { return OdResult.eNotImplementedYet; }
-  internal static OdResult njn(OdDbSubentityOverrule* o, OdDbEntity* e, cj* paths, tp* gripAppData, OdGeVector3d* offset, uint bitflags) { return OdResult.eNotImplementedYet; }
-  internal static OdResult njo(OdDbSubentityOverrule* o, OdDbEntity* e, OdDb.SubentType type, int gsMark, OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, cj* subentPaths, cd* entAndInsertStack) { return OdResult.eNotImplementedYet; }
-  internal static OdResult njp(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, tr* gsMarkers) { return OdResult.eNotImplementedYet; }
-  internal static OdResult njr(OdDbSubentityOverrule* o, OdDbEntity* e, OdGeMatrix3d* xform) { return OdResult.eNotImplementedYet; }
-  internal static OdResult njs(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, OdGeExtents3d* extents) { return OdResult.eNotImplementedYet; }
-  internal static OdResult nju(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, void* classId) { return OdResult.eNotImplementedYet; }
-  internal static void njt(OdDbSubentityOverrule* o, OdDbEntity* e, OdDb.GripStat status, OdDbFullSubentPath* path) { }
 }

@@ -15,6 +15,7 @@ internal enum OdResult
   eNullObjectId = 5,
   eWasErased = 6,
   eInvalidInput = 7,
+  eNotApplicable = 8,
 }
 
 internal struct OdRxObject { internal IntPtr m_state; }

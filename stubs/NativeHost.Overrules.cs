@@ -138,11 +138,14 @@ namespace StandIn
       return (ErrorStatus)Module1.poz(null, (OdDbObject*)id, erasing);
     }
 
-    /// <summary>Deletes the entity's sub-entities at the paths (the host names none: the stand-in's entities have
-    /// no sub-entities), through the first sub-entity overrule added for its class that admits it, else by the entity.</summary>
-    public static ErrorStatus DeleteSubentPaths(IntPtr entity)
+    /// <summary>Deletes the entity's sub-entities at the paths, one path to the first edge of each entity named,
+    /// through the first sub-entity overrule added for its class that admits it, else by the entity.</summary>
+    public static ErrorStatus DeleteSubentPaths(IntPtr entity, params IntPtr[] pathEntities)
     {
       cj paths = default(cj);
+      Module1.hcq(&paths, (uint)pathEntities.Length);
+      for (int i = 0; i < pathEntities.Length; i++)
+        *Module1.hcr(&paths, (uint)i) = new OdDbFullSubentPath { m_objectIds = Module1.IdArray(new[] { new ObjectId(pathEntities[i]) }), m_type = (OdDb.SubentType)SubentityType.Edge, m_index = (IntPtr)1 };
       OdRxOverrule* overrule = Overrule(entity, "OdDbSubentityOverrule");
       if (overrule != null)
         return (ErrorStatus)Module1.SubentityOverruleDeleteSubentPaths((MgSubentityOverrule*)overrule, (OdDbEntity*)entity, &paths);

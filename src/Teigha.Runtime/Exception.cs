@@ -10,6 +10,7 @@ namespace Teigha.Runtime
     NullObjectId = 5,
     WasErased = 6,
     InvalidInput = 7,
+    NotApplicable = 8,
   }
 
   /// <summary>

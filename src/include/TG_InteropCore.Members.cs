@@ -116,14 +116,6 @@ namespace Teigha.DatabaseServices
       set { Module1.TextSetMode(GetImpObj(), "VerticalMode", (int)value); }
     }
   }
-
-  public abstract partial class Entity
-  {
-    public virtual FullSubentityPath[] GetSubentityPathsAtGraphicsMarker(SubentityType type, IntPtr gsMark, Teigha.Geometry.Point3d pickPoint, Teigha.Geometry.Matrix3d viewTransform, ObjectId[] entityAndInsertStack)
-    {
-      throw new Teigha.Runtime.Exception(Teigha.Runtime.ErrorStatus.NotImplementedYet);
-    }
-  }
 }
 
 namespace Teigha.Runtime

@@ -95,10 +95,10 @@ namespace TD_Mgd.Tests
     public readonly List<int> Deleted = new List<int>();
     public override void SetExtensionDictionaryEntryFilter(string entryName) { }
     public override void SetXDataFilter(string registeredApplicationName) { }
-    public override void DeleteSubentPaths(Entity entity, FullSubentityPath[] paths) { Deleted.Add(paths.Length); }
-    public override void TransformSubentPathsBy(Entity entity, FullSubentityPath[] paths, Matrix3d transform)
+    public override void DeleteSubentPaths(Entity entity, FullSubentityPath[] paths)
     {
-      base.TransformSubentPathsBy(entity, paths, transform);
+      Deleted.Add(paths.Length);
+      base.DeleteSubentPaths(entity, paths);
     }
   }
 
@@ -296,11 +296,12 @@ namespace TD_Mgd.Tests
       {
         Add(overrule);
         Assert.Equal(ErrorStatus.OK, NativeHost.DeleteSubentPaths(circle.UnmanagedObject));
-        Assert.Equal(new[] { 0 }, overrule.Deleted);
-        var ex = Assert.Throws<TeighaException>(() => overrule.TransformSubentPathsBy(circle, new FullSubentityPath[0], new Matrix3d()));
-        Assert.Equal(ErrorStatus.NotImplementedYet, ex.ErrorStatus);
+        // The path the host hands on reaches the entity through the overrule's base with its ids: the path is
+        // the circle's own (not another entity's), only the circle has no edge to delete.
+        Assert.Equal(ErrorStatus.NotApplicable, NativeHost.DeleteSubentPaths(circle.UnmanagedObject, circle.UnmanagedObject));
+        Assert.Equal(new[] { 0, 1 }, overrule.Deleted);
       }
-      Assert.Equal(ErrorStatus.NotImplementedYet, NativeHost.DeleteSubentPaths(circle.UnmanagedObject));
+      Assert.Equal(ErrorStatus.NotApplicable, NativeHost.DeleteSubentPaths(circle.UnmanagedObject, circle.UnmanagedObject));
     }
 
     [Fact]

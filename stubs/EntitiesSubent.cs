@@ -1,0 +1,48 @@
+// Stand-in for the native CAD SDK: the full sub-entity path (OdDbFullSubentPath) and an entity's own
+// sub-entity operations, which the sub-entity overrule's own implementations hand the call to. The
+// stand-in's entities have no sub-entities: no path names one of theirs and no GS marker maps to one.
+using System;
+
+// The ids from the outermost insert down to the entity (an OdDbObjectIdArray), then the sub-entity id: its
+// type and its GS marker index. src/Module1.2.cs steps through an array of them by 12 bytes (32-bit): here
+// the id array and the index are 64-bit wide.
+internal struct OdDbFullSubentPath { internal cd m_objectIds; internal OdDb.SubentType m_type; internal IntPtr m_index; }
+
+internal static unsafe partial class Module1
+{
+  /// <summary>The entity the path ends at (the last of its ids), zero for none.</summary>
+  private static IntPtr PathEntity(OdDbFullSubentPath* path)
+  {
+    int count = fkp(&path->m_objectIds);
+    return count == 0 ? IntPtr.Zero : hcp(&path->m_objectIds, (uint)(count - 1));
+  }
+
+  /// <summary>The entity's answer to an operation on the paths: with none it has nothing to do; a path that
+  /// ends at another entity is not its own; a path of its own names a sub-entity it does not have.</summary>
+  private static OdResult EntitySubentPaths(OdDbEntity* entity, OdDbFullSubentPath* paths, int count)
+  {
+    for (int i = 0; i < count; i++)
+      if (PathEntity(paths + i) != (IntPtr)entity)
+        return OdResult.eInvalidInput;
+    return count == 0 ? OdResult.eOk : OdResult.eNotApplicable;
+  }
+
+  /// <summary>OdDbEntity::getSubentPathsAtGsMarker: no GS marker maps to a sub-entity, so no paths.</summary>
+  internal static OdResult EntityGetSubentPathsAtGsMarker(OdDbEntity* entity, OdDb.SubentType type, int gsMark, OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, cj* subentPaths, cd* entAndInsertStack)
+  {
+    hcq(subentPaths, 0);
+    return OdResult.eOk;
+  }
+
+  // OdDbSubentityOverrule's own implementations hand the call to the entity; transformBy transforms it whole.
+  internal static OdResult njk(OdDbSubentityOverrule* o, OdDbEntity* e, cj* paths) { return EntitySubentPaths(e, paths->data, paths->length); }
+  internal static OdResult njl(OdDbSubentityOverrule* o, OdDbEntity* e, cj* paths, OdGeMatrix3d* xform) { return EntitySubentPaths(e, paths->data, paths->length); }
+  internal static OdResult njm(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, wg* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags) { return EntitySubentPaths(e, path, 1); }
+  internal static OdResult njn(OdDbSubentityOverrule* o, OdDbEntity* e, cj* paths, tp* gripAppData, OdGeVector3d* offset, uint bitflags) { return EntitySubentPaths(e, paths->data, paths->length); }
+  internal static OdResult njo(OdDbSubentityOverrule* o, OdDbEntity* e, OdDb.SubentType type, int gsMark, OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, cj* subentPaths, cd* entAndInsertStack) { return EntityGetSubentPathsAtGsMarker(e, type, gsMark, pickPoint, viewXform, subentPaths, entAndInsertStack); }
+  internal static OdResult njp(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, tr* gsMarkers) { return EntitySubentPaths(e, path, 1); }
+  internal static OdResult njr(OdDbSubentityOverrule* o, OdDbEntity* e, OdGeMatrix3d* xform) { return qav(null, e, xform); }
+  internal static OdResult njs(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, OdGeExtents3d* extents) { return EntitySubentPaths(e, path, 1); }
+  internal static OdResult nju(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, void* classId) { return EntitySubentPaths(e, path, 1); }
+  internal static void njt(OdDbSubentityOverrule* o, OdDbEntity* e, OdDb.GripStat status, OdDbFullSubentPath* path) { }
+}
