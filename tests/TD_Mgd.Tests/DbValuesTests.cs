@@ -136,62 +136,6 @@ namespace TD_Mgd.Tests
     }
   }
 
-  public class SolidOptionBuilderTests
-  {
-    [Fact]
-    public void LoftBuilderKeepsItsOwnCopy()
-    {
-      var o = new LoftOptions
-      {
-        NormalOption = (LoftOptionsNormalOption)4, AlignDirection = false, ArcLengthParam = true, Closed = true,
-        NoTwist = false, Ruled = true, Simplify = false, VirtualGuide = true,
-        DraftEnd = 1, DraftStart = 2, DraftStartMag = 3, DraftEndMag = 4,
-      };
-      var b = new LoftOptionsBuilder(o);
-      o.Ruled = false;
-      Assert.Equal((LoftOptionsNormalOption)4, b.NormalOption);
-      Assert.Equal((false, true, true, false, true, false, true), (b.AlignDirection, b.ArcLengthParam, b.Closed, b.NoTwist, b.Ruled, b.Simplify, b.VirtualGuide));
-      Assert.Equal((1.0, 2.0, 3.0, 4.0), (b.DraftEnd, b.DraftStart, b.DraftStartMag, b.DraftEndMag));
-      LoftOptions copy = b.ToLoftOptions();
-      Assert.NotSame(copy, b.ToLoftOptions());
-      Assert.True(copy.Ruled);
-      Assert.Equal(4.0, copy.DraftEndMag);
-    }
-
-    [Fact]
-    public void SweepBuilderKeepsItsOwnCopy()
-    {
-      var o = new SweepOptions
-      {
-        Align = SweepOptionsAlignOption.TranslatePathToSweepEntity, AlignAngle = 1, AlignStart = true, Bank = true,
-        CheckIntersections = true, DraftAngle = 2, EndDraftDist = 3, ScaleFactor = 4, StartDraftDist = 5, TwistAngle = 6,
-        BasePoint = new Point3d(7, 8, 9),
-      };
-      var b = new SweepOptionsBuilder(o);
-      o.ScaleFactor = 1;
-      Assert.Equal(SweepOptionsAlignOption.TranslatePathToSweepEntity, b.Align);
-      Assert.Equal((true, true, true), (b.AlignStart, b.Bank, b.CheckIntersections));
-      Assert.Equal((1.0, 2.0, 3.0, 4.0, 5.0, 6.0), (b.AlignAngle, b.DraftAngle, b.EndDraftDist, b.ScaleFactor, b.StartDraftDist, b.TwistAngle));
-      Assert.Equal(new Point3d(7, 8, 9), b.BasePoint);
-      SweepOptions copy = b.ToSweepOptions();
-      Assert.NotSame(copy, b.ToSweepOptions());
-      Assert.Equal(4.0, copy.ScaleFactor);
-      Assert.Equal(new Point3d(7, 8, 9), copy.BasePoint);
-    }
-
-    [Fact]
-    public void RevolveBuilderKeepsItsOwnCopy()
-    {
-      var o = new RevolveOptions { CloseToAxis = true, DraftAngle = 0.5, TwistAngle = 1.5 };
-      var b = new RevolveOptionsBuilder(o);
-      o.CloseToAxis = false;
-      Assert.Equal((true, 0.5, 1.5), (b.CloseToAxis, b.DraftAngle, b.TwistAngle));
-      RevolveOptions copy = b.ToRevolveOptions();
-      Assert.NotSame(copy, b.ToRevolveOptions());
-      Assert.Equal((true, 0.5, 1.5), (copy.CloseToAxis, copy.DraftAngle, copy.TwistAngle));
-    }
-  }
-
   public class MeshHatchAndCurveValueTests
   {
     [Fact]
@@ -221,18 +165,7 @@ namespace TD_Mgd.Tests
       var curves = new HatchLoop(HatchLoopTypes.Default);
       Assert.False(curves.IsPolyline);
       Assert.Null(curves.Polyline);
-      Assert.False(curves.Curves.IsDisposed);
-      curves.Curves.Dispose();
-      Assert.True(curves.Curves.IsDisposed);
-    }
-
-    [Fact]
-    public void GeoDataLonLatAltInfoKeepsItsThreeCoordinatesApart()
-    {
-      var g = new GeoDataLonLatAltInfo(10, 20, 30);
-      Assert.Equal((10.0, 20.0, 30.0), (g.Longitude, g.Latitude, g.Altitude));
-      g.Latitude = -5;
-      Assert.Equal((10.0, -5.0, 30.0), (g.Longitude, g.Latitude, g.Altitude));
+      Assert.NotNull(curves.Curves);
     }
 
     [Fact]

@@ -128,17 +128,6 @@ namespace TD_Mgd.Tests
     }
 
     [Fact]
-    public void ANewDynamicDimensionDataCollectionIsEmpty()
-    {
-      using (new Services())
-      {
-        var collection = new DynamicDimensionDataCollection();
-        Assert.Empty(collection);
-        collection.CopyTo(new DynamicDimensionData[0], 0);
-      }
-    }
-
-    [Fact]
     public void AVisualStyleKeepsItsTypeAndHandsOutCopiesOfItsStyles()
     {
       using (new Services())

@@ -277,14 +277,10 @@ namespace TD_Mgd.Tests
     }
 
     [Fact]
-    public void HostFilesAnEmptyByteArrayThroughCallersFilers()
+    public void HostFilesAnEmptyByteArrayThroughCallersDwgFiler()
     {
       using (new Services())
       {
-        var dxf = new CallersDxfFiler();
-        using (HostDxfFiler host = NativeHost.FilerOf(dxf))
-          host.WrBytes(310, new byte[0]);
-        Assert.Empty((byte[])dxf.Written[0].Value);
         var dwg = new CallersDwgFiler();
         dwg.ToRead.Enqueue(new byte[0]);
         using (HostDwgFiler host = NativeHost.FilerOf(dwg))

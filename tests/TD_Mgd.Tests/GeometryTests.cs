@@ -217,21 +217,13 @@ namespace TD_Mgd.Tests
     static NurbCurve2d Polyline(params Point2d[] points) => NurbCurve2d.Create(NativeHost.NewNurbCurve2d(1, new double[] { 0, 0, 1, 2, 2 }, points), false);
 
     [Fact]
-    public void NurbCurveReportsItsKinkAsC1AndG1Discontinuity()
+    public void NurbCurveFindsKinksAsC1AndOnlyTurnsAsG1Discontinuities()
     {
       using (new Services())
       {
         NurbCurve2d corner = Polyline(new Point2d(0, 0), new Point2d(1, 0), new Point2d(1, 1));
         Assert.Equal(new[] { 1.0 }, corner.GetParametersOfC1Discontinuity().ToArray());
         Assert.Equal(new[] { 1.0 }, corner.GetParametersOfG1Discontinuity().ToArray());
-      }
-    }
-
-    [Fact]
-    public void SpeedChangeAlongOneDirectionBreaksC1ButNotG1()
-    {
-      using (new Services())
-      {
         NurbCurve2d straight = Polyline(new Point2d(0, 0), new Point2d(1, 0), new Point2d(3, 0));
         Assert.Equal(new[] { 1.0 }, straight.GetParametersOfC1Discontinuity().ToArray());
         Assert.Empty(straight.GetParametersOfG1Discontinuity().ToArray());
