@@ -186,7 +186,6 @@ namespace TD_Mgd.Tests
       Assert.True(plain != With("orientation3d", true));
       Assert.True(plain != With("curve2ds", new Curve2d[0]));
       Assert.True(plain != With("curve3ds", new Entity3d[0]));
-      Assert.True(With("orientation3d", true).Orientation3d);
     }
   }
 

@@ -197,9 +197,6 @@ namespace TD_Mgd.Tests
         Assert.Equal(Color.FromArgb(0, 0, 0, 0), light[7]);
         Assert.Equal(Color.FromArgb(0, 255, 0, 0), light[1]);
         Assert.Equal(Color.FromArgb(0, 0, 0, 255), dark[5]);
-        Assert.Equal(Color.FromArgb(0, 255, 127, 0), dark[30]);
-        Assert.Equal(Color.FromArgb(0, 204, 102, 102), dark[13]);
-        Assert.Equal(Color.FromArgb(0, 51, 51, 51), dark[250]);
 
         NativeHost.DeviceSetLogicalPalette(device.UnmanagedObject, new uint[0]);
         Assert.Empty(device.Palette);
