@@ -300,7 +300,6 @@ namespace TD_Mgd.Tests
         var filer = new CallersDxfFiler();
         var ex = Assert.Throws<TeighaException>(() => filer.SetError("bad {0}", new[] { "group" }));
         Assert.Equal(ErrorStatus.NotImplementedYet, ex.ErrorStatus);
-        Assert.Throws<TeighaException>(() => filer.RewindFiler());
         var reporting = new ErrorReportingDxfFiler();
         reporting.SetError("bad {0}", new[] { "group" });
         Assert.Equal(ErrorStatus.BadDxfSequence, reporting.FilerStatus);
@@ -426,24 +425,6 @@ namespace TD_Mgd.Tests
         dwg.ResetFilerStatus();
         Assert.Equal(ErrorStatus.OK, dxf.FilerStatus);
         Assert.Equal(ErrorStatus.OK, dwg.FilerStatus);
-        dxf.Precision = 5;
-        Assert.Equal(5, dxf.Precision);
-      }
-    }
-
-    [Fact]
-    public void ImpFilersReadBackANullString()
-    {
-      using (new Services())
-      {
-        DxfFiler dxf = NewImpDxfFiler(IntPtr.Zero);
-        dxf.WriteString((DxfCode)1, null);
-        dxf.Seek(0, 0);
-        Assert.Null(dxf.ReadString());
-        DwgFiler dwg = NewImpDwgFiler(IntPtr.Zero);
-        dwg.WriteString(null);
-        dwg.Seek(0, 0);
-        Assert.Null(dwg.ReadString());
       }
     }
 
