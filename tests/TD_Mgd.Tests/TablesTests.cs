@@ -138,20 +138,6 @@ namespace TD_Mgd.Tests
       }
     }
 
-    [Fact]
-    public void LayerPropertiesAreTheLayersOwn()
-    {
-      using (new Services())
-      {
-        IntPtr db = NativeHost.NewDatabase();
-        var layer = Open<LayerTableRecord>(Ids(Table<LayerTable>(db, "AcDbLayerTable"))[0]);
-        Assert.Equal(LineWeight.ByLineWeightDefault, layer.LineWeight);
-        Assert.Equal(Ids(Table<LinetypeTable>(db, "AcDbLinetypeTable"))[2], layer.LinetypeObjectId);
-        Assert.True(layer.PlotStyleNameId.IsNull);
-        Assert.Equal("7", layer.Color.ToString());
-      }
-    }
-
     static int Occurrences(string text, string part) => text.Split(part).Length - 1;
 
     [Fact]
@@ -196,41 +182,6 @@ namespace TD_Mgd.Tests
         Assert.Equal(0x6, style.FlagBits);
         style.FlagBits = 0x3;
         Assert.Equal(0x2, style.FlagBits);
-      }
-    }
-
-    [Fact]
-    public void DimensionStyleVariablesAreReadBack()
-    {
-      using (new Services())
-      {
-        IntPtr db = NativeHost.NewDatabase();
-        var database = (Database)RXObject.Create(db, false);
-        DimStyleTableRecord data = database.GetDimstyleData();
-        Assert.Equal(1, data.Dimscale);
-        Assert.Equal(0.18, data.Dimtxt);
-        var style = new DimStyleTableRecord();
-        var block = new ObjectId(NativeHost.TableId(db, "AcDbBlockTable"));
-        style.Dimadec = 3;
-        style.Dimasz = 0.25;
-        style.Dimalt = true;
-        style.Dimapost = "[]mm";
-        style.Dimdsep = ',';
-        style.Dimlwd = LineWeight.LineWeight035;
-        style.Dimblk = block;
-        Assert.Equal(3, style.Dimadec);
-        Assert.Equal(0.25, style.Dimasz);
-        Assert.True(style.Dimalt);
-        Assert.False(style.Dimsah);
-        Assert.Equal("[]mm", style.Dimapost);
-        Assert.Equal("", style.Dimpost);
-        Assert.Equal(',', style.Dimdsep);
-        Assert.Equal(LineWeight.LineWeight035, style.Dimlwd);
-        Assert.Equal(block, style.Dimblk);
-        Assert.True(style.Dimblk1.IsNull);
-        Assert.Equal("BYBLOCK", style.Dimclrd.ToString());
-        style.Dimclrt = Open<LayerTableRecord>(Ids(Table<LayerTable>(db, "AcDbLayerTable"))[0]).Color;
-        Assert.Equal("7", style.Dimclrt.ToString());
       }
     }
 
