@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 
 internal struct OdDbTable { internal IntPtr m_state; }
 internal struct OdDbTableStyle { internal IntPtr m_state; }
-internal struct OdDbTableContent { internal IntPtr m_state; }
 internal struct OdDbDataCell { internal IntPtr m_state; }
 
 /// <summary>An array of data cells: a block of pointers to the cells, kept by its state.</summary>
@@ -30,15 +29,12 @@ internal struct OdDbSkyBackground { internal IntPtr m_state; }
 internal struct OdDbSolidBackground { internal IntPtr m_state; }
 internal struct OdDbSortentsTable { internal IntPtr m_state; }
 internal struct OdDbFace { internal IntPtr m_state; }
-internal struct OdDbVertex { internal IntPtr m_state; }
 internal struct OdDbFaceRecord { internal IntPtr m_state; }
-internal struct OdDbPolygonMeshVertex { internal IntPtr m_state; }
 internal struct OdDbPolyFaceMeshVertex { internal IntPtr m_state; }
 internal struct OdDbPolyFaceMesh { internal IntPtr m_state; }
 internal struct OdDbMInsertBlock { internal IntPtr m_state; }
 internal struct OdDbProxyEntity { internal IntPtr m_state; }
 internal struct OdDbProxyObject { internal IntPtr m_state; }
-internal struct OdDbImage { internal IntPtr m_state; }
 internal struct OdDbRasterImage { internal IntPtr m_state; }
 internal struct OdDbRasterImageDef { internal IntPtr m_state; }
 internal struct OdDbRasterVariables { internal IntPtr m_state; }
@@ -65,12 +61,8 @@ internal struct OdDbIndexUpdateData { internal IntPtr m_state; }
 internal struct OdDbPointRef { internal IntPtr m_state; }
 internal struct OdDbOsnapPointRef { internal IntPtr m_state; }
 internal struct OdDbMaterial { internal IntPtr m_state; }
-internal struct OdDbUnderlayDefinition { internal IntPtr m_state; }
-internal struct OdDbUnderlayReference { internal IntPtr m_state; }
 internal struct OdPsPlotStyleServices { internal IntPtr m_state; }
-internal struct OdDbRenderSettings { internal IntPtr m_state; }
 internal struct OdDbMentalRayRenderSettings { internal IntPtr m_state; }
-internal struct OdDbSpline { internal IntPtr m_state; }
 internal struct OdDbHelix { internal IntPtr m_state; }
 internal struct OdDbField { internal IntPtr m_state; }
 // Public: FieldResultImp.GetImpObj() is public.

@@ -20,8 +20,6 @@ internal struct OdGePlanarEnt { internal IntPtr m_state; }
 internal struct OdGeLinearEnt2d { internal IntPtr m_state; }
 internal struct OdGeLinearEnt3d { internal IntPtr m_state; }
 internal struct OdGePointEnt2d { internal IntPtr m_state; }
-internal struct OdGePointEnt3d { internal IntPtr m_state; }
-internal struct OdGeSplineEnt2d { internal IntPtr m_state; }
 internal struct OdGeLine2d { internal IntPtr m_state; }
 internal struct OdGeLineSeg2d { internal IntPtr m_state; }
 internal struct OdGeLine3d { internal IntPtr m_state; }

@@ -10,10 +10,5 @@ namespace Teigha.DatabaseServices
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdDbField* GetImpObj()
-    {
-      return (OdDbField*)UnmanagedObject.ToPointer();
-    }
   }
 }

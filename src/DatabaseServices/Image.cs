@@ -10,10 +10,5 @@ namespace Teigha.DatabaseServices
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdDbImage* GetImpObj()
-    {
-      return (OdDbImage*)UnmanagedObject.ToPointer();
-    }
   }
 }

@@ -10,10 +10,5 @@ namespace Teigha.DatabaseServices
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdDbPolygonMeshVertex* GetImpObj()
-    {
-      return (OdDbPolygonMeshVertex*)UnmanagedObject.ToPointer();
-    }
   }
 }

@@ -10,10 +10,5 @@ namespace Teigha.DatabaseServices
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdDbRenderSettings* GetImpObj()
-    {
-      return (OdDbRenderSettings*)UnmanagedObject.ToPointer();
-    }
   }
 }

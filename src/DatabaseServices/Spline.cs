@@ -10,10 +10,5 @@ namespace Teigha.DatabaseServices
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdDbSpline* GetImpObj()
-    {
-      return (OdDbSpline*)UnmanagedObject.ToPointer();
-    }
   }
 }

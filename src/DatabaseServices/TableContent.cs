@@ -15,10 +15,5 @@ namespace Teigha.DatabaseServices
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdDbTableContent* GetImpObj()
-    {
-      return (OdDbTableContent*)UnmanagedObject.ToPointer();
-    }
   }
 }

@@ -10,10 +10,5 @@ namespace Teigha.DatabaseServices
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdDbUnderlayDefinition* GetImpObj()
-    {
-      return (OdDbUnderlayDefinition*)UnmanagedObject.ToPointer();
-    }
   }
 }

@@ -10,10 +10,5 @@ namespace Teigha.DatabaseServices
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdDbUnderlayReference* GetImpObj()
-    {
-      return (OdDbUnderlayReference*)UnmanagedObject.ToPointer();
-    }
   }
 }

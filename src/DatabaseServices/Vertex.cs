@@ -10,10 +10,5 @@ namespace Teigha.DatabaseServices
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdDbVertex* GetImpObj()
-    {
-      return (OdDbVertex*)UnmanagedObject.ToPointer();
-    }
   }
 }

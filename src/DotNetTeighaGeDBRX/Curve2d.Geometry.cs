@@ -10,11 +10,6 @@ namespace Teigha.Geometry
     {
     }
 
-    internal unsafe OdGeCurve2d* GetImpObj()
-    {
-      return (OdGeCurve2d*)UnmanagedObject.ToPointer();
-    }
-
     /// <summary>Wraps a native 2d curve in the wrapper of its class.</summary>
     public static Curve2d Create(IntPtr unmanagedPointer, bool autoDelete)
     {

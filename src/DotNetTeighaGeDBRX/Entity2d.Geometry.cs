@@ -10,11 +10,6 @@ namespace Teigha.Geometry
     {
     }
 
-    internal unsafe OdGeEntity2d* GetImpObj()
-    {
-      return (OdGeEntity2d*)UnmanagedObject.ToPointer();
-    }
-
     internal static Point2d[] ToPoints(OdGePoint2d[] points)
     {
       var result = new Point2d[points.Length];

@@ -10,11 +10,6 @@ namespace Teigha.Geometry
     {
     }
 
-    internal unsafe OdGeEntity3d* GetImpObj()
-    {
-      return (OdGeEntity3d*)UnmanagedObject.ToPointer();
-    }
-
     internal static Point3d[] ToPoints(OdGePoint3d[] points)
     {
       var result = new Point3d[points.Length];

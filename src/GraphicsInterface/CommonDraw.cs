@@ -15,11 +15,6 @@ namespace Teigha.GraphicsInterface
     {
     }
 
-    internal unsafe OdGiCommonDraw* GetImpObj()
-    {
-      return (OdGiCommonDraw*)UnmanagedObject.ToPointer();
-    }
-
     public abstract RegenType RegenType { get; }
     public abstract bool RegenAbort { get; }
     public abstract SubEntityTraits SubEntityTraits { get; }

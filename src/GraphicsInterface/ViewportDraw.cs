@@ -11,11 +11,6 @@ namespace Teigha.GraphicsInterface
     {
     }
 
-    internal new unsafe OdGiViewportDraw* GetImpObj()
-    {
-      return (OdGiViewportDraw*)UnmanagedObject.ToPointer();
-    }
-
     public abstract Viewport Viewport { get; }
     public abstract int SequenceNumber { get; }
     public abstract bool IsValidId(IntPtr viewportId);

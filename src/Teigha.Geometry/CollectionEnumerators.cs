@@ -50,7 +50,6 @@ namespace Teigha.Geometry
     [return: MarshalAs(UnmanagedType.U1)]
     public bool MoveNext() => ++m_i < m_col.Count;
     public void Reset() => m_i = -1;
-    public System.IntPtr Current => m_col[m_i];
     object IEnumerator.Current => m_col[m_i];
   }
 }

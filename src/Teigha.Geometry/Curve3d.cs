@@ -11,11 +11,6 @@ namespace Teigha.Geometry
     {
     }
 
-    internal unsafe OdGeCurve3d* GetImpObj()
-    {
-      return (OdGeCurve3d*)UnmanagedObject.ToPointer();
-    }
-
     /// <summary>Wraps a native 3d curve in the wrapper of its class.</summary>
     public static Curve3d Create(IntPtr unmanagedPointer, bool autoDelete)
     {

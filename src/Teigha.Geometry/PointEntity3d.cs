@@ -10,10 +10,5 @@ namespace Teigha.Geometry
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdGePointEnt3d* GetImpObj()
-    {
-      return (OdGePointEnt3d*)UnmanagedObject.ToPointer();
-    }
   }
 }

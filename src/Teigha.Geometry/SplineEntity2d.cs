@@ -10,10 +10,5 @@ namespace Teigha.Geometry
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdGeSplineEnt2d* GetImpObj()
-    {
-      return (OdGeSplineEnt2d*)UnmanagedObject.ToPointer();
-    }
   }
 }

@@ -10,10 +10,5 @@ namespace Teigha.Geometry
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdGeSurface* GetImpObj()
-    {
-      return (OdGeSurface*)UnmanagedObject.ToPointer();
-    }
   }
 }

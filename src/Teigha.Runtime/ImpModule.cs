@@ -12,10 +12,5 @@ namespace Teigha.Runtime
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdRxModule* GetImpObj()
-    {
-      return (OdRxModule*)UnmanagedObject.ToPointer();
-    }
   }
 }

@@ -10,10 +10,5 @@ namespace Teigha.GraphicsSystem
       : base(unmanagedPointer, autoDelete)
     {
     }
-
-    internal unsafe OdGsModel* GetImpObj()
-    {
-      return (OdGsModel*)UnmanagedObject.ToPointer();
-    }
   }
 }
