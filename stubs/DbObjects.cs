@@ -22,12 +22,8 @@ internal sealed class HyperlinkCollectionState : NativeState
   internal HyperlinkCollectionState() : base("OdDbHyperlinkCollection") { }
 }
 
-internal sealed partial class DwgFilerState : NativeState
+internal sealed class DwgFilerState : FilerState<object>
 {
-  internal readonly List<object> Items = new List<object>();
-  internal int Position;
-  internal int Status;
-  internal int FilerType;
   internal DwgFilerState() : base("OdDbDwgFiler") { }
 }
 
@@ -102,19 +98,12 @@ internal static unsafe partial class Module1
 
   internal static void DwgFilerWrite(OdDbDwgFiler* filer, object value)
   {
-    DwgFilerState state = State<DwgFilerState>(filer);
-    if (state.Position < state.Items.Count)
-      state.Items[state.Position] = value;
-    else
-      state.Items.Add(value);
-    state.Position++;
+    State<DwgFilerState>(filer).Write(value);
   }
 
-  /// <summary>Moves the filer: method 0 from the start, 1 from the current position, 2 from the end.</summary>
   internal static void DwgFilerSeek(OdDbDwgFiler* filer, long offset, int method)
   {
-    DwgFilerState state = State<DwgFilerState>(filer);
-    state.Position = (int)offset + (method == 1 ? state.Position : method == 2 ? state.Items.Count : 0);
+    State<DwgFilerState>(filer).Seek(offset, method);
   }
 
   internal static DwgFilerState DwgFiler(OdDbDwgFiler* filer)

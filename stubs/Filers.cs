@@ -30,22 +30,37 @@ namespace Teigha.DatabaseServices
   internal struct OdMgDwgFiler { internal IntPtr m_state; internal IntPtr m_owner; }
 }
 
-internal sealed class DxfFilerState : NativeState
+/// <summary>A native filer (DXF or DWG): the items filed in order, where it stands, its database and version.</summary>
+internal abstract class FilerState<T> : NativeState
 {
-  internal readonly List<KeyValuePair<int, object>> Items = new List<KeyValuePair<int, object>>();
+  internal readonly List<T> Items = new List<T>();
   internal int Position;
   internal int Status;
   internal int FilerType;
-  internal int Precision = 16;
   internal IntPtr Database;
   internal OdDb.DwgVersion Version = OdDb.DwgVersion.kDHL_CURRENT;
-  internal DxfFilerState() : base("OdDbDxfFiler") { }
+  protected FilerState(string className) : base(className) { }
+
+  internal void Write(T item)
+  {
+    if (Position < Items.Count)
+      Items[Position] = item;
+    else
+      Items.Add(item);
+    Position++;
+  }
+
+  /// <summary>Moves the filer: method 0 from the start, 1 from the current position, 2 from the end.</summary>
+  internal void Seek(long offset, int method)
+  {
+    Position = (int)offset + (method == 1 ? Position : method == 2 ? Items.Count : 0);
+  }
 }
 
-internal sealed partial class DwgFilerState
+internal sealed class DxfFilerState : FilerState<KeyValuePair<int, object>>
 {
-  internal IntPtr Database;
-  internal OdDb.DwgVersion Version = OdDb.DwgVersion.kDHL_CURRENT;
+  internal int Precision = 16;
+  internal DxfFilerState() : base("OdDbDxfFiler") { }
 }
 
 /// <summary>A result buffer chain: its group codes and values in order.</summary>
@@ -86,20 +101,12 @@ internal static unsafe partial class Module1
 
   internal static void DxfFilerWrite(OdDbDxfFiler* filer, int groupCode, object value)
   {
-    DxfFilerState state = State<DxfFilerState>(filer);
-    var item = new KeyValuePair<int, object>(groupCode, value);
-    if (state.Position < state.Items.Count)
-      state.Items[state.Position] = item;
-    else
-      state.Items.Add(item);
-    state.Position++;
+    State<DxfFilerState>(filer).Write(new KeyValuePair<int, object>(groupCode, value));
   }
 
-  /// <summary>Moves the filer: method 0 from the start, 1 from the current position, 2 from the end.</summary>
   internal static void DxfFilerSeek(OdDbDxfFiler* filer, long offset, int method)
   {
-    DxfFilerState state = State<DxfFilerState>(filer);
-    state.Position = (int)offset + (method == 1 ? state.Position : method == 2 ? state.Items.Count : 0);
+    State<DxfFilerState>(filer).Seek(offset, method);
   }
 
   /// <summary>The group code of the item the filer stands at, or -1 at the end.</summary>

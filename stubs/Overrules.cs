@@ -1,6 +1,7 @@
 // Stand-in for the native CAD SDK: the overrule registry (overrules added per runtime class, the global
 // overruling switch, the filters), the native overrules that hold a caller's managed overrule, the base
 // behaviour the overrules forward to, and the other natives src/Module1.2.cs names.
+global using MgGripOverrule = Teigha.DatabaseServices.MgGripOverrule;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -41,7 +42,6 @@ internal unsafe struct adg { internal OdDbGripData* m_pData; internal uint* m_pR
 internal struct OdRxOverrule { internal IntPtr m_state; }
 internal struct OdDbGeometryOverrule { internal IntPtr m_state; }
 internal struct MgGeometryOverrule { internal IntPtr m_state; }
-internal struct MgGripOverrule { internal IntPtr m_state; }
 internal struct adb { internal IntPtr m_state; }
 internal struct adc { internal IntPtr m_owner; }
 internal struct ade { internal IntPtr m_state; }
