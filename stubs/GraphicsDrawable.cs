@@ -1,7 +1,7 @@
 // Stand-in for the native CAD SDK: the OdMg objects through which native code calls a managed drawable,
 // context, light traits, stream buffer or overrule (their class, then the handle of the managed object),
 // the runtime class descriptors isKindOf compares, and the id, sub-entity path and GS marker arrays the
-// sub-entity overrule callbacks fill.
+// sub-entity overrule callbacks fill, and the database objects' own drawing (none).
 #pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Collections.Generic;
@@ -108,4 +108,10 @@ internal static unsafe partial class Module1
   }
 
   internal static int* hcy(tr* markers, uint index) { return markers->data + index; }
+
+  // OdDbObject's own drawing: the stand-in's objects set no attributes and draw nothing, in the world or a viewport.
+  internal static uint DbObjectSubSetAttributes(OdDbObject* obj, OdGiDrawableTraits* traits) { return 0; }
+  internal static bool DbObjectSubWorldDraw(OdDbObject* obj, OdGiWorldDraw* wd) { return true; }
+  internal static void DbObjectSubViewportDraw(OdDbObject* obj, OdGiViewportDraw* vd) { }
+  internal static uint DbObjectSubViewportDrawLogicalFlags(OdDbObject* obj, OdGiViewportDraw* vd) { return 0; }
 }

@@ -7,7 +7,7 @@ namespace Teigha.DatabaseServices
   /// Base of the wrappers of the objects a drawing database holds.
   /// </summary>
   [Wrapper("AcDbObject")]
-  public abstract partial class DBObject : RXObject
+  public abstract partial class DBObject : Teigha.GraphicsInterface.Drawable
   {
     protected internal DBObject(IntPtr unmanagedPointer, bool autoDelete)
       : base(unmanagedPointer, autoDelete)

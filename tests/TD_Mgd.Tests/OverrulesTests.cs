@@ -308,10 +308,13 @@ namespace TD_Mgd.Tests
     public void DrawableOverruleDrawsForTheDrawable()
     {
       IntPtr drawable = NativeHost.NewObject("AcGiDrawable");
+      Circle circle = NewCircle(1);
       using (var overrule = new CallersDrawableOverrule())
       {
         Overrule.AddOverrule(Class("AcGiDrawable"), overrule, true);
+        Add(overrule);
         Assert.Equal(new[] { "Circle (0,0,0) 3 <0,0,1>" }, NativeHost.Drawn(NativeHost.DrawOverruled(drawable, m_db)));
+        Assert.Equal(new[] { "Circle (0,0,0) 3 <0,0,1>" }, NativeHost.Drawn(NativeHost.DrawOverruled(circle.UnmanagedObject, m_db)));
       }
       Assert.Empty(NativeHost.Drawn(NativeHost.DrawOverruled(drawable, m_db)));
     }
