@@ -10,6 +10,7 @@ using Teigha.DatabaseServices;
 
 // A native drawable implemented by a managed Drawable: its class, the handle at 8, its GS node at 16.
 internal unsafe struct OdMgGiDrawable { internal IntPtr m_state; internal void* pImpObj; internal OdGsCache* gsNode; }
+internal sealed class MgDrawableState : NativeState { internal MgDrawableState() : base("AcGiDrawable") { } }
 internal unsafe struct OdMgContext { internal IntPtr m_state; internal void* pImpObj; }
 internal unsafe struct OdMgLightTraits { internal IntPtr m_state; internal void* pImpObj; }
 internal unsafe struct OdMgStreamBuf { internal IntPtr m_state; internal void* pImpObj; }
@@ -108,6 +109,20 @@ internal static unsafe partial class Module1
   }
 
   internal static int* hcy(tr* markers, uint index) { return markers->data + index; }
+
+  // new OdMgGiDrawable(drawable): the native drawable that holds the handle of a managed one; and its release.
+  internal static OdMgGiDrawable* NewMgGiDrawable(Teigha.GraphicsInterface.Drawable drawable)
+  {
+    var native = (OdMgGiDrawable*)Construct(@new((ulong)sizeof(OdMgGiDrawable)), new MgDrawableState());
+    native->pImpObj = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(drawable));
+    return native;
+  }
+
+  internal static void ReleaseMgGiDrawable(OdMgGiDrawable* native)
+  {
+    FreeImpObj(&native->pImpObj);
+    OdRxObjectRelease((OdRxObject*)native);
+  }
 
   // OdDbObject's own drawing: the stand-in's objects set no attributes and draw nothing, in the world or a viewport.
   internal static uint DbObjectSubSetAttributes(OdDbObject* obj, OdGiDrawableTraits* traits) { return 0; }

@@ -146,6 +146,7 @@ internal sealed class ContextState : NativeState
 internal sealed unsafe class StandInGeometry : WorldGeometry
 {
   internal readonly List<string> Drawn = new List<string>();
+  internal IntPtr Owner;  // the draw whose geometry this is
   int m_clips;
 
   internal StandInGeometry(IntPtr native) : base(native, false) { }
@@ -195,7 +196,7 @@ internal sealed unsafe class StandInGeometry : WorldGeometry
   public override bool Xline(Point3d point1, Point3d point2) { return Record("Xline", point1, point2); }
   public override bool Ray(Point3d point1, Point3d point2) { return Record("Ray", point1, point2); }
   public override bool WorldLine(Point3d startPoint, Point3d endPoint) { return Record("WorldLine", startPoint, endPoint); }
-  public override bool Draw(Drawable value) { return Record("Draw", value.GetType().Name); }
+  public override bool Draw(Drawable value) { Module1.RenderWorld((OdGiDrawable*)value.UnmanagedObject, (OdGiWorldDraw*)Owner); return false; }
 
   public override bool Text(Point3d position, Vector3d normal, Vector3d direction, string message, bool raw, TextStyle textStyle)
   {
@@ -319,13 +320,25 @@ internal static unsafe partial class Module1
   internal static OdGiWorldDraw* NewWorldDraw(IntPtr database, bool plotGeneration)
   {
     var geometry = (xt*)NewNative(new NativeState("OdGiWorldGeometry"));
-    geometry->pImpObj = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(new StandInGeometry((IntPtr)geometry)));
-    return (OdGiWorldDraw*)NewNative(new WorldDrawState
+    var recorder = new StandInGeometry((IntPtr)geometry);
+    geometry->pImpObj = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(recorder));
+    recorder.Owner = (IntPtr)NewNative(new WorldDrawState
     {
       Geometry = (IntPtr)geometry,
       Traits = (IntPtr)NewNative(new SubEntityTraitsState()),
       Context = (IntPtr)NewNative(new ContextState(database, plotGeneration)),
     });
+    return (OdGiWorldDraw*)recorder.Owner;
+  }
+
+  /// <summary>The renderer draws a drawable into the world draw: a native drawable implemented by a managed one is asked,
+  /// through the drawable callbacks, for its attributes, then to draw itself; the stand-in's other drawables draw nothing.</summary>
+  internal static void RenderWorld(OdGiDrawable* drawable, OdGiWorldDraw* worldDraw)
+  {
+    if (!(State<NativeState>(drawable) is MgDrawableState))
+      return;
+    DrawableSetAttributes((OdMgGiDrawable*)drawable, (OdGiDrawableTraits*)WorldDraw(worldDraw).Traits);
+    DrawableWorldDraw((OdMgGiDrawable*)drawable, worldDraw);
   }
 
   // OdGeMatrix3d(): the identity.

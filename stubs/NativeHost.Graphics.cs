@@ -83,17 +83,14 @@ namespace StandIn
     public static IntPtr Draw(Drawable drawable, IntPtr database, bool plotGeneration)
     {
       OdGiWorldDraw* worldDraw = Module1.NewWorldDraw(database, plotGeneration);
-      var native = (OdMgGiDrawable*)Module1.NewNative(new NativeState("AcGiDrawable"));
-      native->pImpObj = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(drawable));
+      OdMgGiDrawable* native = Module1.NewMgGiDrawable(drawable);
       try
       {
-        Module1.DrawableSetAttributes(native, (OdGiDrawableTraits*)Module1.WorldDraw(worldDraw).Traits);
-        Module1.DrawableWorldDraw(native, worldDraw);
+        Module1.RenderWorld((OdGiDrawable*)native, worldDraw);
       }
       finally
       {
-        Module1.FreeImpObj(&native->pImpObj);
-        Module1.OdRxObjectRelease((OdRxObject*)native);
+        Module1.ReleaseMgGiDrawable(native);
       }
       return (IntPtr)worldDraw;
     }

@@ -51,7 +51,21 @@ namespace Teigha.GraphicsInterface
 
     public override bool Draw(Drawable value)
     {
-      Module1.GiGeometryDraw(Native, value.GetImpObj());
+      if (value.UnmanagedObject != IntPtr.Zero)
+      {
+        Module1.GiGeometryDraw(Native, value.GetImpObj());
+        return false;
+      }
+      // A caller's drawable has no native object: it is handed on in a native drawable that holds it.
+      OdMgGiDrawable* native = Module1.NewMgGiDrawable(value);
+      try
+      {
+        Module1.GiGeometryDraw(Native, (OdGiDrawable*)native);
+      }
+      finally
+      {
+        Module1.ReleaseMgGiDrawable(native);
+      }
       return false;
     }
 
