@@ -118,13 +118,13 @@ internal sealed class SubEntityTraitsState : NativeState
 }
 
 /// <summary>The world draw the renderer hands a drawable.</summary>
-internal sealed class WorldDrawState : NativeState
+internal class WorldDrawState : NativeState
 {
   internal IntPtr Geometry, Traits, Context;
   internal int RegenType, Isolines = 4;
   internal bool RegenAbort, Dragging;
   internal double Deviation = 0.5;
-  internal WorldDrawState() : base("OdGiWorldDraw") { }
+  internal WorldDrawState(string className = "OdGiWorldDraw") : base(className) { }
 }
 
 /// <summary>The context of a regeneration: the drawing and whether it is plotted.</summary>
@@ -151,7 +151,7 @@ internal sealed unsafe class StandInGeometry : WorldGeometry
 
   internal StandInGeometry(IntPtr native) : base(native, false) { }
 
-  bool Record(string primitive, params object[] values)
+  internal bool Record(string primitive, params object[] values)
   {
     var parts = new List<string> { primitive };
     foreach (object value in values)
@@ -319,16 +319,20 @@ internal static unsafe partial class Module1
   /// <summary>A new renderer world draw on the given drawing: its traits, its context and its recording geometry.</summary>
   internal static OdGiWorldDraw* NewWorldDraw(IntPtr database, bool plotGeneration)
   {
-    var geometry = (xt*)NewNative(new NativeState("OdGiWorldGeometry"));
+    return (OdGiWorldDraw*)NewDraw(new WorldDrawState(), "OdGiWorldGeometry", database, plotGeneration);
+  }
+
+  /// <summary>A new renderer draw (world or viewport) on the given drawing with a recording geometry of the class.</summary>
+  internal static void* NewDraw(WorldDrawState draw, string geometryClass, IntPtr database, bool plotGeneration)
+  {
+    var geometry = (xt*)NewNative(new NativeState(geometryClass));
     var recorder = new StandInGeometry((IntPtr)geometry);
     geometry->pImpObj = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(recorder));
-    recorder.Owner = (IntPtr)NewNative(new WorldDrawState
-    {
-      Geometry = (IntPtr)geometry,
-      Traits = (IntPtr)NewNative(new SubEntityTraitsState()),
-      Context = (IntPtr)NewNative(new ContextState(database, plotGeneration)),
-    });
-    return (OdGiWorldDraw*)recorder.Owner;
+    draw.Geometry = (IntPtr)geometry;
+    draw.Traits = (IntPtr)NewNative(new SubEntityTraitsState());
+    draw.Context = (IntPtr)NewNative(new ContextState(database, plotGeneration));
+    recorder.Owner = (IntPtr)NewNative(draw);
+    return (void*)recorder.Owner;
   }
 
   /// <summary>The renderer draws a drawable into the world draw: a native drawable implemented by a managed one is asked,

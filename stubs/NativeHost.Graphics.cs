@@ -95,7 +95,28 @@ namespace StandIn
       return (IntPtr)worldDraw;
     }
 
-    /// <summary>The primitives the renderer received, in order, one line each.</summary>
+    /// <summary>
+    /// Renders a drawable for the viewport of the id on the drawing database (zero for none): the renderer wraps it in a
+    /// native OdMg drawable and asks that, through the drawable callbacks, for its logical flags, then to draw itself for
+    /// the viewport. Returns the renderer's viewport draw, which keeps what was drawn.
+    /// </summary>
+    public static IntPtr DrawViewport(Drawable drawable, IntPtr database, int viewportId, out int logicalFlags)
+    {
+      OdGiViewportDraw* viewportDraw = Module1.NewViewportDraw(database, (uint)viewportId);
+      OdMgGiDrawable* native = Module1.NewMgGiDrawable(drawable);
+      try
+      {
+        logicalFlags = (int)Module1.DrawableViewportDrawLogicalFlags(native, viewportDraw);
+        Module1.DrawableViewportDraw(native, viewportDraw);
+      }
+      finally
+      {
+        Module1.ReleaseMgGiDrawable(native);
+      }
+      return (IntPtr)viewportDraw;
+    }
+
+    /// <summary>The primitives the renderer received (in the world or a viewport), in order, one line each.</summary>
     public static string[] Drawn(IntPtr worldDraw)
     {
       return Module1.Recorder((void*)Module1.WorldDraw((void*)worldDraw).Geometry).Drawn.ToArray();

@@ -28,11 +28,14 @@ namespace Teigha.GraphicsInterface
     public override int NumberOfIsolines { get { return (int)Module1.GiCommonDrawNumberOfIsolines(Common); } }
     public override Context Context { get { return (Context)RXObject.Create(new IntPtr(Module1.GiCommonDrawContext(Common)), false); } }
 
-    // The stand-in renderer draws no viewports: it has no viewport, sequence or viewport geometry to give.
-    static System.Exception NoViewports() { return new Runtime.Exception(ErrorStatus.NotImplementedYet, "The stand-in renderer draws no viewports."); }
-    public override Viewport Viewport { get { throw NoViewports(); } }
-    public override int SequenceNumber { get { throw NoViewports(); } }
-    public override bool IsValidId(IntPtr viewportId) { throw NoViewports(); }
-    public override ViewportGeometry Geometry { get { throw NoViewports(); } }
+    OdGiViewportDraw* Draw
+    {
+      get { return (OdGiViewportDraw*)UnmanagedObject.ToPointer(); }
+    }
+
+    public override Viewport Viewport { get { return new ImpViewport(new IntPtr(Module1.GiViewportDrawViewport(Draw)), false); } }
+    public override int SequenceNumber { get { return (int)Module1.GiViewportDrawSequenceNumber(Draw); } }
+    public override bool IsValidId(IntPtr viewportId) { return Module1.GiViewportDrawIsValidId(Draw, (uint)viewportId.ToInt64()); }
+    public override ViewportGeometry Geometry { get { return new ImpViewportGeometry(new IntPtr(Module1.GiViewportDrawGeometry(Draw)), false); } }
   }
 }

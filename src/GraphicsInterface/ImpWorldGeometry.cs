@@ -216,7 +216,7 @@ namespace Teigha.GraphicsInterface
       return false;
     }
 
-    static OdGePoint3d[] Vertices(Point3dCollection points)
+    internal static OdGePoint3d[] Vertices(Point3dCollection points)
     {
       var vertices = new OdGePoint3d[points.Count];
       for (int i = 0; i < vertices.Length; i++)

@@ -131,10 +131,12 @@ namespace TD_Mgd.Tests
     {
       internal Action<SubEntityTraits> Attributes = t => { };
       internal Action<WorldDraw> Drawing = wd => { };
+      internal Action<ViewportDraw> ViewportDrawing = vd => { };
+      internal int LogicalFlags;
       internal Sketch() : base(IntPtr.Zero, false) { }
       protected internal override int SubSetAttributes(DrawableTraits traits) { Attributes((SubEntityTraits)traits); return 0; }
-      protected internal override void SubViewportDraw(ViewportDraw vd) { }
-      protected internal override int SubViewportDrawLogicalFlags(ViewportDraw vd) { return 0; }
+      protected internal override void SubViewportDraw(ViewportDraw vd) { ViewportDrawing(vd); }
+      protected internal override int SubViewportDrawLogicalFlags(ViewportDraw vd) { return LogicalFlags; }
       protected internal override bool SubWorldDraw(WorldDraw wd) { Drawing(wd); return true; }
       public override ObjectId Id { get { return new ObjectId(); } }
       public override bool IsPersistent { get { return false; } }
@@ -214,6 +216,33 @@ namespace TD_Mgd.Tests
           "Ray (1,0,0) (1,1,0)",
           "Circle (0,0,0) 1 <0,0,1>",
         }, drawn);
+      }
+    }
+
+    [Fact]
+    public void DrawableDrawsForAViewport()
+    {
+      using (new Services())
+      {
+        var numbers = new System.Collections.Generic.List<int>();
+        var sketch = new Sketch { LogicalFlags = 4 };
+        sketch.ViewportDrawing = vd =>
+        {
+          Assert.Equal(new IntPtr(7), vd.Viewport.ViewportId);
+          Assert.False(vd.Viewport.IsPerspective);
+          Assert.Equal(1.0, vd.Viewport.LinetypeScaleMultiplier);
+          Assert.True(vd.IsValidId(new IntPtr(7)));
+          Assert.False(vd.IsValidId(new IntPtr(8)));
+          numbers.Add(vd.SequenceNumber);
+          vd.Geometry.Circle(new Point3d(0, 0, 0), 2, new Vector3d(0, 0, 1));
+          vd.Geometry.PolylineEye(Points(0, 0, 1, 1));
+        };
+        int flags;
+        string[] drawn = NativeHost.Drawn(NativeHost.DrawViewport(sketch, IntPtr.Zero, 7, out flags));
+        Assert.Equal(4, flags);
+        Assert.Equal(new[] { "Circle (0,0,0) 2 <0,0,1>", "PolylineEye (0,0,0)(1,1,0)" }, drawn);
+        NativeHost.DrawViewport(sketch, IntPtr.Zero, 7, out flags);
+        Assert.Equal(numbers[0] + 1, numbers[1]);
       }
     }
 

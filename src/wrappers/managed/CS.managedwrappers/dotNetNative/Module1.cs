@@ -98,13 +98,13 @@ internal partial class Module1
     internal static unsafe void DrawableViewportDraw(OdMgGiDrawable* a, OdGiViewportDraw* vd)
     {
         var value = new IntPtr(vd);
-        var    intPtr = new IntPtr(*(int*)((byte*)a+4));
+        var    intPtr = *(IntPtr*)((byte*)a+8);
         ((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubViewportDraw(new ImpViewportDraw(value, false));
     }
     internal static unsafe uint DrawableViewportDrawLogicalFlags(OdMgGiDrawable* a, OdGiViewportDraw* vd)
     {
         var value = new IntPtr(vd);
-        var    intPtr = new IntPtr(*(int*)((byte*)a+4));
+        var    intPtr = *(IntPtr*)((byte*)a+8);
         return (uint)((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubViewportDrawLogicalFlags(new ImpViewportDraw(value, false));
     }
     internal static unsafe void DrawableImplAddRef(vr* a)
