@@ -193,18 +193,21 @@ internal static unsafe partial class Module1
   {
     DbObjectState state = Obj(layer);
     state.Props[OverrideKey(state, what, viewport)] = value;
+    NotifyModified(state);
   }
 
   internal static void LayerSetIdOverride(OdDbLayerTableRecord* layer, string what, IntPtr viewport, IntPtr id)
   {
     DbObjectState state = Obj(layer);
     SetIdProp(state, OverrideKey(state, what, viewport), id);
+    NotifyModified(state);
   }
 
   internal static void LayerRemoveOverride(OdDbLayerTableRecord* layer, string what, IntPtr viewport)
   {
     DbObjectState state = Obj(layer);
     state.Props.Remove(OverrideKey(state, what, viewport));
+    NotifyModified(state);
   }
 
   internal static void LayerRemoveViewportOverrides(OdDbLayerTableRecord* layer, IntPtr viewport)
@@ -215,6 +218,7 @@ internal static unsafe partial class Module1
     foreach (string key in keys)
       if (key.StartsWith("Override:", StringComparison.Ordinal) && key.EndsWith(suffix, StringComparison.Ordinal))
         state.Props.Remove(key);
+    NotifyModified(state);
   }
 
   /// <summary>The plot style name entry of the database's plot style name dictionary, or its default entry.</summary>
@@ -265,7 +269,7 @@ internal static unsafe partial class Module1
     DbObjectState obj = Obj(value);
     IntPtr previous = DictionaryGetAt(dictionary, key);
     if (previous != IntPtr.Zero && previous != (IntPtr)value)
-      Obj((void*)previous).Erased = true;
+      ObjectErase((OdDbObject*)previous, true);
     if (obj.Database == null)
     {
       obj.Database = state.Database;
@@ -338,6 +342,7 @@ internal static unsafe partial class Module1
   internal static void SetTextStyleFlag(OdDbTextStyleTableRecord* record, string name, bool value)
   {
     Obj(record).Props[name] = value.ToString();
+    NotifyModified(Obj(record));
   }
 
   /// <summary>A dimension variable of the record as text, or null when the record holds none.</summary>
@@ -355,11 +360,13 @@ internal static unsafe partial class Module1
   internal static void SetDimVarId(OdDbDimStyleTableRecord* record, string name, IntPtr id)
   {
     SetIdProp(Obj(record), name, id);
+    NotifyModified(Obj(record));
   }
 
   internal static void SetDimVar(OdDbDimStyleTableRecord* record, string name, string value)
   {
     Obj(record).Props[name] = value;
+    NotifyModified(Obj(record));
   }
 }
 
