@@ -118,12 +118,15 @@ internal static unsafe partial class Module1
       InitialDwgFileOpenComplete((Teigha.DatabaseServices.CUnMgdDatabaseEventImpl*)p, db);
   }
 
-  /// <summary>Notifies that the database is going away, then frees its reactors and the handle they keep.</summary>
+  /// <summary>Notifies that the database and its objects are going away, then frees its reactors and the handle they keep.</summary>
   internal static void NotifyDatabaseGoodbye(OdDbDatabase* db)
   {
     DbDatabaseState state = Db(db);
     foreach (IntPtr p in DatabaseReactors(state))
       GoodbyeReactor((Teigha.DatabaseServices.CDatabaseReactorImpl*)p, db);
+    foreach (IntPtr obj in state.Objects)
+      foreach (IntPtr p in ObjectReactors(Obj((void*)obj), Teigha.DatabaseServices.OdMgObjectReactor.ReactorType.goodbye))
+        ObjectReactor_Goodbye((Teigha.DatabaseServices.OdMgObjectReactor*)p, (OdDbObject*)obj);
     foreach (IntPtr p in DatabaseReactors(state))
     {
       GCHandle.FromIntPtr((IntPtr)((Teigha.DatabaseServices.CDatabaseReactorImpl*)p)->m_pEventWrapper).Free();

@@ -161,7 +161,7 @@ namespace TD_Mgd.Tests
     {
       using (new Services())
       {
-        Database db = NewDatabase();
+        var db = (Database)RXObject.Create(NativeHost.NewDatabase(), true);
         IntPtr id = AppendCircle(db), otherId = AppendCircle(db);
         var extender = new DBObjectEventExtender();
         NativeHost.AddObjectReactor(id, extender);
@@ -185,6 +185,10 @@ namespace TD_Mgd.Tests
         (Open(id, OpenMode.ForWrite)).Radius = 5;
         NativeHost.SetErased(id, true);
         Assert.Equal(4, seen.Count);
+
+        extender.Goodbye += (s, e) => seen.Add("goodbye " + ((DBObject)s).UnmanagedObject);
+        db.Dispose();
+        Assert.Equal("goodbye " + id, Assert.Single(seen.GetRange(4, seen.Count - 4)));
       }
     }
 
