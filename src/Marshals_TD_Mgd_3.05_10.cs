@@ -652,7 +652,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(long*)((long)self + 8));
+        intPtr = new IntPtr(*(int*)((int)self + 4));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Cancelled(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -663,7 +663,7 @@ internal partial class Module1
         Teigha.DatabaseServices.DBObject dBObject;
         IntPtr intPtr1;
         dBObject = (Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pObject));
-        intPtr1 = new IntPtr(*(long*)((long)self + 8));
+        intPtr1 = new IntPtr(*(int*)((int)self + 4));
         intPtr = (IntPtr)((GCHandle)intPtr1);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_Copied(dBObject, new Teigha.DatabaseServices.ObjectEventArgs(dBObject));
     }
@@ -710,7 +710,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(long*)((long)self + 8));
+        intPtr = new IntPtr(*(int*)((int)self + 4));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Modified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -719,7 +719,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr1 = new IntPtr(*(long*)((long)self + 8));
+        intPtr1 = new IntPtr(*(int*)((int)self + 4));
         intPtr = (IntPtr)((GCHandle)intPtr1);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_SubObjectModified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), new Teigha.DatabaseServices.ObjectEventArgs((Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pSubObj))));
     }
@@ -728,7 +728,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(long*)((long)self + 8));
+        intPtr = new IntPtr(*(int*)((int)self + 4));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_ModifyUndone(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -737,7 +737,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(long*)((long)self + 8));
+        intPtr = new IntPtr(*(int*)((int)self + 4));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_ModifiedXData(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -746,7 +746,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(long*)((long)self + 8));
+        intPtr = new IntPtr(*(int*)((int)self + 4));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Unappended(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -755,7 +755,7 @@ internal partial class Module1
     {
         IntPtr intPtr;
         IntPtr intPtr1;
-        intPtr = new IntPtr(*(long*)((long)self + 8));
+        intPtr = new IntPtr(*(int*)((int)self + 4));
         intPtr1 = (IntPtr)((GCHandle)intPtr);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Reappended(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
@@ -766,7 +766,7 @@ internal partial class Module1
         IntPtr intPtr1;
         Teigha.DatabaseServices.ObjectId objectId1;
         objectId1 = new Teigha.DatabaseServices.ObjectId(objectId);
-        intPtr1 = new IntPtr(*(long*)((long)self + 8));
+        intPtr1 = new IntPtr(*(int*)((int)self + 4));
         intPtr = (IntPtr)((GCHandle)intPtr1);
         ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_ObjectClosed(null, new Teigha.DatabaseServices.ObjectClosedEventArgs(objectId1));
     }
