@@ -513,6 +513,16 @@ namespace StandIn
       Module1.ObjectErase((OdDbObject*)id, erased);
     }
 
+    /// <summary>A new native hyperlink collection of an entity holding the given number of new hyperlinks (the
+    /// stand-in's entities keep none of their own); callers wrap it with the entity it belongs to.</summary>
+    public static IntPtr NewHyperlinkCollection(int hyperlinks)
+    {
+      var links = new HyperlinkCollectionState();
+      for (int i = 0; i < hyperlinks; i++)
+        links.Links.Add((IntPtr)Module1.NewNative(new NativeState("OdDbHyperlink")));
+      return (IntPtr)Module1.NewNative(links);
+    }
+
     /// <summary>A new id mapping holding the given pairs of source and clone ids.</summary>
     public static IntPtr NewIdMapping(IntPtr[] keys, IntPtr[] values)
     {

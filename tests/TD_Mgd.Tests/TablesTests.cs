@@ -337,6 +337,25 @@ namespace TD_Mgd.Tests
     }
 
     [Fact]
+    public void HyperLinkCollectionsHoldTheLinksInOrder()
+    {
+      using (new Services())
+      {
+        IntPtr entity = NativeHost.AppendCircle(NativeHost.NewDatabase(), 1);
+        var links = new HyperLinkCollection(entity, NativeHost.NewHyperlinkCollection(2), false);
+        HyperLink first = links[0], second = links[1];
+        links.RemoveAt(0);
+        Assert.Equal(1, links.Add(first));
+        links.Insert(0, first);
+        Assert.Equal(1, links.IndexOf(second));
+        var copy = new HyperLink[4];
+        links.CopyTo(copy, 1);
+        Assert.Equal(new[] { null, first, second, first }, copy);
+        Assert.Equal(first.GetHashCode(), copy[3].GetHashCode());
+      }
+    }
+
+    [Fact]
     public void AnIdMappingEnumeratesItsPairs()
     {
       using (new Services())
