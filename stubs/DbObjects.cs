@@ -98,7 +98,7 @@ internal static unsafe partial class Module1
 
   internal static void DwgFilerWrite(OdDbDwgFiler* filer, object value)
   {
-    State<DwgFilerState>(filer).Write(value);
+    State<DwgFilerState>(filer).Write(value is byte[] bytes ? bytes.Clone() : value);
   }
 
   internal static void DwgFilerSeek(OdDbDwgFiler* filer, long offset, int method)

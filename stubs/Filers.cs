@@ -78,14 +78,14 @@ internal static unsafe partial class Module1
     AddParents("OdDbDxfFiler", "OdRxObject");
   }
 
-  internal static OdDbDxfFiler* NewDxfFiler(OdDbDatabase* database)
+  internal static OdDbDxfFiler* NewDxfFiler(OdDbDatabase* database, int filerType)
   {
-    return (OdDbDxfFiler*)NewNative(new DxfFilerState { Database = (IntPtr)database });
+    return (OdDbDxfFiler*)NewNative(new DxfFilerState { Database = (IntPtr)database, FilerType = filerType });
   }
 
-  internal static OdDbDwgFiler* NewDwgFiler(OdDbDatabase* database)
+  internal static OdDbDwgFiler* NewDwgFiler(OdDbDatabase* database, int filerType)
   {
-    return (OdDbDwgFiler*)NewNative(new DwgFilerState { Database = (IntPtr)database });
+    return (OdDbDwgFiler*)NewNative(new DwgFilerState { Database = (IntPtr)database, FilerType = filerType });
   }
 
   internal static DxfFilerState DxfFiler(OdDbDxfFiler* filer)

@@ -9,16 +9,16 @@ namespace StandIn
 {
   public static unsafe partial class NativeHost
   {
-    /// <summary>A new native DXF filer of the database (zero for none); wrap it with RXObject.Create.</summary>
-    public static IntPtr NewDxfFiler(IntPtr database)
+    /// <summary>A new native DXF filer of the given type and database (zero for none); wrap it with RXObject.Create.</summary>
+    public static IntPtr NewDxfFiler(IntPtr database, FilerType filerType)
     {
-      return (IntPtr)Module1.NewDxfFiler((OdDbDatabase*)database);
+      return (IntPtr)Module1.NewDxfFiler((OdDbDatabase*)database, (int)filerType);
     }
 
-    /// <summary>A new native DWG filer of the database (zero for none); wrap it with RXObject.Create.</summary>
-    public static IntPtr NewDwgFiler(IntPtr database)
+    /// <summary>A new native DWG filer of the given type and database (zero for none); wrap it with RXObject.Create.</summary>
+    public static IntPtr NewDwgFiler(IntPtr database, FilerType filerType)
     {
-      return (IntPtr)Module1.NewDwgFiler((OdDbDatabase*)database);
+      return (IntPtr)Module1.NewDwgFiler((OdDbDatabase*)database, (int)filerType);
     }
 
     /// <summary>The native filer through which the host files into and out of the caller's DXF filer.</summary>

@@ -153,9 +153,9 @@ namespace TD_Mgd.Tests
   {
     static KeyValuePair<DxfCode, object> Item(int code, object value) { return new KeyValuePair<DxfCode, object>((DxfCode)code, value); }
 
-    static DxfFiler NewImpDxfFiler(IntPtr database) { return (DxfFiler)RXObject.Create(NativeHost.NewDxfFiler(database), true); }
+    static DxfFiler NewImpDxfFiler(IntPtr database, FilerType filerType = 0) { return (DxfFiler)RXObject.Create(NativeHost.NewDxfFiler(database, filerType), true); }
 
-    static DwgFiler NewImpDwgFiler(IntPtr database) { return (DwgFiler)RXObject.Create(NativeHost.NewDwgFiler(database), true); }
+    static DwgFiler NewImpDwgFiler(IntPtr database, FilerType filerType = 0) { return (DwgFiler)RXObject.Create(NativeHost.NewDwgFiler(database, filerType), true); }
 
     [Fact]
     public void HostFilesOutThroughCallersDxfFiler()
@@ -410,12 +410,14 @@ namespace TD_Mgd.Tests
     }
 
     [Fact]
-    public void ImpFilersKeepTheirStatusUntilItIsReset()
+    public void ImpFilersKeepTheirTypeAndTheirStatusUntilItIsReset()
     {
       using (new Services())
       {
-        DxfFiler dxf = NewImpDxfFiler(IntPtr.Zero);
-        DwgFiler dwg = NewImpDwgFiler(IntPtr.Zero);
+        DxfFiler dxf = NewImpDxfFiler(IntPtr.Zero, (FilerType)3);
+        DwgFiler dwg = NewImpDwgFiler(IntPtr.Zero, (FilerType)2);
+        Assert.Equal((FilerType)3, dxf.FilerType);
+        Assert.Equal((FilerType)2, dwg.FilerType);
         Assert.Equal(ErrorStatus.OK, dxf.FilerStatus);
         dxf.FilerStatus = ErrorStatus.BadDxfSequence;
         dwg.FilerStatus = ErrorStatus.InvalidInput;
@@ -442,7 +444,9 @@ namespace TD_Mgd.Tests
         DwgFiler filer = NewImpDwgFiler(db);
         filer.WriteBoolean(true);
         filer.WriteByte(7);
-        filer.WriteBytes(new byte[] { 4, 5 });
+        var written = new byte[] { 4, 5 };
+        filer.WriteBytes(written);
+        written[0] = 9;
         filer.WriteBinaryChunk(new byte[] { 6 });
         filer.WriteInt16(-3);
         filer.WriteUInt16(65000);
