@@ -1,6 +1,6 @@
 // Stand-in for the native CAD SDK: the native classes and functions that Marshals_TD_Mgd_3.05_10.cs names
 // besides the events (overrules, hyperlinks, layouts, host services, undo, colours, layer state lists).
-// Reference counts, copies, strings and handles work; the overrules' base behaviour is not stood in here.
+// Reference counts, copies, strings and handles work; the grip overrule's base asks the entity (stubs/Overrules.cs).
 using System;
 using System.Runtime.InteropServices;
 
@@ -27,7 +27,7 @@ internal struct OdDbUndoController { internal IntPtr m_state; }
 internal struct OdDbHyperlinkImpl { internal IntPtr m_state; }
 internal struct OdDbLayoutPaperPE { internal IntPtr m_state; }
 internal struct OdDbLayoutManagerReactor { internal IntPtr m_state; }
-internal struct ue { internal IntPtr m_state; }
+internal unsafe struct ue { internal int* m_pData; }
 internal struct jj { internal IntPtr m_state; }
 internal struct adj { internal IntPtr m_state; }
 internal struct adq { internal IntPtr m_owner; }
@@ -91,11 +91,11 @@ internal static unsafe partial class Module1
   }
 
   internal static OdResult pdj(OdDbGripOverrule* overrule, OdDbEntity* entity, cm* gripPoints) { return EntityPoints(entity, gripPoints, true, true); }
-  internal static OdResult pdj(OdDbGripOverrule* overrule, OdDbEntity* entity, wg* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags) { return OdResult.eNotImplementedYet; }
-  internal static OdResult pdk(OdDbGripOverrule* overrule, OdDbEntity* entity, ue* indices, OdGeVector3d* offset) { return OdResult.eNotImplementedYet; }
-  internal static OdResult pdk(OdDbGripOverrule* overrule, OdDbEntity* entity, tp* grips, OdGeVector3d* offset, int bitFlags) { return OdResult.eNotImplementedYet; }
+  internal static OdResult pdj(OdDbGripOverrule* overrule, OdDbEntity* entity, wg* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags) { return EntityGrips(entity, grips); }
+  internal static OdResult pdk(OdDbGripOverrule* overrule, OdDbEntity* entity, ue* indices, OdGeVector3d* offset) { return MoveCirclePoints(entity, indices, true, offset); }
+  internal static OdResult pdk(OdDbGripOverrule* overrule, OdDbEntity* entity, tp* grips, OdGeVector3d* offset, int bitFlags) { return MoveCirclePoints(entity, GripDataPoints((wg*)grips), offset); }
   internal static OdResult pdl(OdDbGripOverrule* overrule, OdDbEntity* entity, cm* stretchPoints) { return EntityPoints(entity, stretchPoints, false, true); }
-  internal static OdResult pdm(OdDbGripOverrule* overrule, OdDbEntity* entity, ue* indices, OdGeVector3d* offset) { return OdResult.eNotImplementedYet; }
+  internal static OdResult pdm(OdDbGripOverrule* overrule, OdDbEntity* entity, ue* indices, OdGeVector3d* offset) { return MoveCirclePoints(entity, indices, false, offset); }
   internal static void pdn(OdDbGripOverrule* overrule, OdDbEntity* entity, OdDb.GripStat status) { }
   internal static void pfy(OdDbHighlightOverrule* overrule, OdDbEntity* entity, bool bDoIt, OdDbFullSubentPath* subId, bool highlightAll) { }
   // The base open and close of an object overrule: the stand-in's objects do nothing of their own then.

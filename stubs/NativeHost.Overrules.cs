@@ -1,5 +1,5 @@
 // Stand-in for the host application: the runtime classes a host names, and the operations a host performs
-// on an entity (transform, copy, intersect, grips, stretch and snap points), run through the first overrule
+// on an entity (transform, copy, intersect, grips and their moves, stretch and snap points), run through the first overrule
 // of the kind added for the entity's class that admits it, or by the entity itself without one.
 using System;
 using Teigha.Geometry;
@@ -100,14 +100,27 @@ namespace StandIn
     {
       wg array = default(wg);
       for (int i = 0; i < grips; i++)
-        Module1.GripDataArrayAppend(&array, Module1.InitGripData((OdDbGripData*)Module1.odrxAlloc(80)));
+        Module1.GripDataArrayAppend(&array, new OdGePoint3d());
       OdGeVector3d viewDir = new OdGeVector3d { z = 1 };
       OdRxOverrule* overrule = Overrule(entity, "OdDbGripOverrule");
       OdResult status = overrule != null
         ? Module1.GripOverruleGetGripPoints((MgGripOverrule*)overrule, (OdDbEntity*)entity, &array, 1.0, 3, &viewDir, 0)
-        : OdResult.eNotImplementedYet;
+        : Module1.pdj(null, (OdDbEntity*)entity, &array, 1.0, 3, &viewDir, 0);
       count = Module1.GripDataArrayLength(&array);
       return (ErrorStatus)status;
+    }
+
+    /// <summary>Moves the entity's grips at the points by the offset, handed to it as grip data.</summary>
+    public static ErrorStatus MoveGripPointsAt(IntPtr entity, Point3d[] grips, Vector3d offset)
+    {
+      wg array = default(wg);
+      foreach (Point3d grip in grips)
+        Module1.GripDataArrayAppend(&array, new OdGePoint3d { x = grip.x, y = grip.y, z = grip.z });
+      OdGeVector3d move = new OdGeVector3d { x = offset.x, y = offset.y, z = offset.z };
+      OdRxOverrule* overrule = Overrule(entity, "OdDbGripOverrule");
+      return (ErrorStatus)(overrule != null
+        ? Module1.GripOverruleMoveGripPointsAt((MgGripOverrule*)overrule, (OdDbEntity*)entity, (tp*)&array, &move, 0)
+        : Module1.pdk(null, (OdDbEntity*)entity, (tp*)&array, &move, 0));
     }
 
     /// <summary>Opens the object in the mode through the first object overrule added for its class that admits it, else by itself.</summary>

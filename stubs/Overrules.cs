@@ -263,8 +263,17 @@ internal static unsafe partial class Module1
       destination[i] = source[i];
   }
 
-  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, cm* points, int thisGsMarker, int otherGsMarker) { return OdResult.eNotImplementedYet; }
-  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, OdGePlane* projPlane, cm* points, int thisGsMarker, int otherGsMarker) { return OdResult.eNotImplementedYet; }
+  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, cm* points, int thisGsMarker, int otherGsMarker) { return IsRound(thisEnt) && IsRound(ent) ? OdResult.eOk : OdResult.eNotImplementedYet; }
+  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, OdGePlane* projPlane, cm* points, int thisGsMarker, int otherGsMarker) { return IsRound(thisEnt) && IsRound(ent) ? OdResult.eOk : OdResult.eNotImplementedYet; }
+
+  /// <summary>Whether the entity is a circle or an arc: two of these meet nowhere, for the stand-in keeps them all around
+  /// the origin in the xy plane (as projected onto any plane too); of equal radius they overlap, which gives no points either.</summary>
+  private static bool IsRound(OdDbEntity* entity)
+  {
+    string name = RxClassName((OdRxObject*)entity);
+    return name == "AcDbCircle" || name == "AcDbArc";
+  }
+
   internal static OdResult OdDbGeometryOverrule_getGeomExtents(OdDbGeometryOverrule* overrule, OdDbEntity* subject, OdGeExtents3d* extents) { return OdResult.eNotImplementedYet; }
   internal static void jol(afc* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
   internal static void joo(afg* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
@@ -272,8 +281,8 @@ internal static unsafe partial class Module1
   internal static void jzc(agc* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
 
   // The entities' own behaviour, which the base overrules forward to and the host runs without an overrule.
-  // A circle (centred at the origin in the stand-in) scales with a matrix and snaps and grips at its
-  // centre and quadrants; other classes do not stand in these operations.
+  // A circle (centred at the origin in the stand-in) scales with a matrix, snaps and grips at its centre and
+  // quadrants and takes its radius from a quadrant moved; other classes do not stand in these operations.
 
   /// <summary>The length the matrix gives a unit vector along x: the scale it applies.</summary>
   private static double MatrixScale(OdGeMatrix3d* xform)
@@ -330,6 +339,40 @@ internal static unsafe partial class Module1
       return OdResult.eNotImplementedYet;
     PointArraySet(array, CirclePoints(entity, centre, quadrants));
     return OdResult.eOk;
+  }
+
+  /// <summary>The entity's own grips (centre and quadrants) added as grip data.</summary>
+  internal static OdResult EntityGrips(OdDbEntity* entity, wg* grips)
+  {
+    if (RxClassName((OdRxObject*)entity) != "AcDbCircle")
+      return OdResult.eNotImplementedYet;
+    foreach (OdGePoint3d point in CirclePoints(entity, true, true))
+      GripDataArrayAppend(grips, point);
+    return OdResult.eOk;
+  }
+
+  /// <summary>Moves the circle's points by the offset: a quadrant moved makes its distance from the centre the radius;
+  /// the centre stays, as the stand-in keeps each circle at the origin (and a transform does not move it either).</summary>
+  internal static OdResult MoveCirclePoints(OdDbEntity* entity, OdGePoint3d[] moved, OdGeVector3d* offset)
+  {
+    if (RxClassName((OdRxObject*)entity) != "AcDbCircle")
+      return OdResult.eNotImplementedYet;
+    foreach (OdGePoint3d point in moved)
+      if (point.x != 0 || point.y != 0 || point.z != 0)
+        Obj(entity).SetNumber("Radius", new GeVec(point.x + offset->x, point.y + offset->y, point.z + offset->z).Length);
+    return OdResult.eOk;
+  }
+
+  /// <summary>Moves the circle's points at the indices, of its grip points (centre first) or of its stretch points.</summary>
+  internal static OdResult MoveCirclePoints(OdDbEntity* entity, ue* indices, bool grips, OdGeVector3d* offset)
+  {
+    if (RxClassName((OdRxObject*)entity) != "AcDbCircle")
+      return OdResult.eNotImplementedYet;
+    OdGePoint3d[] points = CirclePoints(entity, grips, true);
+    var moved = new OdGePoint3d[indices->m_pData == null ? 0 : ArrayHeader(indices->m_pData)->m_nLength];
+    for (int i = 0; i < moved.Length; i++)
+      moved[i] = points[indices->m_pData[i]];
+    return MoveCirclePoints(entity, moved, offset);
   }
 
   internal static OdResult ppk(OdDbOsnapOverrule* overrule, OdDbEntity* subject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, cm* snapPoints)
@@ -411,6 +454,23 @@ internal static unsafe partial class Module1
     int length = GripDataArrayLength(array);
     array->m_pData = (adg*)ArrayResize(array->m_pData, sizeof(adg), length + 1);
     array->m_pData[length] = new adg { m_pData = grip };
+  }
+
+  /// <summary>Appends new grip data at the point.</summary>
+  internal static void GripDataArrayAppend(wg* array, OdGePoint3d point)
+  {
+    OdDbGripData* grip = InitGripData((OdDbGripData*)odrxAlloc(80));
+    *(OdGePoint3d*)((byte*)grip + 8) = point;
+    GripDataArrayAppend(array, grip);
+  }
+
+  /// <summary>The points of the grip data.</summary>
+  internal static OdGePoint3d[] GripDataPoints(wg* array)
+  {
+    var points = new OdGePoint3d[GripDataArrayLength(array)];
+    for (int i = 0; i < points.Length; i++)
+      points[i] = *(OdGePoint3d*)((byte*)array->m_pData[i].m_pData + 8);
+    return points;
   }
 
   internal static bool GripDataArrayRemove(wg* array, OdDbGripData* grip)

@@ -39,6 +39,7 @@ namespace TD_Mgd.Tests
     public override void SetXDataFilter(string registeredApplicationName) { }
     public override void IntersectWith(Entity entity, Entity otherEntity, Intersect intersectType, Point3dCollection points, IntPtr thisGraphicSystemMarker, IntPtr otherGraphicSystemMarker)
     {
+      base.IntersectWith(entity, otherEntity, intersectType, points, thisGraphicSystemMarker, otherGraphicSystemMarker);
       points.Add(new Point3d(((Circle)entity).Diameter, ((Circle)otherEntity).Diameter, 0));
     }
   }
@@ -62,7 +63,11 @@ namespace TD_Mgd.Tests
       grips.Add(all[0]);
       grips.Add(all[1]);
     }
-    public override void MoveGripPointsAt(Entity entity, GripDataCollection grips, Vector3d offset, MoveGripPointsFlags bitFlags) { }
+    /// <summary>Moves the grips by one along x, whatever the offset.</summary>
+    public override void MoveGripPointsAt(Entity entity, GripDataCollection grips, Vector3d offset, MoveGripPointsFlags bitFlags)
+    {
+      base.MoveGripPointsAt(entity, grips, new Vector3d(1, 0, 0), bitFlags);
+    }
     public override void GetStretchPoints(Entity entity, Point3dCollection stretchPoints)
     {
       stretchPoints.Add(new Point3d(((Circle)entity).Diameter, 0, 0));
@@ -327,7 +332,8 @@ namespace TD_Mgd.Tests
         Assert.Equal(ErrorStatus.OK, NativeHost.IntersectWith(circle.UnmanagedObject, other.UnmanagedObject, (Intersect)0, out points));
         Assert.Equal("(2,6,0)", Assert.Single(points).ToString());
       }
-      Assert.Equal(ErrorStatus.NotImplementedYet, NativeHost.IntersectWith(circle.UnmanagedObject, other.UnmanagedObject, (Intersect)0, out points));
+      Assert.Equal(ErrorStatus.OK, NativeHost.IntersectWith(circle.UnmanagedObject, other.UnmanagedObject, (Intersect)0, out points));
+      Assert.Empty(points);
     }
 
     [Fact]
@@ -352,13 +358,20 @@ namespace TD_Mgd.Tests
     public void GripOverruleChangesTheGripDataTheHostHandsIt()
     {
       Circle circle = NewCircle(1);
+      int count;
       using (var overrule = new CallersGripOverrule())
       {
         Add(overrule);
-        int count;
         Assert.Equal(ErrorStatus.OK, NativeHost.GetGripData(circle.UnmanagedObject, 3, out count));
         Assert.Equal(4, count);
+        Assert.Equal(ErrorStatus.OK, NativeHost.MoveGripPointsAt(circle.UnmanagedObject, new[] { new Point3d(1, 0, 0) }, new Vector3d(2, 0, 0)));
+        Assert.Equal(2d, circle.Radius);
       }
+      // The circle's own grips: its centre, which stays, and its quadrants, which give the radius.
+      Assert.Equal(ErrorStatus.OK, NativeHost.GetGripData(circle.UnmanagedObject, 3, out count));
+      Assert.Equal(8, count);
+      Assert.Equal(ErrorStatus.OK, NativeHost.MoveGripPointsAt(circle.UnmanagedObject, new[] { new Point3d(0, 0, 0), new Point3d(-2, 0, 0) }, new Vector3d(-2, 0, 0)));
+      Assert.Equal(4d, circle.Radius);
     }
 
     [Fact]
