@@ -137,7 +137,8 @@ namespace TD_Mgd.Tests
         AssertPoints(cut.IntersectWith(NewPlane(P(0, 1, 0), YAxis)), P(1, 1, 0));
         AssertPoints(cut.IntersectWith(NewPlane(P(0, 3, 0), YAxis)));
         Assert.Null(NewPlane(P(5, 0, 0), XAxis).IntersectWith(square));
-        Assert.Null(square.IntersectWith(NewPlane(P(1, 0, 0), XAxis)));
+        AssertPoints(square.IntersectWith(NewPlane(P(1, 0, 0), XAxis)).IntersectWith(NewPlane(P(0, 1, 0), YAxis)), P(1, 1, 0));
+        Assert.Null(square.IntersectWith(NewPlane(P(5, 0, 0), XAxis)));
       }
     }
 

@@ -24,7 +24,7 @@ namespace Teigha.Geometry
 
     public LineSegment3d IntersectWith(Plane plane, Tolerance tolerance)
     {
-      return null;
+      return plane.IntersectWith(this, tolerance);
     }
 
     public LineSegment3d IntersectWith(Plane plane)
