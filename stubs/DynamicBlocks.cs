@@ -128,7 +128,15 @@ internal static unsafe partial class Module1
 
   internal static int DimDataArrayLength(tq* array)
   {
-    return array->m_pData == null ? 0 : ((int*)array->m_pData)[-1];
+    return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength;
+  }
+
+  /// <summary>Appends a new native dimension data object to the array; returns it.</summary>
+  internal static OdDbDimData* DimDataArrayAppendNew(tq* array)
+  {
+    int length = DimDataArrayLength(array);
+    array->m_pData = (OdDbDimData**)ArrayResize(array->m_pData, sizeof(IntPtr), length + 1);
+    return array->m_pData[length] = (OdDbDimData*)NewNative(new NativeState("OdDbDimData"));
   }
 
   internal static OdDbDimData** DimDataArrayData(tq* array)

@@ -38,6 +38,16 @@ namespace StandIn
       return Module1.DynamicProperty((OdDbBlockReference*)blockReference, index).Value;
     }
 
+    /// <summary>Appends count new native dynamic dimension data objects to the native array a
+    /// DynamicDimensionDataCollection holds (its UnmanagedObject); returns their addresses.</summary>
+    public static IntPtr[] AddDimensionData(IntPtr dimDataArray, int count)
+    {
+      var items = new IntPtr[count];
+      for (int i = 0; i < count; i++)
+        items[i] = (IntPtr)Module1.DimDataArrayAppendNew((tq*)dimDataArray);
+      return items;
+    }
+
     /// <summary>A native plot style data block holding the given values.</summary>
     public static IntPtr NewPlotStyleData(uint rgbm, short flags, bool adaptiveLinetype, short screening, short physicalPenNumber,
       short virtualPenNumber, short lineType, short fillStyle, short lineEndStyle, short lineJoinStyle, double linePatternSize, double lineweight)

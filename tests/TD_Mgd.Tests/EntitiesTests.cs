@@ -128,6 +128,22 @@ namespace TD_Mgd.Tests
     }
 
     [Fact]
+    public void DynamicDimensionDataAreCountedIndexedAndEnumerated()
+    {
+      using (new Services())
+      using (var collection = new DynamicDimensionDataCollection())
+      {
+        IntPtr[] items = NativeHost.AddDimensionData(collection.UnmanagedObject, 3);
+        Assert.Equal(3, collection.Count);
+        Assert.Equal(items[1], collection[1].UnmanagedObject);
+        var enumerated = new List<IntPtr>();
+        foreach (DynamicDimensionData data in collection)
+          enumerated.Add(data.UnmanagedObject);
+        Assert.Equal(items, enumerated);
+      }
+    }
+
+    [Fact]
     public void AVisualStyleKeepsItsTypeAndHandsOutCopiesOfItsStyles()
     {
       using (new Services())
