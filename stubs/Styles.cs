@@ -88,7 +88,8 @@ internal struct OdPsPlotStyleData
   [System.Runtime.InteropServices.FieldOffset(32)] internal double lineweight;
 }
 
-/// <summary>The grid properties of a table cell edge, 48 bytes at the offsets GridPropertyParameter writes.</summary>
+/// <summary>The grid properties of a table cell edge, 48 bytes, opaque. Not laid out for GridPropertyParameter.GetGridProperty
+/// (nothing in src calls it): the 24-byte stand-in OdCmColor it copies to +16 would overlap its Visibility write at +32.</summary>
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 48)]
 internal struct OdGridProperty { }
 
