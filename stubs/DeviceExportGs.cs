@@ -1,7 +1,6 @@
-// Stand-in for the native CAD SDK: the graphics system. A native device (OdGsDevice) keeps its views,
-// user context, background colour and palette; an OdMgDevice is the native device a managed Device
-// creates: it keeps a handle to that Device and its virtual methods call the Module1 callbacks
-// (kka..kkt) instead. A GS module keeps its reactors and tells them of views created and destroyed
+// Stand-in for the native CAD SDK: the graphics system. The only native device (OdGsDevice) is the
+// OdMgDevice a managed Device creates: it keeps a handle to that Device and its virtual methods call
+// the Module1 callbacks (kka..kkt). A GS module keeps its reactors and tells them of views created and destroyed
 // and of its unloading; an OdMgGsReactor keeps a handle to its managed GsModule. The renderer is not here.
 #pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
@@ -39,17 +38,6 @@ internal struct OdGsReactor { internal IntPtr m_state; }
 
 internal struct OdGsDCRect { internal int xmin, ymin, xmax, ymax; }
 internal struct OdGsDCRectDouble { internal double xmin, ymin, xmax, ymax; }
-
-internal class GsDeviceState : NativeState
-{
-  internal readonly List<IntPtr> Views = new List<IntPtr>();
-  internal IntPtr UserGiContext;
-  internal bool Valid;
-  internal uint BackgroundColor;
-  internal uint[] LogicalPalette = new uint[0];
-
-  internal GsDeviceState(string className) : base(className) { }
-}
 
 internal sealed class GsModuleState : NativeState
 {
@@ -126,20 +114,16 @@ internal static unsafe partial class Module1
     AddParents("OdMgDevice", "OdGsDevice", "OdMgGsReactor", "OdGsReactor");
   }
 
+  /// <summary>The only native device is the OdMgDevice a managed Device makes.</summary>
   private static Teigha.GraphicsSystem.OdMgDevice* Mg(OdGsDevice* device)
   {
-    return RxClassName((OdRxObject*)device) == "OdMgDevice" ? (Teigha.GraphicsSystem.OdMgDevice*)device : null;
-  }
-
-  private static GsDeviceState GsDevice(OdGsDevice* device)
-  {
-    return State<GsDeviceState>(device);
+    return (Teigha.GraphicsSystem.OdMgDevice*)device;
   }
 
   /// <summary>The native device of a managed device; AttachMgDevice gives it the handle.</summary>
   internal static Teigha.GraphicsSystem.OdMgDevice* NewMgDevice()
   {
-    return (Teigha.GraphicsSystem.OdMgDevice*)NewNative(new GsDeviceState("OdMgDevice"));
+    return (Teigha.GraphicsSystem.OdMgDevice*)NewNative(new NativeState("OdMgDevice"));
   }
 
   internal static void AttachMgDevice(Teigha.GraphicsSystem.OdMgDevice* device, Teigha.GraphicsSystem.Device managed)
@@ -156,89 +140,23 @@ internal static unsafe partial class Module1
 
   internal static void GsDeviceRelease(OdGsDevice* device)
   {
-    if (Mg(device) != null)
-      klh(Mg(device));
+    klh(Mg(device));
     OdRxObjectRelease((OdRxObject*)device);
   }
 
-  internal static OdGiContext* GsDeviceUserGiContext(OdGsDevice* device)
-  {
-    return Mg(device) != null ? kka(Mg(device)) : (OdGiContext*)GsDevice(device).UserGiContext;
-  }
-
-  internal static void GsDeviceSetUserGiContext(OdGsDevice* device, OdGiContext* context)
-  {
-    if (Mg(device) != null)
-      kkb(Mg(device), context);
-    else
-      GsDevice(device).UserGiContext = (IntPtr)context;
-  }
-
-  internal static void GsDeviceInvalidate(OdGsDevice* device)
-  {
-    if (Mg(device) != null)
-      kkc(Mg(device));
-    else
-      GsDevice(device).Valid = false;
-  }
-
-  internal static void GsDeviceInvalidate(OdGsDevice* device, OdGsDCRect* screenRect)
-  {
-    if (Mg(device) != null)
-      kkc(Mg(device), screenRect);
-    else
-      GsDevice(device).Valid = false;
-  }
-
-  internal static bool GsDeviceIsValid(OdGsDevice* device)
-  {
-    return Mg(device) != null ? kkd(Mg(device)) : GsDevice(device).Valid;
-  }
+  internal static OdGiContext* GsDeviceUserGiContext(OdGsDevice* device) { return kka(Mg(device)); }
+  internal static void GsDeviceSetUserGiContext(OdGsDevice* device, OdGiContext* context) { kkb(Mg(device), context); }
+  internal static void GsDeviceInvalidate(OdGsDevice* device) { kkc(Mg(device)); }
+  internal static void GsDeviceInvalidate(OdGsDevice* device, OdGsDCRect* screenRect) { kkc(Mg(device), screenRect); }
+  internal static bool GsDeviceIsValid(OdGsDevice* device) { return kkd(Mg(device)); }
 
   /// <summary>Updates the rectangle, or the whole device when it is null.</summary>
-  internal static void GsDeviceUpdate(OdGsDevice* device, OdGsDCRect* updatedRect)
-  {
-    if (Mg(device) != null)
-      kke(Mg(device), updatedRect);
-    else
-      GsDevice(device).Valid = true;
-  }
-
-  internal static void GsDeviceOnSize(OdGsDevice* device, OdGsDCRect* outputRect)
-  {
-    if (Mg(device) != null)
-      kkf(Mg(device), outputRect);
-    else
-      GsDevice(device).Valid = false;
-  }
-
-  internal static void GsDeviceOnSize(OdGsDevice* device, OdGsDCRectDouble* outputRect)
-  {
-    if (Mg(device) != null)
-      kkf(Mg(device), outputRect);
-    else
-      GsDevice(device).Valid = false;
-  }
-
-  internal static void GsDeviceOnRealizeForegroundPalette(OdGsDevice* device)
-  {
-    if (Mg(device) != null)
-      kkg(Mg(device));
-  }
-
-  internal static void GsDeviceOnRealizeBackgroundPalette(OdGsDevice* device)
-  {
-    if (Mg(device) != null)
-      kkh(Mg(device));
-  }
-
-  internal static void GsDeviceOnDisplayChange(OdGsDevice* device, int bitsPerPixel, int xPixels, int yPixels)
-  {
-    if (Mg(device) != null)
-      kki(Mg(device), bitsPerPixel, xPixels, yPixels);
-    else
-      GsDevice(device).Valid = false;
-  }
+  internal static void GsDeviceUpdate(OdGsDevice* device, OdGsDCRect* updatedRect) { kke(Mg(device), updatedRect); }
+  internal static void GsDeviceOnSize(OdGsDevice* device, OdGsDCRect* outputRect) { kkf(Mg(device), outputRect); }
+  internal static void GsDeviceOnSize(OdGsDevice* device, OdGsDCRectDouble* outputRect) { kkf(Mg(device), outputRect); }
+  internal static void GsDeviceOnRealizeForegroundPalette(OdGsDevice* device) { kkg(Mg(device)); }
+  internal static void GsDeviceOnRealizeBackgroundPalette(OdGsDevice* device) { kkh(Mg(device)); }
+  internal static void GsDeviceOnDisplayChange(OdGsDevice* device, int bitsPerPixel, int xPixels, int yPixels) { kki(Mg(device), bitsPerPixel, xPixels, yPixels); }
 
   internal static OdGsView* GsDeviceCreateView(OdGsDevice* device, bool enableLayerVisibilityPerView)
   {
@@ -255,81 +173,16 @@ internal static unsafe partial class Module1
     return (OdGsModel*)NewNative(new NativeState("OdGsModel"));
   }
 
-  internal static void GsDeviceAddView(OdGsDevice* device, OdGsView* view)
-  {
-    if (Mg(device) != null)
-      kkk(Mg(device), view);
-    else
-      GsDevice(device).Views.Add((IntPtr)view);
-  }
-
-  internal static void GsDeviceInsertView(OdGsDevice* device, int viewIndex, OdGsView* view)
-  {
-    if (Mg(device) != null)
-      kkl(Mg(device), viewIndex, view);
-    else
-      GsDevice(device).Views.Insert(viewIndex, (IntPtr)view);
-  }
-
-  internal static bool GsDeviceEraseView(OdGsDevice* device, OdGsView* view)
-  {
-    return Mg(device) != null ? kkn(Mg(device), view) : GsDevice(device).Views.Remove((IntPtr)view);
-  }
-
-  internal static bool GsDeviceEraseView(OdGsDevice* device, int viewIndex)
-  {
-    if (Mg(device) != null)
-      return kkn(Mg(device), viewIndex);
-    List<IntPtr> views = GsDevice(device).Views;
-    if (viewIndex < 0 || viewIndex >= views.Count)
-      return false;
-    views.RemoveAt(viewIndex);
-    return true;
-  }
-
-  internal static void GsDeviceEraseAllViews(OdGsDevice* device)
-  {
-    if (Mg(device) != null)
-      kko(Mg(device));
-    else
-      GsDevice(device).Views.Clear();
-  }
-
-  internal static int GsDeviceNumViews(OdGsDevice* device)
-  {
-    return Mg(device) != null ? kkp(Mg(device)) : GsDevice(device).Views.Count;
-  }
-
-  internal static OdGsView* GsDeviceViewAt(OdGsDevice* device, int viewIndex)
-  {
-    return Mg(device) != null ? kkq(Mg(device), viewIndex) : (OdGsView*)GsDevice(device).Views[viewIndex];
-  }
-
-  internal static bool GsDeviceSetBackgroundColor(OdGsDevice* device, uint color)
-  {
-    if (Mg(device) != null)
-      return kkr(Mg(device), color);
-    GsDevice(device).BackgroundColor = color;
-    return true;
-  }
-
-  internal static uint GsDeviceGetBackgroundColor(OdGsDevice* device)
-  {
-    return Mg(device) != null ? kks(Mg(device)) : GsDevice(device).BackgroundColor;
-  }
-
-  internal static void GsDeviceSetLogicalPalette(OdGsDevice* device, uint* logicalPalette, int numColors)
-  {
-    if (Mg(device) != null)
-    {
-      kkt(Mg(device), logicalPalette, numColors);
-      return;
-    }
-    uint[] palette = new uint[numColors];
-    for (int i = 0; i < numColors; i++)
-      palette[i] = logicalPalette[i];
-    GsDevice(device).LogicalPalette = palette;
-  }
+  internal static void GsDeviceAddView(OdGsDevice* device, OdGsView* view) { kkk(Mg(device), view); }
+  internal static void GsDeviceInsertView(OdGsDevice* device, int viewIndex, OdGsView* view) { kkl(Mg(device), viewIndex, view); }
+  internal static bool GsDeviceEraseView(OdGsDevice* device, OdGsView* view) { return kkn(Mg(device), view); }
+  internal static bool GsDeviceEraseView(OdGsDevice* device, int viewIndex) { return kkn(Mg(device), viewIndex); }
+  internal static void GsDeviceEraseAllViews(OdGsDevice* device) { kko(Mg(device)); }
+  internal static int GsDeviceNumViews(OdGsDevice* device) { return kkp(Mg(device)); }
+  internal static OdGsView* GsDeviceViewAt(OdGsDevice* device, int viewIndex) { return kkq(Mg(device), viewIndex); }
+  internal static bool GsDeviceSetBackgroundColor(OdGsDevice* device, uint color) { return kkr(Mg(device), color); }
+  internal static uint GsDeviceGetBackgroundColor(OdGsDevice* device) { return kks(Mg(device)); }
+  internal static void GsDeviceSetLogicalPalette(OdGsDevice* device, uint* logicalPalette, int numColors) { kkt(Mg(device), logicalPalette, numColors); }
 
   internal static OdGsModule* NewGsModule()
   {
