@@ -149,21 +149,22 @@ namespace TD_Mgd.Tests
         var layer = Open<LayerTableRecord>(Ids(Table<LayerTable>(db, "AcDbLayerTable"))[0]);
         ObjectId viewport = Ids(Table<ViewportTable>(db, "AcDbViewportTable"))[0];
         var view = new ObjectId(NativeHost.AppendRecord(NativeHost.TableId(db, "AcDbViewTable"), "Front"));
-        layer.SetLineWeightOverride(LineWeight.LineWeight030, viewport);
-        layer.SetLinetypeObjectIdOverride(layer.LinetypeObjectId, viewport);
-        layer.SetColorOverride(layer.Color, viewport);
-        layer.SetPlotStyleNameOverride("Missing", viewport);
-        layer.SetLineWeightOverride(LineWeight.LineWeight050, view);
+        var properties = new LayerViewportProperties(layer, viewport);
+        properties.LineWeight = LineWeight.LineWeight030;
+        properties.IsLinetypeOverridden = true;
+        properties.IsColorOverridden = true;
+        properties.PlotStyleName = "Missing";
+        new LayerViewportProperties(layer, view).LineWeight = LineWeight.LineWeight050;
         string set = Drawing(db);
         Assert.Equal(5, Occurrences(set, "Override:"));
         Assert.Contains("=30", set);
         Assert.Contains("=50", set);
         Assert.Contains("=" + 0xC3000007u, set);
-        layer.SetPlotStyleNameOverride("Normal", viewport);
+        properties.PlotStyleName = "Normal";
         Assert.Equal(set, Drawing(db));
-        layer.RemoveLineWeightOverride(viewport);
+        properties.IsLineWeightOverridden = false;
         Assert.DoesNotContain("=30", Drawing(db));
-        layer.RemoveViewportOverrides(viewport);
+        properties.RemoveOverrides();
         string removed = Drawing(db);
         Assert.Equal(1, Occurrences(removed, "Override:"));
         Assert.Contains("=50", removed);
@@ -332,6 +333,25 @@ namespace TD_Mgd.Tests
           objects.Clear();
           Assert.Empty(objects);
         }
+      }
+    }
+
+    [Fact]
+    public void HyperLinkCollectionsHoldTheLinksInOrder()
+    {
+      using (new Services())
+      {
+        IntPtr entity = NativeHost.AppendCircle(NativeHost.NewDatabase(), 1);
+        var links = new HyperLinkCollection(entity, NativeHost.NewHyperlinkCollection(2), false);
+        HyperLink first = links[0], second = links[1];
+        links.RemoveAt(0);
+        Assert.Equal(1, links.Add(first));
+        links.Insert(0, first);
+        Assert.Equal(1, links.IndexOf(second));
+        var copy = new HyperLink[4];
+        links.CopyTo(copy, 1);
+        Assert.Equal(new[] { null, first, second, first }, copy);
+        Assert.Equal(first.GetHashCode(), copy[3].GetHashCode());
       }
     }
 
