@@ -1,7 +1,7 @@
 // Stand-in for the native CAD SDK: the OdMg objects through which native code calls a managed drawable,
 // context, light traits, stream buffer or overrule (their class, then the handle of the managed object),
 // the runtime class descriptors isKindOf compares, and the id, sub-entity path and GS marker arrays the
-// sub-entity overrule callbacks fill.
+// sub-entity overrule callbacks fill, and the database objects' own drawing (none).
 #pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Collections.Generic;
@@ -10,6 +10,7 @@ using Teigha.DatabaseServices;
 
 // A native drawable implemented by a managed Drawable: its class, the handle at 8, its GS node at 16.
 internal unsafe struct OdMgGiDrawable { internal IntPtr m_state; internal void* pImpObj; internal OdGsCache* gsNode; }
+internal sealed class MgDrawableState : NativeState { internal MgDrawableState() : base("AcGiDrawable") { } }
 internal unsafe struct OdMgContext { internal IntPtr m_state; internal void* pImpObj; }
 internal unsafe struct OdMgLightTraits { internal IntPtr m_state; internal void* pImpObj; }
 internal unsafe struct OdMgStreamBuf { internal IntPtr m_state; internal void* pImpObj; }
@@ -108,4 +109,24 @@ internal static unsafe partial class Module1
   }
 
   internal static int* hcy(tr* markers, uint index) { return markers->data + index; }
+
+  // new OdMgGiDrawable(drawable): the native drawable that holds the handle of a managed one; and its release.
+  internal static OdMgGiDrawable* NewMgGiDrawable(Teigha.GraphicsInterface.Drawable drawable)
+  {
+    var native = (OdMgGiDrawable*)Construct(@new((ulong)sizeof(OdMgGiDrawable)), new MgDrawableState());
+    native->pImpObj = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(drawable));
+    return native;
+  }
+
+  internal static void ReleaseMgGiDrawable(OdMgGiDrawable* native)
+  {
+    FreeImpObj(&native->pImpObj);
+    OdRxObjectRelease((OdRxObject*)native);
+  }
+
+  // OdDbObject's own drawing: the stand-in's objects set no attributes and draw nothing, in the world or a viewport.
+  internal static uint DbObjectSubSetAttributes(OdDbObject* obj, OdGiDrawableTraits* traits) { return 0; }
+  internal static bool DbObjectSubWorldDraw(OdDbObject* obj, OdGiWorldDraw* wd) { return true; }
+  internal static void DbObjectSubViewportDraw(OdDbObject* obj, OdGiViewportDraw* vd) { }
+  internal static uint DbObjectSubViewportDrawLogicalFlags(OdDbObject* obj, OdGiViewportDraw* vd) { return 0; }
 }

@@ -118,13 +118,13 @@ internal sealed class SubEntityTraitsState : NativeState
 }
 
 /// <summary>The world draw the renderer hands a drawable.</summary>
-internal sealed class WorldDrawState : NativeState
+internal class WorldDrawState : NativeState
 {
   internal IntPtr Geometry, Traits, Context;
   internal int RegenType, Isolines = 4;
   internal bool RegenAbort, Dragging;
   internal double Deviation = 0.5;
-  internal WorldDrawState() : base("OdGiWorldDraw") { }
+  internal WorldDrawState(string className = "OdGiWorldDraw") : base(className) { }
 }
 
 /// <summary>The context of a regeneration: the drawing and whether it is plotted.</summary>
@@ -146,11 +146,12 @@ internal sealed class ContextState : NativeState
 internal sealed unsafe class StandInGeometry : WorldGeometry
 {
   internal readonly List<string> Drawn = new List<string>();
+  internal IntPtr Owner;  // the draw whose geometry this is
   int m_clips;
 
   internal StandInGeometry(IntPtr native) : base(native, false) { }
 
-  bool Record(string primitive, params object[] values)
+  internal bool Record(string primitive, params object[] values)
   {
     var parts = new List<string> { primitive };
     foreach (object value in values)
@@ -195,7 +196,7 @@ internal sealed unsafe class StandInGeometry : WorldGeometry
   public override bool Xline(Point3d point1, Point3d point2) { return Record("Xline", point1, point2); }
   public override bool Ray(Point3d point1, Point3d point2) { return Record("Ray", point1, point2); }
   public override bool WorldLine(Point3d startPoint, Point3d endPoint) { return Record("WorldLine", startPoint, endPoint); }
-  public override bool Draw(Drawable value) { return Record("Draw", value.GetType().Name); }
+  public override bool Draw(Drawable value) { Module1.RenderWorld((OdGiDrawable*)value.UnmanagedObject, (OdGiWorldDraw*)Owner); return false; }
 
   public override bool Text(Point3d position, Vector3d normal, Vector3d direction, string message, bool raw, TextStyle textStyle)
   {
@@ -318,14 +319,30 @@ internal static unsafe partial class Module1
   /// <summary>A new renderer world draw on the given drawing: its traits, its context and its recording geometry.</summary>
   internal static OdGiWorldDraw* NewWorldDraw(IntPtr database, bool plotGeneration)
   {
-    var geometry = (xt*)NewNative(new NativeState("OdGiWorldGeometry"));
-    geometry->pImpObj = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(new StandInGeometry((IntPtr)geometry)));
-    return (OdGiWorldDraw*)NewNative(new WorldDrawState
-    {
-      Geometry = (IntPtr)geometry,
-      Traits = (IntPtr)NewNative(new SubEntityTraitsState()),
-      Context = (IntPtr)NewNative(new ContextState(database, plotGeneration)),
-    });
+    return (OdGiWorldDraw*)NewDraw(new WorldDrawState(), "OdGiWorldGeometry", database, plotGeneration);
+  }
+
+  /// <summary>A new renderer draw (world or viewport) on the given drawing with a recording geometry of the class.</summary>
+  internal static void* NewDraw(WorldDrawState draw, string geometryClass, IntPtr database, bool plotGeneration)
+  {
+    var geometry = (xt*)NewNative(new NativeState(geometryClass));
+    var recorder = new StandInGeometry((IntPtr)geometry);
+    geometry->pImpObj = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(recorder));
+    draw.Geometry = (IntPtr)geometry;
+    draw.Traits = (IntPtr)NewNative(new SubEntityTraitsState());
+    draw.Context = (IntPtr)NewNative(new ContextState(database, plotGeneration));
+    recorder.Owner = (IntPtr)NewNative(draw);
+    return (void*)recorder.Owner;
+  }
+
+  /// <summary>The renderer draws a drawable into the world draw: a native drawable implemented by a managed one is asked,
+  /// through the drawable callbacks, for its attributes, then to draw itself; the stand-in's other drawables draw nothing.</summary>
+  internal static void RenderWorld(OdGiDrawable* drawable, OdGiWorldDraw* worldDraw)
+  {
+    if (!(State<NativeState>(drawable) is MgDrawableState))
+      return;
+    DrawableSetAttributes((OdMgGiDrawable*)drawable, (OdGiDrawableTraits*)WorldDraw(worldDraw).Traits);
+    DrawableWorldDraw((OdMgGiDrawable*)drawable, worldDraw);
   }
 
   // OdGeMatrix3d(): the identity.
