@@ -47,7 +47,6 @@ internal sealed class DbDatabaseState : NativeState
 
 internal sealed class XrefGraphState : NativeState
 {
-  internal readonly List<string> Nodes = new List<string>();
   internal XrefGraphState() : base("OdDbXrefGraph") { }
 }
 
@@ -159,12 +158,10 @@ internal static unsafe partial class Module1
     return (OdDbXrefGraph*)Construct(graph, new XrefGraphState());
   }
 
-  /// <summary>Fills the graph with the host drawing; the stand-in attaches no external references.</summary>
+  /// <summary>Fills the graph of the host drawing: the stand-in attaches no external references, and nothing
+  /// reads the graph's nodes back, so the graph stays as made.</summary>
   internal static void ovg(OdDbDatabase* db, OdDbXrefGraph* graph, bool includeGhosts)
   {
-    XrefGraphState state = State<XrefGraphState>(graph);
-    state.Nodes.Clear();
-    state.Nodes.Add(Db(db).FileName);
   }
 
   /// <summary>Writes what the database holds as the stand-in's plain drawing file.</summary>
