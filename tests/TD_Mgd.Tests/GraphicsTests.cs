@@ -28,6 +28,8 @@ namespace TD_Mgd.Tests
         Assert.True(map != other);
         Assert.True(map != Map(2, 0.5));
         Assert.False(map.Equals(null));
+        Assert.Equal(map.GetHashCode(), new MaterialMap(map.UnmanagedObject, false).GetHashCode());
+        Assert.Equal(color.GetHashCode(), new MaterialColor(color.UnmanagedObject, false).GetHashCode());
         Assert.True(new MaterialDiffuseComponent(color, map) == new MaterialDiffuseComponent(color, same));
         Assert.True(new MaterialDiffuseComponent(color, map) != new MaterialDiffuseComponent(color, other));
         Assert.True(new MaterialDiffuseComponent(color, map) != new MaterialDiffuseComponent(Color(0.5), map));

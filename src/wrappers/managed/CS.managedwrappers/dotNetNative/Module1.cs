@@ -85,7 +85,7 @@ internal partial class Module1
             return (uint)((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubSetAttributes(new ImpSubEntityTraits(value, false));
         }
         var value2 = new IntPtr(traits);
-        var    intPtr2 = *(IntPtr*)((byte*)a+8);
+        var    intPtr2 = new IntPtr(*(int*)((byte*)a+4));
         return (uint)((Drawable)GCHandle.FromIntPtr(intPtr2).Target).SubSetAttributes(new ImpDrawableTraits(value2, false));
     }
     [return: MarshalAs(UnmanagedType.U1)]

@@ -18,7 +18,7 @@ namespace Teigha.DatabaseServices
 
     internal static unsafe Teigha.DatabaseServices.UnderlayLayer CopyFromUnmanagedObject(System.IntPtr unmanagedPointer)
     {
-      OdUnderlayLayer* memory = (OdUnderlayLayer*)NativeMethods.@new(8u);
+      OdUnderlayLayer* memory = (OdUnderlayLayer*)NativeMethods.@new(4u);
       OdUnderlayLayer* copy;
       bool constructed = false;
       try
