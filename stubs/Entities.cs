@@ -39,8 +39,9 @@ internal static unsafe partial class Module1
     switch (RxClassName((OdRxObject*)curve))
     {
       case "AcDbArc": return m_DbArc.m_DbArc_GetStartAngle((OdDbArc*)curve);
-      case "AcDbCircle": return 0d;
-      default: return Number(curve, "StartParam", 0d);
+      case "AcDbCircle": case "AcDbRay": return 0d;
+      case "AcDbEllipse": return Number(curve, "StartParam", 0d);
+      default: return StoredParam(curve, "StartParam");
     }
   }
 
@@ -52,8 +53,18 @@ internal static unsafe partial class Module1
         double start = m_DbArc.m_DbArc_GetStartAngle((OdDbArc*)curve);
         return start + NormalizeAngle(m_DbArc.m_DbArc_GetEndAngle((OdDbArc*)curve) - start);
       case "AcDbCircle": return 2 * Math.PI;
-      default: return Number(curve, "EndParam", 2 * Math.PI);
+      case "AcDbRay": return double.PositiveInfinity;
+      case "AcDbEllipse": return Number(curve, "EndParam", 2 * Math.PI);
+      default: return StoredParam(curve, "EndParam");
     }
+  }
+
+  /// <summary>A parameter of a curve whose geometry the stand-in does not keep: only a stored one is known.</summary>
+  private static double StoredParam(OdDbCurve* curve, string name)
+  {
+    if (!Obj(curve).Props.ContainsKey(name))
+      throw new Teigha.Runtime.Exception(Teigha.Runtime.ErrorStatus.NotApplicable);
+    return Obj(curve).Number(name);
   }
   /// <summary>Fills the record with the drawing's dimension variables and then the dimension's overrides.</summary>
   internal static void DimensionGetDimstyleData(OdDbDimension* dimension, OdDbDimStyleTableRecord* record)

@@ -52,7 +52,11 @@ namespace TD_Mgd.Tests
         Assert.Equal(0.25, point.EcsRotation);
         Assert.Equal(4, point.Thickness);
 
-        Assert.IsType<Ray>(RXObject.Create(NativeHost.AppendEntity(db, "AcDbRay"), false));
+        var ray = Append<Ray>(db, "AcDbRay");
+        Assert.Equal(0, ray.StartParam);
+        Assert.Equal(double.PositiveInfinity, ray.EndParam);
+        var spline = Append<Spline>(db, "AcDbSpline");
+        Assert.Equal(ErrorStatus.NotApplicable, Assert.Throws<Teigha.Runtime.Exception>(() => spline.EndParam).ErrorStatus);
         var mline = Append<Mline>(db, "AcDbMline");
         mline.Justification = (MlineJustification)2;
         Assert.Equal((MlineJustification)2, mline.Justification);
