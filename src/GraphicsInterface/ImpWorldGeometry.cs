@@ -201,6 +201,22 @@ namespace Teigha.GraphicsInterface
       return false;
     }
 
+    // Polygon i has the next numPolygonPoints[i] points and is drawn at each of its next numPolygonPositions[i]
+    // positions, each moving its points by that position; the colours, line types and opacities have no trait here.
+    public override bool PolyPolygon(UInt32Collection numPolygonPositions, Point3dCollection polygonPositions, UInt32Collection numPolygonPoints, Point3dCollection polygonPoints, EntityColorCollection outlineColors, LinetypeCollection outlineTypes, EntityColorCollection fillColors, TransparencyCollection fillOpacities)
+    {
+      for (int i = 0, point = 0, position = 0; i < numPolygonPoints.Count; point += (int)numPolygonPoints[i++])
+        for (uint j = 0; j < numPolygonPositions[i]; j++, position++)
+        {
+          Point3d at = polygonPositions[position];
+          var polygon = new Point3dCollection();
+          for (int k = point; k < point + numPolygonPoints[i]; k++)
+            polygon.Add(new Point3d(polygonPoints[k].x + at.x, polygonPoints[k].y + at.y, polygonPoints[k].z + at.z));
+          Polygon(polygon);
+        }
+      return false;
+    }
+
     public override bool WorldLine(Point3d startPoint, Point3d endPoint)
     {
       OdGePoint3d* points = stackalloc OdGePoint3d[2];
@@ -227,13 +243,12 @@ namespace Teigha.GraphicsInterface
       return vertices;
     }
 
-    // What the stand-in renderer cannot draw: it has no image source it can read, no GDI, no polyline entity,
-    // no fill colours or line types for polygons, and no view for behaviour-bound transforms.
+    // What the stand-in renderer cannot draw: it has no image source it can read, no GDI, no polyline entity
+    // and no view for behaviour-bound transforms.
     public override bool Image(ImageBGRA32 imageSource, Point3d position, Vector3d u, Vector3d v, TransparencyMode transparencyMode) { throw Unsupported(); }
     public override bool Image(ImageBGRA32 imageSource, Point3d position, Vector3d u, Vector3d v) { throw Unsupported(); }
     public override bool OwnerDraw(GdiDrawObject gdiDrawObject, Point3d position, Vector3d u, Vector3d v) { throw Unsupported(); }
     public override bool Polyline(Teigha.DatabaseServices.Polyline value, int fromIndex, int segments) { throw Unsupported(); }
-    public override bool PolyPolygon(UInt32Collection numPolygonPositions, Point3dCollection polygonPositions, UInt32Collection numPolygonPoints, Point3dCollection polygonPoints, EntityColorCollection outlineColors, LinetypeCollection outlineTypes, EntityColorCollection fillColors, TransparencyCollection fillOpacities) { throw Unsupported(); }
     public override Matrix3d PushOrientationTransform(OrientationBehavior behavior) { throw Unsupported(); }
     public override Matrix3d PushPositionTransform(PositionBehavior behavior, Point3d offset) { throw Unsupported(); }
     public override Matrix3d PushPositionTransform(PositionBehavior behavior, Point2d offset) { throw Unsupported(); }

@@ -184,6 +184,8 @@ namespace TD_Mgd.Tests
           polylines.Add(new Teigha.GraphicsInterface.Polyline(Points(0, 0, 2, 0), z, new IntPtr(4)));
           polylines.Add(new Teigha.GraphicsInterface.Polyline(Points(0, 1, 2, 1), z, new IntPtr(5)));
           g.PolyPolyline(polylines);
+          g.PolyPolygon(new UInt32Collection(new uint[] { 2, 1 }), Points(0, 0, 10, 0, 0, 5), new UInt32Collection(new uint[] { 3, 4 }),
+            Points(0, 0, 1, 0, 0, 1, 0, 0, 1, 0, 1, 1, 0, 1), null, null, null, null);
           var faces = new FaceData();
           faces.SetColors(new short[] { 5 });
           var vertices = new VertexData();
@@ -213,6 +215,9 @@ namespace TD_Mgd.Tests
           "RowOfDots 3 (0,0,0) <0.5,0,0>",
           "Polyline (0,0,0)(2,0,0) <0,0,1> 4",
           "Polyline (0,1,0)(2,1,0) <0,0,1> 5",
+          "Polygon (0,0,0)(1,0,0)(0,1,0)",
+          "Polygon (10,0,0)(11,0,0)(10,1,0)",
+          "Polygon (0,5,0)(1,5,0)(1,6,0)(0,6,0)",
           "Mesh 2 2 (0,0,0)(1,0,0)(0,1,0)(1,1,0) faces[[5],,,,,] vertices[[<0,0,1>,<0,0,1>,<0,0,1>,<0,0,1>],]",
           "Shell (0,0,0)(1,0,0)(0,1,0) [3,0,1,2] edges[,,[(11),(12),(13)],,,[1,0,1]]",
           "Ray (1,0,0) (1,1,0)",
