@@ -1,7 +1,7 @@
 // Stand-in for the native CAD SDK: the OdMg objects through which native code calls a managed drawable,
 // context, light traits, stream buffer or overrule (their class, then the handle of the managed object),
 // the runtime class descriptors isKindOf compares, and the id, sub-entity path and GS marker arrays the
-// sub-entity overrule callbacks fill, and the database objects' own drawing (none).
+// sub-entity overrule callbacks fill, and the database objects' own drawing (a circle's).
 #pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Collections.Generic;
@@ -124,9 +124,18 @@ internal static unsafe partial class Module1
     OdRxObjectRelease((OdRxObject*)native);
   }
 
-  // OdDbObject's own drawing: the stand-in's objects set no attributes and draw nothing, in the world or a viewport.
+  // OdDbObject's own drawing: the stand-in's objects set no attributes and draw nothing in a viewport; in the world
+  // a circle draws its stored radius at the origin, normal z (the stand-in keeps no centre or normal), the rest nothing.
   internal static uint DbObjectSubSetAttributes(OdDbObject* obj, OdGiDrawableTraits* traits) { return 0; }
-  internal static bool DbObjectSubWorldDraw(OdDbObject* obj, OdGiWorldDraw* wd) { return true; }
+  internal static bool DbObjectSubWorldDraw(OdDbObject* obj, OdGiWorldDraw* wd)
+  {
+    if (RxClassName((OdRxObject*)obj) != "AcDbCircle")
+      return true;
+    OdGePoint3d center = default(OdGePoint3d);
+    OdGeVector3d normal = new OdGeVector3d { z = 1 };
+    GiGeometryCircle((OdGiGeometry*)GiWorldDrawGeometry(wd), &center, CircleNative.GetRadius((OdDbCircle*)obj), &normal);
+    return true;
+  }
   internal static void DbObjectSubViewportDraw(OdDbObject* obj, OdGiViewportDraw* vd) { }
   internal static uint DbObjectSubViewportDrawLogicalFlags(OdDbObject* obj, OdGiViewportDraw* vd) { return 0; }
 }

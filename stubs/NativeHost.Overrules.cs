@@ -167,7 +167,7 @@ namespace StandIn
 
     /// <summary>Renders the native drawable for the drawing database (zero for none) through the first drawable
     /// overrule added for its class that admits it: its attributes, then its world draw. Without one the
-    /// drawable does its own part: the stand-in's native drawables draw nothing. Returns the world draw.</summary>
+    /// drawable does its own part: a database object draws itself, the other native drawables nothing. Returns the world draw.</summary>
     public static IntPtr DrawOverruled(IntPtr drawable, IntPtr database)
     {
       OdGiWorldDraw* worldDraw = Module1.NewWorldDraw(database, false);
@@ -177,6 +177,8 @@ namespace StandIn
         Module1.DrawableOverruleSetAttributes((MgDrawableOverrule*)overrule, (OdGiDrawable*)drawable, (OdGiDrawableTraits*)Module1.WorldDraw(worldDraw).Traits);
         Module1.DrawableOverruleWorldDraw((MgDrawableOverrule*)overrule, (OdGiDrawable*)drawable, worldDraw);
       }
+      else if (Module1.State<NativeState>((void*)drawable) is DbObjectState)
+        Module1.DbObjectSubWorldDraw((OdDbObject*)drawable, worldDraw);
       return (IntPtr)worldDraw;
     }
 

@@ -319,9 +319,10 @@ namespace TD_Mgd.Tests
         Overrule.AddOverrule(Class("AcGiDrawable"), overrule, true);
         Add(overrule);
         Assert.Equal(new[] { "Circle (0,0,0) 3 <0,0,1>" }, NativeHost.Drawn(NativeHost.DrawOverruled(drawable, m_db)));
-        Assert.Equal(new[] { "Circle (0,0,0) 3 <0,0,1>" }, NativeHost.Drawn(NativeHost.DrawOverruled(circle.UnmanagedObject, m_db)));
+        Assert.Equal(new[] { "Circle (0,0,0) 3 <0,0,1>", "Circle (0,0,0) 1 <0,0,1>" }, NativeHost.Drawn(NativeHost.DrawOverruled(circle.UnmanagedObject, m_db)));
       }
       Assert.Empty(NativeHost.Drawn(NativeHost.DrawOverruled(drawable, m_db)));
+      Assert.Equal(new[] { "Circle (0,0,0) 1 <0,0,1>" }, NativeHost.Drawn(NativeHost.DrawOverruled(circle.UnmanagedObject, m_db)));
     }
 
     [Fact]
