@@ -153,14 +153,14 @@ internal static unsafe partial class Module1
     return (OdDbDimStyleTableRecord*)NewNative(new DbObjectState("AcDbDimStyleTableRecord", null));
   }
 
-  internal static OdDbXrefGraph* ifj(OdDbXrefGraph* graph)
+  internal static Teigha.DatabaseServices.OdDbXrefGraph* ifj(Teigha.DatabaseServices.OdDbXrefGraph* graph)
   {
-    return (OdDbXrefGraph*)Construct(graph, new XrefGraphState());
+    return (Teigha.DatabaseServices.OdDbXrefGraph*)Construct(graph, new XrefGraphState());
   }
 
   /// <summary>Fills the graph of the host drawing: the stand-in attaches no external references, and nothing
   /// reads the graph's nodes back, so the graph stays as made.</summary>
-  internal static void ovg(OdDbDatabase* db, OdDbXrefGraph* graph, bool includeGhosts)
+  internal static void ovg(OdDbDatabase* db, Teigha.DatabaseServices.OdDbXrefGraph* graph, bool includeGhosts)
   {
   }
 

@@ -91,7 +91,7 @@ internal unsafe struct Dwf3dExportParams
   internal ImageResource thumbnail;
 }
 
-internal struct OdDwfImport { internal IntPtr m_state; }
+public struct OdDwfImport { internal IntPtr m_state; }
 
 internal static unsafe partial class Module1
 {

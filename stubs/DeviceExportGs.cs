@@ -30,7 +30,7 @@ internal struct aje { internal IntPtr m_handle; }
 internal struct ajf { internal IntPtr m_state; }
 internal struct ajj { internal IntPtr m_state; }
 
-internal struct OdGsDevice { internal IntPtr m_state; }
+public struct OdGsDevice { internal IntPtr m_state; }
 internal struct OdGsView { internal IntPtr m_state; }
 internal struct OdGsModel { internal IntPtr m_state; }
 internal struct OdGsModule { internal IntPtr m_state; }

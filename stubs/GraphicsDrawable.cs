@@ -13,7 +13,7 @@ internal unsafe struct OdMgGiDrawable { internal IntPtr m_state; internal void* 
 internal sealed class MgDrawableState : NativeState { internal MgDrawableState() : base("AcGiDrawable") { } }
 internal unsafe struct OdMgContext { internal IntPtr m_state; internal void* pImpObj; }
 internal unsafe struct OdMgLightTraits { internal IntPtr m_state; internal void* pImpObj; }
-internal unsafe struct OdMgStreamBuf { internal IntPtr m_state; internal void* pImpObj; }
+namespace Teigha.Runtime { internal unsafe struct OdMgStreamBuf { internal System.IntPtr m_state; internal void* pImpObj; } }
 internal struct MgDrawableOverrule { internal IntPtr m_state; }
 internal struct MgSubentityOverrule { internal IntPtr m_state; }
 internal struct OdGiDrawableOverrule { internal IntPtr m_state; }

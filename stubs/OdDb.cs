@@ -36,7 +36,7 @@ internal struct OdDbText { internal IntPtr m_state; }
 internal struct OdDbSymbolTable { internal IntPtr m_state; }
 internal struct OdDbSymbolTableRecord { internal IntPtr m_state; }
 internal struct OdDbDimStyleTableRecord { internal IntPtr m_state; }
-internal struct OdDbXrefGraph { internal IntPtr m_state; }
+namespace Teigha.DatabaseServices { internal struct OdDbXrefGraph { internal System.IntPtr m_state; } }
 internal struct OdDbGraph { internal IntPtr m_state; }
 internal struct OdDbHostAppServices { internal IntPtr m_state; }
 internal struct OdDbHostAppProgressMeter { internal IntPtr m_state; }

@@ -238,8 +238,8 @@ namespace Teigha.DatabaseServices
 
     public unsafe Teigha.DatabaseServices.XrefGraph GetHostDwgXrefGraph(bool includeGhosts)
     {
-      OdDbXrefGraph* newGraph;
-      OdDbXrefGraph* pMemTeigha0XrefGraph0 = (OdDbXrefGraph*)Module1.@new(16);
+      Teigha.DatabaseServices.OdDbXrefGraph* newGraph;
+      Teigha.DatabaseServices.OdDbXrefGraph* pMemTeigha0XrefGraph0 = (Teigha.DatabaseServices.OdDbXrefGraph*)Module1.@new(16);
       bool constructed = false;
       try
       {

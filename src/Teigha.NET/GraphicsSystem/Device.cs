@@ -12,7 +12,7 @@ namespace Teigha.GraphicsSystem
   [Wrapper("OdGsDevice")]
   public abstract partial class Device : RXObject
   {
-    internal unsafe OdGsDevice* GetImpObj()
+    protected internal unsafe OdGsDevice* GetImpObj()
     { return (OdGsDevice*)UnmanagedObject.ToPointer(); }
     
     protected internal Device(IntPtr unmanagedPointer, bool autoDelete)

@@ -12,7 +12,7 @@ namespace Teigha.Export_Import {
     /// 
     /// </summary>
     /// <returns></returns>
-    unsafe internal OdDwfImport* GetImpObj() {
+    unsafe protected internal OdDwfImport* GetImpObj() {
       return (OdDwfImport*)UnmanagedObject.ToPointer();
     }
 
