@@ -175,7 +175,7 @@ internal static unsafe partial class Module1
   internal static void gpu(qt* pointer, int pObject) { pointer->m_pObject = (ExStringIO*)(nint)pObject; }
 
   // OdArray<OdGePoint3d> (cm): end, begin and erase(first, last).
-  internal static OdGePoint3d* gnz(cm* array) { return array->m_pData == null ? null : array->m_pData + ((OdArrayBuffer*)((byte*)array->m_pData - 16))->m_nLength; }
+  internal static OdGePoint3d* gnz(cm* array) { return array->m_pData == null ? null : array->m_pData + ArrayHeader(array->m_pData)->m_nLength; }
   internal static OdGePoint3d* fky(cm* array) { return array->m_pData; }
 
   internal static void gob(cm* array, OdGePoint3d* first, OdGePoint3d* last)
@@ -184,7 +184,7 @@ internal static unsafe partial class Module1
       return;
     OdGePoint3d* end = gnz(array);
     Buffer.MemoryCopy(last, first, (end - first) * sizeof(OdGePoint3d), (end - last) * sizeof(OdGePoint3d));
-    ((OdArrayBuffer*)((byte*)array->m_pData - 16))->m_nLength -= (int)(last - first);
+    ArrayHeader(array->m_pData)->m_nLength -= (int)(last - first);
   }
 
   // OdGePoint2dArray (cp): end, begin and erase(first, last).

@@ -348,12 +348,8 @@ internal static unsafe partial class Module1
   // OdGeMatrix3d(): the identity.
   internal static void lws(OdGeMatrix3d* matrix)
   {
-    for (int i = 0; i < 16; i++)
-      matrix->entry[i] = i % 5 == 0 ? 1.0 : 0.0;
+    ToNative(Identity(), matrix);
   }
-
-
-
 
   // ~OdMgGeometry, ~OdMgCommonDraw: let go of the managed object.
   internal static void hml(xi* geometry) { FreeImpObj(&geometry->pImpObj); }

@@ -19,8 +19,7 @@ namespace StandIn
     static OdGeMatrix3d Matrix(double[] entries)
     {
       var matrix = new OdGeMatrix3d();
-      for (int i = 0; i < 16; i++)
-        matrix.entry[i] = entries[i];
+      Module1.ToNative(entries, &matrix);
       return matrix;
     }
 
@@ -187,7 +186,7 @@ namespace StandIn
     {
       cm* array = Module1.PointArrayNew();
       OdGePoint3d pick = new OdGePoint3d { x = pickPoint.x, y = pickPoint.y, z = pickPoint.z };
-      OdGeMatrix3d worldToEye = Matrix(new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 });
+      OdGeMatrix3d worldToEye = Matrix(Module1.Identity());
       OdRxOverrule* overrule = Overrule(entity, "OdDbOsnapOverrule");
       OdResult status = overrule != null
         ? Module1.MgOsnapOverrule_GetObjectSnapPoints((MgOsnapOverrule*)overrule, (OdDbEntity*)entity, (OdDb.OsnapMode)mode, 0, &pick, &pick, &worldToEye, array)
