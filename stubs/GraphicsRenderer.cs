@@ -336,13 +336,21 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>The renderer draws a drawable into the world draw: a native drawable implemented by a managed one is asked,
-  /// through the drawable callbacks, for its attributes, then to draw itself; the stand-in's other drawables draw nothing.</summary>
+  /// through the drawable callbacks, for its attributes, then to draw itself; a database object does the same by itself;
+  /// the stand-in's other drawables draw nothing.</summary>
   internal static void RenderWorld(OdGiDrawable* drawable, OdGiWorldDraw* worldDraw)
   {
-    if (!(State<NativeState>(drawable) is MgDrawableState))
-      return;
-    DrawableSetAttributes((OdMgGiDrawable*)drawable, (OdGiDrawableTraits*)WorldDraw(worldDraw).Traits);
-    DrawableWorldDraw((OdMgGiDrawable*)drawable, worldDraw);
+    var traits = (OdGiDrawableTraits*)WorldDraw(worldDraw).Traits;
+    if (State<NativeState>(drawable) is DbObjectState)
+    {
+      DbObjectSubSetAttributes((OdDbObject*)drawable, traits);
+      DbObjectSubWorldDraw((OdDbObject*)drawable, worldDraw);
+    }
+    else if (State<NativeState>(drawable) is MgDrawableState)
+    {
+      DrawableSetAttributes((OdMgGiDrawable*)drawable, traits);
+      DrawableWorldDraw((OdMgGiDrawable*)drawable, worldDraw);
+    }
   }
 
   // OdGeMatrix3d(): the identity.

@@ -17,6 +17,21 @@ namespace Teigha.DatabaseServices
     {
     }
 
+    public sealed override unsafe void SetCustomFilter()
+    {
+      *(int*)((byte*)GetImpObj() + 8) = 1;
+    }
+
+    public sealed override unsafe void SetIdFilter(ObjectId[] ids)
+    {
+      Module1.SetOverruleIds(GetImpObj(), ids);
+    }
+
+    public sealed override unsafe void SetNoFilter()
+    {
+      *(int*)((byte*)GetImpObj() + 8) = 0;
+    }
+
     public virtual unsafe void GetObjectSnapPoints(Entity entity, ObjectSnapModes snapMode, IntPtr gsSelectionMark, Point3d pickPoint, Point3d lastPoint, Matrix3d viewTransform, Point3dCollection snapPoints, IntegerCollection geometryIds)
     {
       Module1.CheckResult(Module1.MgOsnapOverrule_GetObjectSnapPointsBase((MgOsnapOverrule*)UnmanagedObject, entity.GetImpObj(), (OdDb.OsnapMode)snapMode, (int)gsSelectionMark, (OdGePoint3d*)&pickPoint, (OdGePoint3d*)&lastPoint, (OdGeMatrix3d*)&viewTransform, snapPoints.NativeArray()), snapPoints);

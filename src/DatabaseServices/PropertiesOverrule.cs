@@ -14,5 +14,20 @@ namespace Teigha.DatabaseServices
       : base(unmanagedPointer, autoDelete)
     {
     }
+
+    public sealed override unsafe void SetCustomFilter()
+    {
+      *(int*)((byte*)GetImpObj() + 8) = 1;
+    }
+
+    public sealed override unsafe void SetIdFilter(ObjectId[] ids)
+    {
+      Module1.SetOverruleIds(GetImpObj(), ids);
+    }
+
+    public sealed override unsafe void SetNoFilter()
+    {
+      *(int*)((byte*)GetImpObj() + 8) = 0;
+    }
   }
 }

@@ -196,6 +196,7 @@ namespace TD_Mgd.Tests
           edges.SetLayers(new[] { new ObjectId(new IntPtr(11)), new ObjectId(new IntPtr(12)), new ObjectId(new IntPtr(13)) });
           g.Shell(Points(0, 0, 1, 0, 0, 1), new IntegerCollection(new[] { 3, 0, 1, 2 }), edges, null, null, false);
           g.Draw(new Sketch { Drawing = child => child.Geometry.Ray(new Point3d(1, 0, 0), new Point3d(1, 1, 0)) });
+          g.Draw((Circle)RXObject.Create(NativeHost.AppendCircle(NativeHost.NewDatabase(), 2.75), false));
           wd.RawGeometry.Circle(new Point3d(0, 0, 0), 1, z);
         });
         Assert.Equal(new[]
@@ -221,6 +222,7 @@ namespace TD_Mgd.Tests
           "Mesh 2 2 (0,0,0)(1,0,0)(0,1,0)(1,1,0) faces[[5],,,,,] vertices[[<0,0,1>,<0,0,1>,<0,0,1>,<0,0,1>],]",
           "Shell (0,0,0)(1,0,0)(0,1,0) [3,0,1,2] edges[,,[(11),(12),(13)],,,[1,0,1]]",
           "Ray (1,0,0) (1,1,0)",
+          "Circle (0,0,0) 2.75 <0,0,1>",
           "Circle (0,0,0) 1 <0,0,1>",
         }, drawn);
       }

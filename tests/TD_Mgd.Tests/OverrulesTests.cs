@@ -79,9 +79,6 @@ namespace TD_Mgd.Tests
   {
     public override void SetExtensionDictionaryEntryFilter(string entryName) { }
     public override void SetXDataFilter(string registeredApplicationName) { }
-    public override void SetCustomFilter() { }
-    public override void SetIdFilter(ObjectId[] ids) { }
-    public override void SetNoFilter() { }
     public override void GetObjectSnapPoints(Entity entity, ObjectSnapModes snapMode, IntPtr gsSelectionMark, Point3d pickPoint, Point3d lastPoint, Matrix3d viewTransform, Point3dCollection snapPoints, IntegerCollection geometryIds)
     {
       base.GetObjectSnapPoints(entity, snapMode, gsSelectionMark, pickPoint, lastPoint, viewTransform, snapPoints, geometryIds);
@@ -130,6 +127,8 @@ namespace TD_Mgd.Tests
     public readonly List<string> Seen = new List<string>();
     public override void Open(DBObject dbObject, OpenMode mode) { Seen.Add("open " + mode); base.Open(dbObject, mode); }
     public override void Close(DBObject dbObject) { Seen.Add("close"); base.Close(dbObject); }
+    public bool Admits = true;
+    public override bool IsApplicable(RXObject overruledSubject) { return Admits; }
     public override void Erase(DBObject dbObject, bool erasing)
     {
       if (((Circle)dbObject).Diameter > 5)
@@ -138,18 +137,12 @@ namespace TD_Mgd.Tests
     }
     public override void SetExtensionDictionaryEntryFilter(string entryName) { }
     public override void SetXDataFilter(string registeredApplicationName) { }
-    public override void SetCustomFilter() { }
-    public override void SetIdFilter(ObjectId[] ids) { }
-    public override void SetNoFilter() { }
   }
 
   class CallersPropertiesOverrule : PropertiesOverrule
   {
     public override void SetExtensionDictionaryEntryFilter(string entryName) { }
     public override void SetXDataFilter(string registeredApplicationName) { }
-    public override void SetCustomFilter() { }
-    public override void SetIdFilter(ObjectId[] ids) { }
-    public override void SetNoFilter() { }
   }
 
   [Collection("runtime")]
@@ -291,6 +284,21 @@ namespace TD_Mgd.Tests
       }
       Assert.Equal(ErrorStatus.OK, NativeHost.EraseObject(large.UnmanagedObject, true));
       Assert.Equal(new[] { 2d, 10d }, erased);
+    }
+
+    [Fact]
+    public void ObjectOverruleFiltersLeaveTheRefusedToTheObjectItself()
+    {
+      Circle first = NewCircle(5), second = NewCircle(5);
+      using (var overrule = new CallersObjectOverrule { Admits = false })
+      {
+        overrule.SetCustomFilter();
+        Add(overrule);
+        Assert.Equal(ErrorStatus.OK, NativeHost.EraseObject(first.UnmanagedObject, true));
+        overrule.SetIdFilter(new[] { new ObjectId(second.UnmanagedObject) });
+        Assert.Equal(ErrorStatus.OK, NativeHost.EraseObject(first.UnmanagedObject, false));
+        Assert.Equal(ErrorStatus.InvalidInput, NativeHost.EraseObject(second.UnmanagedObject, true));
+      }
     }
 
     [Fact]
