@@ -23,7 +23,7 @@ namespace Teigha.Geometry
 
     protected override unsafe void DeleteUnmanagedObject()
     {
-      Module1.OdRxObjectRelease((OdRxObject*)GetImpObj());
+      Module1.hwg(GetImpObj(), 1u);
     }
   }
 }
