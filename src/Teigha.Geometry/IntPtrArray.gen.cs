@@ -130,7 +130,7 @@ namespace Teigha.Geometry
 
     public virtual void Insert(int index, global::System.IntPtr value)
     {
-      if (index < 0 || index >= m_count) throw new System.ArgumentOutOfRangeException("index");
+      if (index < 0 || index > m_count) throw new System.ArgumentOutOfRangeException("index");
       else
       {
         if (m_count == m_imp.Length) Grow(1);
@@ -184,7 +184,8 @@ namespace Teigha.Geometry
 
     public virtual void Remove(global::System.IntPtr value)
     {
-      RemoveAt(IndexOf(value));
+      int index = IndexOf(value);
+      if (index >= 0) RemoveAt(index);
     }
 
     public virtual void RemoveAt(int index)

@@ -174,7 +174,7 @@ namespace Teigha.Geometry
 
     public virtual void Insert(int index, uint value)
     {
-      if (index < 0 || index >= m_count) throw new System.ArgumentOutOfRangeException("index");
+      if (index < 0 || index > m_count) throw new System.ArgumentOutOfRangeException("index");
       else
       {
         if (m_count == m_imp.Length) Grow(1);
@@ -232,7 +232,8 @@ namespace Teigha.Geometry
 
     public virtual void Remove(uint value)
     {
-      RemoveAt(IndexOf(value));
+      int index = IndexOf(value);
+      if (index >= 0) RemoveAt(index);
     }
 
     public virtual void RemoveAt(int index)

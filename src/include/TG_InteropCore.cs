@@ -565,7 +565,11 @@ namespace Teigha.DatabaseServices
 
     public void Remove(HyperLink value)
     {
-      RemoveAt(IndexOf(value));
+      int index = IndexOf(value);
+      if (index >= 0)
+      {
+        RemoveAt(index);
+      }
     }
 
     #region IList Members

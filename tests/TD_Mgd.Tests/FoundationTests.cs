@@ -84,13 +84,45 @@ namespace TD_Mgd.Tests
     }
 
     [Fact]
+    public void ListsInsertAtTheirCount()
+    {
+      IList[] lists =
+      {
+        new DoubleCollection(), new IntegerCollection(), new Int32Collection(), new UInt32Collection(),
+        new IntPtrCollection(), new TransparencyCollection(), new EntityColorCollection(),
+      };
+      object[] items = { 1.5, 2, 3, 4u, new IntPtr(5), default(Transparency), default(EntityColor) };
+      for (int i = 0; i < lists.Length; i++)
+      {
+        lists[i].Insert(0, items[i]);
+        lists[i].Insert(1, items[i]);
+        Assert.Equal(2, lists[i].Count);
+      }
+    }
+
+    [Fact]
+    public void ListsRemoveAnAbsentValueQuietly()
+    {
+      IList[] lists =
+      {
+        new DoubleCollection(), new Int32Collection(), new UInt32Collection(), new IntPtrCollection(),
+        new TransparencyCollection(), new EntityColorCollection(),
+      };
+      object[] absent = { 1.5, 3, 4u, new IntPtr(5), default(Transparency), default(EntityColor) };
+      for (int i = 0; i < lists.Length; i++)
+      {
+        lists[i].Remove(absent[i]);
+        Assert.Empty(lists[i]);
+      }
+    }
+
+    [Fact]
     public void InsertAndRemoveOutsideTheListThrow()
     {
       var c = new Int32Collection(new[] { 1, 2 });
-      Assert.Throws<ArgumentOutOfRangeException>(() => c.Insert(2, 3));
+      Assert.Throws<ArgumentOutOfRangeException>(() => c.Insert(3, 3));
       Assert.Throws<ArgumentOutOfRangeException>(() => c.Insert(-1, 3));
       Assert.Throws<ArgumentOutOfRangeException>(() => c.RemoveAt(2));
-      Assert.Throws<ArgumentOutOfRangeException>(() => c.Remove(9));
       Assert.Throws<ArgumentOutOfRangeException>(() => c[2]);
       Assert.Throws<ArgumentOutOfRangeException>(() => c.Capacity = 1);
       Assert.Throws<ArgumentNullException>(() => c.AddRange(null));

@@ -345,6 +345,7 @@ namespace TD_Mgd.Tests
         var links = new HyperLinkCollection(entity, NativeHost.NewHyperlinkCollection(2), false);
         HyperLink first = links[0], second = links[1];
         links.RemoveAt(0);
+        links.Remove(first);
         Assert.Equal(1, links.Add(first));
         links.Insert(0, first);
         Assert.Equal(1, links.IndexOf(second));

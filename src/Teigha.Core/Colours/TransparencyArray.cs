@@ -151,7 +151,7 @@ namespace Teigha.Colors
 
         public void Insert(int index, Transparency value)
         {
-            if ((index < 0) || (index >= this.m_count))
+            if ((index < 0) || (index > this.m_count))
             {
                 throw new ArgumentOutOfRangeException("index");
             }
@@ -194,7 +194,11 @@ namespace Teigha.Colors
 
         public void Remove(Transparency value)
         {
-            this.RemoveAt(this.IndexOf(value));
+            int index = this.IndexOf(value);
+            if (index >= 0)
+            {
+                this.RemoveAt(index);
+            }
         }
 
         public void RemoveAt(int index)

@@ -150,7 +150,7 @@ namespace Teigha.Colors
         }
         public void Insert(System.Int32 index, Teigha.Colors.EntityColor value)
         {
-            if (index < 0 || index >= m_count)
+            if (index < 0 || index > m_count)
             {
                 throw new System.ArgumentOutOfRangeException("index");
             }
@@ -192,7 +192,11 @@ namespace Teigha.Colors
         }
         public void Remove(Teigha.Colors.EntityColor value)
         {
-            this.RemoveAt(IndexOf(value));
+            Int32 index = IndexOf(value);
+            if (index >= 0)
+            {
+                this.RemoveAt(index);
+            }
         }
         public void RemoveAt(System.Int32 index)
         {

@@ -286,7 +286,7 @@ namespace Teigha.Geometry
       {
         int count = m_count;
 
-        if (index < count)
+        if (index <= count)
         {
           if (count == m_imp.Length)
           {
@@ -414,7 +414,12 @@ namespace Teigha.Geometry
 
     public virtual void Remove(double value)
     {
-      RemoveAt(IndexOf(value));
+      int index = IndexOf(value);
+
+      if (index >= 0)
+      {
+        RemoveAt(index);
+      }
     }
 
     public virtual void RemoveAt(int index)

@@ -277,7 +277,7 @@ namespace Teigha.Geometry
 
     public virtual void Insert(int index, int value)
     {
-      if (index >= 0 && index < m_count)
+      if (index >= 0 && index <= m_count)
       {
         if (m_count == Capacity)
         {
@@ -332,7 +332,12 @@ namespace Teigha.Geometry
 
     public virtual void Remove(int value)
     {
-      RemoveAt(IndexOf(value));
+      int index = IndexOf(value);
+
+      if (index >= 0)
+      {
+        RemoveAt(index);
+      }
     }
 
     public virtual void RemoveAt(int index)
