@@ -279,7 +279,7 @@ namespace Teigha.Geometry
       set
       {
         var cnt = m_count;
-        if (value != cnt)
+        if (value != m_imp.Length)
         {
           if (value < cnt) throw new System.ArgumentOutOfRangeException("value");
           else

@@ -605,7 +605,7 @@ namespace Teigha.DatabaseServices
     {
       get
       {
-        return null;
+        return this;
       }
     }
 

@@ -43,7 +43,7 @@ namespace Teigha.Colors
                 this.Grow(1);
             }
             this.m_imp[this.m_count] = value;
-            return ++this.m_count;
+            return this.m_count++;
         }
 
         public void AddRange(Transparency[] range)
@@ -249,7 +249,7 @@ namespace Teigha.Colors
             set
             {
                 int count = this.m_count;
-                if (value != count)
+                if (value != this.m_imp.Length)
                 {
                     if (value < count)
                     {

@@ -41,7 +41,7 @@ namespace Teigha.Colors
             {
                 m_imp[m_count] = value;
             }
-            Int32 ret = ++m_count;
+            Int32 ret = m_count++;
             return ret;
         }
 
@@ -254,7 +254,7 @@ namespace Teigha.Colors
             set
             {
                 Int32 c = m_count;
-                if (value != c)
+                if (value != m_imp.Length)
                 {
                     if (value < c)
                     {

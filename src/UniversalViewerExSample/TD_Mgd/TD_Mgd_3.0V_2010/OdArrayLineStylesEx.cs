@@ -119,7 +119,7 @@ namespace Teigha.GraphicsInterface
       }
     }
 
-    object System.Collections.ICollection.SyncRoot { get { return null; } }
+    object System.Collections.ICollection.SyncRoot { get { return this; } }
     #endregion IList Members
   }
 }

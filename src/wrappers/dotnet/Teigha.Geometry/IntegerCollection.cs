@@ -403,7 +403,7 @@ namespace Teigha.Geometry
       {
         int count = m_count;
 
-        if (value != count)
+        if (value != m_imp.Length)
         {
           if (value < count)
           {
