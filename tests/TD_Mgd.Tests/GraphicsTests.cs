@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using StandIn;
 using Teigha.Colors;
@@ -64,6 +65,15 @@ namespace TD_Mgd.Tests
         Assert.Null(new MaterialOpacityComponent(30, (OdGiMaterialMap*)null).Map);
         Assert.Null(new MaterialDiffuseComponent(color, null).Map);
       }
+    }
+
+    [Fact]
+    public void ShadowParametersHashByTheirNativeObject()
+    {
+      var native = Module1.ShadowParameters2Construct((OdGiShadowParameters2*)Module1.@new(48));
+      var shadow = ShadowParameters2.Create((IntPtr)native, false);
+      Assert.Contains(ShadowParameters2.Create((IntPtr)native, false), new HashSet<ShadowParameters2> { shadow });
+      Module1.delete(native);
     }
 
     [Fact]

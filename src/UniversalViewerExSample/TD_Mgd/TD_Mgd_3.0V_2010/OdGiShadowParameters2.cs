@@ -31,7 +31,7 @@ namespace Teigha.GraphicsInterface
 
     public override int GetHashCode()
     {
-      return UnmanagedObject.ToInt32();
+      return UnmanagedObject.GetHashCode();
     }
   }
 }
