@@ -315,6 +315,7 @@ namespace TD_Mgd.Tests
         var source = new mDwfExportParams();
         NativeHost.DwfAddPage(source.UnmanagedObject);
         DWFPageData page = source.PageData[0];
+        Assert.False(page.AutoDelete);
         NativeHost.DwfAddFont(page.UnmanagedObject, "Arial");
         NativeHost.DwfAddFont(page.UnmanagedObject, "Symbol");
         DWFFontResource font = page.Fonts[1];

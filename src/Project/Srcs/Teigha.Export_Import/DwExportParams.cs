@@ -266,7 +266,7 @@ namespace Teigha.Export_Import {
         if (resourcePointer != Module1.koe(&GetImpObj()->pageDataSet)) { 
           do { 
             resources.Add(new DWFPageData(
-              new System.IntPtr(resourcePointer), true));
+              new System.IntPtr(resourcePointer), false));
             // 76 - DwfPageData.sizeInBytes
             resourcePointer = (DwfPageData*)((byte*)resourcePointer + sizeof(DwfPageData));
           } while (resourcePointer != Module1.koe(&GetImpObj()->pageDataSet));
