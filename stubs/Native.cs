@@ -38,14 +38,26 @@ internal static unsafe partial class Module1
 
   internal static void odUninitialize() { if (s_initCount > 0) s_initCount--; }
 
+  /// <summary>The blocks new has handed out and delete has not yet freed, as a debug heap keeps them.</summary>
+  private static readonly HashSet<IntPtr> s_allocated = new HashSet<IntPtr>();
+
   internal static void* @new(ulong size)
   {
-    return NativeMemory.AllocZeroed((nuint)size);
+    void* p = NativeMemory.AllocZeroed((nuint)size);
+    lock (s_allocated) s_allocated.Add((IntPtr)p);
+    return p;
   }
 
   internal static void delete(void* memory)
   {
+    lock (s_allocated) s_allocated.Remove((IntPtr)memory);
     NativeMemory.Free(memory);
+  }
+
+  /// <summary>Whether p is a block new handed out that delete has not freed.</summary>
+  internal static bool IsAllocated(void* p)
+  {
+    lock (s_allocated) return s_allocated.Contains((IntPtr)p);
   }
 
   /// <summary>Makes the block at p the native object that state describes.</summary>

@@ -64,6 +64,10 @@ namespace TD_Mgd.Tests
         Assert.Equal((3u, 0.75, 0x00FF00u), (copy->method, copy->factor, copy->color.m_RGBM));
         Assert.Null(new MaterialOpacityComponent(30, (OdGiMaterialMap*)null).Map);
         Assert.Null(new MaterialDiffuseComponent(color, null).Map);
+        var mapCopy = (void*)specular.Map.UnmanagedObject;
+        specular.Map.Dispose();
+        specular.Color.Dispose();
+        Assert.False(Module1.IsAllocated(mapCopy) || Module1.IsAllocated(copy));
       }
     }
 

@@ -14,6 +14,11 @@ namespace Teigha.GraphicsInterface
     {
     }
 
+    protected override unsafe void DeleteUnmanagedObject()
+    {
+      Core.Utility.Free(GetImpObj());
+    }
+
     internal unsafe OdGiMaterialColor* GetImpObj()
     {
       return (OdGiMaterialColor*)UnmanagedObject.ToPointer();

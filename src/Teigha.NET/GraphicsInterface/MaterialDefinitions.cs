@@ -257,7 +257,7 @@ namespace Teigha.GraphicsInterface
       }
 
       IntPtr clrClonedPtr = new IntPtr(clrCloned);
-      m_color = new MaterialColor(clrClonedPtr, false);
+      m_color = new MaterialColor(clrClonedPtr, true);
     }
 
     internal MaterialColor m_color;

@@ -42,7 +42,7 @@ namespace Teigha.GraphicsInterface
       }
 
       IntPtr mapPtr = new IntPtr(map);
-      return new MaterialMap(mapPtr, false);
+      return new MaterialMap(mapPtr, true);
     }
 
     [SuppressUnmanagedCodeSecurity]
@@ -67,6 +67,11 @@ namespace Teigha.GraphicsInterface
     internal MaterialMap(IntPtr unmanagedPointer, bool autoDelete)
       : base(unmanagedPointer, autoDelete)
     {
+    }
+
+    protected override unsafe void DeleteUnmanagedObject()
+    {
+      Teigha.Core.Utility.Free(GetImpObj());
     }
 
     public sealed override unsafe bool Equals(object other)
