@@ -81,9 +81,11 @@ namespace Teigha.GraphicsInterface
         return false;
       return OdGiMaterialMap_operator_eqeq(GetImpObj(), map.GetImpObj());
     }
-    public sealed override int GetHashCode()
+    public sealed override unsafe int GetHashCode()
     {
-      return UnmanagedObject.GetHashCode();
+      HashCode hash = new HashCode();
+      hash.AddBytes(new ReadOnlySpan<byte>(GetImpObj(), sizeof(OdGiMaterialMap)));
+      return hash.ToHashCode();
     }
 
     public static bool operator ==(MaterialMap lhs, MaterialMap rhs)

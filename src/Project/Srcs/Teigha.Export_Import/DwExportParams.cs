@@ -210,6 +210,7 @@ namespace Teigha.Export_Import {
         } else {
           sizeInBytes = unchecked((uint)(-1));
         }
+        Module1.delete(pal);
         pal = (uint*)Module1.nje(sizeInBytes);
         for (int i = 0; i < length; ++i) {
           (pal)[i] = ((uint)value[i].R | ((uint)value[i].G << 8) |

@@ -89,6 +89,7 @@ namespace Teigha.Export_Import {
         } else {
           sizeInBytes = -1;
         }
+        Module1.delete(GetImpObj()->pPalette);
         uint* memBlock = (uint*)Module1.nje((uint)sizeInBytes); 
     
         for (int i = 0; i < length; ++i) {
