@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using StandIn;
 using Teigha.Colors;
@@ -63,7 +64,20 @@ namespace TD_Mgd.Tests
         Assert.Equal((3u, 0.75, 0x00FF00u), (copy->method, copy->factor, copy->color.m_RGBM));
         Assert.Null(new MaterialOpacityComponent(30, (OdGiMaterialMap*)null).Map);
         Assert.Null(new MaterialDiffuseComponent(color, null).Map);
+        var mapCopy = (void*)specular.Map.UnmanagedObject;
+        specular.Map.Dispose();
+        specular.Color.Dispose();
+        Assert.False(Module1.IsAllocated(mapCopy) || Module1.IsAllocated(copy));
       }
+    }
+
+    [Fact]
+    public void ShadowParametersHashByTheirNativeObject()
+    {
+      var native = Module1.ShadowParameters2Construct((OdGiShadowParameters2*)Module1.@new(48));
+      var shadow = ShadowParameters2.Create((IntPtr)native, false);
+      Assert.Contains(ShadowParameters2.Create((IntPtr)native, false), new HashSet<ShadowParameters2> { shadow });
+      Module1.delete(native);
     }
 
     [Fact]

@@ -42,7 +42,7 @@ namespace Teigha.GraphicsInterface
       }
 
       IntPtr mapPtr = new IntPtr(map);
-      return new MaterialMap(mapPtr, false);
+      return new MaterialMap(mapPtr, true);
     }
 
     [SuppressUnmanagedCodeSecurity]
@@ -69,6 +69,11 @@ namespace Teigha.GraphicsInterface
     {
     }
 
+    protected override unsafe void DeleteUnmanagedObject()
+    {
+      Teigha.Core.Utility.Free(GetImpObj());
+    }
+
     public sealed override unsafe bool Equals(object other)
     {
       MaterialMap map = other as MaterialMap;
@@ -76,9 +81,11 @@ namespace Teigha.GraphicsInterface
         return false;
       return OdGiMaterialMap_operator_eqeq(GetImpObj(), map.GetImpObj());
     }
-    public sealed override int GetHashCode()
+    public sealed override unsafe int GetHashCode()
     {
-      return UnmanagedObject.GetHashCode();
+      HashCode hash = new HashCode();
+      hash.AddBytes(new ReadOnlySpan<byte>(GetImpObj(), sizeof(OdGiMaterialMap)));
+      return hash.ToHashCode();
     }
 
     public static bool operator ==(MaterialMap lhs, MaterialMap rhs)

@@ -210,6 +210,7 @@ namespace Teigha.Export_Import {
         } else {
           sizeInBytes = unchecked((uint)(-1));
         }
+        Module1.delete(pal);
         pal = (uint*)Module1.nje(sizeInBytes);
         for (int i = 0; i < length; ++i) {
           (pal)[i] = ((uint)value[i].R | ((uint)value[i].G << 8) |
@@ -266,7 +267,7 @@ namespace Teigha.Export_Import {
         if (resourcePointer != Module1.koe(&GetImpObj()->pageDataSet)) { 
           do { 
             resources.Add(new DWFPageData(
-              new System.IntPtr(resourcePointer), true));
+              new System.IntPtr(resourcePointer), false));
             // 76 - DwfPageData.sizeInBytes
             resourcePointer = (DwfPageData*)((byte*)resourcePointer + sizeof(DwfPageData));
           } while (resourcePointer != Module1.koe(&GetImpObj()->pageDataSet));
