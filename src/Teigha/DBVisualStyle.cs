@@ -37,7 +37,7 @@ namespace Teigha.DatabaseServices
       {
         Teigha.GraphicsInterface.DisplayStyle rtrRetVal = new Teigha.GraphicsInterface.DisplayStyle();
         Module1.nik(rtrRetVal.GetImpObj(), Module1.oyn(GetImpObj()));
-        return new Teigha.GraphicsInterface.DisplayStyle(new IntPtr(rtrRetVal.GetImpObj()),false);
+        return rtrRetVal;
       }
       set
       {
@@ -50,7 +50,7 @@ namespace Teigha.DatabaseServices
       {
         Teigha.GraphicsInterface.EdgeStyle rtrRetVal = new Teigha.GraphicsInterface.EdgeStyle();
         Module1.mve(rtrRetVal.GetImpObj(), Module1.oyl(GetImpObj()));
-        return new Teigha.GraphicsInterface.EdgeStyle(new IntPtr(rtrRetVal.GetImpObj()),false);
+        return rtrRetVal;
       }
       set
       {
@@ -63,7 +63,7 @@ namespace Teigha.DatabaseServices
       {
         Teigha.GraphicsInterface.FaceStyle rtrRetVal = new Teigha.GraphicsInterface.FaceStyle();
         Module1.nit(rtrRetVal.GetImpObj(), Module1.oyj(GetImpObj()));
-        return new Teigha.GraphicsInterface.FaceStyle(new IntPtr(rtrRetVal.GetImpObj()),false);
+        return rtrRetVal;
       }
       set
       {

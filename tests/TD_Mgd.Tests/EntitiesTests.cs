@@ -161,6 +161,7 @@ namespace TD_Mgd.Tests
         FaceStyle face = style.FaceStyle;
         Assert.NotEqual(style.DisplayStyle.UnmanagedObject, display.UnmanagedObject);
         Assert.NotEqual(IntPtr.Zero, edge.UnmanagedObject);
+        Assert.True(display.AutoDelete && edge.AutoDelete && face.AutoDelete);
         var other = (DBVisualStyle)RXObject.Create(NativeHost.AppendObject(db, "OdDbVisualStyle"), false);
         other.DisplayStyle = display;
         other.EdgeStyle = edge;
