@@ -116,6 +116,13 @@ internal static unsafe partial class Module1
     return OdResult.eOk;
   }
 
+  /// <summary>The object's id: its native block while a database holds it, else null.</summary>
+  internal static IntPtr DbObjectId(OdDbObject* obj)
+  {
+    var state = State<NativeState>(obj) as DbObjectState;
+    return state != null && state.Database != null ? (IntPtr)obj : IntPtr.Zero;
+  }
+
   internal static OdDb.DwgVersion kxd(OdDbDatabase* db, int maintReleaseVer) { return Db(db).LastSavedAsVersion; }
   internal static OdDb.DwgVersion kxe(OdDbDatabase* db, int maintReleaseVer) { return Db(db).OriginalFileVersion; }
   internal static OdDb.DwgVersion kxf(OdDbDatabase* db, int maintReleaseVer) { return Db(db).OriginalFileSavedByVersion; }

@@ -28,8 +28,8 @@ namespace Teigha.DatabaseServices
       return (int)Module1.DbObjectSubViewportDrawLogicalFlags(GetImpObj(), (OdGiViewportDraw*)vd.UnmanagedObject.ToPointer());
     }
 
-    // The object's id is its native object's address.
-    public override ObjectId Id { get { return new ObjectId(UnmanagedObject); } }
+    // The object's id, null while no database holds the object.
+    public override unsafe ObjectId Id { get { return new ObjectId(Module1.DbObjectId(GetImpObj())); } }
     public override bool IsPersistent { get { return !Id.IsNull; } }
   }
 }

@@ -49,6 +49,16 @@ namespace TD_Mgd.Tests
     }
 
     [Fact]
+    public void OnlyAnObjectADatabaseHoldsHasAnId()
+    {
+      IntPtr circle = NativeHost.AppendCircle(NativeHost.NewDatabase(), 1);
+      Assert.Equal(new ObjectId(circle), ((Circle)RXObject.Create(circle, false)).Id);
+      var record = new DimStyleTableRecord();
+      Assert.True(record.Id.IsNull);
+      Assert.False(record.IsPersistent);
+    }
+
+    [Fact]
     public void EverySupportedSaveVersionRoundTrips()
     {
       Database db = NewDatabase();
