@@ -172,7 +172,7 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>Writes what the database holds as the stand-in's plain drawing file.</summary>
-  internal static OdResult DatabaseWrite(OdDbDatabase* db, Stream stream, int saveType, OdDb.DwgVersion version, bool saveThumbnail)
+  internal static OdResult DatabaseWrite(OdDbDatabase* db, Stream stream, int saveType, OdDb.DwgVersion version, bool saveThumbnail, int dxfPrecision)
   {
     DbDatabaseState state = Db(db);
     var text = new StringBuilder();
@@ -180,6 +180,7 @@ internal static unsafe partial class Module1
     text.Append("version\t").Append(version).Append('\n');
     text.Append("savedby\t").Append(OdDb.DwgVersion.kDHL_CURRENT).Append('\n');
     text.Append("savetype\t").Append(saveType).Append('\n');
+    text.Append("dxfprecision\t").Append(dxfPrecision).Append('\n');
     if (saveThumbnail && state.Thumbnail != null)
       text.Append("thumbnail\t").Append(Convert.ToBase64String(state.Thumbnail)).Append('\n');
     foreach (KeyValuePair<string, string> dimVar in state.DimVars)
@@ -198,18 +199,19 @@ internal static unsafe partial class Module1
     return OdResult.eOk;
   }
 
-  internal static OdResult DatabaseWriteFile(OdDbDatabase* db, string fileName, int saveType, OdDb.DwgVersion version, bool saveThumbnail)
+  internal static OdResult DatabaseWriteFile(OdDbDatabase* db, string fileName, int saveType, OdDb.DwgVersion version, bool saveThumbnail, int dxfPrecision)
   {
     using (var stream = new FileStream(fileName, FileMode.Create, FileAccess.Write))
     {
-      OdResult result = DatabaseWrite(db, stream, saveType, version, saveThumbnail);
+      OdResult result = DatabaseWrite(db, stream, saveType, version, saveThumbnail, dxfPrecision);
       Db(db).FileName = fileName;
       return result;
     }
   }
 
-  /// <summary>Replaces what the database holds with a drawing file the stand-in wrote.</summary>
-  internal static OdResult DatabaseReadFile(OdDbDatabase* db, string fileName, FileShare share)
+  /// <summary>Replaces what the database holds with a drawing file the stand-in wrote (never encrypted, so the
+  /// password is not needed).</summary>
+  internal static OdResult DatabaseReadFile(OdDbDatabase* db, string fileName, FileShare share, string password)
   {
     if (!File.Exists(fileName))
       return OdResult.eFileNotFound;

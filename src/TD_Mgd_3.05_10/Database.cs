@@ -351,7 +351,7 @@ namespace Teigha.DatabaseServices
     [System.ComponentModel.Category("For Teigha only")]
     public void SaveAs(System.String fileName, Teigha.DatabaseServices.DwgVersion version, bool saveThumbnailImage, int dxfPrecision)
     {
-      SaveAs(fileName, Teigha.DatabaseServices.SaveType.Save12, version, saveThumbnailImage, 16);
+      SaveAs(fileName, Teigha.DatabaseServices.SaveType.Save12, version, saveThumbnailImage, dxfPrecision);
     }
 
     [System.ComponentModel.Category("For Teigha only")]

@@ -86,6 +86,8 @@ namespace TD_Mgd.Tests
         db.SaveAs(new StreamBuf(stream), DwgVersion.vAC15, false);
       Assert.Equal(System.IO.File.ReadAllText(File("a.dwg")), System.IO.File.ReadAllText(File("b.dwg")));
       Assert.Equal(System.IO.File.ReadAllText(File("a.dwg")), System.IO.File.ReadAllText(File("c.dwg")));
+      db.SaveAs(File("d.dwg"), SaveType.Save12, DwgVersion.vAC15, false, 6);
+      Assert.NotEqual(System.IO.File.ReadAllText(File("a.dwg")), System.IO.File.ReadAllText(File("d.dwg")));
       Database copy = NewDatabase();
       copy.ReadDwgFile(File("c.dwg"), FileOpenMode.OpenForReadAndReadShare, false, null);
       Assert.Equal(DwgVersion.vAC15, copy.OriginalFileVersion);
