@@ -101,6 +101,17 @@ namespace TD_Mgd.Tests
       Assert.Equal("B", again.RevisionNumber);
       Assert.Equal(2, again.CustomPropertyTable.Count);
       Assert.Null(again.Subject);
+      Assert.Equal("North", b.ToDatabaseSummaryInfo().CustomPropertyTable["site"]);
+    }
+
+    [Fact]
+    public void HomeViewsAreEqualOnlyToThemselves()
+    {
+      var view = new DbHomeView(IntPtr.Zero, false);
+      DbHomeView same = view;
+      Assert.True(view == same && view.Equals(same));
+      Assert.True(view != new DbHomeView(IntPtr.Zero, false) && view != null);
+      Assert.True((DbHomeView)null == null);
     }
   }
 

@@ -42,7 +42,7 @@ namespace Teigha.DatabaseServices
         while (enumerator.MoveNext())
         {
           DictionaryEntry entry = (DictionaryEntry)enumerator.Current;
-          m_value.m_custom.Add((string)entry.Key, (string)entry.Value);
+          m_value.m_custom[(string)entry.Key] = (string)entry.Value;
         }
       }
 

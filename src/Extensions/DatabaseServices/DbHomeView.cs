@@ -39,12 +39,12 @@ public class DbHomeView
     [return: MarshalAs(UnmanagedType.U1) ]
   	public static bool operator == (DbHomeView lhvw, DbHomeView rhvw)          
     { 
-      return false;    }
+      return (object)lhvw == (object)rhvw;    }
   	
     [return: MarshalAs(UnmanagedType.U1)]
   	public static bool operator != (DbHomeView lhvm, DbHomeView rhvw)          
     { 
-      return false;
+      return (object)lhvm != (object)rhvw;
     }
   	
   	
