@@ -38,7 +38,7 @@ namespace Teigha.DatabaseServices
         return "Default";
       if (num == -2)
         return "ByBlock";
-      return num == -1 ? "ByLayer" : "";
+      return num == -1 ? "ByLayer" : ((double) num / 100.0).ToString("N2", culture);
     }
   }
 }

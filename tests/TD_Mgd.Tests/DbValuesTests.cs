@@ -120,7 +120,7 @@ namespace TD_Mgd.Tests
     static readonly CultureInfo German = CultureInfo.GetCultureInfo("de-DE");
 
     [Fact]
-    public void LineWeightConverterWritesHundredthsInvariantlyAndNamesOtherwise()
+    public void LineWeightConverterWritesHundredthsAndNamesTheOtherWeights()
     {
       var c = new LineWeightConverter();
       Assert.Equal("0.25", c.ConvertToInvariantString(LineWeight.LineWeight025));
@@ -129,7 +129,8 @@ namespace TD_Mgd.Tests
       Assert.Equal(LineWeight.ByLayer, c.ConvertFromInvariantString("-0.01"));
       Assert.Equal("ByBlock", c.ConvertTo(null, German, LineWeight.ByBlock, typeof(string)));
       Assert.Equal("Default", c.ConvertTo(null, German, LineWeight.ByLineWeightDefault, typeof(string)));
-      Assert.Equal("", c.ConvertTo(null, German, LineWeight.LineWeight050, typeof(string)));
+      Assert.Equal("0,50", c.ConvertTo(null, German, LineWeight.LineWeight050, typeof(string)));
+      Assert.Equal(LineWeight.LineWeight050, c.ConvertFrom(null, German, "0,50"));
       Assert.Equal(LineWeight.ByLayer, c.ConvertFrom(null, German, "bylayer"));
       Assert.True(c.CanConvertFrom(typeof(string)));
       Assert.Throws<FormatException>(() => c.ConvertFromInvariantString("0.26"));
