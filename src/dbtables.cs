@@ -427,7 +427,7 @@ namespace Teigha.DatabaseServices
         /// <summary>
         /// Width of border for title row
         /// </summary>
-        TitleVerticalInsideLineWeight = 73,
+        TitleVerticalInsideLineWeight = 74,
 
         /// <summary>
         /// Width of border for title row

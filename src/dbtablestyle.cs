@@ -41,7 +41,7 @@ namespace Teigha.DatabaseServices
         /// <summary>
         /// Flow direction is unknown
         /// </summary>
-        kUnknownFlow,
+        kUnknownFlow = -1,
         kLeftToRight = 0x00,
         kLeftToRightAttachmentMiddle = 0x01,
         kRightToLeft = 0x02,

@@ -33,6 +33,13 @@ namespace TD_Mgd.Tests
     }
 
     [Fact]
+    public void TableEnumsGiveEachMemberAValueOfItsOwn()
+    {
+      Assert.Equal("TitleVerticalInsideLineWeight", ((TableStyleOverride)74).ToString());
+      Assert.NotEqual(FlowDirection.kUnknownFlow, FlowDirection.kLeftToRight);
+    }
+
+    [Fact]
     public void CellIterationCoversASubRangeColumnByColumnAndStartsAgainAfterReset()
     {
       using (new Services())
