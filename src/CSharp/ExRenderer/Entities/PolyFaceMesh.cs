@@ -11,7 +11,7 @@ namespace Teigha.DatabaseServices
     /// This entity represents a set of polyface meshes (Teigha.NET native object - AcDbPolyFaceMesh).
     /// </summary>
     [Wrapper("AcDbPolyFaceMesh")]
-    [TypeDescriptionProvider(typeof(TypeDescriptionProvider<PolygonMeshVertex>))]
+    [TypeDescriptionProvider(typeof(TypeDescriptionProvider<PolyFaceMesh>))]
   public partial class PolyFaceMesh : Entity, System.Collections.IEnumerable
   {
 		#region Internals

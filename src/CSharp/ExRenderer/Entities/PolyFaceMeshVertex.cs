@@ -11,7 +11,7 @@ namespace Teigha.DatabaseServices
     /// This entity represents a vertex of a polygon mesh (Teigha.NET native object - AcDbPolyFaceMeshVertex).
     /// </summary>
     [Wrapper("AcDbPolyFaceMeshVertex")]
-    [TypeDescriptionProvider(typeof(TypeDescriptionProvider<PolygonMeshVertex>))]
+    [TypeDescriptionProvider(typeof(TypeDescriptionProvider<PolyFaceMeshVertex>))]
   public class PolyFaceMeshVertex : Vertex
   {
 		#region Internals
