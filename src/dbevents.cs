@@ -19,7 +19,7 @@ namespace Teigha.DatabaseServices
     XrefReloadOperation = 5,
     XrefResolveOperation = 6,
     XrefUnloadOperation = 7,
-    XrefXBindOperation = 1
+    XrefXBindOperation = 8
   }
 
   public class XrefNotifyEventArgs : EventArgs

@@ -438,7 +438,7 @@ namespace Teigha.DatabaseServices
     [return: MarshalAs(UnmanagedType.U1)]
     public sealed override unsafe bool Equals(object other)
     {
-      if (other == null)
+      if (!(other is HyperLink))
         return false;
 
       return (GetImpObj() == ((HyperLink)other).GetImpObj()) ? true : false;
