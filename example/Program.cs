@@ -22,7 +22,7 @@ internal static class Program
       copy.ReadDwgFile(file, FileShare.Read, false, "");
       Console.WriteLine("saved as {0}; the copy read a {1} file", database.LastSavedAsVersion, copy.OriginalFileVersion);
 
-      var transaction = new Transaction();
+      using var transaction = new Transaction();
       DBObject circle = transaction.GetObject(circleId, OpenMode.ForRead);
       Console.WriteLine("{0} of radius {1}", circle.GetType().Name, ((Circle)circle).Radius);
     }
