@@ -112,6 +112,7 @@ namespace StandIn
     public void SetPrecision(int decimalDigits) { Module1.DxfFilerSetPrecision(m_filer, decimalDigits); }
     public int FilerType() { return (int)Module1.inp(m_filer); }
     public void Seek(int offset, int seekType) { Module1.inq(m_filer, offset, (OdDb.FilerSeekType)seekType); }
+    public ulong Tell() { return Module1.inr(m_filer); }
     public bool RdBool() { return Module1.ins(m_filer); }
     public sbyte RdInt8() { return Module1.inx(m_filer); }
     public byte RdUInt8() { return Module1.iny(m_filer); }

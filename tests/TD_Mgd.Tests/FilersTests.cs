@@ -182,6 +182,7 @@ namespace TD_Mgd.Tests
           host.WrVector2d(12, 0, 1, 6);
           host.WrVector3d(210, 0, 0, 1, 6);
           host.WrScale3d(41, 2, 3, 4, 6);
+          Assert.Equal(17UL, host.Tell());
         }
         Assert.Equal(new[]
         {

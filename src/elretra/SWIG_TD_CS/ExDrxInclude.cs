@@ -507,7 +507,7 @@ partial class Module1 {
   }
 
   internal static unsafe ulong inr(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (ulong)((Teigha.DatabaseServices.DxfFiler)owner.Target).Position;
   }
