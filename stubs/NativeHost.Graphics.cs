@@ -116,6 +116,26 @@ namespace StandIn
       return (IntPtr)viewportDraw;
     }
 
+    /// <summary>
+    /// Asks a drawable for its attributes with plain drawable traits (not an entity's sub-entity traits), as a host does
+    /// for a drawable that draws no entity (a view's background or visual style): the renderer wraps it in a native OdMg
+    /// drawable and asks that through the set-attributes callback. Returns the drawable's attribute flags.
+    /// </summary>
+    public static int SetAttributes(Drawable drawable)
+    {
+      var traits = (OdGiDrawableTraits*)Module1.NewNative(new NativeState("OdGiDrawableTraits"));
+      OdMgGiDrawable* native = Module1.NewMgGiDrawable(drawable);
+      try
+      {
+        return (int)Module1.DrawableSetAttributes(native, traits);
+      }
+      finally
+      {
+        Module1.ReleaseMgGiDrawable(native);
+        Module1.OdRxObjectRelease((OdRxObject*)traits);
+      }
+    }
+
     /// <summary>The primitives the renderer received (in the world or a viewport), in order, one line each.</summary>
     public static string[] Drawn(IntPtr worldDraw)
     {

@@ -134,9 +134,9 @@ namespace TD_Mgd.Tests
       internal Action<SubEntityTraits> Attributes = t => { };
       internal Action<WorldDraw> Drawing = wd => { };
       internal Action<ViewportDraw> ViewportDrawing = vd => { };
-      internal int LogicalFlags;
+      internal int LogicalFlags, AttributeFlags;
       internal Sketch() : base(IntPtr.Zero, false) { }
-      protected internal override int SubSetAttributes(DrawableTraits traits) { Attributes((SubEntityTraits)traits); return 0; }
+      protected internal override int SubSetAttributes(DrawableTraits traits) { Attributes(traits as SubEntityTraits); return AttributeFlags; }
       protected internal override void SubViewportDraw(ViewportDraw vd) { ViewportDrawing(vd); }
       protected internal override int SubViewportDrawLogicalFlags(ViewportDraw vd) { return LogicalFlags; }
       protected internal override bool SubWorldDraw(WorldDraw wd) { Drawing(wd); return true; }
@@ -226,6 +226,13 @@ namespace TD_Mgd.Tests
           "Circle (0,0,0) 1 <0,0,1>",
         }, drawn);
       }
+    }
+
+    [Fact]
+    public void DrawableAnswersItsAttributesForPlainDrawableTraits()
+    {
+      using (new Services())
+        Assert.Equal(2, NativeHost.SetAttributes(new Sketch { AttributeFlags = 2, Attributes = t => Assert.Null(t) }));
     }
 
     [Fact]

@@ -70,11 +70,11 @@ internal partial class Module1
     }
     internal static unsafe void DrawableSetGsNode(OdMgGiDrawable* a, OdGsCache* pGsNode)
     {
-        *(int*)((byte*)a+8) = (int)pGsNode;
+        *(long*)((byte*)a+16) = (long)pGsNode;
     }
     internal static unsafe OdGsCache* DrawableGsNode(OdMgGiDrawable* a)
     {
-        return (OdGsCache*)*(int*)((byte*)a+8);
+        return (OdGsCache*)*(long*)((byte*)a+16);
     }
     internal static unsafe uint DrawableSetAttributes(OdMgGiDrawable* a, OdGiDrawableTraits* traits)
     {
@@ -85,7 +85,7 @@ internal partial class Module1
             return (uint)((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubSetAttributes(new ImpSubEntityTraits(value, false));
         }
         var value2 = new IntPtr(traits);
-        var    intPtr2 = new IntPtr(*(int*)((byte*)a+4));
+        var    intPtr2 = *(IntPtr*)((byte*)a+8);
         return (uint)((Drawable)GCHandle.FromIntPtr(intPtr2).Target).SubSetAttributes(new ImpDrawableTraits(value2, false));
     }
     [return: MarshalAs(UnmanagedType.U1)]
