@@ -181,6 +181,27 @@ namespace StandIn
       return (IntPtr)worldDraw;
     }
 
+    /// <summary>Renders the native drawable for the viewport of the id on the drawing database (zero for none) through the
+    /// first drawable overrule added for its class that admits it: its logical flags, then its viewport draw. Without one
+    /// a database object does its own part (its flags; it draws nothing in a viewport). Returns the viewport draw.</summary>
+    public static IntPtr DrawViewportOverruled(IntPtr drawable, IntPtr database, int viewportId, out int logicalFlags)
+    {
+      OdGiViewportDraw* viewportDraw = Module1.NewViewportDraw(database, (uint)viewportId);
+      OdRxOverrule* overrule = Overrule(drawable, "OdGiDrawableOverrule");
+      logicalFlags = 0;
+      if (overrule != null)
+      {
+        logicalFlags = (int)Module1.DrawableOverruleViewportDrawLogicalFlags((MgDrawableOverrule*)overrule, (OdGiDrawable*)drawable, viewportDraw);
+        Module1.DrawableOverruleViewportDraw((MgDrawableOverrule*)overrule, (OdGiDrawable*)drawable, viewportDraw);
+      }
+      else if (Module1.State<NativeState>((void*)drawable) is DbObjectState)
+      {
+        logicalFlags = (int)Module1.DbObjectSubViewportDrawLogicalFlags((OdDbObject*)drawable, viewportDraw);
+        Module1.DbObjectSubViewportDraw((OdDbObject*)drawable, viewportDraw);
+      }
+      return (IntPtr)viewportDraw;
+    }
+
     /// <summary>The entity's object snap points of the mode for the pick point.</summary>
     public static ErrorStatus GetObjectSnapPoints(IntPtr entity, ObjectSnapModes mode, Point3d pickPoint, out Point3d[] points)
     {

@@ -119,6 +119,12 @@ namespace TD_Mgd.Tests
       wd.Geometry.Circle(new Point3d(0, 0, 0), wd.SubEntityTraits.Color, new Vector3d(0, 0, 1));
       return base.WorldDraw(drawable, wd);
     }
+    public override int ViewportDrawLogicalFlags(Drawable drawable, ViewportDraw vd) { return 4 + base.ViewportDrawLogicalFlags(drawable, vd); }
+    public override void ViewportDraw(Drawable drawable, ViewportDraw vd)
+    {
+      vd.Geometry.Circle(new Point3d(0, 0, 0), 2, new Vector3d(0, 0, 1));
+      base.ViewportDraw(drawable, vd);
+    }
   }
 
   /// <summary>Keeps circles larger than 5 from being erased; records each open and close.</summary>
@@ -328,6 +334,9 @@ namespace TD_Mgd.Tests
         Add(overrule);
         Assert.Equal(new[] { "Circle (0,0,0) 3 <0,0,1>" }, NativeHost.Drawn(NativeHost.DrawOverruled(drawable, m_db)));
         Assert.Equal(new[] { "Circle (0,0,0) 3 <0,0,1>", "Circle (0,0,0) 1 <0,0,1>" }, NativeHost.Drawn(NativeHost.DrawOverruled(circle.UnmanagedObject, m_db)));
+        int flags;
+        Assert.Equal(new[] { "Circle (0,0,0) 2 <0,0,1>" }, NativeHost.Drawn(NativeHost.DrawViewportOverruled(circle.UnmanagedObject, m_db, 7, out flags)));
+        Assert.Equal(4, flags);
       }
       Assert.Empty(NativeHost.Drawn(NativeHost.DrawOverruled(drawable, m_db)));
       Assert.Equal(new[] { "Circle (0,0,0) 1 <0,0,1>" }, NativeHost.Drawn(NativeHost.DrawOverruled(circle.UnmanagedObject, m_db)));

@@ -137,13 +137,13 @@ internal partial class Module1
     internal static unsafe void DrawableOverruleViewportDraw(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiViewportDraw* vd)
     {
         var value = new IntPtr(vd);
-        var    intPtr = new IntPtr(*(int*)((byte*)a+20));
+        var    intPtr = new IntPtr(*(long*)((byte*)a+20));
         ((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).ViewportDraw((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)(object)RXObject.Create(value, false));
     }
     internal static unsafe uint DrawableOverruleViewportDrawLogicalFlags(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiViewportDraw* vd)
     {
         var value = new IntPtr(vd);
-        var    intPtr = new IntPtr(*(int*)((byte*)a+20));
+        var    intPtr = new IntPtr(*(long*)((byte*)a+20));
         return (uint)((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).ViewportDrawLogicalFlags((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)(object)RXObject.Create(value, false));
     }
     internal static unsafe void DrawableOverruleImplAddRef(vv* a)
