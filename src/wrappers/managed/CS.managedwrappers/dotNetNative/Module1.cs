@@ -289,11 +289,11 @@ internal partial class Module1
     {
         if (trigger)
         {
-            *(int*)((byte*)a + 60) |= 17;
+            *(int*)((byte*)a + 60) |= 16;
         }
         else
         {
-            *(int*)((byte*)a + 60) &= -18;
+            *(int*)((byte*)a + 60) &= -17;
         }
     }
     internal static unsafe void GripDataSetForcedPickOn(OdDbGripData* a, [MarshalAs(UnmanagedType.U1)] bool on)
