@@ -663,9 +663,9 @@ internal partial class Module1
         Teigha.DatabaseServices.DBObject dBObject;
         IntPtr intPtr1;
         dBObject = (Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pObject));
-        intPtr1 = new IntPtr(*(int*)((int)self + 4));
+        intPtr1 = new IntPtr(*(long*)((long)self + 8));
         intPtr = (IntPtr)((GCHandle)intPtr1);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_Copied(dBObject, new Teigha.DatabaseServices.ObjectEventArgs(dBObject));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_Copied(dBObject, new Teigha.DatabaseServices.ObjectEventArgs((Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pNewObject))));
     }
 
     internal unsafe static void ObjectReactor_Erased(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject, [MarshalAs(UnmanagedType.U1)] bool erasing)

@@ -1,6 +1,6 @@
 // Stand-in for the native CAD SDK: the reactors of the drawing database and of its objects. The native
 // reactor objects keep a GCHandle to their managed side and call the wrappers' dispatchers (Module1) when
-// the stand-in database changes: an object appended, opened for write, modified, erased or unerased; a database
+// the stand-in database changes: an object appended, copied, opened for write, modified, erased or unerased; a database
 // constructed, read from a file or destroyed.
 using System;
 using System.Collections.Generic;
@@ -164,6 +164,22 @@ internal static unsafe partial class Module1
       ObjectModified((Teigha.DatabaseServices.CDatabaseReactorImpl*)p, (OdDbDatabase*)((Teigha.DatabaseServices.CDatabaseReactorImpl*)p)->m_pDb, obj);
     foreach (IntPtr p in ObjectReactors(state, Teigha.DatabaseServices.OdMgObjectReactor.ReactorType.modified))
       ObjectReactor_Modified((Teigha.DatabaseServices.OdMgObjectReactor*)p, obj);
+  }
+
+  /// <summary>Copies the object within its database, as a deep clone does (a new object of its class, owner and
+  /// properties, appended), and notifies the object's reactors that it was copied, with the copy.</summary>
+  internal static OdDbObject* ObjectCopy(OdDbObject* obj)
+  {
+    DbObjectState state = Obj(obj);
+    var copy = new DbObjectState(state.ClassName, state.Database) { Owner = state.Owner };
+    foreach (KeyValuePair<string, string> prop in state.Props)
+      copy.Props[prop.Key] = prop.Value;
+    var result = (OdDbObject*)NewNative(copy);
+    state.Database.Objects.Add((IntPtr)result);
+    NotifyAppended(result);
+    foreach (IntPtr p in ObjectReactors(state, Teigha.DatabaseServices.OdMgObjectReactor.ReactorType.copied))
+      ObjectReactor_Copied((Teigha.DatabaseServices.OdMgObjectReactor*)p, obj, result);
+    return result;
   }
 
   /// <summary>Erases the object (or unerases it when erasing is false) and notifies it.</summary>

@@ -1,5 +1,5 @@
 // Stand-in for the host application: what a host program does to the native database and its objects
-// that raises events (attaching an object reactor to an object), and its calls of a layer state
+// that raises events (attaching an object reactor to an object, copying an object), and its calls of a layer state
 // manager of a database through the manager's native entry points.
 using System;
 using Teigha.DatabaseServices;
@@ -12,6 +12,12 @@ namespace StandIn
     public static void AddObjectReactor(IntPtr id, DBObjectEventExtender extender)
     {
       Module1.AddObjectReactor((OdDbObject*)id, extender.GetImpObj());
+    }
+
+    /// <summary>Copies the object within its database (a deep clone of it); its reactors are told it was copied. Returns the copy's id.</summary>
+    public static IntPtr CopyObject(IntPtr id)
+    {
+      return (IntPtr)Module1.ObjectCopy((OdDbObject*)id);
     }
 
     /// <summary>A new native layer state manager of the database.</summary>

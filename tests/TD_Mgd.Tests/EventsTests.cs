@@ -186,6 +186,10 @@ namespace TD_Mgd.Tests
         NativeHost.SetErased(id, true);
         Assert.Equal(4, seen.Count);
 
+        extender.Copied += (s, e) => seen.Add("copied " + ((DBObject)s).UnmanagedObject + " " + e.DBObject.UnmanagedObject);
+        IntPtr copy = NativeHost.CopyObject(id);
+        Assert.Equal("copied " + id + " " + copy, seen[4]);
+        seen.RemoveAt(4);
         extender.Goodbye += (s, e) => seen.Add("goodbye " + ((DBObject)s).UnmanagedObject);
         db.Dispose();
         Assert.Equal("goodbye " + id, Assert.Single(seen.GetRange(4, seen.Count - 4)));
