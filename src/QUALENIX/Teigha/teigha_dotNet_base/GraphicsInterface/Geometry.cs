@@ -942,7 +942,7 @@ unsafe internal partial class Module1
 
 	unsafe static internal void ibx(Teigha.DatabaseServices.CDatabaseReactorImpl* reactor, OdDbDatabase* pDb, OdDbObject* pObject) 
 	{
-		IntPtr p = new System.IntPtr(*(int*) ((byte*) reactor + 16));
+		IntPtr p = new System.IntPtr(*(long*) ((byte*) reactor + 16));
 		System.Runtime.InteropServices.GCHandle pinHand = (System.Runtime.InteropServices.GCHandle) p;
 
 		Object obj = pinHand.Target;
@@ -953,7 +953,7 @@ unsafe internal partial class Module1
 
 	unsafe static internal void iby(Teigha.DatabaseServices.CDatabaseReactorImpl* reactor, OdDbDatabase* pDb, OdDbObject* pObject) 
 	{
-		IntPtr p = new System.IntPtr(*(int*) ((byte*) reactor + 16));
+		IntPtr p = new System.IntPtr(*(long*) ((byte*) reactor + 16));
 		System.Runtime.InteropServices.GCHandle pinHand = (System.Runtime.InteropServices.GCHandle) p;
 
 		Object obj = pinHand.Target;
