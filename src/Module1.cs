@@ -158,6 +158,8 @@ using System.Security;
             IntPtr thisHandle = new IntPtr(*((long*)pThis + 1));
             GCHandle gch = (GCHandle)thisHandle;
             FullDwgVersion sRet = ((DxfFiler)gch.Target).DwgVersion;
+            if (pMaintReleaseVer != null)
+                *pMaintReleaseVer = (OdDb.MaintReleaseVer)sRet.MinorVersion;
             return (OdDb.DwgVersion)sRet.MajorVersion;
         }
         unsafe internal static OdDbDatabase* DxfFilerDatabase(OdMgDxfFiler* pThis)

@@ -460,6 +460,9 @@ partial class Module1 {
     Teigha.DatabaseServices.FullDwgVersion dwgVersion;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     dwgVersion = ((Teigha.DatabaseServices.DwgFiler)owner.Target).DwgVersion;
+    if (pMaintReleaseVer != null) {
+      *pMaintReleaseVer = (OdDb.MaintReleaseVer)dwgVersion.MinorVersion;
+    }
     return (OdDb.DwgVersion)dwgVersion.MajorVersion;
   }
 
