@@ -180,14 +180,14 @@ internal partial class Module1
     internal unsafe static OdDbHostAppProgressMeter* HostAppServices_NewProgressMeter(Teigha.DatabaseServices.OdMgHostApplicationServices* self)
     {
         IntPtr intPtr;
-        IntPtr intPtr1;
+        Teigha.Runtime.ProgressMeter meter;
         intPtr = new IntPtr(*(int*)((int)self + 192));
-        if ((Teigha.Runtime.DisposableWrapper)((Teigha.DatabaseServices.HostApplicationServices)((GCHandle)intPtr).Target).NewProgressMeter() == null)
+        meter = ((Teigha.DatabaseServices.HostApplicationServices)((GCHandle)intPtr).Target).NewProgressMeter();
+        if ((Teigha.Runtime.DisposableWrapper)meter == null)
         {
             return kdv((ExHostAppServices*) self);
         }
-        intPtr1 = new IntPtr(*(int*)((int)self + 192));
-        return ((Teigha.DatabaseServices.HostApplicationServices)((GCHandle)intPtr1).Target).NewProgressMeter().GetImpObj();
+        return meter.GetImpObj();
     }
 
     internal unsafe static void UndoController_AddRef(adv* self)
