@@ -460,6 +460,9 @@ partial class Module1 {
     Teigha.DatabaseServices.FullDwgVersion dwgVersion;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     dwgVersion = ((Teigha.DatabaseServices.DwgFiler)owner.Target).DwgVersion;
+    if (pMaintReleaseVer != null) {
+      *pMaintReleaseVer = (OdDb.MaintReleaseVer)dwgVersion.MinorVersion;
+    }
     return (OdDb.DwgVersion)dwgVersion.MajorVersion;
   }
 
@@ -507,7 +510,7 @@ partial class Module1 {
   }
 
   internal static unsafe ulong inr(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
-    nint ownerPtr = new System.IntPtr(*(int*)((byte*)filer + 4));
+    nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (ulong)((Teigha.DatabaseServices.DxfFiler)owner.Target).Position;
   }

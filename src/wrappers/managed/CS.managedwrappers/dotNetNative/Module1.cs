@@ -70,11 +70,11 @@ internal partial class Module1
     }
     internal static unsafe void DrawableSetGsNode(OdMgGiDrawable* a, OdGsCache* pGsNode)
     {
-        *(int*)((byte*)a+8) = (int)pGsNode;
+        *(long*)((byte*)a+16) = (long)pGsNode;
     }
     internal static unsafe OdGsCache* DrawableGsNode(OdMgGiDrawable* a)
     {
-        return (OdGsCache*)*(int*)((byte*)a+8);
+        return (OdGsCache*)*(long*)((byte*)a+16);
     }
     internal static unsafe uint DrawableSetAttributes(OdMgGiDrawable* a, OdGiDrawableTraits* traits)
     {
@@ -85,7 +85,7 @@ internal partial class Module1
             return (uint)((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubSetAttributes(new ImpSubEntityTraits(value, false));
         }
         var value2 = new IntPtr(traits);
-        var    intPtr2 = new IntPtr(*(int*)((byte*)a+4));
+        var    intPtr2 = *(IntPtr*)((byte*)a+8);
         return (uint)((Drawable)GCHandle.FromIntPtr(intPtr2).Target).SubSetAttributes(new ImpDrawableTraits(value2, false));
     }
     [return: MarshalAs(UnmanagedType.U1)]
@@ -137,13 +137,13 @@ internal partial class Module1
     internal static unsafe void DrawableOverruleViewportDraw(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiViewportDraw* vd)
     {
         var value = new IntPtr(vd);
-        var    intPtr = new IntPtr(*(int*)((byte*)a+20));
+        var    intPtr = new IntPtr(*(long*)((byte*)a+20));
         ((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).ViewportDraw((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)(object)RXObject.Create(value, false));
     }
     internal static unsafe uint DrawableOverruleViewportDrawLogicalFlags(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiViewportDraw* vd)
     {
         var value = new IntPtr(vd);
-        var    intPtr = new IntPtr(*(int*)((byte*)a+20));
+        var    intPtr = new IntPtr(*(long*)((byte*)a+20));
         return (uint)((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).ViewportDrawLogicalFlags((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)(object)RXObject.Create(value, false));
     }
     internal static unsafe void DrawableOverruleImplAddRef(vv* a)
@@ -289,11 +289,11 @@ internal partial class Module1
     {
         if (trigger)
         {
-            *(int*)((byte*)a + 60) |= 17;
+            *(int*)((byte*)a + 60) |= 16;
         }
         else
         {
-            *(int*)((byte*)a + 60) &= -18;
+            *(int*)((byte*)a + 60) &= -17;
         }
     }
     internal static unsafe void GripDataSetForcedPickOn(OdDbGripData* a, [MarshalAs(UnmanagedType.U1)] bool on)
