@@ -1,4 +1,4 @@
-// Stand-in for the native CAD SDK: what the device callbacks' Module1 part (Visio_07_Export/.../Module1.cs)
+// Stand-in for the native CAD SDK: what the device callbacks' Module1 part (src/Visual_C/Module1.GraphicsSystem.cs)
 // calls besides the device and what the other parts hold: a reference count by address, the undo
 // controller, the Win32 file calls of the file buffers (here on FileStream, by handle), the crypt
 // object and colour indexes.

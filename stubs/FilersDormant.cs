@@ -1,5 +1,5 @@
 // Stand-in for the native CAD SDK: the native helpers that the filer and field evaluator callbacks of
-// src/Module1.cs and src/elretra/SWIG_TD_CS/ExDrxInclude.cs call besides the filers (reference counts,
+// src/Module1.cs and src/Visual_C/Module1.Filers.cs call besides the filers (reference counts,
 // smart pointers, OdArray buffers, std containers). The callbacks that reach them are dormant: nothing
 // in the stand-in starts them. The overrules' natives are in stubs/Overrules.cs.
 using System;
