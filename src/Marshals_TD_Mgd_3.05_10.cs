@@ -7,57 +7,57 @@ using Teigha.Runtime;
 
 internal partial class Module1
 {
-    internal unsafe static OdResult GripOverrule_GetGripPoints(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, cm* gripPoints)
+    internal unsafe static OdResult GripOverrule_GetGripPoints(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, OdGePoint3dArray* gripPoints)
     {
-        return pdj((OdDbGripOverrule*) self, pSubject, gripPoints);
+        return DbGripOverrule_GetGripPoints((OdDbGripOverrule*) self, pSubject, gripPoints);
     }
 
-    internal unsafe static OdResult GripOverrule_GetGripPoints(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, wg* gripsData, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags)
+    internal unsafe static OdResult GripOverrule_GetGripPoints(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, OdDbGripDataPtrArray* gripsData, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags)
     {
-        return pdj((OdDbGripOverrule*) self, pSubject, gripsData, curViewUnitSize, gripSize, curViewDir, bitFlags);
+        return DbGripOverrule_GetGripPoints((OdDbGripOverrule*) self, pSubject, gripsData, curViewUnitSize, gripSize, curViewDir, bitFlags);
     }
 
-    internal unsafe static OdResult GripOverrule_MoveGripPointsAt(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, ue* indices, OdGeVector3d* offset)
+    internal unsafe static OdResult GripOverrule_MoveGripPointsAt(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, OdIntArray* indices, OdGeVector3d* offset)
     {
-        return pdk((OdDbGripOverrule*) self, pSubject, indices, offset);
+        return DbGripOverrule_MoveGripPointsAt((OdDbGripOverrule*) self, pSubject, indices, offset);
     }
 
-    internal unsafe static OdResult GripOverrule_MoveGripPointsAt(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, tp* grips, OdGeVector3d* offset, int bitFlags)
+    internal unsafe static OdResult GripOverrule_MoveGripPointsAt(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, OdDbVoidPtrArray* grips, OdGeVector3d* offset, int bitFlags)
     {
-        return pdk((OdDbGripOverrule*) self, pSubject, grips, offset, bitFlags);
+        return DbGripOverrule_MoveGripPointsAt((OdDbGripOverrule*) self, pSubject, grips, offset, bitFlags);
     }
 
-    internal unsafe static OdResult GripOverrule_GetStretchPoints(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, cm* stretchPoints)
+    internal unsafe static OdResult GripOverrule_GetStretchPoints(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, OdGePoint3dArray* stretchPoints)
     {
-        return pdl((OdDbGripOverrule*) self, pSubject, stretchPoints);
+        return DbGripOverrule_GetStretchPoints((OdDbGripOverrule*) self, pSubject, stretchPoints);
     }
 
-    internal unsafe static OdResult GripOverrule_MoveStretchPointsAt(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, ue* indices, OdGeVector3d* offset)
+    internal unsafe static OdResult GripOverrule_MoveStretchPointsAt(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, OdIntArray* indices, OdGeVector3d* offset)
     {
-        return pdm((OdDbGripOverrule*) self, pSubject, indices, offset);
+        return DbGripOverrule_MoveStretchPointsAt((OdDbGripOverrule*) self, pSubject, indices, offset);
     }
 
     internal unsafe static void GripOverrule_GripStatus(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, OdDb.GripStat status)
     {
-        pdn((OdDbGripOverrule*) self, pSubject, status);
+        DbGripOverrule_GripStatus((OdDbGripOverrule*) self, pSubject, status);
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Teigha.DatabaseServices.GripOverrule GripOverrule_GetManaged(adi* self)
+    internal unsafe static Teigha.DatabaseServices.GripOverrule GripOverrule_GetManaged(GripOverruleGCHandle* self)
     {
         IntPtr intPtr;
         intPtr = new IntPtr(*(long*)self);
         return (Teigha.DatabaseServices.GripOverrule)((GCHandle)intPtr).Target;
     }
 
-    internal unsafe static void GripOverrule_AddRef(adj* self)
+    internal unsafe static void GripOverrule_AddRef(MgGripOverruleImpl* self)
     {
-        ksu((OdRefCounter*)((int)self + 24));
+        RefCounterIncrement((OdRefCounter*)((int)self + 24));
     }
 
-    internal unsafe static int GripOverrule_NumRefs(adj* self)
+    internal unsafe static int GripOverrule_NumRefs(MgGripOverruleImpl* self)
     {
-        return kst((OdRefCounter*)((int)self + 24));
+        return RefCounterValue((OdRefCounter*)((int)self + 24));
     }
 
     internal unsafe static void GripOverrule_Free(void* p)
@@ -67,17 +67,17 @@ internal partial class Module1
 
     internal unsafe static void GripOverrule_Destroy(Teigha.DatabaseServices.MgGripOverrule* self)
     {
-        izn((adh*) self);
+        MgGripOverruleBase_Destroy((MgGripOverruleBase*) self);
     }
 
-    internal unsafe static void GripOverrule_ImplDestroy(adj* self)
+    internal unsafe static void GripOverrule_ImplDestroy(MgGripOverruleImpl* self)
     {
-        izn((adh*) self);
+        MgGripOverruleBase_Destroy((MgGripOverruleBase*) self);
     }
 
     internal unsafe static void DbGripOverrule_Destroy(OdDbGripOverrule* self)
     {
-        nio((OdRxOverrule*) self);
+        RxOverrule_Destroy((OdRxOverrule*) self);
     }
 
     internal unsafe static void CmColor_Construct(OdCmColor* pObject)
@@ -94,7 +94,7 @@ internal partial class Module1
             }
             else
             {
-                lhu(pObject);
+                CmColor_ConstructNative(pObject);
                 constructed = true;
             }
         }
@@ -121,7 +121,7 @@ internal partial class Module1
             }
             else
             {
-                lhu(pObject, value);
+                CmColor_ConstructNative(pObject, value);
                 constructed = true;
             }
         }
@@ -136,25 +136,25 @@ internal partial class Module1
 
     internal unsafe static void HighlightOverrule_Highlight(Teigha.DatabaseServices.MgHighlightOverrule* self, OdDbEntity* pSubject, [MarshalAs(UnmanagedType.U1)] bool bDoIt, OdDbFullSubentPath* pSubId, [MarshalAs(UnmanagedType.U1)] bool highlightAll)
     {
-        pfy((OdDbHighlightOverrule*) self, pSubject, bDoIt, pSubId, highlightAll);
+        DbHighlightOverrule_Highlight((OdDbHighlightOverrule*) self, pSubject, bDoIt, pSubId, highlightAll);
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Teigha.DatabaseServices.HighlightOverrule HighlightOverrule_GetManaged(adq* self)
+    internal unsafe static Teigha.DatabaseServices.HighlightOverrule HighlightOverrule_GetManaged(HighlightOverruleGcRoot* self)
     {
         IntPtr intPtr;
         intPtr = new IntPtr(*(int*)self);
         return (Teigha.DatabaseServices.HighlightOverrule)((GCHandle)intPtr).Target;
     }
 
-    internal unsafe static void HighlightOverrule_AddRef(adr* self)
+    internal unsafe static void HighlightOverrule_AddRef(MgHighlightOverruleImpl* self)
     {
-        ksu((OdRefCounter*)((int)self + 24));
+        RefCounterIncrement((OdRefCounter*)((int)self + 24));
     }
 
-    internal unsafe static int HighlightOverrule_NumRefs(adr* self)
+    internal unsafe static int HighlightOverrule_NumRefs(MgHighlightOverruleImpl* self)
     {
-        return kst((OdRefCounter*)((int)self + 24));
+        return RefCounterValue((OdRefCounter*)((int)self + 24));
     }
 
     internal unsafe static void HighlightOverrule_Free(void* p)
@@ -164,17 +164,17 @@ internal partial class Module1
 
     internal unsafe static void HighlightOverrule_Destroy(Teigha.DatabaseServices.MgHighlightOverrule* self)
     {
-        jbg((adp*) self);
+        MgHighlightOverruleBase_Destroy((MgHighlightOverruleBase*) self);
     }
 
-    internal unsafe static void HighlightOverrule_ImplDestroy(adr* self)
+    internal unsafe static void HighlightOverrule_ImplDestroy(MgHighlightOverruleImpl* self)
     {
-        jbg((adp*) self);
+        MgHighlightOverruleBase_Destroy((MgHighlightOverruleBase*) self);
     }
 
     internal unsafe static void DbHighlightOverrule_Destroy(OdDbHighlightOverrule* self)
     {
-        nio((OdRxOverrule*) self);
+        RxOverrule_Destroy((OdRxOverrule*) self);
     }
 
     internal unsafe static OdDbHostAppProgressMeter* HostAppServices_NewProgressMeter(Teigha.DatabaseServices.OdMgHostApplicationServices* self)
@@ -185,29 +185,29 @@ internal partial class Module1
         meter = ((Teigha.DatabaseServices.HostApplicationServices)((GCHandle)intPtr).Target).NewProgressMeter();
         if ((Teigha.Runtime.DisposableWrapper)meter == null)
         {
-            return kdv((ExHostAppServices*) self);
+            return ExHostAppServices_NewProgressMeterBase((ExHostAppServices*) self);
         }
         return meter.GetImpObj();
     }
 
-    internal unsafe static void UndoController_AddRef(adv* self)
+    internal unsafe static void UndoController_AddRef(ExUndoControllerImpl* self)
     {
-        ksu((OdRefCounter*)((int)self + 32));
+        RefCounterIncrement((OdRefCounter*)((int)self + 32));
     }
 
-    internal unsafe static int UndoController_NumRefs(adv* self)
+    internal unsafe static int UndoController_NumRefs(ExUndoControllerImpl* self)
     {
-        return kst((OdRefCounter*)((int)self + 32));
+        return RefCounterValue((OdRefCounter*)((int)self + 32));
     }
 
-    internal unsafe static void HostAppServices_AddRef(adx* self)
+    internal unsafe static void HostAppServices_AddRef(OdMgHostApplicationServicesImpl* self)
     {
-        ksu((OdRefCounter*)((int)self + 200));
+        RefCounterIncrement((OdRefCounter*)((int)self + 200));
     }
 
-    internal unsafe static int HostAppServices_NumRefs(adx* self)
+    internal unsafe static int HostAppServices_NumRefs(OdMgHostApplicationServicesImpl* self)
     {
-        return kst((OdRefCounter*)((int)self + 200));
+        return RefCounterValue((OdRefCounter*)((int)self + 200));
     }
 
     internal unsafe static void UndoController_Free(void* p)
@@ -220,39 +220,39 @@ internal partial class Module1
         odrxFree(p);
     }
 
-    internal unsafe static void UndoController_Destroy(adv* self)
+    internal unsafe static void UndoController_Destroy(ExUndoControllerImpl* self)
     {
-        jcr((ExUndoController*) self);
+        ExUndoController_Destroy((ExUndoController*) self);
     }
 
     internal unsafe static void DbUndoController_Destroy(OdDbUndoController* self)
     {
-        ksw((OdRxObject*) self);
+        RxObject_Destroy((OdRxObject*) self);
     }
 
-    internal unsafe static void ListNodeHolder_Destroy(std.aeb* self)
+    internal unsafe static void ListNodeHolder_Destroy(std.ListNodeHolder* self)
     {
         delete((void*)(*(int*)self));
     }
 
-    internal unsafe static void ListAllocator_Deallocate(std.aec* self, std.aed._Node* _Ptr, uint count)
+    internal unsafe static void ListAllocator_Deallocate(std.ListAllocator* self, std.ListNodeBase._Node* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
     internal unsafe static void Hyperlink_SetName(OdDbHyperlinkImpl* self, OdString* cName)
     {
-        fgo((OdString*) ((int)self + 4), cName);
+        String_Assign((OdString*) ((int)self + 4), cName);
     }
 
     internal unsafe static void Hyperlink_SetDescription(OdDbHyperlinkImpl* self, OdString* cDescription)
     {
-        fgo((OdString*) ((int)self + 8), cDescription);
+        String_Assign((OdString*) ((int)self + 8), cDescription);
     }
 
     internal unsafe static void Hyperlink_SetSubLocation(OdDbHyperlinkImpl* self, OdString* cSubLocation)
     {
-        fgo((OdString*) ((int)self + 12), cSubLocation);
+        String_Assign((OdString*) ((int)self + 12), cSubLocation);
     }
 
     internal unsafe static int Hyperlink_GetFlags(OdDbHyperlinkImpl* self)
@@ -311,108 +311,108 @@ internal partial class Module1
 
     internal unsafe static OdRxClass* LayerStateManager_Desc()
     {
-        return dhb;
+        return LayerStateManagerClass;
     }
 
     internal unsafe static OdRxClass* LayerStateManager_IsA(OdDbLayerStateManager* self)
     {
-        return dhb;
+        return LayerStateManagerClass;
     }
 
     internal unsafe static OdRxObject* LayerStateManager_QueryX(OdDbLayerStateManager* self, OdRxClass* protocolClass)
     {
-        return jhr(self, protocolClass);
+        return DbLayerStateManager_QueryX(self, protocolClass);
     }
 
     internal unsafe static OdRxClass* LayerStateManagerReactor_IsA(OdDbLayerStateManagerReactor* self)
     {
-        return dfv;
+        return LayerStateManagerReactorClass;
     }
 
     internal unsafe static OdRxObject* LayerStateManagerReactor_QueryX(OdDbLayerStateManagerReactor* self, OdRxClass* protocolClass)
     {
-        return jhs(self, protocolClass);
+        return DbLayerStateManagerReactor_QueryX(self, protocolClass);
     }
 
     internal unsafe static OdDbObjectId* LayerStateManager_LayerStatesDictionaryId(OdDbLayerStateManager* self, OdDbObjectId* result, [MarshalAs(UnmanagedType.U1)] bool bCreateIfNotPresent)
     {
-        pgk(result, *(long*)((long)self + 8), bCreateIfNotPresent);
+        DbLayerState_GetDictionaryId(result, *(long*)((long)self + 8), bCreateIfNotPresent);
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool LayerStateManager_HasLayerState(OdDbLayerStateManager* self, OdString* sName)
     {
-        return pgl(*(long*)((long)self + 8), sName);
+        return DbLayerState_Has(*(long*)((long)self + 8), sName);
     }
 
     internal unsafe static void LayerStateManager_SaveLayerState(OdDbLayerStateManager* self, OdString* sName, OdDbLayerState.Mask mask, OdDbObjectId* idVp)
     {
-        pgm(*(long*)((long)self + 8), sName, (int)mask, idVp);
+        DbLayerState_Save(*(long*)((long)self + 8), sName, (int)mask, idVp);
     }
 
     internal unsafe static void LayerStateManager_SetLayerStateMask(OdDbLayerStateManager* self, OdString* sName, OdDbLayerState.Mask mask)
     {
-        pgo(*(long*)((long)self + 8), sName, (int)mask);
+        DbLayerState_SetMask(*(long*)((long)self + 8), sName, (int)mask);
     }
 
     internal unsafe static OdDbLayerState.Mask LayerStateManager_GetLayerStateMask(OdDbLayerStateManager* self, OdString* sName)
     {
-        return (OdDbLayerState.Mask)pgp(*(long*)((long)self + 8), sName);
+        return (OdDbLayerState.Mask)DbLayerState_GetMask(*(long*)((long)self + 8), sName);
     }
 
-    internal unsafe static void LayerStateObject_Destroy(aek* self)
+    internal unsafe static void LayerStateObject_Destroy(LayerStateStaticObject* self)
     {
-        ksw((OdRxObject*) self);
+        RxObject_Destroy((OdRxObject*) self);
     }
 
     internal unsafe static void LayerStateManager_SetLayerStateDescription(OdDbLayerStateManager* self, OdString* sName, OdString* sDesc)
     {
-        pgu(*(long*)((long)self + 8), sName, sDesc);
+        DbLayerState_SetDescription(*(long*)((long)self + 8), sName, sDesc);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool LayerStateManager_LayerStateHasViewportData(OdDbLayerStateManager* self, OdString* sName)
     {
-        return pgw(*(long*)((long)self + 8), sName);
+        return DbLayerState_HasViewportData(*(long*)((long)self + 8), sName);
     }
 
-    internal unsafe static void LayerStateManager_AddRef(aem* self)
+    internal unsafe static void LayerStateManager_AddRef(OdDbLayerStateManagerImpl* self)
     {
-        ksu((OdRefCounter*)((int)self + 24));
+        RefCounterIncrement((OdRefCounter*)((int)self + 24));
     }
 
-    internal unsafe static int LayerStateManager_NumRefs(aem* self)
+    internal unsafe static int LayerStateManager_NumRefs(OdDbLayerStateManagerImpl* self)
     {
-        return kst((OdRefCounter*)((int)self + 24));
+        return RefCounterValue((OdRefCounter*)((int)self + 24));
     }
 
-    internal unsafe static void LayerStateManagerReactor_AddRef(aen* self)
+    internal unsafe static void LayerStateManagerReactor_AddRef(OdDbLayerStateManagerReactorImpl* self)
     {
-        ksu((OdRefCounter*)((int)self + 4));
+        RefCounterIncrement((OdRefCounter*)((int)self + 4));
     }
 
-    internal unsafe static int LayerStateManagerReactor_NumRefs(aen* self)
+    internal unsafe static int LayerStateManagerReactor_NumRefs(OdDbLayerStateManagerReactorImpl* self)
     {
-        return kst((OdRefCounter*)((int)self + 4));
+        return RefCounterValue((OdRefCounter*)((int)self + 4));
     }
 
-    internal unsafe static void LayerStateObject_AddRef(aek* self)
-    {
-    }
-
-    internal unsafe static void LayerStateObject_Release(aek* self)
+    internal unsafe static void LayerStateObject_AddRef(LayerStateStaticObject* self)
     {
     }
 
-    internal unsafe static void LayerStateReactorImpl_AddRef(aer* self)
+    internal unsafe static void LayerStateObject_Release(LayerStateStaticObject* self)
     {
-        ksu((OdRefCounter*)((int)self + 48));
     }
 
-    internal unsafe static int LayerStateReactorImpl_NumRefs(aer* self)
+    internal unsafe static void LayerStateReactorImpl_AddRef(LayerStateManagerReactorImplObject* self)
     {
-        return kst((OdRefCounter*)((int)self + 48));
+        RefCounterIncrement((OdRefCounter*)((int)self + 48));
+    }
+
+    internal unsafe static int LayerStateReactorImpl_NumRefs(LayerStateManagerReactorImplObject* self)
+    {
+        return RefCounterValue((OdRefCounter*)((int)self + 48));
     }
 
     internal unsafe static void LayerStateManager_Free(void* p)
@@ -432,27 +432,27 @@ internal partial class Module1
 
     internal unsafe static void DbLayerStateManagerReactor_Destroy(OdDbLayerStateManagerReactor* self)
     {
-        ksw((OdRxObject*) self);
+        RxObject_Destroy((OdRxObject*) self);
     }
 
-    internal unsafe static void LayerStateManager_ImplDestroy(aem* self)
+    internal unsafe static void LayerStateManager_ImplDestroy(OdDbLayerStateManagerImpl* self)
     {
-        jgz((OdDbLayerStateManager*) self);
+        DbLayerStateManager_Destroy((OdDbLayerStateManager*) self);
     }
 
-    internal unsafe static void LayerStateManagerReactor_ImplDestroy(aen* self)
+    internal unsafe static void LayerStateManagerReactor_ImplDestroy(OdDbLayerStateManagerReactorImpl* self)
     {
-        ksw((OdRxObject*) self);
+        RxObject_Destroy((OdRxObject*) self);
     }
 
-    internal unsafe static void LayerStateReactorImpl_Destroy(aer* self)
+    internal unsafe static void LayerStateReactorImpl_Destroy(LayerStateManagerReactorImplObject* self)
     {
-        jhe((Teigha.DatabaseServices.LayerStateManagerReactorImpl*) self);
+        LayerStateManagerReactorImpl_Destroy((Teigha.DatabaseServices.LayerStateManagerReactorImpl*) self);
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void ReleaseRoot(aeo* self)
+    internal unsafe static void ReleaseRoot(LayerStateEventHandlerGcRoot* self)
     {
         IntPtr intPtr;
         IntPtr intPtr1;
@@ -464,7 +464,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void ReleaseRoot(aep* self)
+    internal unsafe static void ReleaseRoot(LayerStateRenameEventHandlerGcRoot* self)
     {
         IntPtr intPtr;
         IntPtr intPtr1;
@@ -476,7 +476,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void ReleaseRoot(aeq* self)
+    internal unsafe static void ReleaseRoot(LayerStateDeletedEventHandlerGcRoot* self)
     {
         IntPtr intPtr;
         IntPtr intPtr1;
@@ -486,15 +486,15 @@ internal partial class Module1
         *(int*)self = 0;
     }
 
-    internal unsafe static void LayerStateVector_Deallocate(std.aet* self, jj* _Ptr, uint count)
+    internal unsafe static void LayerStateVector_Deallocate(std.LayerStateVectorAllocator* self, LayerStateVectorItem* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal unsafe static jj* LayerStateVector_UninitializedCopy(std.ael* self, jj* _First, jj* _Last, jj* _Ptr)
+    internal unsafe static LayerStateVectorItem* LayerStateVector_UninitializedCopy(std.LayerStateVector* self, LayerStateVectorItem* _First, LayerStateVectorItem* _Last, LayerStateVectorItem* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag iteratorTag = new std._Nonscalar_ptr_iterator_tag();
-        return jhw(_First, _Last, _Ptr, (std.aet*) ((int)self + 12), 0, iteratorTag);
+        return LayerStateVector_CopyRange(_First, _Last, _Ptr, (std.LayerStateVectorAllocator*) ((int)self + 12), 0, iteratorTag);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -572,14 +572,14 @@ internal partial class Module1
         return ((Teigha.DatabaseServices.LayoutPaperPE)((GCHandle)intPtr1).Target).DrawMargins(new Teigha.DatabaseServices.Layout(intPtr2, false), impWorldDraw, point3dCollection);
     }
 
-    internal unsafe static void LayoutPaperPE_AddRef(aex* self)
+    internal unsafe static void LayoutPaperPE_AddRef(OdMgLayoutPaperPEImpl* self)
     {
-        ksu((OdRefCounter*)((int)self + 8));
+        RefCounterIncrement((OdRefCounter*)((int)self + 8));
     }
 
-    internal unsafe static int LayoutPaperPE_NumRefs(aex* self)
+    internal unsafe static int LayoutPaperPE_NumRefs(OdMgLayoutPaperPEImpl* self)
     {
-        return kst((OdRefCounter*)((int)self + 8));
+        return RefCounterValue((OdRefCounter*)((int)self + 8));
     }
 
     internal unsafe static void LayoutPaperPE_Free(void* p)
@@ -589,17 +589,17 @@ internal partial class Module1
 
     internal unsafe static void DbLayoutPaperPE_Destroy(OdDbLayoutPaperPE* self)
     {
-        ksw((OdRxObject*) self);
+        RxObject_Destroy((OdRxObject*) self);
     }
 
     internal unsafe static void DbLayoutManagerReactor_Destroy(OdDbLayoutManagerReactor* self)
     {
-        ksw((OdRxObject*) self);
+        RxObject_Destroy((OdRxObject*) self);
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void ReleaseRoot(aez* self)
+    internal unsafe static void ReleaseRoot(LayoutManagerGcRoot* self)
     {
         IntPtr intPtr;
         IntPtr intPtr1;
@@ -609,14 +609,14 @@ internal partial class Module1
         *(int*)self = 0;
     }
 
-    internal unsafe static void LayoutManagerReactor_AddRef(afa* self)
+    internal unsafe static void LayoutManagerReactor_AddRef(LayoutManagerReactorImplObject* self)
     {
-        ksu((OdRefCounter*)((int)self + 16));
+        RefCounterIncrement((OdRefCounter*)((int)self + 16));
     }
 
-    internal unsafe static int LayoutManagerReactor_NumRefs(afa* self)
+    internal unsafe static int LayoutManagerReactor_NumRefs(LayoutManagerReactorImplObject* self)
     {
-        return kst((OdRefCounter*)((int)self + 16));
+        return RefCounterValue((OdRefCounter*)((int)self + 16));
     }
 
     internal unsafe static void LayoutManagerReactor_Free(void* p)
@@ -781,7 +781,7 @@ internal partial class Module1
 
     internal unsafe static void* MTextFragment_Delete(OdDbMTextFragment* self, uint flags)
     {
-        jmr(self);
+        DbMTextFragment_Destroy(self);
         if ((flags & 1) != 0)
         {
             delete(self);
@@ -794,7 +794,7 @@ internal partial class Module1
         OdResult odResult;
         try
         {
-            jnp((afd*)((long)self + 20)).Open((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)), (Teigha.DatabaseServices.OpenMode)mode);
+            ObjectOverrule_GetManaged((ObjectOverruleGCHandle*)((long)self + 20)).Open((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)), (Teigha.DatabaseServices.OpenMode)mode);
         }
         catch (Teigha.Runtime.Exception exception)
         {
@@ -809,7 +809,7 @@ internal partial class Module1
         OdResult odResult;
         try
         {
-            jnp((afd*)((long)self + 20)).Close((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)));
+            ObjectOverrule_GetManaged((ObjectOverruleGCHandle*)((long)self + 20)).Close((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)));
         }
         catch (Teigha.Runtime.Exception exception)
         {
@@ -824,7 +824,7 @@ internal partial class Module1
         OdResult odResult;
         try
         {
-            jnp((afd*)((long)self + 20)).Erase((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)), erasing);
+            ObjectOverrule_GetManaged((ObjectOverruleGCHandle*)((long)self + 20)).Erase((Teigha.DatabaseServices.DBObject)(Teigha.Runtime.RXObject.Create((OdRxObject*)pSubject)), erasing);
         }
         catch (Teigha.Runtime.Exception exception)
         {
@@ -836,11 +836,11 @@ internal partial class Module1
 
     internal unsafe static OdResult ObjectOverrule_BaseOpen(Teigha.DatabaseServices.MgObjectOverrule* self, OdDbObject* pSubject, OdDb.OpenMode mode)
     {
-        return pox((OdDbObjectOverrule*) self, pSubject, mode);
+        return DbObjectOverrule_Open((OdDbObjectOverrule*) self, pSubject, mode);
     }
 
     internal unsafe static OdResult ObjectOverrule_BaseClose(Teigha.DatabaseServices.MgObjectOverrule* self, OdDbObject* pSubject)
     {
-        return poy((OdDbObjectOverrule*) self, pSubject);
+        return DbObjectOverrule_Close((OdDbObjectOverrule*) self, pSubject);
     }
 }

@@ -10,43 +10,43 @@ internal unsafe partial class Module1
 
     internal static OdResult MgObjectOverrule_EraseBase(MgObjectOverrule* overrule, OdDbObject* pSubject, bool erasing)
     {
-        return poz((OdDbObjectOverrule*)overrule, pSubject, erasing);
+        return DbObjectOverrule_Erase((OdDbObjectOverrule*)overrule, pSubject, erasing);
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static ObjectOverrule GetObjectOverrule(afd* wrapper)
+    internal static ObjectOverrule GetObjectOverrule(ObjectOverruleGCHandle* wrapper)
     {
         IntPtr handlePtr = new IntPtr(*(long*)wrapper);
         GCHandle handle = (GCHandle)handlePtr;
         return (ObjectOverrule)handle.Target;
     }
 
-    internal static void ObjectOverruleImpl_AddRef(afe* impl)
+    internal static void ObjectOverruleImpl_AddRef(ObjectOverruleImpl* impl)
     {
-        ksu((OdRefCounter*)((byte*)impl + 24));
+        RefCounterIncrement((OdRefCounter*)((byte*)impl + 24));
     }
 
-    internal static int ObjectOverruleImpl_NumRefs(afe* impl)
+    internal static int ObjectOverruleImpl_NumRefs(ObjectOverruleImpl* impl)
     {
-        return kst((OdRefCounter*)((byte*)impl + 24));
+        return RefCounterValue((OdRefCounter*)((byte*)impl + 24));
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static PropertiesOverrule GetPropertiesOverrule(afh* wrapper)
+    internal static PropertiesOverrule GetPropertiesOverrule(PropertiesOverruleGCHandle* wrapper)
     {
         IntPtr handlePtr = new IntPtr(*(int*)wrapper);
         GCHandle handle = (GCHandle)handlePtr;
         return (PropertiesOverrule)handle.Target;
     }
 
-    internal static void PropertiesOverruleImpl_AddRef(afi* impl)
+    internal static void PropertiesOverruleImpl_AddRef(PropertiesOverruleImpl* impl)
     {
-        ksu((OdRefCounter*)((byte*)impl + 24));
+        RefCounterIncrement((OdRefCounter*)((byte*)impl + 24));
     }
 
-    internal static int PropertiesOverruleImpl_NumRefs(afi* impl)
+    internal static int PropertiesOverruleImpl_NumRefs(PropertiesOverruleImpl* impl)
     {
-        return kst((OdRefCounter*)((byte*)impl + 24));
+        return RefCounterValue((OdRefCounter*)((byte*)impl + 24));
     }
 
     internal static void ObjectOverruleImpl_Delete(void* p)
@@ -61,32 +61,32 @@ internal unsafe partial class Module1
 
     internal static void MgObjectOverrule_Destroy(MgObjectOverrule* overrule)
     {
-        jol((afc*)overrule);
+        ObjectOverrule_dtor((MgObjectOverruleBase*)overrule);
     }
 
     internal static void MgPropertiesOverrule_Destroy(MgPropertiesOverrule* overrule)
     {
-        joo((afg*)overrule);
+        PropertiesOverrule_dtor((MgPropertiesOverruleBase*)overrule);
     }
 
-    internal static void ObjectOverruleImpl_Destroy(afe* impl)
+    internal static void ObjectOverruleImpl_Destroy(ObjectOverruleImpl* impl)
     {
-        jol((afc*)impl);
+        ObjectOverrule_dtor((MgObjectOverruleBase*)impl);
     }
 
-    internal static void PropertiesOverruleImpl_Destroy(afi* impl)
+    internal static void PropertiesOverruleImpl_Destroy(PropertiesOverruleImpl* impl)
     {
-        joo((afg*)impl);
+        PropertiesOverrule_dtor((MgPropertiesOverruleBase*)impl);
     }
 
     internal static void ObjectOverrule_DestroyBase(OdDbObjectOverrule* overrule)
     {
-        nio((OdRxOverrule*)overrule);
+        RxOverrule_Destroy((OdRxOverrule*)overrule);
     }
 
     internal static void PropertiesOverrule_DestroyBase(OdDbPropertiesOverrule* overrule)
     {
-        nio((OdRxOverrule*)overrule);
+        RxOverrule_Destroy((OdRxOverrule*)overrule);
     }
 
     #endregion
@@ -95,12 +95,12 @@ internal unsafe partial class Module1
 
     internal static void FlatMemStream_Destroy(OdFlatMemStream* stream)
     {
-        ksw((OdRxObject*)stream);
+        RxObject_Destroy((OdRxObject*)stream);
     }
 
-    internal static void StaticFlatMemStream_Destroy(afl* stream)
+    internal static void StaticFlatMemStream_Destroy(StaticFlatMemStream* stream)
     {
-        ksw((OdRxObject*)stream);
+        RxObject_Destroy((OdRxObject*)stream);
     }
 
     internal static OdRectangle3d* Rectangle3d_Construct(OdRectangle3d* rect)
@@ -125,11 +125,11 @@ internal unsafe partial class Module1
         return rect;
     }
 
-    internal static void StaticFlatMemStream_AddRef(afl* stream)
+    internal static void StaticFlatMemStream_AddRef(StaticFlatMemStream* stream)
     {
     }
 
-    internal static void StaticFlatMemStream_Release(afl* stream)
+    internal static void StaticFlatMemStream_Release(StaticFlatMemStream* stream)
     {
     }
 
@@ -137,7 +137,7 @@ internal unsafe partial class Module1
 
     #region Osnap overrule
 
-    internal static OdResult MgOsnapOverrule_GetObjectSnapPoints(MgOsnapOverrule* overrule, OdDbEntity* pSubject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, cm* snapPoints)
+    internal static OdResult MgOsnapOverrule_GetObjectSnapPoints(MgOsnapOverrule* overrule, OdDbEntity* pSubject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, OdGePoint3dArray* snapPoints)
     {
         try
         {
@@ -146,7 +146,7 @@ internal unsafe partial class Module1
             Point3d last = new Point3d(lastPoint);
             Point3d pick = new Point3d(pickPoint);
             IntPtr selectionMark = (IntPtr)gsSelectionMark;
-            GetOsnapOverrule((afo*)((byte*)overrule + 20)).GetObjectSnapPoints((Entity)RXObject.Create((OdRxObject*)pSubject), (ObjectSnapModes)osnapMode, selectionMark, pick, last, worldToEye, new Point3dCollection(points, false), (IntegerCollection)null);
+            GetOsnapOverrule((OsnapOverruleGCHandle*)((byte*)overrule + 20)).GetObjectSnapPoints((Entity)RXObject.Create((OdRxObject*)pSubject), (ObjectSnapModes)osnapMode, selectionMark, pick, last, worldToEye, new Point3dCollection(points, false), (IntegerCollection)null);
         }
         catch (Teigha.Runtime.Exception ex)
         {
@@ -155,7 +155,7 @@ internal unsafe partial class Module1
         return OdResult.eOk;
     }
 
-    internal static OdResult MgOsnapOverrule_GetObjectSnapPoints(MgOsnapOverrule* overrule, OdDbEntity* pSubject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, cm* snapPoints, OdGeMatrix3d* insertionMat)
+    internal static OdResult MgOsnapOverrule_GetObjectSnapPoints(MgOsnapOverrule* overrule, OdDbEntity* pSubject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, OdGePoint3dArray* snapPoints, OdGeMatrix3d* insertionMat)
     {
         try
         {
@@ -165,7 +165,7 @@ internal unsafe partial class Module1
             Point3d last = new Point3d(lastPoint);
             Point3d pick = new Point3d(pickPoint);
             IntPtr selectionMark = (IntPtr)gsSelectionMark;
-            GetOsnapOverrule((afo*)((byte*)overrule + 20)).GetObjectSnapPoints((Entity)RXObject.Create((OdRxObject*)pSubject), (ObjectSnapModes)osnapMode, selectionMark, pick, last, worldToEye, new Point3dCollection(points, false), (IntegerCollection)null, insertion);
+            GetOsnapOverrule((OsnapOverruleGCHandle*)((byte*)overrule + 20)).GetObjectSnapPoints((Entity)RXObject.Create((OdRxObject*)pSubject), (ObjectSnapModes)osnapMode, selectionMark, pick, last, worldToEye, new Point3dCollection(points, false), (IntegerCollection)null, insertion);
         }
         catch (Teigha.Runtime.Exception ex)
         {
@@ -174,37 +174,37 @@ internal unsafe partial class Module1
         return OdResult.eOk;
     }
 
-    internal static OdResult MgOsnapOverrule_GetObjectSnapPointsBase(MgOsnapOverrule* overrule, OdDbEntity* pSubject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, cm* snapPoints)
+    internal static OdResult MgOsnapOverrule_GetObjectSnapPointsBase(MgOsnapOverrule* overrule, OdDbEntity* pSubject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, OdGePoint3dArray* snapPoints)
     {
-        return ppk((OdDbOsnapOverrule*)overrule, pSubject, osnapMode, gsSelectionMark, pickPoint, lastPoint, xWorldToEye, snapPoints);
+        return DbOsnapOverrule_GetObjectSnapPoints((OdDbOsnapOverrule*)overrule, pSubject, osnapMode, gsSelectionMark, pickPoint, lastPoint, xWorldToEye, snapPoints);
     }
 
-    internal static OdResult MgOsnapOverrule_GetObjectSnapPointsBase(MgOsnapOverrule* overrule, OdDbEntity* pSubject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, cm* snapPoints, OdGeMatrix3d* insertionMat)
+    internal static OdResult MgOsnapOverrule_GetObjectSnapPointsBase(MgOsnapOverrule* overrule, OdDbEntity* pSubject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, OdGePoint3dArray* snapPoints, OdGeMatrix3d* insertionMat)
     {
-        return ppk((OdDbOsnapOverrule*)overrule, pSubject, osnapMode, gsSelectionMark, pickPoint, lastPoint, xWorldToEye, snapPoints, insertionMat);
+        return DbOsnapOverrule_GetObjectSnapPoints((OdDbOsnapOverrule*)overrule, pSubject, osnapMode, gsSelectionMark, pickPoint, lastPoint, xWorldToEye, snapPoints, insertionMat);
     }
 
     internal static bool MgOsnapOverrule_IsContentSnappableBase(MgOsnapOverrule* overrule, OdDbEntity* pSubject)
     {
-        return ppl((OdDbOsnapOverrule*)overrule, pSubject);
+        return DbOsnapOverrule_IsContentSnappable((OdDbOsnapOverrule*)overrule, pSubject);
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static OsnapOverrule GetOsnapOverrule(afo* wrapper)
+    internal static OsnapOverrule GetOsnapOverrule(OsnapOverruleGCHandle* wrapper)
     {
         IntPtr handlePtr = new IntPtr(*(long*)wrapper);
         GCHandle handle = (GCHandle)handlePtr;
         return (OsnapOverrule)handle.Target;
     }
 
-    internal static void OsnapOverruleImpl_AddRef(afp* impl)
+    internal static void OsnapOverruleImpl_AddRef(OsnapOverruleImpl* impl)
     {
-        ksu((OdRefCounter*)((byte*)impl + 24));
+        RefCounterIncrement((OdRefCounter*)((byte*)impl + 24));
     }
 
-    internal static int OsnapOverruleImpl_NumRefs(afp* impl)
+    internal static int OsnapOverruleImpl_NumRefs(OsnapOverruleImpl* impl)
     {
-        return kst((OdRefCounter*)((byte*)impl + 24));
+        return RefCounterValue((OdRefCounter*)((byte*)impl + 24));
     }
 
     internal static void OsnapOverruleImpl_Delete(void* p)
@@ -214,17 +214,17 @@ internal unsafe partial class Module1
 
     internal static void MgOsnapOverrule_Destroy(MgOsnapOverrule* overrule)
     {
-        jpz((afn*)overrule);
+        OsnapOverrule_dtor((MgOsnapOverruleBase*)overrule);
     }
 
-    internal static void OsnapOverruleImpl_Destroy(afp* impl)
+    internal static void OsnapOverruleImpl_Destroy(OsnapOverruleImpl* impl)
     {
-        jpz((afn*)impl);
+        OsnapOverrule_dtor((MgOsnapOverruleBase*)impl);
     }
 
     internal static void OsnapOverrule_DestroyBase(OdDbOsnapOverrule* overrule)
     {
-        nio((OdRxOverrule*)overrule);
+        RxOverrule_Destroy((OdRxOverrule*)overrule);
     }
 
     #endregion
@@ -233,8 +233,8 @@ internal unsafe partial class Module1
 
     internal static OdPsPlotStyleData* PlotStyleData_Construct(OdPsPlotStyleData* data)
     {
-        fhd((uint*)data, OdCmEntityColor.ColorMethod.kByColor);
-        fhd((uint*)data, OdCmEntityColor.ColorMethod.kByColor);
+        CmEntityColor_SetColorMethod((uint*)data, OdCmEntityColor.ColorMethod.kByColor);
+        CmEntityColor_SetColorMethod((uint*)data, OdCmEntityColor.ColorMethod.kByColor);
         byte* bytes = (byte*)data;
         bytes[2] = 0;
         *(int*)data = *(int*)data | 0xFF0000;
@@ -305,7 +305,7 @@ internal unsafe partial class Module1
     {
         int buffer = *(int*)source;
         *(int*)array = buffer;
-        ksu((OdRefCounter*)(buffer - 16));
+        RefCounterIncrement((OdRefCounter*)(buffer - 16));
         return array;
     }
 
@@ -316,14 +316,14 @@ internal unsafe partial class Module1
             while (numObjects != 0u)
             {
                 numObjects = numObjects - 1u;
-                fgo(pDestination + numObjects, pSource + numObjects);
+                String_Assign(pDestination + numObjects, pSource + numObjects);
             }
         }
         else
         {
             for (uint i = 0u; i < numObjects; i++)
             {
-                fgo(pDestination + i, pSource + i);
+                String_Assign(pDestination + i, pSource + i);
             }
         }
     }
@@ -332,18 +332,18 @@ internal unsafe partial class Module1
     {
         if (*((byte*)reallocator + 4) == 0)
         {
-            ffx(*(int*)reallocator);
+            ArrayBuffer_Release(*(int*)reallocator);
         }
     }
 
-    internal static cp* ArrayCp_Construct(cp* array, uint physicalLength, int growLength)
+    internal static OdGePoint2dArray* GePoint2dArray_Construct(OdGePoint2dArray* array, uint physicalLength, int growLength)
     {
         *(int*)array = 0;
         if (growLength == 0)
         {
             growLength = 8;
         }
-        *(int*)array = (int)((byte*)gsc(physicalLength, growLength) + 16);
+        *(int*)array = (int)((byte*)GePoint2dArray_AllocateBuffer(physicalLength, growLength) + 16);
         return array;
     }
 
@@ -366,21 +366,21 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ByteArray_Assign(ju* array, byte* first, byte* afterLast)
+    internal static void ByteArray_Assign(OdUInt8Array* array, byte* first, byte* afterLast)
     {
-        byte* end = kal(array);
-        kaj(array, kak(array), end);
-        kai(array, kak(array), first, afterLast);
+        byte* end = ByteArray_End(array);
+        ByteArray_Erase(array, ByteArray_Begin(array), end);
+        ByteArray_Insert(array, ByteArray_Begin(array), first, afterLast);
     }
 
-    internal static cm* ArrayCm_Construct(cm* array, uint physicalLength, int growLength)
+    internal static OdGePoint3dArray* GePoint3dArray_Construct(OdGePoint3dArray* array, uint physicalLength, int growLength)
     {
         *(int*)array = 0;
         if (growLength == 0)
         {
             growLength = 8;
         }
-        *(int*)array = (int)((byte*)gsa(physicalLength, growLength) + 16);
+        *(int*)array = (int)((byte*)GePoint3dArray_AllocateBuffer(physicalLength, growLength) + 16);
         return array;
     }
 
@@ -388,7 +388,7 @@ internal unsafe partial class Module1
     {
         int buffer = *(int*)source;
         *(int*)array = buffer;
-        ksu((OdRefCounter*)(buffer - 16));
+        RefCounterIncrement((OdRefCounter*)(buffer - 16));
         return array;
     }
 
@@ -436,7 +436,7 @@ internal unsafe partial class Module1
 
     internal static void GridProperty_Destroy(OdGridProperty* property)
     {
-        lhv((OdCmColor*)((byte*)property + 16));
+        CmColor_Destroy((OdCmColor*)((byte*)property + 16));
     }
 
     #endregion
@@ -475,22 +475,22 @@ internal unsafe partial class Module1
 
     internal static void TransactionManager_Destroy(OdDbTransactionManager* manager)
     {
-        ksw((OdRxObject*)manager);
+        RxObject_Destroy((OdRxObject*)manager);
     }
 
-    internal static void StaticTransactionImpl_Destroy(dz* transaction)
+    internal static void StaticTransactionImpl_Destroy(StaticTransactionImpl* transaction)
     {
-        ksw((OdRxObject*)transaction);
+        RxObject_Destroy((OdRxObject*)transaction);
     }
 
     internal static void TransactionImpl_Destroy(OdTransactionImpl* transaction)
     {
-        ksw((OdRxObject*)transaction);
+        RxObject_Destroy((OdRxObject*)transaction);
     }
 
     internal static void Transaction_Destroy(OdTransaction* transaction)
     {
-        ksw((OdRxObject*)transaction);
+        RxObject_Destroy((OdRxObject*)transaction);
     }
 
     internal static OdRxClass* Transaction_Desc()
@@ -505,7 +505,7 @@ internal unsafe partial class Module1
 
     internal static OdRxObject* Transaction_QueryX(OdTransaction* transaction, OdRxClass* protocolClass)
     {
-        return jyd(transaction, protocolClass);
+        return Transaction_BaseQueryX(transaction, protocolClass);
     }
 
     internal static OdRxClass* TransactionManager_Desc()
@@ -520,25 +520,25 @@ internal unsafe partial class Module1
 
     internal static OdRxObject* TransactionManager_QueryX(OdDbTransactionManager* manager, OdRxClass* protocolClass)
     {
-        return jye(manager, protocolClass);
+        return TransactionManager_BaseQueryX(manager, protocolClass);
     }
 
-    internal static void StaticTransactionImpl_AddRef(dz* transaction)
+    internal static void StaticTransactionImpl_AddRef(StaticTransactionImpl* transaction)
     {
     }
 
-    internal static void StaticTransactionImpl_Release(dz* transaction)
+    internal static void StaticTransactionImpl_Release(StaticTransactionImpl* transaction)
     {
     }
 
-    internal static void TransactionManagerImplObject_AddRef(afz* manager)
+    internal static void TransactionManagerImplObject_AddRef(TransactionManagerImplObject* manager)
     {
-        ksu((OdRefCounter*)((byte*)manager + 16));
+        RefCounterIncrement((OdRefCounter*)((byte*)manager + 16));
     }
 
-    internal static int TransactionManagerImplObject_NumRefs(afz* manager)
+    internal static int TransactionManagerImplObject_NumRefs(TransactionManagerImplObject* manager)
     {
-        return kst((OdRefCounter*)((byte*)manager + 16));
+        return RefCounterValue((OdRefCounter*)((byte*)manager + 16));
     }
 
     internal static void TransactionManagerImplObject_Delete(void* p)
@@ -546,9 +546,9 @@ internal unsafe partial class Module1
         odrxFree(p);
     }
 
-    internal static void TransactionManagerImplObject_Destroy(afz* manager)
+    internal static void TransactionManagerImplObject_Destroy(TransactionManagerImplObject* manager)
     {
-        jxb((OdDbTransactionManagerImpl*)manager);
+        TransactionManagerImpl_Destroy((OdDbTransactionManagerImpl*)manager);
     }
 
     #endregion
@@ -560,7 +560,7 @@ internal unsafe partial class Module1
         try
         {
             Matrix3d matrix = new Matrix3d(xform);
-            GetTransformOverrule((agd*)((byte*)overrule + 20)).TransformBy((Entity)RXObject.Create((OdRxObject*)pSubject), matrix);
+            GetTransformOverrule((TransformOverruleGCHandle*)((byte*)overrule + 20)).TransformBy((Entity)RXObject.Create((OdRxObject*)pSubject), matrix);
         }
         catch (Teigha.Runtime.Exception ex)
         {
@@ -569,13 +569,13 @@ internal unsafe partial class Module1
         return OdResult.eOk;
     }
 
-    internal static OdResult MgTransformOverrule_GetTransformedCopy(MgTransformOverrule* overrule, OdDbEntity* pSubject, OdGeMatrix3d* xform, ch* pEnt)
+    internal static OdResult MgTransformOverrule_GetTransformedCopy(MgTransformOverrule* overrule, OdDbEntity* pSubject, OdGeMatrix3d* xform, OdDbEntityPtr* pEnt)
     {
         try
         {
             Matrix3d matrix = new Matrix3d(xform);
-            OdDbEntity* copy = GetTransformOverrule((agd*)((byte*)overrule + 20)).GetTransformedCopy((Entity)RXObject.Create((OdRxObject*)pSubject), matrix).GetImpObj();
-            jkn(pEnt, copy);
+            OdDbEntity* copy = GetTransformOverrule((TransformOverruleGCHandle*)((byte*)overrule + 20)).GetTransformedCopy((Entity)RXObject.Create((OdRxObject*)pSubject), matrix).GetImpObj();
+            DbEntityPtr_Assign(pEnt, copy);
         }
         catch (Teigha.Runtime.Exception ex)
         {
@@ -584,12 +584,12 @@ internal unsafe partial class Module1
         return OdResult.eOk;
     }
 
-    internal static OdResult MgTransformOverrule_Explode(MgTransformOverrule* overrule, OdDbEntity* pSubject, cn* entitySet)
+    internal static OdResult MgTransformOverrule_Explode(MgTransformOverrule* overrule, OdDbEntity* pSubject, RxObjectPtrArray* entitySet)
     {
         try
         {
             IntPtr entities = new IntPtr((void*)entitySet);
-            GetTransformOverrule((agd*)((byte*)overrule + 20)).Explode((Entity)RXObject.Create((OdRxObject*)pSubject), new DBObjectCollection(entities, false));
+            GetTransformOverrule((TransformOverruleGCHandle*)((byte*)overrule + 20)).Explode((Entity)RXObject.Create((OdRxObject*)pSubject), new DBObjectCollection(entities, false));
         }
         catch (Teigha.Runtime.Exception ex)
         {
@@ -600,45 +600,45 @@ internal unsafe partial class Module1
 
     internal static OdResult MgTransformOverrule_TransformByBase(MgTransformOverrule* overrule, OdDbEntity* pSubject, OdGeMatrix3d* xform)
     {
-        return qav((OdDbTransformOverrule*)overrule, pSubject, xform);
+        return DbTransformOverrule_TransformBy((OdDbTransformOverrule*)overrule, pSubject, xform);
     }
 
-    internal static OdResult MgTransformOverrule_GetTransformedCopyBase(MgTransformOverrule* overrule, OdDbEntity* pSubject, OdGeMatrix3d* xform, ch* pEnt)
+    internal static OdResult MgTransformOverrule_GetTransformedCopyBase(MgTransformOverrule* overrule, OdDbEntity* pSubject, OdGeMatrix3d* xform, OdDbEntityPtr* pEnt)
     {
-        return qaw((OdDbTransformOverrule*)overrule, pSubject, xform, pEnt);
+        return DbTransformOverrule_GetTransformedCopy((OdDbTransformOverrule*)overrule, pSubject, xform, pEnt);
     }
 
-    internal static OdResult MgTransformOverrule_ExplodeBase(MgTransformOverrule* overrule, OdDbEntity* pSubject, cn* entitySet)
+    internal static OdResult MgTransformOverrule_ExplodeBase(MgTransformOverrule* overrule, OdDbEntity* pSubject, RxObjectPtrArray* entitySet)
     {
-        return qax((OdDbTransformOverrule*)overrule, pSubject, entitySet);
+        return DbTransformOverrule_Explode((OdDbTransformOverrule*)overrule, pSubject, entitySet);
     }
 
     internal static bool MgTransformOverrule_CloneMeForDraggingBase(MgTransformOverrule* overrule, OdDbEntity* pSubject)
     {
-        return qay((OdDbTransformOverrule*)overrule, pSubject);
+        return DbTransformOverrule_CloneMeForDragging((OdDbTransformOverrule*)overrule, pSubject);
     }
 
     internal static bool MgTransformOverrule_HideMeForDraggingBase(MgTransformOverrule* overrule, OdDbEntity* pSubject)
     {
-        return qaz((OdDbTransformOverrule*)overrule, pSubject);
+        return DbTransformOverrule_HideMeForDragging((OdDbTransformOverrule*)overrule, pSubject);
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static TransformOverrule GetTransformOverrule(agd* wrapper)
+    internal static TransformOverrule GetTransformOverrule(TransformOverruleGCHandle* wrapper)
     {
         IntPtr handlePtr = new IntPtr(*(long*)wrapper);
         GCHandle handle = (GCHandle)handlePtr;
         return (TransformOverrule)handle.Target;
     }
 
-    internal static void TransformOverruleImpl_AddRef(age* impl)
+    internal static void TransformOverruleImpl_AddRef(TransformOverruleImpl* impl)
     {
-        ksu((OdRefCounter*)((byte*)impl + 24));
+        RefCounterIncrement((OdRefCounter*)((byte*)impl + 24));
     }
 
-    internal static int TransformOverruleImpl_NumRefs(age* impl)
+    internal static int TransformOverruleImpl_NumRefs(TransformOverruleImpl* impl)
     {
-        return kst((OdRefCounter*)((byte*)impl + 24));
+        return RefCounterValue((OdRefCounter*)((byte*)impl + 24));
     }
 
     internal static void TransformOverruleImpl_Delete(void* p)
@@ -648,17 +648,17 @@ internal unsafe partial class Module1
 
     internal static void MgTransformOverrule_Destroy(MgTransformOverrule* overrule)
     {
-        jzc((agc*)overrule);
+        TransformOverrule_dtor((MgTransformOverruleBase*)overrule);
     }
 
-    internal static void TransformOverruleImpl_Destroy(age* impl)
+    internal static void TransformOverruleImpl_Destroy(TransformOverruleImpl* impl)
     {
-        jzc((agc*)impl);
+        TransformOverrule_dtor((MgTransformOverruleBase*)impl);
     }
 
     internal static void TransformOverrule_DestroyBase(OdDbTransformOverrule* overrule)
     {
-        nio((OdRxOverrule*)overrule);
+        RxOverrule_Destroy((OdRxOverrule*)overrule);
     }
 
     #endregion
@@ -667,7 +667,7 @@ internal unsafe partial class Module1
 
     internal static OdDbXrefGraphNode* XrefGraph_HostDwg(OdDbXrefGraph* graph)
     {
-        return (OdDbXrefGraphNode*)pcw((OdDbGraph*)graph);
+        return (OdDbXrefGraphNode*)DbGraph_RootNode((OdDbGraph*)graph);
     }
 
     internal static OdGePoint3d* OsnapPointRef_Point(OdDbOsnapPointRef* pointRef, OdGePoint3d* point)
@@ -692,16 +692,16 @@ internal unsafe partial class Module1
         return OdResult.eOk;
     }
 
-    internal static OdResult MgdPointRef_GetEntities(OdDbMgdPointRef* pointRef, cj* ents, bool getLastPtRef)
+    internal static OdResult MgdPointRef_GetEntities(OdDbMgdPointRef* pointRef, OdDbFullSubentPathArray* ents, bool getLastPtRef)
     {
         IntPtr handlePtr = new IntPtr(*(int*)((byte*)pointRef + 4));
         GCHandle handle = (GCHandle)handlePtr;
         FullSubentityPath[] paths = ((PointRef)handle.Target).GetEntities(getLastPtRef);
-        hcq(ents, (uint)paths.Length);
+        DbFullSubentPathArray_Resize(ents, (uint)paths.Length);
         for (int i = 0; i < paths.Length; i++)
         {
-            hdj(ents, (uint)i);
-            hdh(ents);
+            DbFullSubentPathArray_AssertValid(ents, (uint)i);
+            DbFullSubentPathArray_CopyIfReferenced(ents);
             IntPtr item = new IntPtr(i * 12 + *(int*)ents);
             paths[i].CopyToUnmanagedObject(item);
         }
@@ -732,7 +732,7 @@ internal unsafe partial class Module1
         return ((PointRef)handle.Target).IsGeomErased();
     }
 
-    internal static bool MgdPointRef_IsXrefObj(OdDbMgdPointRef* pointRef, cd* ids1, cd* ids2, bool isMainObj)
+    internal static bool MgdPointRef_IsXrefObj(OdDbMgdPointRef* pointRef, DbObjectIdArray* ids1, DbObjectIdArray* ids2, bool isMainObj)
     {
         IntPtr secondIds = new IntPtr((void*)ids2);
         IntPtr firstIds = new IntPtr((void*)ids1);
@@ -765,14 +765,14 @@ internal unsafe partial class Module1
         return OdResult.eInvalidInput;
     }
 
-    internal static void PointRefImpl_AddRef(agj* impl)
+    internal static void PointRefImpl_AddRef(MgdPointRefImpl* impl)
     {
-        ksu((OdRefCounter*)((byte*)impl + 8));
+        RefCounterIncrement((OdRefCounter*)((byte*)impl + 8));
     }
 
-    internal static int PointRefImpl_NumRefs(agj* impl)
+    internal static int PointRefImpl_NumRefs(MgdPointRefImpl* impl)
     {
-        return kst((OdRefCounter*)((byte*)impl + 8));
+        return RefCounterValue((OdRefCounter*)((byte*)impl + 8));
     }
 
     internal static void PointRefImpl_Delete(void* p)
@@ -782,12 +782,12 @@ internal unsafe partial class Module1
 
     internal static void PointRef_Destroy(OdDbPointRef* pointRef)
     {
-        ksw((OdRxObject*)pointRef);
+        RxObject_Destroy((OdRxObject*)pointRef);
     }
 
     internal static void* XrefFullSubentPath_Delete(OdDbXrefFullSubentPath* path, uint flags)
     {
-        kcx(path);
+        XrefFullSubentPath_Destroy(path);
         if ((flags & 1u) != 0u)
         {
             @delete((void*)path);
@@ -844,7 +844,7 @@ internal unsafe partial class Module1
 
     internal static void RxIterator_Destroy(OdRxIterator* iterator)
     {
-        ksw((OdRxObject*)iterator);
+        RxObject_Destroy((OdRxObject*)iterator);
     }
 
     internal static bool ExUndoController_HasData(ExUndoController* controller)

@@ -5,7 +5,7 @@ using System.Security;
 partial class Module1
 {
   [SecuritySafeCritical]
-  unsafe internal static Teigha.DatabaseServices.GripOverrule GetGripOverrule(adi* pThis)
+  unsafe internal static Teigha.DatabaseServices.GripOverrule GetGripOverrule(GripOverruleGCHandle* pThis)
   {
     return GripOverrule_GetManaged(pThis);
   }

@@ -17,12 +17,12 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>A native OdDbFullSubentPathArray holding the paths.</summary>
-  internal static cj SubentPathArray(Teigha.DatabaseServices.FullSubentityPath[] paths)
+  internal static OdDbFullSubentPathArray SubentPathArray(Teigha.DatabaseServices.FullSubentityPath[] paths)
   {
-    cj array = default(cj);
-    hcq(&array, (uint)paths.Length);
+    OdDbFullSubentPathArray array = default(OdDbFullSubentPathArray);
+    DbFullSubentPathArray_Resize(&array, (uint)paths.Length);
     for (int i = 0; i < paths.Length; i++)
-      paths[i].CopyToUnmanagedObject(new System.IntPtr(hcr(&array, (uint)i)));
+      paths[i].CopyToUnmanagedObject(new System.IntPtr(DbFullSubentPathArray_At(&array, (uint)i)));
     return array;
   }
 }

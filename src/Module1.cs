@@ -245,11 +245,11 @@ using System.Security;
             GCHandle gch = (GCHandle)thisHandle;
             ((DxfFiler)gch.Target).PushBackItem();
         }
-        unsafe internal static void DxfFilerAddRef(acq* pThis)
+        unsafe internal static void DxfFilerAddRef(OdMgDxfFilerImpl* pThis)
         {
             OdRefCounter_addRef((OdRefCounter*)((byte*)pThis + 8));
         }
-        unsafe internal static int DxfFilerRelease(acq* pThis)
+        unsafe internal static int DxfFilerRelease(OdMgDxfFilerImpl* pThis)
         {
             return (int)OdRefCounter_release((OdRefCounter*)((byte*)pThis + 8));
         }
@@ -257,7 +257,7 @@ using System.Security;
         {
             odrxFree(p);
         }
-        unsafe internal static void DxfFilerDelete(acq* pThis)
+        unsafe internal static void DxfFilerDelete(OdMgDxfFilerImpl* pThis)
         {
             OdMgDxfFiler_dtor((OdMgDxfFiler*)pThis);
         }
@@ -323,7 +323,7 @@ using System.Security;
         }
 
 
-        unsafe internal static void ReleaseDimDataArray(tq* pThis)
+        unsafe internal static void ReleaseDimDataArray(OdDbDimDataPtrArray* pThis)
         {
             OdDbDimData** ppdata;
             {
@@ -334,7 +334,7 @@ using System.Security;
             DimDataArrayDestroy(pThis, DimDataArrayLength(pThis), ppdata);
         }
 
-        unsafe internal static fa* ConstructRxObjectPtr(fa* pThis, OdRxObject* pObject)
+        unsafe internal static OdRxObjectSmartPtr* ConstructRxObjectPtr(OdRxObjectSmartPtr* pThis, OdRxObject* pObject)
         {
             *(int*)pThis = 0;
             RxObjectPtrAssign(pThis, pObject);
@@ -350,7 +350,7 @@ using System.Security;
             {
                 {
                     GetFieldEvaluator(
-                        (acv*)((byte*)pThis + 4)
+                        (FieldEvaluatorGcRoot*)((byte*)pThis + 4)
                         ).Initialize((Field)RXObject.Create((OdRxObject*)pField));
                 }
                 return OdResult.eOk;
@@ -367,7 +367,7 @@ using System.Security;
             {
                 {
                     GetFieldEvaluator(
-                        (acv*)((byte*)pThis + 4)
+                        (FieldEvaluatorGcRoot*)((byte*)pThis + 4)
                         ).Compile((Field)RXObject.Create((OdRxObject*)pField), (Database)RXObject.Create((OdRxObject*)pDb), pResult_wrap);
                 }
                 return OdResult.eOk;
@@ -385,7 +385,7 @@ using System.Security;
             {
                 {
                     GetFieldEvaluator(
-                        (acv*)((byte*)pThis + 4)
+                        (FieldEvaluatorGcRoot*)((byte*)pThis + 4)
                         ).Evaluate((Field)RXObject.Create((OdRxObject*)pField), nContext, (Database)RXObject.Create((OdRxObject*)pDb), pResult_wrap);
                 }
                 return OdResult.eOk;
@@ -395,7 +395,7 @@ using System.Security;
                 return (OdResult)ex.ErrorStatus;
             }
         }
-        unsafe internal static acu* ConstructFieldValueArray(acu* pThis, uint physicalLength, int growLength)
+        unsafe internal static OdFieldValueArray* ConstructFieldValueArray(OdFieldValueArray* pThis, uint physicalLength, int growLength)
         {
             *(int*)pThis = 0;
             if (growLength == 0)
@@ -406,27 +406,27 @@ using System.Security;
             return pThis;
         }
         [SecuritySafeCritical]
-        unsafe internal static Teigha.DatabaseServices.FieldEvaluator GetFieldEvaluator(acv* pThis)
+        unsafe internal static Teigha.DatabaseServices.FieldEvaluator GetFieldEvaluator(FieldEvaluatorGcRoot* pThis)
         {
             IntPtr thisHandle = new IntPtr(*(int*)pThis);
             GCHandle gch = (GCHandle)thisHandle;
             return (Teigha.DatabaseServices.FieldEvaluator)gch.Target;
         }
 
-        unsafe internal static void FieldEvaluatorAddRef(acw* pThis)
+        unsafe internal static void FieldEvaluatorAddRef(OdMgFieldEvaluatorImpl* pThis)
         {
             OdRefCounter_addRef((OdRefCounter*)((byte*)pThis + 8));
         }
-        unsafe internal static int FieldEvaluatorRelease(acw* pThis)
+        unsafe internal static int FieldEvaluatorRelease(OdMgFieldEvaluatorImpl* pThis)
         {
             return (int)OdRefCounter_release((OdRefCounter*)((byte*)pThis + 8));
         }
 
-        unsafe internal static void FieldEvaluatorLoaderAddRef(acz* pThis)
+        unsafe internal static void FieldEvaluatorLoaderAddRef(OdFdFieldEvaluatorLoaderImpl* pThis)
         {
             OdRefCounter_addRef((OdRefCounter*)((byte*)pThis + 8));
         }
-        unsafe internal static int FieldEvaluatorLoaderRelease(acz* pThis)
+        unsafe internal static int FieldEvaluatorLoaderRelease(OdFdFieldEvaluatorLoaderImpl* pThis)
         {
             return (int)OdRefCounter_release((OdRefCounter*)((byte*)pThis + 8));
         }
@@ -446,13 +446,13 @@ using System.Security;
         {
             OdRxObject_dtor((OdRxObject*)pThis);
         }
-        unsafe internal static OdResult GeometryOverruleIntersectWith(MgGeometryOverrule* pThis, OdDbEntity* pThisEnt, OdDbEntity* pEnt, OdDb.Intersect intType, cm* points, int thisGsMarker, int otherGsMarker)
+        unsafe internal static OdResult GeometryOverruleIntersectWith(MgGeometryOverrule* pThis, OdDbEntity* pThisEnt, OdDbEntity* pEnt, OdDb.Intersect intType, OdGePoint3dArray* points, int thisGsMarker, int otherGsMarker)
         {
             try
             {
                 {
                     GetGeometryOverrule(
-                        (adc*)((byte*)pThis + 20)
+                        (GeometryOverruleGCHandle*)((byte*)pThis + 20)
                         ).IntersectWith((Teigha.DatabaseServices.Entity)RXObject.Create((OdRxObject*)pThisEnt), (Teigha.DatabaseServices.Entity)RXObject.Create((OdRxObject*)pEnt), (Teigha.DatabaseServices.Intersect)intType, new Teigha.Geometry.Point3dCollection(new IntPtr((void*)points), false), new IntPtr(thisGsMarker), new IntPtr(otherGsMarker));
                 }
                 return OdResult.eOk;
@@ -462,13 +462,13 @@ using System.Security;
                 return (OdResult)ex.ErrorStatus;
             }
         }
-        unsafe internal static OdResult GeometryOverruleIntersectWith(MgGeometryOverrule* pThis, OdDbEntity* pThisEnt, OdDbEntity* pEnt, OdDb.Intersect intType, OdGePlane* projPlane, cm* points, int thisGsMarker, int otherGsMarker)
+        unsafe internal static OdResult GeometryOverruleIntersectWith(MgGeometryOverrule* pThis, OdDbEntity* pThisEnt, OdDbEntity* pEnt, OdDb.Intersect intType, OdGePlane* projPlane, OdGePoint3dArray* points, int thisGsMarker, int otherGsMarker)
         {
             try
             {
                 {
                     GetGeometryOverrule(
-                        (adc*)((byte*)pThis + 20)
+                        (GeometryOverruleGCHandle*)((byte*)pThis + 20)
                         ).IntersectWith((Teigha.DatabaseServices.Entity)RXObject.Create((OdRxObject*)pThisEnt), (Teigha.DatabaseServices.Entity)RXObject.Create((OdRxObject*)pEnt), (Teigha.DatabaseServices.Intersect)intType, Teigha.Geometry.Plane.Create(new IntPtr((void*)projPlane), false), new Teigha.Geometry.Point3dCollection(new IntPtr((void*)points), false), new IntPtr(thisGsMarker), new IntPtr(otherGsMarker));
                 }
                 return OdResult.eOk;
@@ -478,11 +478,11 @@ using System.Security;
                 return (OdResult)ex.ErrorStatus;
             }
         }
-        unsafe internal static OdResult GeometryOverruleBaseIntersectWith(MgGeometryOverrule* pThis, OdDbEntity* pThisEnt, OdDbEntity* pEnt, OdDb.Intersect intType, cm* points, int thisGsMarker, int otherGsMarker)
+        unsafe internal static OdResult GeometryOverruleBaseIntersectWith(MgGeometryOverrule* pThis, OdDbEntity* pThisEnt, OdDbEntity* pEnt, OdDb.Intersect intType, OdGePoint3dArray* points, int thisGsMarker, int otherGsMarker)
         {
             return OdDbGeometryOverrule_intersectWith((OdDbGeometryOverrule*)pThis, pThisEnt, pEnt, intType, points, thisGsMarker, otherGsMarker);
         }
-        unsafe internal static OdResult GeometryOverruleBaseIntersectWith(MgGeometryOverrule* pThis, OdDbEntity* pThisEnt, OdDbEntity* pEnt, OdDb.Intersect intType, OdGePlane* projPlane, cm* points, int thisGsMarker, int otherGsMarker)
+        unsafe internal static OdResult GeometryOverruleBaseIntersectWith(MgGeometryOverrule* pThis, OdDbEntity* pThisEnt, OdDbEntity* pEnt, OdDb.Intersect intType, OdGePlane* projPlane, OdGePoint3dArray* points, int thisGsMarker, int otherGsMarker)
         {
             return OdDbGeometryOverrule_intersectWith((OdDbGeometryOverrule*)pThis, pThisEnt, pEnt, intType, projPlane, points, thisGsMarker, otherGsMarker);
         }
@@ -491,18 +491,18 @@ using System.Security;
             return OdDbGeometryOverrule_getGeomExtents((OdDbGeometryOverrule*)pThis, pSubject, extents);
         }
         [SecuritySafeCritical]
-        unsafe internal static Teigha.DatabaseServices.GeometryOverrule GetGeometryOverrule(adc* pThis)
+        unsafe internal static Teigha.DatabaseServices.GeometryOverrule GetGeometryOverrule(GeometryOverruleGCHandle* pThis)
         {
             IntPtr thisHandle = new IntPtr(*(long*)pThis);
             GCHandle gch = (GCHandle)thisHandle;
             return (Teigha.DatabaseServices.GeometryOverrule)gch.Target;
         }
 
-        unsafe internal static void GeometryOverruleAddRef(ade* pThis)
+        unsafe internal static void GeometryOverruleAddRef(GeometryOverruleImpl* pThis)
         {
             OdRefCounter_addRef((OdRefCounter*)((byte*)pThis + 24));
         }
-        unsafe internal static int GeometryOverruleRelease(ade* pThis)
+        unsafe internal static int GeometryOverruleRelease(GeometryOverruleImpl* pThis)
         {
             return (int)OdRefCounter_release((OdRefCounter*)((byte*)pThis + 24));
         }
@@ -512,17 +512,17 @@ using System.Security;
         }
         unsafe internal static void DeleteMgGeometryOverrule(MgGeometryOverrule* pThis)
         {
-            GeometryOverrule_dtor((adb*)pThis);
+            GeometryOverrule_dtor((MgGeometryOverruleBase*)pThis);
         }
-        unsafe internal static void DeleteGeometryOverrule(ade* pThis)
+        unsafe internal static void DeleteGeometryOverrule(GeometryOverruleImpl* pThis)
         {
-            GeometryOverrule_dtor((adb*)pThis);
+            GeometryOverrule_dtor((MgGeometryOverruleBase*)pThis);
         }
         unsafe internal static void DestroyDbGeometryOverrule(OdDbGeometryOverrule* pThis)
         {
             OdRxOverrule_dtor((OdRxOverrule*)pThis);
         }
-        unsafe internal static void ReleaseGraphNodeArray(co* pThis)
+        unsafe internal static void ReleaseGraphNodeArray(OdDbGraphNodePtrArray* pThis)
         {
             OdDbGraphNode** ppdata = GraphNodeArrayData(pThis);
             GraphNodeArrayDestroy(pThis, GraphNodeArrayLength(pThis), ppdata);
@@ -547,12 +547,12 @@ using System.Security;
             }
             return pThis;
         }
-        unsafe internal static void ReleaseGripDataArray(wg* pThis)
+        unsafe internal static void ReleaseGripDataArray(OdDbGripDataPtrArray* pThis)
         {
-            adg* pdata = GripDataArrayData(pThis);
+            OdDbGripDataPtr* pdata = GripDataArrayData(pThis);
             GripDataArrayDestroy(pThis, GripDataArrayLength(pThis), pdata);
         }
-        unsafe internal static adg* ConstructGripDataPtr(adg* pThis, OdDbGripData* pObject)
+        unsafe internal static OdDbGripDataPtr* ConstructGripDataPtr(OdDbGripDataPtr* pThis, OdDbGripData* pObject)
         {
             *(int*)((byte*)pThis + 4) = 0;
             *(int*)pThis = (int)pObject;
@@ -564,23 +564,23 @@ using System.Security;
             }
             return pThis;
         }
-        unsafe internal static void CopyGripDataRange(adg* pDestination, adg* pSource, uint numObjects)
+        unsafe internal static void CopyGripDataRange(OdDbGripDataPtr* pDestination, OdDbGripDataPtr* pSource, uint numObjects)
         {
             if (pDestination > pSource)
             {
                 {
                     uint uiLen = (uint)(numObjects * 8);
-                    if (pDestination < (adg*)((byte*)pSource + uiLen))
+                    if (pDestination < (OdDbGripDataPtr*)((byte*)pSource + uiLen))
                     {
                         if (numObjects != 0)
                         {
-                            adg* pPosDst = (adg*)((byte*)pDestination + uiLen);
+                            OdDbGripDataPtr* pPosDst = (OdDbGripDataPtr*)((byte*)pDestination + uiLen);
                             int iAdd = (int)((byte*)pSource - (byte*)pDestination);
                             do
                             {
                                 --numObjects;
-                                pPosDst = (adg*)((byte*)pPosDst - 8);
-                                CopyConstructGripData(pPosDst, ((adg*)(iAdd + (byte*)pPosDst)));
+                                pPosDst = (OdDbGripDataPtr*)((byte*)pPosDst - 8);
+                                CopyConstructGripData(pPosDst, ((OdDbGripDataPtr*)(iAdd + (byte*)pPosDst)));
                             }
 
                             while (numObjects != 0);
@@ -592,9 +592,9 @@ using System.Security;
             }
             CopyUninitializedGripData(pDestination, pSource, numObjects);
         }
-        unsafe internal static void ClearGripDataPtr(adg* pObject)
+        unsafe internal static void ClearGripDataPtr(OdDbGripDataPtr* pObject)
         {
-            adg* original = pObject;
+            OdDbGripDataPtr* original = pObject;
             bool cleared = false;
             try
             {
@@ -614,13 +614,13 @@ using System.Security;
                 }
             }
         }
-        unsafe internal static OdResult GripOverruleGetGripPoints(MgGripOverrule* pThis, OdDbEntity* pSubject, cm* gripPoints)
+        unsafe internal static OdResult GripOverruleGetGripPoints(MgGripOverrule* pThis, OdDbEntity* pSubject, OdGePoint3dArray* gripPoints)
         {
             try
             {
                 {
                     GetGripOverrule(
-                        (adi*)((byte*)pThis + 20)
+                        (GripOverruleGCHandle*)((byte*)pThis + 20)
                         ).GetGripPoints((Teigha.DatabaseServices.Entity)RXObject.Create((OdRxObject*)pSubject), new Teigha.Geometry.Point3dCollection(new IntPtr((void*)gripPoints), false), (Teigha.Geometry.IntegerCollection)null, (Teigha.Geometry.IntegerCollection)null);
                 }
                 return OdResult.eOk;
@@ -630,14 +630,14 @@ using System.Security;
                 return (OdResult)ex.ErrorStatus;
             }
         }
-        unsafe internal static OdResult GripOverruleGetGripPoints(MgGripOverrule* pThis, OdDbEntity* pSubject, wg* gripsData, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags)
+        unsafe internal static OdResult GripOverruleGetGripPoints(MgGripOverrule* pThis, OdDbEntity* pSubject, OdDbGripDataPtrArray* gripsData, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags)
         {
             try
             {
                 Teigha.Geometry.Vector3d curViewDir_cs = new Teigha.Geometry.Vector3d(curViewDir);
                 {
                     GetGripOverrule(
-                        (adi*)((byte*)pThis + 20)
+                        (GripOverruleGCHandle*)((byte*)pThis + 20)
                         ).GetGripPoints((Teigha.DatabaseServices.Entity)RXObject.Create((OdRxObject*)pSubject), new Teigha.DatabaseServices.GripDataCollection(gripsData), curViewUnitSize, gripSize, curViewDir_cs, (GetGripPointsFlags)bitFlags);
                 }
                 return OdResult.eOk;
@@ -647,15 +647,15 @@ using System.Security;
                 return (OdResult)ex.ErrorStatus;
             }
         }
-        unsafe internal static OdResult GripOverruleMoveGripPointsAt(MgGripOverrule* pThis, OdDbEntity* pSubject, tp* grips, /* const-noref */ OdGeVector3d* offset, int bitFlags)
+        unsafe internal static OdResult GripOverruleMoveGripPointsAt(MgGripOverrule* pThis, OdDbEntity* pSubject, OdDbVoidPtrArray* grips, /* const-noref */ OdGeVector3d* offset, int bitFlags)
         {
             try
             {
                 Teigha.Geometry.Vector3d offset_cs = new Teigha.Geometry.Vector3d(offset);
                 {
                     GetGripOverrule(
-                        (adi*)((byte*)pThis + 20)
-                        ).MoveGripPointsAt((Teigha.DatabaseServices.Entity)RXObject.Create((OdRxObject*)pSubject), new Teigha.DatabaseServices.GripDataCollection((wg*)grips), offset_cs, (MoveGripPointsFlags)bitFlags);
+                        (GripOverruleGCHandle*)((byte*)pThis + 20)
+                        ).MoveGripPointsAt((Teigha.DatabaseServices.Entity)RXObject.Create((OdRxObject*)pSubject), new Teigha.DatabaseServices.GripDataCollection((OdDbGripDataPtrArray*)grips), offset_cs, (MoveGripPointsFlags)bitFlags);
                 }
                 return OdResult.eOk;
             }
@@ -664,13 +664,13 @@ using System.Security;
                 return (OdResult)ex.ErrorStatus;
             }
         }
-        unsafe internal static OdResult GripOverruleGetStretchPoints(MgGripOverrule* pThis, OdDbEntity* pSubject, cm* stretchPoints)
+        unsafe internal static OdResult GripOverruleGetStretchPoints(MgGripOverrule* pThis, OdDbEntity* pSubject, OdGePoint3dArray* stretchPoints)
         {
             try
             {
                 {
                     GetGripOverrule(
-                        (adi*)((byte*)pThis + 20)
+                        (GripOverruleGCHandle*)((byte*)pThis + 20)
                         ).GetStretchPoints((Teigha.DatabaseServices.Entity)RXObject.Create((OdRxObject*)pSubject), new Teigha.Geometry.Point3dCollection(new IntPtr((void*)stretchPoints), false));
                 }
                 return OdResult.eOk;

@@ -13,7 +13,7 @@ namespace Teigha.GraphicsInterface
   }
 
   /// <summary>
-  /// Attributes that may affect how drawables are processed.
+  /// Attributes that may affect WorldDrawSubEntityTraits drawables are processed.
   /// </summary>
   [Runtime.WrapperAttribute("SetAttributesFlags")]
   public enum AttributesFlags

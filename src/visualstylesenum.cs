@@ -5,7 +5,7 @@ namespace Teigha.DatabaseServices
     #region enum DisplaySilhoutteMode
 
     /// <summary>
-    /// Display silhouette flags that define how silhouettes are displayed on an object
+    /// Display silhouette flags that define WorldDrawSubEntityTraits silhouettes are displayed on an object
     /// </summary>
     [Flags]
     public enum DisplaySilhouette

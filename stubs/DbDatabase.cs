@@ -123,23 +123,23 @@ internal static unsafe partial class Module1
     return state != null && state.Database != null ? (IntPtr)obj : IntPtr.Zero;
   }
 
-  internal static OdDb.DwgVersion kxd(OdDbDatabase* db, int maintReleaseVer) { return Db(db).LastSavedAsVersion; }
-  internal static OdDb.DwgVersion kxe(OdDbDatabase* db, int maintReleaseVer) { return Db(db).OriginalFileVersion; }
-  internal static OdDb.DwgVersion kxf(OdDbDatabase* db, int maintReleaseVer) { return Db(db).OriginalFileSavedByVersion; }
+  internal static OdDb.DwgVersion DbDatabase_GetLastSavedAsVersion(OdDbDatabase* db, int maintReleaseVer) { return Db(db).LastSavedAsVersion; }
+  internal static OdDb.DwgVersion DbDatabase_GetOriginalFileVersion(OdDbDatabase* db, int maintReleaseVer) { return Db(db).OriginalFileVersion; }
+  internal static OdDb.DwgVersion DbDatabase_GetOriginalFileSavedByVersion(OdDbDatabase* db, int maintReleaseVer) { return Db(db).OriginalFileSavedByVersion; }
 
   /// <summary>The database's undo controller while it records undo, else null.</summary>
-  internal static void* kxj(OdDbDatabase* db)
+  internal static void* DbDatabase_GetUndoController(OdDbDatabase* db)
   {
     DbDatabaseState state = Db(db);
     return state.UndoDisabled ? null : (void*)state.UndoController;
   }
 
-  internal static void ovm(OdDbObject* obj, bool disable)
+  internal static void DbDatabase_DisableUndoRecording(OdDbObject* obj, bool disable)
   {
     State<DbDatabaseState>(obj).UndoDisabled = disable;
   }
 
-  internal static void ouf(OdDbDatabase* db, void* bitmapInfo, uint size)
+  internal static void DbDatabase_SetThumbnailBitmap(OdDbDatabase* db, void* bitmapInfo, uint size)
   {
     var bytes = new byte[size];
     new ReadOnlySpan<byte>(bitmapInfo, (int)size).CopyTo(bytes);
@@ -147,7 +147,7 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>Copies the database's dimension variables into a dimension style record.</summary>
-  internal static void oui(OdDbDatabase* db, OdDbDimStyleTableRecord* record)
+  internal static void DbDatabase_GetDimstyleData(OdDbDatabase* db, OdDbDimStyleTableRecord* record)
   {
     DbObjectState target = Obj(record);
     foreach (KeyValuePair<string, string> dimVar in Db(db).DimVars)
@@ -160,14 +160,14 @@ internal static unsafe partial class Module1
     return (OdDbDimStyleTableRecord*)NewNative(new DbObjectState("AcDbDimStyleTableRecord", null));
   }
 
-  internal static Teigha.DatabaseServices.OdDbXrefGraph* ifj(Teigha.DatabaseServices.OdDbXrefGraph* graph)
+  internal static Teigha.DatabaseServices.OdDbXrefGraph* DbXrefGraph_Construct(Teigha.DatabaseServices.OdDbXrefGraph* graph)
   {
     return (Teigha.DatabaseServices.OdDbXrefGraph*)Construct(graph, new XrefGraphState());
   }
 
   /// <summary>Fills the graph of the host drawing: the stand-in attaches no external references, and nothing
   /// reads the graph's nodes back, so the graph stays as made.</summary>
-  internal static void ovg(OdDbDatabase* db, Teigha.DatabaseServices.OdDbXrefGraph* graph, bool includeGhosts)
+  internal static void DbDatabase_GetHostDwgXrefGraph(OdDbDatabase* db, Teigha.DatabaseServices.OdDbXrefGraph* graph, bool includeGhosts)
   {
   }
 

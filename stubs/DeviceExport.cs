@@ -96,13 +96,13 @@ public struct OdDwfImport { internal IntPtr m_state; }
 internal static unsafe partial class Module1
 {
   // operator new[]
-  internal static void* nje(uint size)
+  internal static void* OperatorNewArray(uint size)
   {
     return NativeMemory.Alloc(size);
   }
 
   // OdString assignment
-  internal static OdString* fgo(OdString* text, OdString* source)
+  internal static OdString* String_Assign(OdString* text, OdString* source)
   {
     OdStringSet(text, OdStringGet(source));
     return text;
@@ -125,19 +125,19 @@ internal static unsafe partial class Module1
   }
 
   // The excluded layouts: begin, end.
-  internal static OdString* kpt(OdArray<OdString>* array) { return array->data; }
-  internal static OdString* kpu(OdArray<OdString>* array) { return array->data + array->length; }
+  internal static OdString* StringArray_Begin(OdArray<OdString>* array) { return array->data; }
+  internal static OdString* StringArray_End(OdArray<OdString>* array) { return array->data + array->length; }
 
   // The page parameters: begin, end, append a copy.
-  internal static OdGsPageParams* kpw(OdArray<OdGsPageParams>* array) { return array->data; }
-  internal static OdGsPageParams* kpx(OdArray<OdGsPageParams>* array) { return array->data + array->length; }
+  internal static OdGsPageParams* GsPageParamsArray_Begin(OdArray<OdGsPageParams>* array) { return array->data; }
+  internal static OdGsPageParams* GsPageParamsArray_End(OdArray<OdGsPageParams>* array) { return array->data + array->length; }
 
-  internal static void kpy(OdArray<OdGsPageParams>* array, OdGsPageParams* pageParams)
+  internal static void GsPageParamsArray_Append(OdArray<OdGsPageParams>* array, OdGsPageParams* pageParams)
   {
     *ArrayAppend(array) = *pageParams;
   }
 
-  internal static void kmp(OdGsPageParams* pDestination, OdGsPageParams* pSource, uint numObjects)
+  internal static void GsPageParamsAllocator_Copy(OdGsPageParams* pDestination, OdGsPageParams* pSource, uint numObjects)
   {
     for (uint i = 0; i < numObjects; i++)
       pDestination[i] = pSource[i];
@@ -146,40 +146,40 @@ internal static unsafe partial class Module1
   internal static OdGsPageParams* NewPageParams()
   {
     var pageParams = (OdGsPageParams*)@new((ulong)sizeof(OdGsPageParams));
-    kmm(pageParams);
+    GsPageParams_Construct(pageParams);
     return pageParams;
   }
 
   // The DWF page data: begin, end, append a copy.
-  internal static DwfPageData* kod(OdArray<DwfPageData>* array) { return array->data; }
-  internal static DwfPageData* koe(OdArray<DwfPageData>* array) { return array->data + array->length; }
+  internal static DwfPageData* DwfPageDataArray_Begin(OdArray<DwfPageData>* array) { return array->data; }
+  internal static DwfPageData* DwfPageDataArray_End(OdArray<DwfPageData>* array) { return array->data + array->length; }
 
-  internal static void kof(OdArray<DwfPageData>* array, DwfPageData* pageData)
+  internal static void DwfPageDataArray_Append(OdArray<DwfPageData>* array, DwfPageData* pageData)
   {
     DwfPageData* copy = ArrayAppend(array);
     CopyImageResource(&copy->thumbnail, &pageData->thumbnail);
     CopyImageResource(&copy->preview, &pageData->preview);
     for (int i = 0; i < pageData->fonts.length; i++)
-      kpa(&copy->fonts, pageData->fonts.data + i);
+      DwfFontResourceArray_Append(&copy->fonts, pageData->fonts.data + i);
   }
 
   // The fonts of a page: begin, end, append a copy.
-  internal static DwfPageData.FontResource* koy(OdArray<DwfPageData.FontResource>* array) { return array->data; }
-  internal static DwfPageData.FontResource* koz(OdArray<DwfPageData.FontResource>* array) { return array->data + array->length; }
+  internal static DwfPageData.FontResource* DwfFontResourceArray_Begin(OdArray<DwfPageData.FontResource>* array) { return array->data; }
+  internal static DwfPageData.FontResource* DwfFontResourceArray_End(OdArray<DwfPageData.FontResource>* array) { return array->data + array->length; }
 
-  internal static void kpa(OdArray<DwfPageData.FontResource>* array, DwfPageData.FontResource* font)
+  internal static void DwfFontResourceArray_Append(OdArray<DwfPageData.FontResource>* array, DwfPageData.FontResource* font)
   {
     DwfPageData.FontResource* copy = ArrayAppend(array);
     *copy = *font;
     copy->name = default(OdString);
-    fgo(&copy->name, &font->name);
+    String_Assign(&copy->name, &font->name);
   }
 
   private static void CopyImageResource(ImageResource* target, ImageResource* source)
   {
     *target = *source;
     target->path = default(OdString);
-    fgo(&target->path, &source->path);
+    String_Assign(&target->path, &source->path);
   }
 
   private static void FreeImageResource(ImageResource* image)

@@ -1,6 +1,6 @@
 // Stand-in for the native CAD SDK: the graphics system. The only native device (OdGsDevice) is the
 // OdMgDevice a managed Device creates: it keeps a handle to that Device and its virtual methods call
-// the Module1 callbacks (kka..kkt). A GS module keeps its reactors and tells them of views created and destroyed
+// the Module1 callbacks (MgDevice_GetUserGiContext..MgDevice_SetLogicalPalette). A GS module keeps its reactors and tells them of views created and destroyed
 // and of its unloading; an OdMgGsReactor keeps a handle to its managed GsModule. The renderer is not here.
 #pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
@@ -13,7 +13,7 @@ namespace Teigha.GraphicsSystem
   internal struct OdMgDevice
   {
     internal IntPtr m_state;
-    internal aje m_device;
+    internal DeviceGcRoot m_device;
   }
 
   /// <summary>The native reactor of a managed GsModule: the handle to it at byte offset 8.</summary>
@@ -25,10 +25,10 @@ namespace Teigha.GraphicsSystem
 }
 
 // gcroot<Device>: a handle to the managed device.
-internal struct aje { internal IntPtr m_handle; }
+internal struct DeviceGcRoot { internal IntPtr m_handle; }
 // OdRxObjectImpl<OdMgDevice>, OdRxObjectImpl<OdMgGsReactor>.
-internal struct ajf { internal IntPtr m_state; }
-internal struct ajj { internal IntPtr m_state; }
+internal struct OdMgDeviceImpl { internal IntPtr m_state; }
+internal struct OdMgGsReactorImpl { internal IntPtr m_state; }
 
 public struct OdGsDevice { internal IntPtr m_state; }
 internal struct OdGsView { internal IntPtr m_state; }
@@ -132,31 +132,31 @@ internal static unsafe partial class Module1
   }
 
   // ~OdMgDevice: lets go of the managed device.
-  internal static void klh(Teigha.GraphicsSystem.OdMgDevice* device)
+  internal static void MgDevice_Destroy(Teigha.GraphicsSystem.OdMgDevice* device)
   {
     if (device->m_device.m_handle != IntPtr.Zero)
-      klm(&device->m_device);
+      DeviceGcroot_Destroy(&device->m_device);
   }
 
   internal static void GsDeviceRelease(OdGsDevice* device)
   {
-    klh(Mg(device));
+    MgDevice_Destroy(Mg(device));
     OdRxObjectRelease((OdRxObject*)device);
   }
 
-  internal static OdGiContext* GsDeviceUserGiContext(OdGsDevice* device) { return kka(Mg(device)); }
-  internal static void GsDeviceSetUserGiContext(OdGsDevice* device, OdGiContext* context) { kkb(Mg(device), context); }
-  internal static void GsDeviceInvalidate(OdGsDevice* device) { kkc(Mg(device)); }
-  internal static void GsDeviceInvalidate(OdGsDevice* device, OdGsDCRect* screenRect) { kkc(Mg(device), screenRect); }
-  internal static bool GsDeviceIsValid(OdGsDevice* device) { return kkd(Mg(device)); }
+  internal static OdGiContext* GsDeviceUserGiContext(OdGsDevice* device) { return MgDevice_GetUserGiContext(Mg(device)); }
+  internal static void GsDeviceSetUserGiContext(OdGsDevice* device, OdGiContext* context) { MgDevice_SetUserGiContext(Mg(device), context); }
+  internal static void GsDeviceInvalidate(OdGsDevice* device) { MgDevice_Invalidate(Mg(device)); }
+  internal static void GsDeviceInvalidate(OdGsDevice* device, OdGsDCRect* screenRect) { MgDevice_Invalidate(Mg(device), screenRect); }
+  internal static bool GsDeviceIsValid(OdGsDevice* device) { return MgDevice_IsValid(Mg(device)); }
 
   /// <summary>Updates the rectangle, or the whole device when it is null.</summary>
-  internal static void GsDeviceUpdate(OdGsDevice* device, OdGsDCRect* updatedRect) { kke(Mg(device), updatedRect); }
-  internal static void GsDeviceOnSize(OdGsDevice* device, OdGsDCRect* outputRect) { kkf(Mg(device), outputRect); }
-  internal static void GsDeviceOnSize(OdGsDevice* device, OdGsDCRectDouble* outputRect) { kkf(Mg(device), outputRect); }
-  internal static void GsDeviceOnRealizeForegroundPalette(OdGsDevice* device) { kkg(Mg(device)); }
-  internal static void GsDeviceOnRealizeBackgroundPalette(OdGsDevice* device) { kkh(Mg(device)); }
-  internal static void GsDeviceOnDisplayChange(OdGsDevice* device, int bitsPerPixel, int xPixels, int yPixels) { kki(Mg(device), bitsPerPixel, xPixels, yPixels); }
+  internal static void GsDeviceUpdate(OdGsDevice* device, OdGsDCRect* updatedRect) { MgDevice_Update(Mg(device), updatedRect); }
+  internal static void GsDeviceOnSize(OdGsDevice* device, OdGsDCRect* outputRect) { MgDevice_OnSize(Mg(device), outputRect); }
+  internal static void GsDeviceOnSize(OdGsDevice* device, OdGsDCRectDouble* outputRect) { MgDevice_OnSize(Mg(device), outputRect); }
+  internal static void GsDeviceOnRealizeForegroundPalette(OdGsDevice* device) { MgDevice_OnRealizeForegroundPalette(Mg(device)); }
+  internal static void GsDeviceOnRealizeBackgroundPalette(OdGsDevice* device) { MgDevice_OnRealizeBackgroundPalette(Mg(device)); }
+  internal static void GsDeviceOnDisplayChange(OdGsDevice* device, int bitsPerPixel, int xPixels, int yPixels) { MgDevice_OnDisplayChange(Mg(device), bitsPerPixel, xPixels, yPixels); }
 
   internal static OdGsView* GsDeviceCreateView(OdGsDevice* device, bool enableLayerVisibilityPerView)
   {
@@ -173,16 +173,16 @@ internal static unsafe partial class Module1
     return (OdGsModel*)NewNative(new NativeState("OdGsModel"));
   }
 
-  internal static void GsDeviceAddView(OdGsDevice* device, OdGsView* view) { kkk(Mg(device), view); }
-  internal static void GsDeviceInsertView(OdGsDevice* device, int viewIndex, OdGsView* view) { kkl(Mg(device), viewIndex, view); }
-  internal static bool GsDeviceEraseView(OdGsDevice* device, OdGsView* view) { return kkn(Mg(device), view); }
-  internal static bool GsDeviceEraseView(OdGsDevice* device, int viewIndex) { return kkn(Mg(device), viewIndex); }
-  internal static void GsDeviceEraseAllViews(OdGsDevice* device) { kko(Mg(device)); }
-  internal static int GsDeviceNumViews(OdGsDevice* device) { return kkp(Mg(device)); }
-  internal static OdGsView* GsDeviceViewAt(OdGsDevice* device, int viewIndex) { return kkq(Mg(device), viewIndex); }
-  internal static bool GsDeviceSetBackgroundColor(OdGsDevice* device, uint color) { return kkr(Mg(device), color); }
-  internal static uint GsDeviceGetBackgroundColor(OdGsDevice* device) { return kks(Mg(device)); }
-  internal static void GsDeviceSetLogicalPalette(OdGsDevice* device, uint* logicalPalette, int numColors) { kkt(Mg(device), logicalPalette, numColors); }
+  internal static void GsDeviceAddView(OdGsDevice* device, OdGsView* view) { MgDevice_AddView(Mg(device), view); }
+  internal static void GsDeviceInsertView(OdGsDevice* device, int viewIndex, OdGsView* view) { MgDevice_InsertView(Mg(device), viewIndex, view); }
+  internal static bool GsDeviceEraseView(OdGsDevice* device, OdGsView* view) { return MgDevice_EraseView(Mg(device), view); }
+  internal static bool GsDeviceEraseView(OdGsDevice* device, int viewIndex) { return MgDevice_EraseView(Mg(device), viewIndex); }
+  internal static void GsDeviceEraseAllViews(OdGsDevice* device) { MgDevice_EraseAllViews(Mg(device)); }
+  internal static int GsDeviceNumViews(OdGsDevice* device) { return MgDevice_NumViews(Mg(device)); }
+  internal static OdGsView* GsDeviceViewAt(OdGsDevice* device, int viewIndex) { return MgDevice_ViewAt(Mg(device), viewIndex); }
+  internal static bool GsDeviceSetBackgroundColor(OdGsDevice* device, uint color) { return MgDevice_SetBackgroundColor(Mg(device), color); }
+  internal static uint GsDeviceGetBackgroundColor(OdGsDevice* device) { return MgDevice_GetBackgroundColor(Mg(device)); }
+  internal static void GsDeviceSetLogicalPalette(OdGsDevice* device, uint* logicalPalette, int numColors) { MgDevice_SetLogicalPalette(Mg(device), logicalPalette, numColors); }
 
   internal static OdGsModule* NewGsModule()
   {
@@ -200,7 +200,7 @@ internal static unsafe partial class Module1
   internal static void MgGsReactorRelease(Teigha.GraphicsSystem.OdMgGsReactor* reactor)
   {
     GCHandle.FromIntPtr(reactor->m_module).Free();
-    klr((OdGsReactor*)reactor);
+    GsReactor_Destroy((OdGsReactor*)reactor);
   }
 
   internal static void GsModuleAddReactor(OdGsModule* module, OdGsReactor* reactor)
@@ -221,18 +221,18 @@ internal static unsafe partial class Module1
   internal static void GsModuleFireViewWasCreated(OdGsModule* module, OdGsView* view)
   {
     foreach (IntPtr reactor in GsModuleReactors(module))
-      kln((Teigha.GraphicsSystem.OdMgGsReactor*)reactor, view);
+      MgGsReactor_ViewWasCreated((Teigha.GraphicsSystem.OdMgGsReactor*)reactor, view);
   }
 
   internal static void GsModuleFireViewToBeDestroyed(OdGsModule* module, OdGsView* view)
   {
     foreach (IntPtr reactor in GsModuleReactors(module))
-      klo((Teigha.GraphicsSystem.OdMgGsReactor*)reactor, view);
+      MgGsReactor_ViewToBeDestroyed((Teigha.GraphicsSystem.OdMgGsReactor*)reactor, view);
   }
 
   internal static void GsModuleFireGsToBeUnloaded(OdGsModule* module)
   {
     foreach (IntPtr reactor in GsModuleReactors(module))
-      klp((Teigha.GraphicsSystem.OdMgGsReactor*)reactor, module);
+      MgGsReactor_GsToBeUnloaded((Teigha.GraphicsSystem.OdMgGsReactor*)reactor, module);
   }
 }

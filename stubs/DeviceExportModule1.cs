@@ -23,24 +23,24 @@ internal struct ExUndoControllerRecord { internal IntPtr m_state; }
 internal struct ExUndoControllerIterator { internal IntPtr m_state; }
 internal struct OdDbUndoControllerRecord { internal IntPtr m_state; }
 // OdRxObjectImpl<> instances of the undo controller, its record, the file buffer and the crypt object.
-internal struct aiw { internal IntPtr m_state; }
-internal struct aiy { internal IntPtr m_state; }
-internal struct aip { internal IntPtr m_state; }
-internal struct ajd { internal IntPtr m_state; }
+internal struct ExUndoControllerIteratorImpl { internal IntPtr m_state; }
+internal struct ExUndoControllerRecordImpl { internal IntPtr m_state; }
+internal struct OdStreamBufImpl { internal IntPtr m_state; }
+internal struct OdWinNTCryptImpl { internal IntPtr m_state; }
 // An OdString's buffer.
-internal struct ju { internal IntPtr m_data; }
+internal struct OdUInt8Array { internal IntPtr m_data; }
 
 namespace std
 {
   // The undo controller's record list.
-  internal unsafe struct aea { internal void* first; internal void* last; internal void* end; }
+  internal unsafe struct UndoRecordList { internal void* first; internal void* last; internal void* end; }
   // Its allocator.
-  internal struct aja { internal IntPtr m_unused; }
+  internal struct OdUInt8ArrayAllocator { internal IntPtr m_unused; }
 }
 
 internal static unsafe partial class Module1
 {
-  internal static OdRxClass* eyr;
+  internal static OdRxClass* WinNTCryptClass;
 
   private static readonly Dictionary<uint, FileStream> s_files = new Dictionary<uint, FileStream>();
 
@@ -51,16 +51,14 @@ internal static unsafe partial class Module1
   }
 
   // OdRefCounter ++ on a 32-bit address.
-  internal static void ksu(int counter) { ksu((OdRefCounter*)counter); }
+  internal static void RefCounterIncrement(int counter) { RefCounterIncrement((OdRefCounter*)counter); }
 
-  // ~OdString
-  internal static void qej(OdString* text) { OdStringSet(text, null); }
 
   // ~OdError
-  internal static void ktx(OdError* error) { error->m_data = IntPtr.Zero; }
+  internal static void Error_Destroy(OdError* error) { error->m_data = IntPtr.Zero; }
 
   // The record list's clear.
-  internal static void jcz(std.aea* list)
+  internal static void UndoControllerRecords_Clear(std.UndoRecordList* list)
   {
     NativeMemory.Free(list->first);
     list->first = list->last = list->end = null;
@@ -105,17 +103,17 @@ internal static unsafe partial class Module1
   }
 
   // OdBaseFileBuf: putBytes, seek, getByte, getBytes, copyDataTo.
-  internal static void khp(OdBaseFileBuf* fileBuf, void* buffer, uint numBytes)
+  internal static void BaseFileBuf_PutBytes(OdBaseFileBuf* fileBuf, void* buffer, uint numBytes)
   {
     FileOf(fileBuf).Write(new ReadOnlySpan<byte>(buffer, (int)numBytes));
   }
 
-  internal static ulong khj(OdBaseFileBuf* fileBuf, long offset, OdDb.FilerSeekType seekType)
+  internal static ulong BaseFileBuf_Seek(OdBaseFileBuf* fileBuf, long offset, OdDb.FilerSeekType seekType)
   {
     return (ulong)FileOf(fileBuf).Seek(offset, (SeekOrigin)seekType);
   }
 
-  internal static byte khm(OdBaseFileBuf* fileBuf)
+  internal static byte BaseFileBuf_GetByte(OdBaseFileBuf* fileBuf)
   {
     int value = FileOf(fileBuf).ReadByte();
     if (value < 0)
@@ -123,12 +121,12 @@ internal static unsafe partial class Module1
     return (byte)value;
   }
 
-  internal static void khn(OdBaseFileBuf* fileBuf, void* buffer, uint numBytes)
+  internal static void BaseFileBuf_GetBytes(OdBaseFileBuf* fileBuf, void* buffer, uint numBytes)
   {
     FileOf(fileBuf).ReadExactly(new Span<byte>(buffer, (int)numBytes));
   }
 
-  internal static void khr(OdBaseFileBuf* fileBuf, OdStreamBuf* pDestination, ulong sourceStart, ulong sourceEnd)
+  internal static void BaseFileBuf_CopyDataTo(OdBaseFileBuf* fileBuf, OdStreamBuf* pDestination, ulong sourceStart, ulong sourceEnd)
   {
     FileStream source = FileOf(fileBuf);
     FileStream destination = OpenFile(*((int*)((byte*)pDestination + 12)));
@@ -139,15 +137,15 @@ internal static unsafe partial class Module1
   }
 
   // OdWinNTCrypt::queryX and its destructor (it holds nothing).
-  internal static OdRxObject* kjr(OdWinNTCrypt* crypt, OdRxClass* protocolClass)
+  internal static OdRxObject* WinNTCrypt_BaseQueryX(OdWinNTCrypt* crypt, OdRxClass* protocolClass)
   {
-    return protocolClass == eyr ? (OdRxObject*)crypt : null;
+    return protocolClass == WinNTCryptClass ? (OdRxObject*)crypt : null;
   }
 
-  internal static void kje(OdWinNTCrypt* crypt) { }
+  internal static void WinNTCrypt_Destroy(OdWinNTCrypt* crypt) { }
 
   // OdCmEntityColor::colorIndex
-  internal static short kjs(uint* color)
+  internal static short CmEntityColor_ColorIndex(uint* color)
   {
     switch ((byte)(*color >> 24))
     {

@@ -9,10 +9,10 @@ internal struct OdDbDynBlockReferencePropertyArray { internal IntPtr m_state; }
 internal struct OdDbDimData { internal IntPtr m_state; }
 
 /// <summary>A smart pointer to a native dynamic block property.</summary>
-internal struct yj { internal IntPtr m_pObject; }
+internal struct OdDbDynBlockReferencePropertyPtr { internal IntPtr m_pObject; }
 
 /// <summary>A native array of dynamic dimension data pointers: its data, with the array's length just before it.</summary>
-internal unsafe struct tq { internal OdDbDimData** m_pData; }
+internal unsafe struct OdDbDimDataPtrArray { internal OdDbDimData** m_pData; }
 
 internal sealed class DynPropertyState : NativeState
 {
@@ -26,7 +26,7 @@ internal sealed class DynPropertyState : NativeState
 /// <summary>The properties of one block reference, copied into an unmanaged array of smart pointers.</summary>
 internal sealed unsafe class DynPropertyArrayState : NativeState
 {
-  internal yj* Items;
+  internal OdDbDynBlockReferencePropertyPtr* Items;
   internal int Count;
   internal DynPropertyArrayState() : base("OdDbDynBlockReferencePropertyArray") { }
 }
@@ -60,7 +60,7 @@ internal static unsafe partial class Module1
     List<IntPtr> properties;
     s_dynamicProperties.TryGetValue((IntPtr)reference, out properties);
     var array = new DynPropertyArrayState { Count = properties == null ? 0 : properties.Count };
-    array.Items = (yj*)@new((ulong)(array.Count * sizeof(yj)));
+    array.Items = (OdDbDynBlockReferencePropertyPtr*)@new((ulong)(array.Count * sizeof(OdDbDynBlockReferencePropertyPtr)));
     for (int i = 0; i < array.Count; i++)
       array.Items[i].m_pObject = properties[i];
     return (OdDbDynBlockReferencePropertyArray*)NewNative(array);
@@ -78,7 +78,7 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>The property at the index of the array.</summary>
-  internal static yj* iqk(OdDbDynBlockReferencePropertyArray* array, uint index)
+  internal static OdDbDynBlockReferencePropertyPtr* DynPropertyArrayAt(OdDbDynBlockReferencePropertyArray* array, uint index)
   {
     DynPropertyArrayState state = State<DynPropertyArrayState>(array);
     if (index >= (uint)state.Count)
@@ -86,24 +86,24 @@ internal static unsafe partial class Module1
     return state.Items + index;
   }
 
-  private static DynPropertyState DynProperty(yj property)
+  private static DynPropertyState DynProperty(OdDbDynBlockReferencePropertyPtr property)
   {
     return State<DynPropertyState>((void*)property.m_pObject);
   }
 
   /// <summary>The type code of the property's value.</summary>
-  internal static short pah(yj property)
+  internal static short DbDynBlockReferenceProperty_GetPropertyTypeCode(OdDbDynBlockReferencePropertyPtr property)
   {
     return (short)Type.GetTypeCode(DynProperty(property).Value == null ? null : DynProperty(property).Value.GetType());
   }
 
-  internal static bool pai(yj property) { return DynProperty(property).ReadOnly; }
-  internal static bool paj(yj property) { return DynProperty(property).Show; }
-  internal static int pam(yj property) { return DynProperty(property).UnitsType; }
+  internal static bool DbDynBlockReferenceProperty_GetReadOnly(OdDbDynBlockReferencePropertyPtr property) { return DynProperty(property).ReadOnly; }
+  internal static bool DbDynBlockReferenceProperty_GetShow(OdDbDynBlockReferencePropertyPtr property) { return DynProperty(property).Show; }
+  internal static int DbDynBlockReferenceProperty_GetUnitsType(OdDbDynBlockReferencePropertyPtr property) { return DynProperty(property).UnitsType; }
 
   /// <summary>Sets the property's value, converted to the type the property holds; a read-only property or a
   /// value of another kind is refused.</summary>
-  internal static void iqj(object value, yj property)
+  internal static void DbDynBlockReferenceProperty_SetValue(object value, OdDbDynBlockReferencePropertyPtr property)
   {
     DynPropertyState state = DynProperty(property);
     if (state.ReadOnly || value == null)
@@ -119,27 +119,27 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>A new, empty array of dynamic dimension data.</summary>
-  internal static tq* NewDimDataArray()
+  internal static OdDbDimDataPtrArray* NewDimDataArray()
   {
-    var array = (tq*)@new((ulong)sizeof(tq));
+    var array = (OdDbDimDataPtrArray*)@new((ulong)sizeof(OdDbDimDataPtrArray));
     array->m_pData = null;
     return array;
   }
 
-  internal static int DimDataArrayLength(tq* array)
+  internal static int DimDataArrayLength(OdDbDimDataPtrArray* array)
   {
     return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength;
   }
 
   /// <summary>Appends a new native dimension data object to the array; returns it.</summary>
-  internal static OdDbDimData* DimDataArrayAppendNew(tq* array)
+  internal static OdDbDimData* DimDataArrayAppendNew(OdDbDimDataPtrArray* array)
   {
     int length = DimDataArrayLength(array);
     array->m_pData = (OdDbDimData**)ArrayResize(array->m_pData, sizeof(IntPtr), length + 1);
     return array->m_pData[length] = (OdDbDimData*)NewNative(new NativeState("OdDbDimData"));
   }
 
-  internal static OdDbDimData** DimDataArrayData(tq* array)
+  internal static OdDbDimData** DimDataArrayData(OdDbDimDataPtrArray* array)
   {
     return array->m_pData;
   }

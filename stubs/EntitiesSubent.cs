@@ -6,15 +6,15 @@ using System;
 // The ids from the outermost insert down to the entity (an OdDbObjectIdArray), then the sub-entity id: its
 // type and its GS marker index. src/Module1.2.cs steps through an array of them by 12 bytes (32-bit): here
 // the id array and the index are 64-bit wide.
-internal struct OdDbFullSubentPath { internal cd m_objectIds; internal OdDb.SubentType m_type; internal IntPtr m_index; }
+internal struct OdDbFullSubentPath { internal DbObjectIdArray m_objectIds; internal OdDb.SubentType m_type; internal IntPtr m_index; }
 
 internal static unsafe partial class Module1
 {
   /// <summary>The entity the path ends at (the last of its ids), zero for none.</summary>
   private static IntPtr PathEntity(OdDbFullSubentPath* path)
   {
-    int count = fkp(&path->m_objectIds);
-    return count == 0 ? IntPtr.Zero : hcp(&path->m_objectIds, (uint)(count - 1));
+    int count = DbObjectIdArray_Length(&path->m_objectIds);
+    return count == 0 ? IntPtr.Zero : DbObjectIdArray_GetAt(&path->m_objectIds, (uint)(count - 1));
   }
 
   /// <summary>The entity's answer to an operation on the paths: with none it has nothing to do; a path that
@@ -28,21 +28,21 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>OdDbEntity::getSubentPathsAtGsMarker: no GS marker maps to a sub-entity, so no paths.</summary>
-  internal static OdResult EntityGetSubentPathsAtGsMarker(OdDbEntity* entity, OdDb.SubentType type, int gsMark, OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, cj* subentPaths, cd* entAndInsertStack)
+  internal static OdResult EntityGetSubentPathsAtGsMarker(OdDbEntity* entity, OdDb.SubentType type, int gsMark, OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, OdDbFullSubentPathArray* subentPaths, DbObjectIdArray* entAndInsertStack)
   {
-    hcq(subentPaths, 0);
+    DbFullSubentPathArray_Resize(subentPaths, 0);
     return OdResult.eOk;
   }
 
   // OdDbSubentityOverrule's own implementations hand the call to the entity; transformBy transforms it whole.
-  internal static OdResult njk(OdDbSubentityOverrule* o, OdDbEntity* e, cj* paths) { return EntitySubentPaths(e, paths->data, paths->length); }
-  internal static OdResult njl(OdDbSubentityOverrule* o, OdDbEntity* e, cj* paths, OdGeMatrix3d* xform) { return EntitySubentPaths(e, paths->data, paths->length); }
-  internal static OdResult njm(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, wg* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags) { return EntitySubentPaths(e, path, 1); }
-  internal static OdResult njn(OdDbSubentityOverrule* o, OdDbEntity* e, cj* paths, tp* gripAppData, OdGeVector3d* offset, uint bitflags) { return EntitySubentPaths(e, paths->data, paths->length); }
-  internal static OdResult njo(OdDbSubentityOverrule* o, OdDbEntity* e, OdDb.SubentType type, int gsMark, OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, cj* subentPaths, cd* entAndInsertStack) { return EntityGetSubentPathsAtGsMarker(e, type, gsMark, pickPoint, viewXform, subentPaths, entAndInsertStack); }
-  internal static OdResult njp(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, tr* gsMarkers) { return EntitySubentPaths(e, path, 1); }
-  internal static OdResult njr(OdDbSubentityOverrule* o, OdDbEntity* e, OdGeMatrix3d* xform) { return qav(null, e, xform); }
-  internal static OdResult njs(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, OdGeExtents3d* extents) { return EntitySubentPaths(e, path, 1); }
-  internal static OdResult nju(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, void* classId) { return EntitySubentPaths(e, path, 1); }
-  internal static void njt(OdDbSubentityOverrule* o, OdDbEntity* e, OdDb.GripStat status, OdDbFullSubentPath* path) { }
+  internal static OdResult DbSubentityOverrule_DeleteSubentPaths(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPathArray* paths) { return EntitySubentPaths(e, paths->data, paths->length); }
+  internal static OdResult DbSubentityOverrule_TransformSubentPathsBy(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPathArray* paths, OdGeMatrix3d* xform) { return EntitySubentPaths(e, paths->data, paths->length); }
+  internal static OdResult DbSubentityOverrule_GetGripPointsAtSubentPath(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, OdDbGripDataPtrArray* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags) { return EntitySubentPaths(e, path, 1); }
+  internal static OdResult DbSubentityOverrule_MoveGripPointsAtSubentPaths(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPathArray* paths, OdDbVoidPtrArray* gripAppData, OdGeVector3d* offset, uint bitflags) { return EntitySubentPaths(e, paths->data, paths->length); }
+  internal static OdResult DbSubentityOverrule_GetSubentPathsAtGsMarker(OdDbSubentityOverrule* o, OdDbEntity* e, OdDb.SubentType type, int gsMark, OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, OdDbFullSubentPathArray* subentPaths, DbObjectIdArray* entAndInsertStack) { return EntityGetSubentPathsAtGsMarker(e, type, gsMark, pickPoint, viewXform, subentPaths, entAndInsertStack); }
+  internal static OdResult DbSubentityOverrule_GetGsMarkersAtSubentPath(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, OdGsMarkerArray* gsMarkers) { return EntitySubentPaths(e, path, 1); }
+  internal static OdResult DbSubentityOverrule_TransformBy(OdDbSubentityOverrule* o, OdDbEntity* e, OdGeMatrix3d* xform) { return DbTransformOverrule_TransformBy(null, e, xform); }
+  internal static OdResult DbSubentityOverrule_GetSubentExtents(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, OdGeExtents3d* extents) { return EntitySubentPaths(e, path, 1); }
+  internal static OdResult DbSubentityOverrule_GetSubentClassId(OdDbSubentityOverrule* o, OdDbEntity* e, OdDbFullSubentPath* path, void* classId) { return EntitySubentPaths(e, path, 1); }
+  internal static void DbSubentityOverrule_SubentGripStatus(OdDbSubentityOverrule* o, OdDbEntity* e, OdDb.GripStat status, OdDbFullSubentPath* path) { }
 }

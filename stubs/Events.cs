@@ -142,7 +142,7 @@ internal static unsafe partial class Module1
   internal static void NotifyAppended(OdDbObject* obj)
   {
     foreach (IntPtr p in DatabaseReactors(Obj(obj).Database))
-      ibw((Teigha.DatabaseServices.CDatabaseReactorImpl*)p, (OdDbDatabase*)((Teigha.DatabaseServices.CDatabaseReactorImpl*)p)->m_pDb, obj);
+      DatabaseReactor_ObjectAppended((Teigha.DatabaseServices.CDatabaseReactorImpl*)p, (OdDbDatabase*)((Teigha.DatabaseServices.CDatabaseReactorImpl*)p)->m_pDb, obj);
   }
 
   internal static void NotifyOpenedForModify(OdDbObject* obj)
@@ -258,7 +258,7 @@ internal static unsafe partial class Module1
 
   /// <summary>The id of the layer states dictionary, an entry of the database's named objects dictionary;
   /// created when asked and missing, else null when missing.</summary>
-  internal static void pgk(OdDbObjectId* result, long db, bool bCreateIfNotPresent)
+  internal static void DbLayerState_GetDictionaryId(OdDbObjectId* result, long db, bool bCreateIfNotPresent)
   {
     var named = (OdDbDictionary*)Db((OdDbDatabase*)db).Objects.Find(p => Obj((void*)p).ClassName == "AcDbDictionary" && Obj((void*)p).Owner == -1);
     result->m_id = DictionaryGetAt(named, "ACAD_LAYERSTATES");
@@ -266,40 +266,40 @@ internal static unsafe partial class Module1
       result->m_id = DictionarySetAt(named, "ACAD_LAYERSTATES", (OdDbObject*)NewNative(new DbObjectState("AcDbDictionary", null)));
   }
 
-  internal static bool pgl(long db, OdString* sName)
+  internal static bool DbLayerState_Has(long db, OdString* sName)
   {
     return LayerStates(db).ContainsKey(OdStringGet(sName));
   }
 
   /// <summary>Saves (or overwrites) a layer state; it has viewport data when saved with a viewport.</summary>
-  internal static void pgm(long db, OdString* sName, int mask, OdDbObjectId* idVp)
+  internal static void DbLayerState_Save(long db, OdString* sName, int mask, OdDbObjectId* idVp)
   {
     OdDbObjectId dictionary;
-    pgk(&dictionary, db, true);
+    DbLayerState_GetDictionaryId(&dictionary, db, true);
     LayerStates(db)[OdStringGet(sName)] = new LayerStateData { Mask = mask, HasViewportData = idVp->m_id != IntPtr.Zero };
   }
 
-  internal static void pgo(long db, OdString* sName, int mask)
+  internal static void DbLayerState_SetMask(long db, OdString* sName, int mask)
   {
     LayerStateData state;
     if (LayerStates(db).TryGetValue(OdStringGet(sName), out state))
       state.Mask = mask;
   }
 
-  internal static int pgp(long db, OdString* sName)
+  internal static int DbLayerState_GetMask(long db, OdString* sName)
   {
     LayerStateData state;
     return LayerStates(db).TryGetValue(OdStringGet(sName), out state) ? state.Mask : 0;
   }
 
-  internal static void pgu(long db, OdString* sName, OdString* sDesc)
+  internal static void DbLayerState_SetDescription(long db, OdString* sName, OdString* sDesc)
   {
     LayerStateData state;
     if (LayerStates(db).TryGetValue(OdStringGet(sName), out state))
       state.Description = OdStringGet(sDesc);
   }
 
-  internal static bool pgw(long db, OdString* sName)
+  internal static bool DbLayerState_HasViewportData(long db, OdString* sName)
   {
     LayerStateData state;
     return LayerStates(db).TryGetValue(OdStringGet(sName), out state) && state.HasViewportData;

@@ -16,10 +16,10 @@ namespace Teigha.DatabaseServices
 
 namespace std
 {
-  internal struct aeb { internal IntPtr m_state; }
-  internal struct aec { internal IntPtr m_state; }
-  internal struct aed { internal struct _Node { internal IntPtr m_state; } }
-  internal struct ael { internal IntPtr m_state; }
+  internal struct ListNodeHolder { internal IntPtr m_state; }
+  internal struct ListAllocator { internal IntPtr m_state; }
+  internal struct ListNodeBase { internal struct _Node { internal IntPtr m_state; } }
+  internal struct LayerStateVector { internal IntPtr m_state; }
   internal struct _Nonscalar_ptr_iterator_tag { }
 }
 
@@ -27,40 +27,40 @@ internal struct OdDbUndoController { internal IntPtr m_state; }
 internal struct OdDbHyperlinkImpl { internal IntPtr m_state; }
 internal struct OdDbLayoutPaperPE { internal IntPtr m_state; }
 internal struct OdDbLayoutManagerReactor { internal IntPtr m_state; }
-internal unsafe struct ue { internal int* m_pData; }
-internal struct jj { internal IntPtr m_state; }
-internal struct adj { internal IntPtr m_state; }
-internal struct adq { internal IntPtr m_owner; }
-internal struct adr { internal IntPtr m_state; }
-internal struct adv { internal IntPtr m_state; }
-internal struct adx { internal IntPtr m_state; }
-internal struct aek { internal IntPtr m_state; }
-internal struct aem { internal IntPtr m_state; }
-internal struct aen { internal IntPtr m_state; }
-internal struct aeo { internal IntPtr m_handle; }
-internal struct aep { internal IntPtr m_handle; }
-internal struct aeq { internal IntPtr m_handle; }
-internal struct aer { internal IntPtr m_state; }
-internal struct aex { internal IntPtr m_state; }
-internal struct aez { internal IntPtr m_handle; }
-internal struct afa { internal IntPtr m_state; }
+internal unsafe struct OdIntArray { internal int* m_pData; }
+internal struct LayerStateVectorItem { internal IntPtr m_state; }
+internal struct MgGripOverruleImpl { internal IntPtr m_state; }
+internal struct HighlightOverruleGcRoot { internal IntPtr m_owner; }
+internal struct MgHighlightOverruleImpl { internal IntPtr m_state; }
+internal struct ExUndoControllerImpl { internal IntPtr m_state; }
+internal struct OdMgHostApplicationServicesImpl { internal IntPtr m_state; }
+internal struct LayerStateStaticObject { internal IntPtr m_state; }
+internal struct OdDbLayerStateManagerImpl { internal IntPtr m_state; }
+internal struct OdDbLayerStateManagerReactorImpl { internal IntPtr m_state; }
+internal struct LayerStateEventHandlerGcRoot { internal IntPtr m_handle; }
+internal struct LayerStateRenameEventHandlerGcRoot { internal IntPtr m_handle; }
+internal struct LayerStateDeletedEventHandlerGcRoot { internal IntPtr m_handle; }
+internal struct LayerStateManagerReactorImplObject { internal IntPtr m_state; }
+internal struct OdMgLayoutPaperPEImpl { internal IntPtr m_state; }
+internal struct LayoutManagerGcRoot { internal IntPtr m_handle; }
+internal struct LayoutManagerReactorImplObject { internal IntPtr m_state; }
 
 internal static unsafe partial class Module1
 {
-  internal static OdRxClass* dhb;
-  internal static OdRxClass* dfv;
+  internal static OdRxClass* LayerStateManagerClass;
+  internal static OdRxClass* LayerStateManagerReactorClass;
 
 
-  internal static void izn(adh* overrule) { }
-  internal static void jbg(adp* overrule) { }
-  internal static void jcr(ExUndoController* controller) { }
-  internal static void jgz(OdDbLayerStateManager* manager) { }
-  internal static void jhe(Teigha.DatabaseServices.LayerStateManagerReactorImpl* reactor) { }
-  internal static void jmr(OdDbMTextFragment* fragment) { }
+  internal static void MgGripOverruleBase_Destroy(MgGripOverruleBase* overrule) { }
+  internal static void MgHighlightOverruleBase_Destroy(MgHighlightOverruleBase* overrule) { }
+  internal static void ExUndoController_Destroy(ExUndoController* controller) { }
+  internal static void DbLayerStateManager_Destroy(OdDbLayerStateManager* manager) { }
+  internal static void LayerStateManagerReactorImpl_Destroy(Teigha.DatabaseServices.LayerStateManagerReactorImpl* reactor) { }
+  internal static void DbMTextFragment_Destroy(OdDbMTextFragment* fragment) { }
 
-  internal static void lhu(OdCmColor* color) { *color = default(OdCmColor); }
+  internal static void CmColor_ConstructNative(OdCmColor* color) { *color = default(OdCmColor); }
 
-  internal static void lhu(OdCmColor* color, OdCmColor* source)
+  internal static void CmColor_ConstructNative(OdCmColor* color, OdCmColor* source)
   {
     *color = default(OdCmColor);
     color->m_color = source->m_color;
@@ -69,36 +69,36 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>The stand-in's objects carry no protocol extensions.</summary>
-  internal static OdRxObject* jhr(OdDbLayerStateManager* manager, OdRxClass* protocolClass) { return null; }
-  internal static OdRxObject* jhs(OdDbLayerStateManagerReactor* reactor, OdRxClass* protocolClass) { return null; }
+  internal static OdRxObject* DbLayerStateManager_QueryX(OdDbLayerStateManager* manager, OdRxClass* protocolClass) { return null; }
+  internal static OdRxObject* DbLayerStateManagerReactor_QueryX(OdDbLayerStateManagerReactor* reactor, OdRxClass* protocolClass) { return null; }
 
   /// <summary>Copies the items [first, last) to dest; returns the end of the copy.</summary>
-  internal static jj* jhw(jj* _First, jj* _Last, jj* _Ptr, std.aet* allocator, int unused, std._Nonscalar_ptr_iterator_tag tag)
+  internal static LayerStateVectorItem* LayerStateVector_CopyRange(LayerStateVectorItem* _First, LayerStateVectorItem* _Last, LayerStateVectorItem* _Ptr, std.LayerStateVectorAllocator* allocator, int unused, std._Nonscalar_ptr_iterator_tag tag)
   {
     for (; _First != _Last; _First++, _Ptr++)
       *_Ptr = *_First;
     return _Ptr;
   }
 
-  internal static OdDbHostAppProgressMeter* kdv(ExHostAppServices* services)
+  internal static OdDbHostAppProgressMeter* ExHostAppServices_NewProgressMeterBase(ExHostAppServices* services)
   {
     return (OdDbHostAppProgressMeter*)NewNative(new NativeState("OdDbHostAppProgressMeter"));
   }
 
-  internal static Teigha.DatabaseServices.ObjectOverrule jnp(afd* overrule)
+  internal static Teigha.DatabaseServices.ObjectOverrule ObjectOverrule_GetManaged(ObjectOverruleGCHandle* overrule)
   {
     return GetObjectOverrule(overrule);
   }
 
-  internal static OdResult pdj(OdDbGripOverrule* overrule, OdDbEntity* entity, cm* gripPoints) { return EntityPoints(entity, gripPoints, true, true); }
-  internal static OdResult pdj(OdDbGripOverrule* overrule, OdDbEntity* entity, wg* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags) { return EntityGrips(entity, grips); }
-  internal static OdResult pdk(OdDbGripOverrule* overrule, OdDbEntity* entity, ue* indices, OdGeVector3d* offset) { return MoveCirclePoints(entity, indices, true, offset); }
-  internal static OdResult pdk(OdDbGripOverrule* overrule, OdDbEntity* entity, tp* grips, OdGeVector3d* offset, int bitFlags) { return MoveCirclePoints(entity, GripDataPoints((wg*)grips), offset); }
-  internal static OdResult pdl(OdDbGripOverrule* overrule, OdDbEntity* entity, cm* stretchPoints) { return EntityPoints(entity, stretchPoints, false, true); }
-  internal static OdResult pdm(OdDbGripOverrule* overrule, OdDbEntity* entity, ue* indices, OdGeVector3d* offset) { return MoveCirclePoints(entity, indices, false, offset); }
-  internal static void pdn(OdDbGripOverrule* overrule, OdDbEntity* entity, OdDb.GripStat status) { }
-  internal static void pfy(OdDbHighlightOverrule* overrule, OdDbEntity* entity, bool bDoIt, OdDbFullSubentPath* subId, bool highlightAll) { }
+  internal static OdResult DbGripOverrule_GetGripPoints(OdDbGripOverrule* overrule, OdDbEntity* entity, OdGePoint3dArray* gripPoints) { return EntityPoints(entity, gripPoints, true, true); }
+  internal static OdResult DbGripOverrule_GetGripPoints(OdDbGripOverrule* overrule, OdDbEntity* entity, OdDbGripDataPtrArray* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags) { return EntityGrips(entity, grips); }
+  internal static OdResult DbGripOverrule_MoveGripPointsAt(OdDbGripOverrule* overrule, OdDbEntity* entity, OdIntArray* indices, OdGeVector3d* offset) { return MoveCirclePoints(entity, indices, true, offset); }
+  internal static OdResult DbGripOverrule_MoveGripPointsAt(OdDbGripOverrule* overrule, OdDbEntity* entity, OdDbVoidPtrArray* grips, OdGeVector3d* offset, int bitFlags) { return MoveCirclePoints(entity, GripDataPoints((OdDbGripDataPtrArray*)grips), offset); }
+  internal static OdResult DbGripOverrule_GetStretchPoints(OdDbGripOverrule* overrule, OdDbEntity* entity, OdGePoint3dArray* stretchPoints) { return EntityPoints(entity, stretchPoints, false, true); }
+  internal static OdResult DbGripOverrule_MoveStretchPointsAt(OdDbGripOverrule* overrule, OdDbEntity* entity, OdIntArray* indices, OdGeVector3d* offset) { return MoveCirclePoints(entity, indices, false, offset); }
+  internal static void DbGripOverrule_GripStatus(OdDbGripOverrule* overrule, OdDbEntity* entity, OdDb.GripStat status) { }
+  internal static void DbHighlightOverrule_Highlight(OdDbHighlightOverrule* overrule, OdDbEntity* entity, bool bDoIt, OdDbFullSubentPath* subId, bool highlightAll) { }
   // The base open and close of an object overrule: the stand-in's objects do nothing of their own then.
-  internal static OdResult pox(OdDbObjectOverrule* overrule, OdDbObject* subject, OdDb.OpenMode mode) { return OdResult.eOk; }
-  internal static OdResult poy(OdDbObjectOverrule* overrule, OdDbObject* subject) { return OdResult.eOk; }
+  internal static OdResult DbObjectOverrule_Open(OdDbObjectOverrule* overrule, OdDbObject* subject, OdDb.OpenMode mode) { return OdResult.eOk; }
+  internal static OdResult DbObjectOverrule_Close(OdDbObjectOverrule* overrule, OdDbObject* subject) { return OdResult.eOk; }
 }

@@ -18,8 +18,8 @@ internal struct OdDbFiler
 internal struct OdDbDxfFiler { internal IntPtr m_state; }
 internal struct OdDbHandle { internal ulong m_value; }
 internal struct OdResBuf { internal IntPtr m_state; }
-internal struct acq { internal IntPtr m_state; }
-internal struct acn { internal IntPtr m_state; }
+internal struct OdMgDxfFilerImpl { internal IntPtr m_state; }
+internal struct OdMgDwgFilerImpl { internal IntPtr m_state; }
 
 namespace Teigha.DatabaseServices
 {
@@ -169,7 +169,7 @@ internal static unsafe partial class Module1
     DeleteMgFiler(filer);
   }
 
-  internal static void ink(Teigha.DatabaseServices.OdMgDwgFiler* filer)
+  internal static void MgDwgFiler_Destroy(Teigha.DatabaseServices.OdMgDwgFiler* filer)
   {
     DeleteMgFiler(filer);
   }

@@ -34,12 +34,12 @@ internal static class Oda
 namespace std
 {
   internal unsafe struct aaa { internal void* m_pT; }
-  internal unsafe struct aai { internal aam._Node* _Myhead; }
-  internal unsafe struct aan { internal aam._Node* _Myhead; }
-  internal struct aap { }
-  internal unsafe struct aaq { internal aam._Node* _Ptr; internal byte _Second; }
+  internal unsafe struct ObjectIdSet { internal ObjectIdSetNodeBase._Node* _Myhead; }
+  internal unsafe struct ObjectIdSetBase { internal ObjectIdSetNodeBase._Node* _Myhead; }
+  internal struct ObjectIdSetNodeAllocator { }
+  internal unsafe struct ObjectIdSetInsertResult { internal ObjectIdSetNodeBase._Node* _Ptr; internal byte _Second; }
 
-  internal struct aam
+  internal struct ObjectIdSetNodeBase
   {
     internal unsafe struct _Node
     {
@@ -54,7 +54,7 @@ namespace std
 
 namespace ATL
 {
-  internal unsafe struct aah { internal IAcadBaseDatabase* m_pT; }
+  internal unsafe struct IAcadBaseDatabaseComPtr { internal IAcadBaseDatabase* m_pT; }
 }
 
 namespace Teigha.DatabaseServices
@@ -65,26 +65,26 @@ internal struct IAcadBaseDatabase { internal IntPtr m_state; }
 internal struct OdRefCounter { internal int m_count; }
 internal unsafe struct im { internal void* m_ptr; }
 internal unsafe struct tm { internal im* m_first; internal im* m_last; internal im* m_end; }
-internal unsafe struct abz { internal OdRxObject* m_ptr; }
-internal unsafe struct fa { internal OdRxObject* m_ptr; }
-internal unsafe struct gj { internal OdRxObject* m_pPtr; }
+internal unsafe struct OdDbObjectReactorPtr { internal OdRxObject* m_ptr; }
+internal unsafe struct OdRxObjectSmartPtr { internal OdRxObject* m_ptr; }
+internal unsafe struct OdDbDwgFilerPtr { internal OdRxObject* m_pPtr; }
 internal unsafe struct OdBaseObjectPtr { internal OdRxObject* m_pPtr; }
-internal struct acd { internal IntPtr m_state; }
+internal struct OdMgObjectReactorImpl { internal IntPtr m_state; }
 internal struct OdDbObjectReactor { internal IntPtr m_state; }
 internal struct OdValue { internal IntPtr m_state; }
 internal struct OdFieldValue { internal IntPtr m_state; }
 internal struct OdFdFieldEvaluator { internal IntPtr m_state; }
 internal struct OdFdFieldEvaluatorLoader { internal IntPtr m_state; }
 internal struct OdMgFieldEvaluator { internal IntPtr m_state; }
-internal struct acv { internal IntPtr m_owner; }
-internal struct acw { internal IntPtr m_state; }
-internal struct acz { internal IntPtr m_state; }
+internal struct FieldEvaluatorGcRoot { internal IntPtr m_owner; }
+internal struct OdMgFieldEvaluatorImpl { internal IntPtr m_state; }
+internal struct OdFdFieldEvaluatorLoaderImpl { internal IntPtr m_state; }
 
 /// <summary>An OdArray: a pointer to its first element; the 16 bytes before it hold its header.</summary>
 internal unsafe struct OdArrayBuffer { internal int m_nRefCounter; internal int m_nGrowBy; internal int m_nAllocated; internal int m_nLength; }
-internal unsafe struct co { internal OdDbGraphNode** m_pData; }
-internal unsafe struct cm { internal OdGePoint3d* m_pData; }
-internal unsafe struct acu { internal OdFieldValue* m_pData; }
+internal unsafe struct OdDbGraphNodePtrArray { internal OdDbGraphNode** m_pData; }
+internal unsafe struct OdGePoint3dArray { internal OdGePoint3d* m_pData; }
+internal unsafe struct OdFieldValueArray { internal OdFieldValue* m_pData; }
 
 internal static unsafe partial class Module1
 {
@@ -98,16 +98,12 @@ internal static unsafe partial class Module1
     NativeMemory.Free(p);
   }
 
-  internal static void ksu(OdRefCounter* counter) { Interlocked.Increment(ref counter->m_count); }
+  internal static void OdRefCounter_addRef(OdRefCounter* counter) { RefCounterIncrement(counter); }
 
-  internal static int kst(OdRefCounter* counter) { return Interlocked.Decrement(ref counter->m_count); }
-
-  internal static void OdRefCounter_addRef(OdRefCounter* counter) { ksu(counter); }
-
-  internal static int OdRefCounter_release(OdRefCounter* counter) { return kst(counter); }
+  internal static int OdRefCounter_release(OdRefCounter* counter) { return Interlocked.Decrement(ref counter->m_count); }
 
   /// <summary>Releases a native object the stand-in made.</summary>
-  internal static void ksw(OdRxObject* p)
+  internal static void RxObject_Destroy(OdRxObject* p)
   {
     OdRxObjectRelease(p);
   }
@@ -117,11 +113,11 @@ internal static unsafe partial class Module1
   internal static void OdValue_dtor(OdValue* p) { OdRxObjectRelease((OdRxObject*)p); }
 
   /// <summary>Points the smart pointer at the object (the stand-in's objects are not counted).</summary>
-  internal static void ijf(abz* smartPtr, OdRxObject* p) { smartPtr->m_ptr = p; }
+  internal static void SmartPtr_Assign(OdDbObjectReactorPtr* smartPtr, OdRxObject* p) { smartPtr->m_ptr = p; }
 
-  internal static void RxObjectPtrAssign(fa* smartPtr, OdRxObject* p) { smartPtr->m_ptr = p; }
+  internal static void RxObjectPtrAssign(OdRxObjectSmartPtr* smartPtr, OdRxObject* p) { smartPtr->m_ptr = p; }
 
-  internal static void gyo(gj* smartPtr, OdRxObject* p) { smartPtr->m_pPtr = p; }
+  internal static void SmartPtr_AssignFromBasePtr(OdDbDwgFilerPtr* smartPtr, OdRxObject* p) { smartPtr->m_pPtr = p; }
 
   private static OdArrayBuffer* ArrayHeader(void* data) { return (OdArrayBuffer*)((byte*)data - 16); }
 
@@ -136,11 +132,11 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>Drops the array's elements: it holds plain pointers, so only its length changes.</summary>
-  internal static void DimDataArrayDestroy(tq* array, int length, OdDbDimData** data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
+  internal static void DimDataArrayDestroy(OdDbDimDataPtrArray* array, int length, OdDbDimData** data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
 
-  internal static OdDbGraphNode** GraphNodeArrayData(co* array) { return array->m_pData; }
-  internal static int GraphNodeArrayLength(co* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
-  internal static void GraphNodeArrayDestroy(co* array, int length, OdDbGraphNode** data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
+  internal static OdDbGraphNode** GraphNodeArrayData(OdDbGraphNodePtrArray* array) { return array->m_pData; }
+  internal static int GraphNodeArrayLength(OdDbGraphNodePtrArray* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
+  internal static void GraphNodeArrayDestroy(OdDbGraphNodePtrArray* array, int length, OdDbGraphNode** data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
 
   /// <summary>The base geometry overrule: the stand-in computes no intersections or extents for it.</summary>
 
@@ -152,13 +148,13 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>The module's static objects need no teardown in the stand-in.</summary>
-  internal static void ifh() { }
+  internal static void FilerStatic_DestroyAtExit() { }
 
   /// <summary>The first node of the tree whose key is not less than the key (the head when none).</summary>
-  internal static std.aam._Node* ihb(std.aan* tree, OdDbObjectId* key)
+  internal static std.ObjectIdSetNodeBase._Node* ObjectIdSet_LowerBoundNode(std.ObjectIdSetBase* tree, OdDbObjectId* key)
   {
-    std.aam._Node* found = tree->_Myhead;
-    std.aam._Node* node = tree->_Myhead->_Parent;
+    std.ObjectIdSetNodeBase._Node* found = tree->_Myhead;
+    std.ObjectIdSetNodeBase._Node* node = tree->_Myhead->_Parent;
     while (node->_Isnil == 0)
     {
       if ((long)node->_Myval.m_id < (long)key->m_id)
@@ -172,17 +168,17 @@ internal static unsafe partial class Module1
     return found;
   }
 
-  internal static void igy(std.aai* tree, std.aaq* result, std.aam._Node* node, bool second)
+  internal static void ObjectIdSetIteratorPair_Construct(std.ObjectIdSet* tree, std.ObjectIdSetInsertResult* result, std.ObjectIdSetNodeBase._Node* node, bool second)
   {
     result->_Ptr = node;
     result->_Second = second ? (byte)1 : (byte)0;
   }
 
-  internal static im* iik(tm* vector) { return vector->m_first; }
-  internal static im* iil(tm* vector) { return vector->m_last; }
+  internal static im* SmartPtrVector_Begin(tm* vector) { return vector->m_first; }
+  internal static im* SmartPtrVector_End(tm* vector) { return vector->m_last; }
 
   /// <summary>Clears the elements in [first, last) and makes the vector end at first.</summary>
-  internal static void iic(tm* vector, im* first, im* last)
+  internal static void SmartPtrVector_Erase(tm* vector, im* first, im* last)
   {
     for (im* p = first; p < last; p++)
       p->m_ptr = null;

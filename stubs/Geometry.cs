@@ -3,8 +3,8 @@
 // the colour value OdCmColor. Each Ge object keeps the values it is made of and computes from them.
 #pragma warning disable CS8981 // the native array names are the ones the code uses
 #pragma warning disable CA2255 // the stand-in registers its class parents when the assembly loads
-global using OdGeCurve2dArray = yc;
-global using OdGeCurve3dArray = yc;
+global using OdGeCurve2dArray = OdGeCurve2dPtrArray;
+global using OdGeCurve3dArray = OdGeCurve2dPtrArray;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -773,14 +773,14 @@ internal static unsafe partial class Module1
     });
   }
 
-  internal static IntPtr* CurvePtrArrayGetAt(this ref yc array, uint index)
+  internal static IntPtr* CurvePtrArrayGetAt(this ref OdGeCurve2dPtrArray array, uint index)
   {
     if (index >= (uint)array.length)
       throw new ArgumentOutOfRangeException(nameof(index));
     return array.data + index;
   }
 
-  internal static void CurvePtrArrayInsertAt(yc* array, int index, IntPtr curve)
+  internal static void CurvePtrArrayInsertAt(OdGeCurve2dPtrArray* array, int index, IntPtr curve)
   {
     if (index < 0 || index > array->length)
       throw new ArgumentOutOfRangeException(nameof(index));
@@ -791,7 +791,7 @@ internal static unsafe partial class Module1
     array->length++;
   }
 
-  internal static int CurvePtrArrayIndexOf(yc* array, IntPtr curve)
+  internal static int CurvePtrArrayIndexOf(OdGeCurve2dPtrArray* array, IntPtr curve)
   {
     for (int i = 0; i < array->length; i++)
       if (array->data[i] == curve)
@@ -799,7 +799,7 @@ internal static unsafe partial class Module1
     return -1;
   }
 
-  internal static void CurvePtrArrayRemoveAt(yc* array, int index)
+  internal static void CurvePtrArrayRemoveAt(OdGeCurve2dPtrArray* array, int index)
   {
     if (index < 0 || index >= array->length)
       throw new ArgumentOutOfRangeException(nameof(index));
@@ -810,7 +810,7 @@ internal static unsafe partial class Module1
 
   // ---- colours ----
 
-  internal static void fhd(uint* color, OdCmEntityColor.ColorMethod colorMethod)
+  internal static void CmEntityColor_SetColorMethod(uint* color, OdCmEntityColor.ColorMethod colorMethod)
   {
     *color = (*color & 0x00FFFFFF) | ((uint)colorMethod << 24);
   }

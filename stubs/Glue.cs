@@ -8,13 +8,13 @@ using System.Runtime.InteropServices;
 
 namespace std
 {
-  // std::vector<et>, std::vector<ev> (GCHandle slots), std::vector<OdMgObjectFactoryBase*> and their allocators.
-  internal unsafe struct er { internal et* _Myfirst; internal et* _Mylast; internal et* _Myend; }
-  internal unsafe struct eu { internal ev* _Myfirst; internal ev* _Mylast; internal ev* _Myend; }
-  internal unsafe struct ex { internal OdMgObjectFactoryBase** _Myfirst; internal OdMgObjectFactoryBase** _Mylast; internal OdMgObjectFactoryBase** _Myend; }
-  internal struct qx { }
-  internal struct qz { }
-  internal struct rb { }
+  // std::vector<NetloadCommandPtr>, std::vector<ExtensionApplicationGCHandle> (GCHandle slots), std::vector<OdMgObjectFactoryBase*> and their allocators.
+  internal unsafe struct NetloadCommandPtrVector { internal NetloadCommandPtr* _Myfirst; internal NetloadCommandPtr* _Mylast; internal NetloadCommandPtr* _Myend; }
+  internal unsafe struct ExtensionApplicationGCHandleVector { internal ExtensionApplicationGCHandle* _Myfirst; internal ExtensionApplicationGCHandle* _Mylast; internal ExtensionApplicationGCHandle* _Myend; }
+  internal unsafe struct MgObjectFactoryBaseVector { internal OdMgObjectFactoryBase** _Myfirst; internal OdMgObjectFactoryBase** _Mylast; internal OdMgObjectFactoryBase** _Myend; }
+  internal struct NetloadCommandPtrAllocator { }
+  internal struct ExtensionApplicationGCHandleAllocator { }
+  internal struct MgObjectFactoryBaseAllocator { }
   internal struct _Container_base0 { }
 }
 
@@ -32,39 +32,39 @@ internal struct bo { [FieldOffset(0x0)] internal IntPtr m_state; [FieldOffset(0x
 [StructLayout(LayoutKind.Explicit, Size = 0x10)]
 internal struct br { [FieldOffset(0x0)] internal IntPtr m_state; [FieldOffset(0xc)] internal OdRefCounter m_nRefCounter; }
 [StructLayout(LayoutKind.Explicit, Size = 0x28)]
-internal struct qu { [FieldOffset(0x0)] internal IntPtr m_state; [FieldOffset(0x20)] internal OdRefCounter m_nRefCounter; }
+internal struct NetloadCommandImpl { [FieldOffset(0x0)] internal IntPtr m_state; [FieldOffset(0x20)] internal OdRefCounter m_nRefCounter; }
 [StructLayout(LayoutKind.Explicit, Size = 0x10)]
-internal struct ui { [FieldOffset(0x0)] internal IntPtr m_state; [FieldOffset(0x8)] internal OdRefCounter m_nRefCounter; }
+internal struct ExSystemServicesImpl { [FieldOffset(0x0)] internal IntPtr m_state; [FieldOffset(0x8)] internal OdRefCounter m_nRefCounter; }
 [StructLayout(LayoutKind.Explicit, Size = 0xc8)]
-internal struct uk { [FieldOffset(0x0)] internal IntPtr m_state; [FieldOffset(0xc0)] internal OdRefCounter m_nRefCounter; }
-internal struct el { internal IntPtr m_state; }
+internal struct ExHostAppServicesImpl { [FieldOffset(0x0)] internal IntPtr m_state; [FieldOffset(0xc0)] internal OdRefCounter m_nRefCounter; }
+internal struct OdEdCommandStackPtr { internal IntPtr m_state; }
 internal struct en { internal IntPtr m_state; }
 internal struct ew { internal IntPtr m_state; }
 internal struct jx { internal IntPtr m_state; }
 
 // GCHandle slots (gcroot<Assembly>, gcroot<Type>, gcroot<String>, gcroot<IExtensionApplication>, gcroot<DisposableWrapper>).
-internal struct eo { internal IntPtr m_handle; }
-internal struct ep { internal IntPtr m_handle; }
-internal struct eq { internal IntPtr m_handle; }
-internal struct ev { internal IntPtr m_handle; }
-internal struct kg { internal IntPtr m_handle; }
+internal struct AssemblyGCHandle { internal IntPtr m_handle; }
+internal struct TypeGCHandle { internal IntPtr m_handle; }
+internal struct StringGCHandle { internal IntPtr m_handle; }
+internal struct ExtensionApplicationGCHandle { internal IntPtr m_handle; }
+internal struct DisposableWrapperGCHandle { internal IntPtr m_handle; }
 
 // Holders and smart pointers: the object's address in the first word.
-internal unsafe struct et { internal _NETLOAD_cmd.CMD* m_pCommand; }
+internal unsafe struct NetloadCommandPtr { internal _NETLOAD_cmd.CMD* m_pCommand; }
 internal unsafe struct dc { internal void* m_pObject; }
-internal unsafe struct qt { internal ExStringIO* m_pObject; }
+internal unsafe struct ExStringIOPtr { internal ExStringIO* m_pObject; }
 internal unsafe struct OdRxObjectPtr { internal OdRxObject* m_pObject; }
 
 /// <summary>The library's own module object: its lock count at 0x38 and its system data (the module handle) at 0x3c.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 0x48)]
-internal unsafe struct ke
+internal unsafe struct DynamicMgModule
 {
   [FieldOffset(0x0)] internal IntPtr m_state;
   [FieldOffset(0x38)] internal int m_nLockCount;
   [FieldOffset(0x3c)] internal void* m_hModule;
 }
 [StructLayout(LayoutKind.Explicit, Size = 0x40)]
-internal struct uj { [FieldOffset(0x0)] internal IntPtr m_state; [FieldOffset(0x38)] internal int m_nLockCount; }
+internal struct StaticRxModule { [FieldOffset(0x0)] internal IntPtr m_state; [FieldOffset(0x38)] internal int m_nLockCount; }
 
 /// <summary>A time stamp: the julian day and the milliseconds past midnight.</summary>
 internal struct OdTimeStamp { internal uint m_julianDay; internal uint m_msec; }
@@ -91,39 +91,39 @@ internal struct OdDbBaseHostAppServices { internal IntPtr m_state; }
 internal static unsafe partial class Module1
 {
   // OdString: the default and copy constructors, assignment from a zero-terminated UTF-16 string, the destructor.
-  internal static void ksd(OdString* text) { text->m_data = IntPtr.Zero; }
+  internal static void String_InitEmpty(OdString* text) { text->m_data = IntPtr.Zero; }
 
-  internal static OdString* fdv(OdString* text, OdString* source)
+  internal static OdString* String_Construct(OdString* text, OdString* source)
   {
-    ksd(text);
-    return fgo(text, source);
+    String_InitEmpty(text);
+    return String_Assign(text, source);
   }
 
-  internal static OdString* fgo(OdString* text, ushort* source)
+  internal static OdString* String_Assign(OdString* text, ushort* source)
   {
     OdStringSet(text, source == null ? null : new string((char*)source));
     return text;
   }
 
-  internal static void ksc(OdString* text) { OdStringSet(text, null); }
+  internal static void String_Destroy(OdString* text) { OdStringSet(text, null); }
 
   // OdTimeStamp: julianDay, msecsPastMidnight, setDate(month, day, year), setTime(hour, minute, second, msec).
-  internal static uint ksp(OdTimeStamp* time) { return time->m_julianDay; }
+  internal static uint TimeStamp_JulianDay(OdTimeStamp* time) { return time->m_julianDay; }
 
-  internal static uint ksq(OdTimeStamp* time) { return time->m_msec; }
+  internal static uint TimeStamp_MsecsPastMidnight(OdTimeStamp* time) { return time->m_msec; }
 
-  internal static void ksj(OdTimeStamp* time, short month, short day, short year)
+  internal static void TimeStamp_SetDate(OdTimeStamp* time, short month, short day, short year)
   {
     time->m_julianDay = (uint)((new DateTime(year, month, day) - DateTime.MinValue).Days + 1721426);
   }
 
-  internal static void ksk(OdTimeStamp* time, short hour, short minute, short second, short msec)
+  internal static void TimeStamp_SetTime(OdTimeStamp* time, short hour, short minute, short second, short msec)
   {
     time->m_msec = (uint)(((hour * 60 + minute) * 60 + second) * 1000 + msec);
   }
 
   // OdGeMatrix3d::operator==: every entry within the default tolerance.
-  internal static bool lwt(OdGeMatrix3d* matrix, OdGeMatrix3d* other)
+  internal static bool GeMatrix3d_IsEqualTo(OdGeMatrix3d* matrix, OdGeMatrix3d* other)
   {
     for (int i = 0; i < 16; i++)
       if (Math.Abs(matrix->entry[i] - other->entry[i]) > 1e-10)
@@ -132,7 +132,7 @@ internal static unsafe partial class Module1
   }
 
   // OdGeExtents3d::addPoint.
-  internal static void fhu(OdGeExtents3d* extents, OdGePoint3d* point)
+  internal static void GeExtents3d_AddPoint(OdGeExtents3d* extents, OdGePoint3d* point)
   {
     extents->min.x = Math.Min(extents->min.x, point->x);
     extents->min.y = Math.Min(extents->min.y, point->y);
@@ -145,9 +145,9 @@ internal static unsafe partial class Module1
   // The library's module object, made once for the module handle, and the object factory's class.
   internal static OdRxModule* apb;
 
-  internal static ke* fnw(int hModule)
+  internal static DynamicMgModule* MgModule_CreateModule(int hModule)
   {
-    var module = (ke*)NativeMemory.AllocZeroed((nuint)sizeof(ke));
+    var module = (DynamicMgModule*)NativeMemory.AllocZeroed((nuint)sizeof(DynamicMgModule));
     Construct(module, new NativeState("OdRxModule"));
     module->m_hModule = (void*)(nint)hModule;
     return module;
@@ -156,65 +156,65 @@ internal static unsafe partial class Module1
   internal static OdRxClass* bcz { get { return RxClass("OdMgObjectFactoryBase"); } }
 
   // OdRxObject::queryX: the object when it is of the protocol class.
-  internal static OdRxObject* gsd(OdMgObjectFactoryBase* factory, OdRxClass* protocolClass)
+  internal static OdRxObject* MgObjectFactoryBase_BaseQueryX(OdMgObjectFactoryBase* factory, OdRxClass* protocolClass)
   {
-    return gxh((OdRxObject*)factory, protocolClass) ? (OdRxObject*)factory : null;
+    return RxObject_IsKindOf((OdRxObject*)factory, protocolClass) ? (OdRxObject*)factory : null;
   }
 
   // The module's static objects need no teardown in the stand-in.
-  internal static void gtm() { }
+  internal static void ModuleStatic_DestroyAtExit() { }
 
   // Base destructors of the module, command and host services: the stand-in keeps nothing in them.
-  internal static void gqi(OdMgModule* module) { }
-  internal static void gql(_NETLOAD_cmd.CMD* command) { }
-  internal static void guq(ExHostAppServices* services) { }
-  internal static void guw(OdDbHostAppServices* services) { }
+  internal static void MgModule_Destroy(OdMgModule* module) { }
+  internal static void NetloadCommand_Destroy(_NETLOAD_cmd.CMD* command) { }
+  internal static void ExHostAppServices_Destroy(ExHostAppServices* services) { }
+  internal static void DbHostAppServices_Destroy(OdDbHostAppServices* services) { }
 
   // Smart pointers made from another one: they point at its object (the stand-in's objects are not counted).
-  internal static void goh(dc* pointer, int pObject) { pointer->m_pObject = (void*)(nint)pObject; }
-  internal static void gpu(qt* pointer, int pObject) { pointer->m_pObject = (ExStringIO*)(nint)pObject; }
+  internal static void SmartPtr_InternalQueryX(dc* pointer, int pObject) { pointer->m_pObject = (void*)(nint)pObject; }
+  internal static void ExStringIOPtr_InternalQueryX(ExStringIOPtr* pointer, int pObject) { pointer->m_pObject = (ExStringIO*)(nint)pObject; }
 
   // OdArray<OdGePoint3d> (cm): end, begin and erase(first, last).
-  internal static OdGePoint3d* gnz(cm* array) { return array->m_pData == null ? null : array->m_pData + ArrayHeader(array->m_pData)->m_nLength; }
-  internal static OdGePoint3d* fky(cm* array) { return array->m_pData; }
+  internal static OdGePoint3d* GePoint3dArray_End(OdGePoint3dArray* array) { return array->m_pData == null ? null : array->m_pData + ArrayHeader(array->m_pData)->m_nLength; }
+  internal static OdGePoint3d* GePoint3dArray_Begin(OdGePoint3dArray* array) { return array->m_pData; }
 
-  internal static void gob(cm* array, OdGePoint3d* first, OdGePoint3d* last)
+  internal static void GePoint3dArray_Erase(OdGePoint3dArray* array, OdGePoint3d* first, OdGePoint3d* last)
   {
     if (first == last)
       return;
-    OdGePoint3d* end = gnz(array);
+    OdGePoint3d* end = GePoint3dArray_End(array);
     Buffer.MemoryCopy(last, first, (end - first) * sizeof(OdGePoint3d), (end - last) * sizeof(OdGePoint3d));
     ArrayHeader(array->m_pData)->m_nLength -= (int)(last - first);
   }
 
   // OdGePoint2dArray (cp): end, begin and erase(first, last).
-  internal static OdGePoint2d* flu(cp* array) { return (OdGePoint2d*)array->data + array->length; }
-  internal static OdGePoint2d* goj(cp* array) { return (OdGePoint2d*)array->data; }
+  internal static OdGePoint2d* GePoint2dArray_End(OdGePoint2dArray* array) { return (OdGePoint2d*)array->data + array->length; }
+  internal static OdGePoint2d* GePoint2dArray_Begin(OdGePoint2dArray* array) { return (OdGePoint2d*)array->data; }
 
-  internal static void gol(cp* array, OdGePoint2d* first, OdGePoint2d* last)
+  internal static void GePoint2dArray_Erase(OdGePoint2dArray* array, OdGePoint2d* first, OdGePoint2d* last)
   {
     if (first == last)
       return;
-    OdGePoint2d* end = flu(array);
+    OdGePoint2d* end = GePoint2dArray_End(array);
     Buffer.MemoryCopy(last, first, (end - first) * sizeof(OdGePoint2d), (end - last) * sizeof(OdGePoint2d));
     array->length -= (int)(last - first);
   }
 
   // std::vector: _Orphan_all of the release container base does nothing; reserve room for count more; _Tidy.
-  internal static void ktz(std._Container_base0* container) { }
+  internal static void ContainerBase0_OrphanAll(std._Container_base0* container) { }
 
-  internal static void gns(std.eu* vector, uint count)
+  internal static void GCHandleVector_Reserve(std.ExtensionApplicationGCHandleVector* vector, uint count)
   {
     long size = vector->_Mylast - vector->_Myfirst, capacity = vector->_Myend - vector->_Myfirst;
     if (capacity - size >= count)
       return;
     long newCapacity = Math.Max(capacity + capacity / 2, size + count);
-    vector->_Myfirst = (ev*)NativeMemory.Realloc(vector->_Myfirst, (nuint)(newCapacity * sizeof(ev)));
+    vector->_Myfirst = (ExtensionApplicationGCHandle*)NativeMemory.Realloc(vector->_Myfirst, (nuint)(newCapacity * sizeof(ExtensionApplicationGCHandle)));
     vector->_Mylast = vector->_Myfirst + size;
     vector->_Myend = vector->_Myfirst + newCapacity;
   }
 
-  internal static void gnt(std.ex* vector, uint count)
+  internal static void MgObjectFactoryVector_Reserve(std.MgObjectFactoryBaseVector* vector, uint count)
   {
     long size = vector->_Mylast - vector->_Myfirst, capacity = vector->_Myend - vector->_Myfirst;
     if (capacity - size >= count)
@@ -225,7 +225,7 @@ internal static unsafe partial class Module1
     vector->_Myend = vector->_Myfirst + newCapacity;
   }
 
-  internal static void gru(std.er* vector)
+  internal static void CommandVector_Tidy(std.NetloadCommandPtrVector* vector)
   {
     if (vector->_Myfirst != null)
       delete(vector->_Myfirst);
@@ -233,17 +233,17 @@ internal static unsafe partial class Module1
   }
 
   // _Uninitialized_move of command holders (plain copies) and of GCHandle slots (each a new handle to the same object).
-  internal static et* gsn(et* _First, et* _Last, et* _Dest, std.qx* al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+  internal static NetloadCommandPtr* CommandVector_UninitializedMove(NetloadCommandPtr* _First, NetloadCommandPtr* _Last, NetloadCommandPtr* _Dest, std.NetloadCommandPtrAllocator* al, int unused, std._Nonscalar_ptr_iterator_tag tag)
   {
     for (; _First != _Last; _First++, _Dest++)
       *_Dest = *_First;
     return _Dest;
   }
 
-  internal static ev* gsp(ev* _First, ev* _Last, ev* _Dest, std.qz* al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+  internal static ExtensionApplicationGCHandle* GCHandleVector_UninitializedMove(ExtensionApplicationGCHandle* _First, ExtensionApplicationGCHandle* _Last, ExtensionApplicationGCHandle* _Dest, std.ExtensionApplicationGCHandleAllocator* al, int unused, std._Nonscalar_ptr_iterator_tag tag)
   {
     for (; _First != _Last; _First++, _Dest++)
-      gss(al, _Dest, _First);
+      ExtensionApplicationGCHandleAllocator_ConstructValue(al, _Dest, _First);
     return _Dest;
   }
 

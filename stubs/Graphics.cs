@@ -143,19 +143,19 @@ internal static unsafe partial class Module1
   }
 
   // begin()
-  internal static OdGiEdgeStyle.LineType* hax(NativeLinetypeArrayHandle* array)
+  internal static OdGiEdgeStyle.LineType* LinetypeArrayBegin(NativeLinetypeArrayHandle* array)
   {
     return array->data;
   }
 
   // end()
-  internal static OdGiEdgeStyle.LineType* hay(NativeLinetypeArrayHandle* array)
+  internal static OdGiEdgeStyle.LineType* LinetypeArrayEnd(NativeLinetypeArrayHandle* array)
   {
     return array->data + array->length;
   }
 
   // erase(first, last)
-  internal static OdGiEdgeStyle.LineType* hau(NativeLinetypeArrayHandle* array, OdGiEdgeStyle.LineType* first, OdGiEdgeStyle.LineType* last)
+  internal static OdGiEdgeStyle.LineType* LinetypeArrayErase(NativeLinetypeArrayHandle* array, OdGiEdgeStyle.LineType* first, OdGiEdgeStyle.LineType* last)
   {
     long removed = last - first;
     OdGiEdgeStyle.LineType* end = array->data + array->length;

@@ -4,6 +4,7 @@
 #pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Runtime.InteropServices;
+using System.Threading;
 
 internal unsafe struct OdMgSubEntityTraits { internal IntPtr m_state; internal void* pImpObj; }
 internal unsafe struct SubEntityTraitsImpl { internal IntPtr m_state; internal void* pImpObj; internal OdRefCounter refCounter; }
@@ -36,7 +37,7 @@ internal static partial class OdDb
 
 internal static unsafe partial class Module1
 {
-  internal static void RefCounterIncrement(OdRefCounter* counter) { ksu(counter); }
+  internal static void RefCounterIncrement(OdRefCounter* counter) { Interlocked.Increment(ref counter->m_count); }
   internal static int RefCounterValue(OdRefCounter* counter) { return counter->m_count; }
 
   // ~OdMgSubEntityTraits, ~OdMgCommonDraw: let go of the managed object.

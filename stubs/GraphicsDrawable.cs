@@ -19,21 +19,21 @@ internal struct MgSubentityOverrule { internal IntPtr m_state; }
 internal struct OdGiDrawableOverrule { internal IntPtr m_state; }
 internal struct OdDbSubentityOverrule { internal IntPtr m_state; }
 internal struct OdGsCache { internal IntPtr m_state; }
-internal struct vg { internal IntPtr m_handle; }
-internal struct vh { internal IntPtr m_state; }
-internal struct vn { internal IntPtr m_state; }
-internal struct vr { internal IntPtr m_state; }
-internal struct vt { internal IntPtr m_state; }
-internal struct vv { internal IntPtr m_state; }
-internal struct vy { internal IntPtr m_state; }
-internal struct wb { internal IntPtr m_state; }
-internal struct wh { internal IntPtr m_state; }
-internal struct wi { internal IntPtr m_handle; }
-internal struct wj { internal IntPtr m_state; }
+internal struct StreamBufGCHandle { internal IntPtr m_handle; }
+internal struct StreamBufImpl { internal IntPtr m_state; }
+internal struct ContextImpl { internal IntPtr m_state; }
+internal struct DrawableImpl { internal IntPtr m_state; }
+internal struct MgDrawableOverruleBase { internal IntPtr m_state; }
+internal struct DrawableOverruleImpl { internal IntPtr m_state; }
+internal struct DrawableTraitsImpl { internal IntPtr m_state; }
+internal struct LightTraitsImpl { internal IntPtr m_state; }
+internal struct MgSubentityOverruleBase { internal IntPtr m_state; }
+internal struct SubentityOverruleGCHandle { internal IntPtr m_handle; }
+internal struct SubentityOverruleImpl { internal IntPtr m_state; }
 
 // OdDbFullSubentPathArray and OdGsMarkerArray: elements in unmanaged memory.
-internal unsafe struct cj { internal OdDbFullSubentPath* data; internal int length; }
-internal unsafe struct tr { internal int* data; internal int length; }
+internal unsafe struct OdDbFullSubentPathArray { internal OdDbFullSubentPath* data; internal int length; }
+internal unsafe struct OdGsMarkerArray { internal int* data; internal int length; }
 
 internal static partial class OdDb
 {
@@ -55,10 +55,10 @@ internal static unsafe partial class Module1
   }
 
   // OdGiSubEntityTraits::desc()
-  internal static OdRxClass* nin() { return RxClass("OdGiSubEntityTraits"); }
+  internal static OdRxClass* GiSubEntityTraits_Desc() { return RxClass("OdGiSubEntityTraits"); }
 
   // OdRxObject::isKindOf: the object's class or one of its parents is the described class.
-  internal static bool gxh(OdRxObject* obj, OdRxClass* descriptor)
+  internal static bool RxObject_IsKindOf(OdRxObject* obj, OdRxClass* descriptor)
   {
     string wanted = State<NativeState>(descriptor).ClassName;
     for (string name = RxClassName(obj); name != null; name = RxParentClassName(name))
@@ -68,20 +68,20 @@ internal static unsafe partial class Module1
   }
 
   // OdCmEntityColor::setColorIndex: by colour index (method byte 0xC3), the index in the low bits.
-  internal static void hea(uint* color, short colorIndex) { *color = 0xC3000000u | (ushort)colorIndex; }
+  internal static void CmEntityColor_SetColorIndex(uint* color, short colorIndex) { *color = 0xC3000000u | (ushort)colorIndex; }
 
   // The destructors of the OdMg overrule, light traits and their bases: the stand-in keeps nothing in them.
-  internal static void gyu(vt* overrule) { }
-  internal static void hdt(wh* overrule) { }
-  internal static void hah(OdMgLightTraits* traits) { FreeImpObj(&traits->pImpObj); }
-  internal static void nio(OdRxOverrule* overrule) { }
+  internal static void DrawableOverrule_dtor(MgDrawableOverruleBase* overrule) { }
+  internal static void SubentityOverrule_dtor(MgSubentityOverruleBase* overrule) { }
+  internal static void MgLightTraits_Destroy(OdMgLightTraits* traits) { FreeImpObj(&traits->pImpObj); }
+  internal static void RxOverrule_Destroy(OdRxOverrule* overrule) { }
 
   // OdDbObjectIdArray (an OdArray buffer: the logical length 4 bytes before the data).
-  internal static int fkp(cd* ids) { return *(int*)((byte*)*(IntPtr*)ids - 4); }
-  internal static IntPtr hcp(cd* ids, uint index) { return ((IntPtr*)*(IntPtr*)ids)[index]; }
+  internal static int DbObjectIdArray_Length(DbObjectIdArray* ids) { return *(int*)((byte*)*(IntPtr*)ids - 4); }
+  internal static IntPtr DbObjectIdArray_GetAt(DbObjectIdArray* ids, uint index) { return ((IntPtr*)*(IntPtr*)ids)[index]; }
 
   // OdDbFullSubentPathArray::resize and at.
-  internal static void hcq(cj* paths, uint length)
+  internal static void DbFullSubentPathArray_Resize(OdDbFullSubentPathArray* paths, uint length)
   {
     paths->data = (OdDbFullSubentPath*)NativeMemory.Realloc(paths->data, (nuint)(Math.Max(length, 1) * sizeof(OdDbFullSubentPath)));
     for (int i = paths->length; i < length; i++)
@@ -89,9 +89,9 @@ internal static unsafe partial class Module1
     paths->length = (int)length;
   }
 
-  internal static OdDbFullSubentPath* hcr(cj* paths, uint index) { return paths->data + index; }
+  internal static OdDbFullSubentPath* DbFullSubentPathArray_At(OdDbFullSubentPathArray* paths, uint index) { return paths->data + index; }
 
-  internal static FullSubentityPath[] hbh(cj* paths)
+  internal static FullSubentityPath[] DbFullSubentPathArray_ToManaged(OdDbFullSubentPathArray* paths)
   {
     var result = new FullSubentityPath[paths->length];
     for (int i = 0; i < result.Length; i++)
@@ -100,7 +100,7 @@ internal static unsafe partial class Module1
   }
 
   // OdGsMarkerArray::resize and at.
-  internal static void hcx(tr* markers, uint length)
+  internal static void GsMarkerArray_Resize(OdGsMarkerArray* markers, uint length)
   {
     markers->data = (int*)NativeMemory.Realloc(markers->data, (nuint)(Math.Max(length, 1) * sizeof(int)));
     for (int i = markers->length; i < length; i++)
@@ -108,7 +108,7 @@ internal static unsafe partial class Module1
     markers->length = (int)length;
   }
 
-  internal static int* hcy(tr* markers, uint index) { return markers->data + index; }
+  internal static int* GsMarkerArray_At(OdGsMarkerArray* markers, uint index) { return markers->data + index; }
 
   // new OdMgGiDrawable(drawable): the native drawable that holds the handle of a managed one; and its release.
   internal static OdMgGiDrawable* NewMgGiDrawable(Teigha.GraphicsInterface.Drawable drawable)

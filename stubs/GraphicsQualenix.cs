@@ -6,11 +6,11 @@ using System;
 using System.Runtime.InteropServices;
 
 internal struct xz { internal IntPtr m_state; }
-internal struct ya { internal IntPtr m_state; }
-internal struct yb { internal IntPtr m_state; }
-internal struct yv { internal IntPtr m_state; }
-internal struct yx { internal IntPtr m_state; }
-internal struct cd { internal IntPtr m_data; }
+internal struct OdGeCurve2dPtr { internal IntPtr m_state; }
+internal struct OdGeCurve3dPtr { internal IntPtr m_state; }
+internal struct DatabaseReactorImplObject { internal IntPtr m_state; }
+internal struct UnMgdDatabaseEventImplObject { internal IntPtr m_state; }
+internal struct DbObjectIdArray { internal IntPtr m_data; }
 internal struct OdCellRange { internal int m_topRow, m_leftColumn, m_bottomRow, m_rightColumn; }
 internal struct OdGeBoundBlock2d { internal IntPtr m_state; }
 internal struct OdDbAuditInfo { internal IntPtr m_state; }
@@ -34,16 +34,16 @@ namespace Teigha.DatabaseServices
 
 namespace std
 {
-  internal struct yn { internal IntPtr m_node; }
-  internal struct yu { internal IntPtr m_state; }
-  internal struct ym { internal IntPtr m_node; }
-  internal struct yp { }
-  internal struct za { internal IntPtr m_node; }
-  internal struct zb { internal IntPtr m_value; }
-  internal struct zc { }
+  internal struct DatabaseMapTreeIterator { internal IntPtr m_node; }
+  internal struct DatabaseMap { internal IntPtr m_state; }
+  internal struct DatabaseMapIterator { internal IntPtr m_node; }
+  internal struct DatabasePointerLess { }
+  internal struct DatabaseMapConstIterator { internal IntPtr m_node; }
+  internal struct DatabaseMapPair { internal IntPtr m_value; }
+  internal struct DatabaseMapPairAllocator { }
   internal struct zg { internal IntPtr m_state; }
-  internal struct zi { }
-  internal struct zh
+  internal struct DatabaseMapNodeAllocator { }
+  internal struct DatabaseMapTreeNode
   {
     internal struct _Node { internal IntPtr m_left; }
   }
@@ -52,14 +52,14 @@ namespace std
 internal static unsafe partial class Module1
 {
   // ~OdMgWorldGeometry: let go of the managed geometry.
-  internal static void hrd(Teigha.GraphicsInterface.xt* geometry) { FreeImpObj(&geometry->pImpObj); }
+  internal static void MgGeometryForWorldGeometry_Destroy(Teigha.GraphicsInterface.OdMgGeometryForWorldGeometry* geometry) { FreeImpObj(&geometry->pImpObj); }
 
   // The destructors of Ge entities, intervals, curve boundaries and audit info: the object's state goes.
-  internal static void nnq(OdGeEntity2d* entity) { DestructNative(entity); }
-  internal static void nhy(OdGeEntity3d* entity) { DestructNative(entity); }
-  internal static void ntq(OdGeCurveBoundary* boundary) { DestructNative(boundary); }
-  internal static void nut(OdGeInterval* interval) { DestructNative(interval); }
-  internal static void opm(OdAuditInfo* auditInfo) { DestructNative(auditInfo); }
+  internal static void GeEntity2d_Destroy(OdGeEntity2d* entity) { DestructNative(entity); }
+  internal static void GeEntity3d_Destroy(OdGeEntity3d* entity) { DestructNative(entity); }
+  internal static void GeCurveBoundary_Destroy(OdGeCurveBoundary* boundary) { DestructNative(boundary); }
+  internal static void GeInterval_Destroy(OdGeInterval* interval) { DestructNative(interval); }
+  internal static void AuditInfo_Destroy(OdAuditInfo* auditInfo) { DestructNative(auditInfo); }
 
   static void DestructNative(void* p)
   {
@@ -69,16 +69,16 @@ internal static unsafe partial class Module1
   }
 
   // OdGeInterval(tol): an unbounded interval.
-  internal static void npt(OdGeInterval* interval, double tolerance)
+  internal static void GeInterval_ConstructWithTolerance(OdGeInterval* interval, double tolerance)
   {
     Construct(interval, new GeIntervalState { Lower = double.NegativeInfinity, Upper = double.PositiveInfinity });
   }
 
   // ~CUnMgdDatabaseEventImpl: the stand-in's reactor keeps nothing beside its block.
-  internal static void hzm(Teigha.DatabaseServices.CUnMgdDatabaseEventImpl* reactor) { }
+  internal static void CUnMgdDatabaseEventImpl_Destroy(Teigha.DatabaseServices.CUnMgdDatabaseEventImpl* reactor) { }
 
   // OdArray buffer: a 16-byte header (references, grow length, physical and logical length), then the data.
-  internal static void* hsd(uint physicalLength, int growLength)
+  internal static void* ArrayXz_AllocateBuffer(uint physicalLength, int growLength)
   {
     int* header = (int*)@new(16 + (ulong)physicalLength * 8);
     header[0] = 1;
@@ -88,7 +88,7 @@ internal static unsafe partial class Module1
   }
 
   // OdSharedPtr<OdGeCurve3d> copy: the object and its reference count (words 0 and 4) are shared.
-  internal static void hsw(yb* target, yb* source)
+  internal static void GeCurve3dSharedPtr_Assign(OdGeCurve3dPtr* target, OdGeCurve3dPtr* source)
   {
     *(int*)target = *(int*)source;
     *(int*)((byte*)target + 4) = *(int*)((byte*)source + 4);
@@ -96,14 +96,14 @@ internal static unsafe partial class Module1
       ++*(int*)*(int*)((byte*)source + 4);
   }
 
-  internal static void hsz(yb* target, yb* source, uint count)
+  internal static void GeCurve3dSharedPtrAllocator_Copy(OdGeCurve3dPtr* target, OdGeCurve3dPtr* source, uint count)
   {
     for (uint i = 0; i < count; i++)
-      hsw((yb*)((byte*)target + i * 8), (yb*)((byte*)source + i * 8));
+      GeCurve3dSharedPtr_Assign((OdGeCurve3dPtr*)((byte*)target + i * 8), (OdGeCurve3dPtr*)((byte*)source + i * 8));
   }
 
   // std::set iterator ++ and -- over the tree's nodes: left at 0, parent at 4, right at 8, nil flag at 21.
-  internal static void ibm(std.za* iterator)
+  internal static void DatabaseSetIterator_Increment(std.DatabaseMapConstIterator* iterator)
   {
     byte* node = (byte*)*(int*)iterator;
     if (node[21] != 0)
@@ -123,7 +123,7 @@ internal static unsafe partial class Module1
     *(int*)iterator = (int)node;
   }
 
-  internal static void ibs(std.za* iterator)
+  internal static void DatabaseSetIterator_Decrement(std.DatabaseMapConstIterator* iterator)
   {
     byte* node = (byte*)*(int*)iterator;
     if (node[21] != 0)

@@ -89,16 +89,16 @@ internal unsafe struct OdGiVertexData
 }
 
 // Native objects implemented by managed ones (OdMg*): their class, then the handle of the managed object.
-internal unsafe struct xi { internal IntPtr m_state; internal void* pImpObj; }
-internal unsafe struct xj { internal IntPtr m_state; internal void* pImpObj; }
-internal unsafe struct xp { internal IntPtr m_state; internal void* pImpObj; }
-internal unsafe struct xq { internal IntPtr m_state; internal void* pImpObj; }
-internal unsafe struct xu { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct OdMgGeometryForViewportGeometry { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct ViewportGeometryImpl { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct OdMgCommonDrawForWorldDraw { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct WorldDrawImpl { internal IntPtr m_state; internal void* pImpObj; }
+internal unsafe struct WorldGeometryImpl { internal IntPtr m_state; internal void* pImpObj; }
 internal struct OdGiViewportGeometry { internal IntPtr m_state; }
 
 namespace Teigha.GraphicsInterface
 {
-  internal unsafe struct xt { internal IntPtr m_state; internal void* pImpObj; }
+  internal unsafe struct OdMgGeometryForWorldGeometry { internal IntPtr m_state; internal void* pImpObj; }
   internal unsafe struct OdMgWorldDraw { internal IntPtr m_state; internal void* pImpObj; }
   internal unsafe struct OdMgWorldGeometry { internal IntPtr m_state; internal void* pImpObj; }
   internal unsafe struct OdMgViewportGeometry { internal IntPtr m_state; internal void* pImpObj; }
@@ -325,7 +325,7 @@ internal static unsafe partial class Module1
   /// <summary>A new renderer draw (world or viewport) on the given drawing with a recording geometry of the class.</summary>
   internal static void* NewDraw(WorldDrawState draw, string geometryClass, IntPtr database, bool plotGeneration)
   {
-    var geometry = (xt*)NewNative(new NativeState(geometryClass));
+    var geometry = (OdMgGeometryForWorldGeometry*)NewNative(new NativeState(geometryClass));
     var recorder = new StandInGeometry((IntPtr)geometry);
     geometry->pImpObj = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(recorder));
     draw.Geometry = (IntPtr)geometry;
@@ -354,14 +354,14 @@ internal static unsafe partial class Module1
   }
 
   // OdGeMatrix3d(): the identity.
-  internal static void lws(OdGeMatrix3d* matrix)
+  internal static void GeMatrix3d_Construct(OdGeMatrix3d* matrix)
   {
     ToNative(Identity(), matrix);
   }
 
   // ~OdMgGeometry, ~OdMgCommonDraw: let go of the managed object.
-  internal static void hml(xi* geometry) { FreeImpObj(&geometry->pImpObj); }
-  internal static void hpn(xp* draw) { FreeImpObj(&draw->pImpObj); }
+  internal static void MgGeometryForViewportGeometry_Destroy(OdMgGeometryForViewportGeometry* geometry) { FreeImpObj(&geometry->pImpObj); }
+  internal static void MgCommonDrawForWorldDraw_Destroy(OdMgCommonDrawForWorldDraw* draw) { FreeImpObj(&draw->pImpObj); }
 
   internal static void FreeImpObj(void** handle)
   {
@@ -465,7 +465,7 @@ internal static unsafe partial class Module1
 
   internal static StandInGeometry Recorder(void* geometry)
   {
-    return (StandInGeometry)GCHandle.FromIntPtr((IntPtr)((xt*)geometry)->pImpObj).Target;
+    return (StandInGeometry)GCHandle.FromIntPtr((IntPtr)((OdMgGeometryForWorldGeometry*)geometry)->pImpObj).Target;
   }
 
   static SubEntityTraitsState Traits(OdGiSubEntityTraits* traits) { return State<SubEntityTraitsState>(traits); }
@@ -486,7 +486,7 @@ internal static unsafe partial class Module1
   internal static bool GiContextIsPlotGeneration(OdGiContext* context) { return State<ContextState>(context).PlotGeneration; }
 
   // OdGiTextStyle::setTrackKerning
-  internal static void nkc(OdGiTextStyle* style, double trackPercent) { style->trackPercent = trackPercent; }
+  internal static void GiTextStyle_SetTrackKerning(OdGiTextStyle* style, double trackPercent) { style->trackPercent = trackPercent; }
 
   // OdGiSubEntityTraits
   internal static void GiSubEntityTraitsAddLight(OdGiSubEntityTraits* t, OdDbStub* light) { Traits(t).Lights.Add((IntPtr)light); }
@@ -523,25 +523,25 @@ internal static unsafe partial class Module1
   internal static void GiSubEntityTraitsSetTransparency(OdGiSubEntityTraits* t, OdCmTransparency* transparency) { Traits(t).Transparency = transparency->m_AM; }
 
   // OdGiGeometry: the renderer's geometry is an OdMg geometry; each primitive goes through its callback to the recorder.
-  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal) { hpz((xt*)g, center, radius, normal); }
-  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third) { hpz((xt*)g, first, second, third); }
-  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal, OdGeVector3d* startVector, double sweepAngle, OdGiArcType arcType) { hqa((xt*)g, center, radius, normal, startVector, sweepAngle, arcType); }
-  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third, OdGiArcType arcType) { hqa((xt*)g, first, second, third, arcType); }
-  internal static void GiGeometryPolyline(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList, OdGeVector3d* normal, int baseSubEntMarker) { hqb((xt*)g, numVertices, vertexList, normal, baseSubEntMarker); }
-  internal static void GiGeometryPolygon(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList) { hqc((xt*)g, numVertices, vertexList); }
-  internal static void GiGeometryXline(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second) { hqh((xt*)g, first, second); }
-  internal static void GiGeometryRay(OdGiGeometry* g, OdGePoint3d* basePoint, OdGePoint3d* throughPoint) { hqi((xt*)g, basePoint, throughPoint); }
-  internal static void GiGeometryWorldLine(OdGiGeometry* g, OdGePoint3d* points) { hqo((xt*)g, points); }
-  internal static void GiGeometryDraw(OdGiGeometry* g, OdGiDrawable* drawable) { hql((xt*)g, drawable); }
-  internal static void GiGeometryPushModelTransform(OdGiGeometry* g, OdGeVector3d* normal) { hpx((xt*)g, normal); }
-  internal static void GiGeometryPushModelTransform(OdGiGeometry* g, OdGeMatrix3d* xfm) { hpx((xt*)g, xfm); }
-  internal static void GiGeometryPopModelTransform(OdGiGeometry* g) { hpy((xt*)g); }
-  internal static void GiGeometryPushClipBoundary(OdGiGeometry* g, OdGiClipBoundary* boundary) { hqm((xt*)g, boundary); }
-  internal static void GiGeometryPopClipBoundary(OdGiGeometry* g) { hqn((xt*)g); }
+  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal) { WorldGeometryCircle((OdMgGeometryForWorldGeometry*)g, center, radius, normal); }
+  internal static void GiGeometryCircle(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third) { WorldGeometryCircle((OdMgGeometryForWorldGeometry*)g, first, second, third); }
+  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* center, double radius, OdGeVector3d* normal, OdGeVector3d* startVector, double sweepAngle, OdGiArcType arcType) { WorldGeometryCircularArc((OdMgGeometryForWorldGeometry*)g, center, radius, normal, startVector, sweepAngle, arcType); }
+  internal static void GiGeometryCircularArc(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second, OdGePoint3d* third, OdGiArcType arcType) { WorldGeometryCircularArc((OdMgGeometryForWorldGeometry*)g, first, second, third, arcType); }
+  internal static void GiGeometryPolyline(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList, OdGeVector3d* normal, int baseSubEntMarker) { WorldGeometryPolyline((OdMgGeometryForWorldGeometry*)g, numVertices, vertexList, normal, baseSubEntMarker); }
+  internal static void GiGeometryPolygon(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList) { WorldGeometryPolygon((OdMgGeometryForWorldGeometry*)g, numVertices, vertexList); }
+  internal static void GiGeometryXline(OdGiGeometry* g, OdGePoint3d* first, OdGePoint3d* second) { WorldGeometryXline((OdMgGeometryForWorldGeometry*)g, first, second); }
+  internal static void GiGeometryRay(OdGiGeometry* g, OdGePoint3d* basePoint, OdGePoint3d* throughPoint) { WorldGeometryRay((OdMgGeometryForWorldGeometry*)g, basePoint, throughPoint); }
+  internal static void GiGeometryWorldLine(OdGiGeometry* g, OdGePoint3d* points) { WorldGeometryWorldLine((OdMgGeometryForWorldGeometry*)g, points); }
+  internal static void GiGeometryDraw(OdGiGeometry* g, OdGiDrawable* drawable) { WorldGeometryDraw((OdMgGeometryForWorldGeometry*)g, drawable); }
+  internal static void GiGeometryPushModelTransform(OdGiGeometry* g, OdGeVector3d* normal) { WorldGeometryPushModelTransform((OdMgGeometryForWorldGeometry*)g, normal); }
+  internal static void GiGeometryPushModelTransform(OdGiGeometry* g, OdGeMatrix3d* xfm) { WorldGeometryPushModelTransform((OdMgGeometryForWorldGeometry*)g, xfm); }
+  internal static void GiGeometryPopModelTransform(OdGiGeometry* g) { WorldGeometryPopModelTransform((OdMgGeometryForWorldGeometry*)g); }
+  internal static void GiGeometryPushClipBoundary(OdGiGeometry* g, OdGiClipBoundary* boundary) { WorldGeometryPushClipBoundary((OdMgGeometryForWorldGeometry*)g, boundary); }
+  internal static void GiGeometryPopClipBoundary(OdGiGeometry* g) { WorldGeometryPopClipBoundary((OdMgGeometryForWorldGeometry*)g); }
 
   internal static void GiGeometryText(OdGiGeometry* g, OdGePoint3d* position, OdGeVector3d* normal, OdGeVector3d* direction, ushort* msg, int length, bool raw, OdGiTextStyle* style)
   {
-    hqg((xt*)g, position, normal, direction, msg, length, raw, style);
+    WorldGeometryText((OdMgGeometryForWorldGeometry*)g, position, normal, direction, msg, length, raw, style);
   }
 
   // The transforms, elliptical arcs, sized text and rows of dots have no OdMg callback: the renderer answers and records them itself.
@@ -565,12 +565,12 @@ internal static unsafe partial class Module1
 
   internal static void GiGeometryMesh(OdGiGeometry* g, int rows, int columns, OdGePoint3d* vertexList, OdGiEdgeData* edges, OdGiFaceData* faces, OdGiVertexData* vertices)
   {
-    hqe((xt*)g, rows, columns, vertexList, edges, faces, vertices);
+    WorldGeometryMesh((OdMgGeometryForWorldGeometry*)g, rows, columns, vertexList, edges, faces, vertices);
   }
 
   internal static void GiGeometryShell(OdGiGeometry* g, int numVertices, OdGePoint3d* vertexList, int faceListSize, int* faceList, OdGiEdgeData* edges, OdGiFaceData* faces, OdGiVertexData* vertices)
   {
-    hqf((xt*)g, numVertices, vertexList, faceListSize, faceList, edges, faces, vertices);
+    WorldGeometryShell((OdMgGeometryForWorldGeometry*)g, numVertices, vertexList, faceListSize, faceList, edges, faces, vertices);
   }
 
   /// <summary>Native copies of a primitive's managed edge, face and vertex data (null where there is none), freed on Dispose.</summary>

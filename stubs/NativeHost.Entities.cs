@@ -44,7 +44,7 @@ namespace StandIn
     {
       var items = new IntPtr[count];
       for (int i = 0; i < count; i++)
-        items[i] = (IntPtr)Module1.DimDataArrayAppendNew((tq*)dimDataArray);
+        items[i] = (IntPtr)Module1.DimDataArrayAppendNew((OdDbDimDataPtrArray*)dimDataArray);
       return items;
     }
 

@@ -44,7 +44,7 @@ namespace StandIn
     public void Dispose()
     {
       if (m_filer != null)
-        Module1.DxfFilerDelete((acq*)m_filer);
+        Module1.DxfFilerDelete((OdMgDxfFilerImpl*)m_filer);
       m_filer = null;
     }
 
@@ -110,25 +110,25 @@ namespace StandIn
     public bool AtEndOfObject() { return Module1.DxfFilerAtEndOfObject(m_filer); }
     public int Precision() { return Module1.DxfFilerGetPrecision(m_filer); }
     public void SetPrecision(int decimalDigits) { Module1.DxfFilerSetPrecision(m_filer, decimalDigits); }
-    public int FilerType() { return (int)Module1.inp(m_filer); }
-    public void Seek(int offset, int seekType) { Module1.inq(m_filer, offset, (OdDb.FilerSeekType)seekType); }
-    public ulong Tell() { return Module1.inr(m_filer); }
-    public bool RdBool() { return Module1.ins(m_filer); }
-    public sbyte RdInt8() { return Module1.inx(m_filer); }
-    public byte RdUInt8() { return Module1.iny(m_filer); }
-    public ushort RdUInt16() { return Module1.inz(m_filer); }
-    public short RdInt16() { return Module1.ioa(m_filer); }
-    public uint RdUInt32() { return Module1.iob(m_filer); }
-    public int RdInt32() { return Module1.ioc(m_filer); }
-    public ulong RdUInt64() { return Module1.iod(m_filer); }
-    public long RdInt64() { return Module1.ioe(m_filer); }
-    public double RdDouble() { return Module1.iof(m_filer); }
-    public double RdAngle() { return Module1.iog(m_filer); }
+    public int FilerType() { return (int)Module1.DxfFilerFilerType(m_filer); }
+    public void Seek(int offset, int seekType) { Module1.DxfFilerSeekOffset(m_filer, offset, (OdDb.FilerSeekType)seekType); }
+    public ulong Tell() { return Module1.DxfFilerPosition(m_filer); }
+    public bool RdBool() { return Module1.DxfFilerReadBoolean(m_filer); }
+    public sbyte RdInt8() { return Module1.DxfFilerReadInt8(m_filer); }
+    public byte RdUInt8() { return Module1.DxfFilerReadUInt8(m_filer); }
+    public ushort RdUInt16() { return Module1.DxfFilerReadUInt16(m_filer); }
+    public short RdInt16() { return Module1.DxfFilerReadInt16(m_filer); }
+    public uint RdUInt32() { return Module1.DxfFilerReadUInt32(m_filer); }
+    public int RdInt32() { return Module1.DxfFilerReadInt32(m_filer); }
+    public ulong RdUInt64() { return Module1.DxfFilerReadUInt64(m_filer); }
+    public long RdInt64() { return Module1.DxfFilerReadInt64(m_filer); }
+    public double RdDouble() { return Module1.DxfFilerReadDouble(m_filer); }
+    public double RdAngle() { return Module1.DxfFilerReadAngle(m_filer); }
 
     public ulong RdHandle()
     {
       OdDbHandle value;
-      return Module1.ioh(m_filer, &value)->m_value;
+      return Module1.DxfFilerReadHandle(m_filer, &value)->m_value;
     }
   }
 
@@ -142,68 +142,68 @@ namespace StandIn
     public void Dispose()
     {
       if (m_filer != null)
-        Module1.inl((acn*)m_filer);
+        Module1.DwgFilerDelete((OdMgDwgFilerImpl*)m_filer);
       m_filer = null;
     }
 
-    public int FilerType() { return (int)Module1.ilf(m_filer); }
-    public void Seek(int offset, int seekType) { Module1.ilg(m_filer, offset, (OdDb.FilerSeekType)seekType); }
-    public uint Tell() { return Module1.ilh(m_filer); }
-    public bool RdBool() { return Module1.ili(m_filer); }
+    public int FilerType() { return (int)Module1.DwgFilerFilerType(m_filer); }
+    public void Seek(int offset, int seekType) { Module1.DwgFilerSeekOffset(m_filer, offset, (OdDb.FilerSeekType)seekType); }
+    public uint Tell() { return Module1.DwgFilerPosition(m_filer); }
+    public bool RdBool() { return Module1.DwgFilerReadBoolean(m_filer); }
 
     public byte[] RdBytes(int count)
     {
       var value = new byte[count];
-      fixed (byte* p = value) Module1.ilk(m_filer, p, (uint)count);
+      fixed (byte* p = value) Module1.DwgFilerReadBytes(m_filer, p, (uint)count);
       return value;
     }
 
-    public sbyte RdInt8() { return Module1.ill(m_filer); }
-    public byte RdUInt8() { return Module1.ilm(m_filer); }
-    public short RdInt16() { return Module1.iln(m_filer); }
-    public int RdInt32() { return Module1.ilo(m_filer); }
-    public long RdInt64() { return Module1.ilp(m_filer); }
-    public double RdDouble() { return Module1.ilq(m_filer); }
-    public IntPtr RdAddress() { return (IntPtr)Module1.ilr(m_filer); }
+    public sbyte RdInt8() { return Module1.DwgFilerReadInt8(m_filer); }
+    public byte RdUInt8() { return Module1.DwgFilerReadUInt8(m_filer); }
+    public short RdInt16() { return Module1.DwgFilerReadInt16(m_filer); }
+    public int RdInt32() { return Module1.DwgFilerReadInt32(m_filer); }
+    public long RdInt64() { return Module1.DwgFilerReadInt64(m_filer); }
+    public double RdDouble() { return Module1.DwgFilerReadDouble(m_filer); }
+    public IntPtr RdAddress() { return (IntPtr)Module1.DwgFilerReadAddress(m_filer); }
 
     public ulong RdHandle()
     {
       OdDbHandle value;
-      return Module1.ils(m_filer, &value)->m_value;
+      return Module1.DwgFilerReadHandle(m_filer, &value)->m_value;
     }
 
-    public IntPtr RdSoftOwnershipId() { OdDbObjectId id; return Module1.ilt(m_filer, &id)->m_id; }
-    public IntPtr RdHardOwnershipId() { OdDbObjectId id; return Module1.ilu(m_filer, &id)->m_id; }
-    public IntPtr RdHardPointerId() { OdDbObjectId id; return Module1.ilv(m_filer, &id)->m_id; }
-    public IntPtr RdSoftPointerId() { OdDbObjectId id; return Module1.ilw(m_filer, &id)->m_id; }
-    public void WrBool(bool value) { Module1.imc(m_filer, value); }
-    public void WrBytes(byte[] value) { fixed (byte* p = value) Module1.ime(m_filer, p, (uint)value.Length); }
-    public void WrInt8(sbyte value) { Module1.imf(m_filer, value); }
-    public void WrUInt8(byte value) { Module1.img(m_filer, value); }
-    public void WrInt16(short value) { Module1.imh(m_filer, value); }
-    public void WrInt32(int value) { Module1.imi(m_filer, value); }
-    public void WrInt64(long value) { Module1.imj(m_filer, value); }
-    public void WrAddress(IntPtr value) { Module1.imk(m_filer, (void*)value); }
-    public void WrDouble(double value) { Module1.iml(m_filer, value); }
+    public IntPtr RdSoftOwnershipId() { OdDbObjectId id; return Module1.DwgFilerReadSoftOwnershipId(m_filer, &id)->m_id; }
+    public IntPtr RdHardOwnershipId() { OdDbObjectId id; return Module1.DwgFilerReadHardOwnershipId(m_filer, &id)->m_id; }
+    public IntPtr RdHardPointerId() { OdDbObjectId id; return Module1.DwgFilerReadHardPointerId(m_filer, &id)->m_id; }
+    public IntPtr RdSoftPointerId() { OdDbObjectId id; return Module1.DwgFilerReadSoftPointerId(m_filer, &id)->m_id; }
+    public void WrBool(bool value) { Module1.DwgFilerWriteBoolean(m_filer, value); }
+    public void WrBytes(byte[] value) { fixed (byte* p = value) Module1.DwgFilerWriteBytes(m_filer, p, (uint)value.Length); }
+    public void WrInt8(sbyte value) { Module1.DwgFilerWriteInt8(m_filer, value); }
+    public void WrUInt8(byte value) { Module1.DwgFilerWriteUInt8(m_filer, value); }
+    public void WrInt16(short value) { Module1.DwgFilerWriteInt16(m_filer, value); }
+    public void WrInt32(int value) { Module1.DwgFilerWriteInt32(m_filer, value); }
+    public void WrInt64(long value) { Module1.DwgFilerWriteInt64(m_filer, value); }
+    public void WrAddress(IntPtr value) { Module1.DwgFilerWriteAddress(m_filer, (void*)value); }
+    public void WrDouble(double value) { Module1.DwgFilerWriteDouble(m_filer, value); }
 
     public void WrHandle(ulong handle)
     {
       var value = new OdDbHandle { m_value = handle };
-      Module1.imm(m_filer, &value);
+      Module1.DwgFilerWriteHandle(m_filer, &value);
     }
 
-    public void WrSoftOwnershipId(IntPtr id) { var value = new OdDbObjectId { m_id = id }; Module1.imn(m_filer, &value); }
-    public void WrHardOwnershipId(IntPtr id) { var value = new OdDbObjectId { m_id = id }; Module1.imo(m_filer, &value); }
-    public void WrSoftPointerId(IntPtr id) { var value = new OdDbObjectId { m_id = id }; Module1.imq(m_filer, &value); }
-    public void WrHardPointerId(IntPtr id) { var value = new OdDbObjectId { m_id = id }; Module1.imr(m_filer, &value); }
-    public void WrPoint2d(double x, double y) { var value = new OdGePoint2d { x = x, y = y }; Module1.ims(m_filer, &value); }
-    public void WrPoint3d(double x, double y, double z) { var value = new OdGePoint3d { x = x, y = y, z = z }; Module1.imt(m_filer, &value); }
-    public void WrVector2d(double x, double y) { var value = new OdGeVector2d { x = x, y = y }; Module1.imu(m_filer, &value); }
-    public void WrVector3d(double x, double y, double z) { var value = new OdGeVector3d { x = x, y = y, z = z }; Module1.imv(m_filer, &value); }
-    public void WrScale3d(double x, double y, double z) { var value = new OdGeScale3d { sx = x, sy = y, sz = z }; Module1.imw(m_filer, &value); }
-    public int FilerStatus() { return (int)Module1.imx(m_filer); }
-    public void ResetFilerStatus() { Module1.imy(m_filer); }
-    public int DwgVersion() { return (int)Module1.imz(m_filer, null); }
-    public IntPtr Database() { return (IntPtr)Module1.ina(m_filer); }
+    public void WrSoftOwnershipId(IntPtr id) { var value = new OdDbObjectId { m_id = id }; Module1.DwgFilerWriteSoftOwnershipId(m_filer, &value); }
+    public void WrHardOwnershipId(IntPtr id) { var value = new OdDbObjectId { m_id = id }; Module1.DwgFilerWriteHardOwnershipId(m_filer, &value); }
+    public void WrSoftPointerId(IntPtr id) { var value = new OdDbObjectId { m_id = id }; Module1.DwgFilerWriteSoftPointerId(m_filer, &value); }
+    public void WrHardPointerId(IntPtr id) { var value = new OdDbObjectId { m_id = id }; Module1.DwgFilerWriteHardPointerId(m_filer, &value); }
+    public void WrPoint2d(double x, double y) { var value = new OdGePoint2d { x = x, y = y }; Module1.DwgFilerWritePoint2d(m_filer, &value); }
+    public void WrPoint3d(double x, double y, double z) { var value = new OdGePoint3d { x = x, y = y, z = z }; Module1.DwgFilerWritePoint3d(m_filer, &value); }
+    public void WrVector2d(double x, double y) { var value = new OdGeVector2d { x = x, y = y }; Module1.DwgFilerWriteVector2d(m_filer, &value); }
+    public void WrVector3d(double x, double y, double z) { var value = new OdGeVector3d { x = x, y = y, z = z }; Module1.DwgFilerWriteVector3d(m_filer, &value); }
+    public void WrScale3d(double x, double y, double z) { var value = new OdGeScale3d { sx = x, sy = y, sz = z }; Module1.DwgFilerWriteScale3d(m_filer, &value); }
+    public int FilerStatus() { return (int)Module1.DwgFilerFilerStatus(m_filer); }
+    public void ResetFilerStatus() { Module1.DwgFilerResetFilerStatus(m_filer); }
+    public int DwgVersion() { return (int)Module1.DwgFilerDwgVersion(m_filer, null); }
+    public IntPtr Database() { return (IntPtr)Module1.DwgFilerDatabase(m_filer); }
   }
 }

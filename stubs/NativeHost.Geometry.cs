@@ -144,7 +144,7 @@ namespace StandIn
     public static IntPtr NewColor(byte red, byte green, byte blue, string colorName, string bookName)
     {
       OdCmEntityColor entityColor = default;
-      Module1.fhe(&entityColor, red, green, blue);
+      Module1.CmEntityColor_SetRGB(&entityColor, red, green, blue);
       OdCmColor* color = Module1.CmColorNew(entityColor.m_RGBM);
       Module1.OdStringSet(&color->m_colorName, colorName);
       Module1.OdStringSet(&color->m_bookName, bookName);

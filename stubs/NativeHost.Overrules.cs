@@ -23,7 +23,7 @@ namespace StandIn
       return matrix;
     }
 
-    static Point3d[] Points(cm* array)
+    static Point3d[] Points(OdGePoint3dArray* array)
     {
       OdGePoint3d[] points = Module1.PointArray(array);
       return Array.ConvertAll(points, p => new Point3d(p.x, p.y, p.z));
@@ -41,18 +41,18 @@ namespace StandIn
       OdRxOverrule* overrule = Overrule(entity, "OdDbTransformOverrule");
       if (overrule != null)
         return (ErrorStatus)Module1.MgTransformOverrule_TransformBy((MgTransformOverrule*)overrule, (OdDbEntity*)entity, &xform);
-      return (ErrorStatus)Module1.qav(null, (OdDbEntity*)entity, &xform);
+      return (ErrorStatus)Module1.DbTransformOverrule_TransformBy(null, (OdDbEntity*)entity, &xform);
     }
 
     /// <summary>A transformed copy of the entity (a native object outside any database).</summary>
     public static ErrorStatus GetTransformedCopy(IntPtr entity, double[] matrix, out IntPtr copy)
     {
       OdGeMatrix3d xform = Matrix(matrix);
-      ch result = default(ch);
+      OdDbEntityPtr result = default(OdDbEntityPtr);
       OdRxOverrule* overrule = Overrule(entity, "OdDbTransformOverrule");
       OdResult status = overrule != null
         ? Module1.MgTransformOverrule_GetTransformedCopy((MgTransformOverrule*)overrule, (OdDbEntity*)entity, &xform, &result)
-        : Module1.qaw(null, (OdDbEntity*)entity, &xform, &result);
+        : Module1.DbTransformOverrule_GetTransformedCopy(null, (OdDbEntity*)entity, &xform, &result);
       copy = (IntPtr)result.m_pObject;
       return (ErrorStatus)status;
     }
@@ -60,7 +60,7 @@ namespace StandIn
     /// <summary>The points where the entity meets the other one.</summary>
     public static ErrorStatus IntersectWith(IntPtr entity, IntPtr other, Intersect intersectType, out Point3d[] points)
     {
-      cm* array = Module1.PointArrayNew();
+      OdGePoint3dArray* array = Module1.PointArrayNew();
       OdRxOverrule* overrule = Overrule(entity, "OdDbGeometryOverrule");
       OdResult status = overrule != null
         ? Module1.GeometryOverruleIntersectWith((MgGeometryOverrule*)overrule, (OdDbEntity*)entity, (OdDbEntity*)other, (OdDb.Intersect)intersectType, array, 0, 0)
@@ -72,11 +72,11 @@ namespace StandIn
     /// <summary>The entity's grip points.</summary>
     public static ErrorStatus GetGripPoints(IntPtr entity, out Point3d[] points)
     {
-      cm* array = Module1.PointArrayNew();
+      OdGePoint3dArray* array = Module1.PointArrayNew();
       OdRxOverrule* overrule = Overrule(entity, "OdDbGripOverrule");
       OdResult status = overrule != null
         ? Module1.GripOverruleGetGripPoints((MgGripOverrule*)overrule, (OdDbEntity*)entity, array)
-        : Module1.pdj(null, (OdDbEntity*)entity, array);
+        : Module1.DbGripOverrule_GetGripPoints(null, (OdDbEntity*)entity, array);
       points = Points(array);
       return (ErrorStatus)status;
     }
@@ -84,11 +84,11 @@ namespace StandIn
     /// <summary>The entity's stretch points.</summary>
     public static ErrorStatus GetStretchPoints(IntPtr entity, out Point3d[] points)
     {
-      cm* array = Module1.PointArrayNew();
+      OdGePoint3dArray* array = Module1.PointArrayNew();
       OdRxOverrule* overrule = Overrule(entity, "OdDbGripOverrule");
       OdResult status = overrule != null
         ? Module1.GripOverruleGetStretchPoints((MgGripOverrule*)overrule, (OdDbEntity*)entity, array)
-        : Module1.pdl(null, (OdDbEntity*)entity, array);
+        : Module1.DbGripOverrule_GetStretchPoints(null, (OdDbEntity*)entity, array);
       points = Points(array);
       return (ErrorStatus)status;
     }
@@ -97,14 +97,14 @@ namespace StandIn
     /// returns the number of grips it holds after.</summary>
     public static ErrorStatus GetGripData(IntPtr entity, int grips, out int count)
     {
-      wg array = default(wg);
+      OdDbGripDataPtrArray array = default(OdDbGripDataPtrArray);
       for (int i = 0; i < grips; i++)
         Module1.GripDataArrayAppend(&array, new OdGePoint3d());
       OdGeVector3d viewDir = new OdGeVector3d { z = 1 };
       OdRxOverrule* overrule = Overrule(entity, "OdDbGripOverrule");
       OdResult status = overrule != null
         ? Module1.GripOverruleGetGripPoints((MgGripOverrule*)overrule, (OdDbEntity*)entity, &array, 1.0, 3, &viewDir, 0)
-        : Module1.pdj(null, (OdDbEntity*)entity, &array, 1.0, 3, &viewDir, 0);
+        : Module1.DbGripOverrule_GetGripPoints(null, (OdDbEntity*)entity, &array, 1.0, 3, &viewDir, 0);
       count = Module1.GripDataArrayLength(&array);
       return (ErrorStatus)status;
     }
@@ -112,14 +112,14 @@ namespace StandIn
     /// <summary>Moves the entity's grips at the points by the offset, handed to it as grip data.</summary>
     public static ErrorStatus MoveGripPointsAt(IntPtr entity, Point3d[] grips, Vector3d offset)
     {
-      wg array = default(wg);
+      OdDbGripDataPtrArray array = default(OdDbGripDataPtrArray);
       foreach (Point3d grip in grips)
         Module1.GripDataArrayAppend(&array, new OdGePoint3d { x = grip.x, y = grip.y, z = grip.z });
       OdGeVector3d move = new OdGeVector3d { x = offset.x, y = offset.y, z = offset.z };
       OdRxOverrule* overrule = Overrule(entity, "OdDbGripOverrule");
       return (ErrorStatus)(overrule != null
-        ? Module1.GripOverruleMoveGripPointsAt((MgGripOverrule*)overrule, (OdDbEntity*)entity, (tp*)&array, &move, 0)
-        : Module1.pdk(null, (OdDbEntity*)entity, (tp*)&array, &move, 0));
+        ? Module1.GripOverruleMoveGripPointsAt((MgGripOverrule*)overrule, (OdDbEntity*)entity, (OdDbVoidPtrArray*)&array, &move, 0)
+        : Module1.DbGripOverrule_MoveGripPointsAt(null, (OdDbEntity*)entity, (OdDbVoidPtrArray*)&array, &move, 0));
     }
 
     /// <summary>Opens the object in the mode through the first object overrule added for its class that admits it, else by itself.</summary>
@@ -128,7 +128,7 @@ namespace StandIn
       OdRxOverrule* overrule = Overrule(id, "OdDbObjectOverrule");
       if (overrule != null)
         return (ErrorStatus)Module1.ObjectOverrule_Open((MgObjectOverrule*)overrule, (OdDbObject*)id, (OdDb.OpenMode)mode);
-      return (ErrorStatus)Module1.pox(null, (OdDbObject*)id, (OdDb.OpenMode)mode);
+      return (ErrorStatus)Module1.DbObjectOverrule_Open(null, (OdDbObject*)id, (OdDb.OpenMode)mode);
     }
 
     /// <summary>Closes the object through the first object overrule added for its class that admits it, else by itself.</summary>
@@ -137,7 +137,7 @@ namespace StandIn
       OdRxOverrule* overrule = Overrule(id, "OdDbObjectOverrule");
       if (overrule != null)
         return (ErrorStatus)Module1.ObjectOverrule_Close((MgObjectOverrule*)overrule, (OdDbObject*)id);
-      return (ErrorStatus)Module1.poy(null, (OdDbObject*)id);
+      return (ErrorStatus)Module1.DbObjectOverrule_Close(null, (OdDbObject*)id);
     }
 
     /// <summary>Erases (or unerases) the object through the first object overrule added for its class that admits
@@ -147,21 +147,21 @@ namespace StandIn
       OdRxOverrule* overrule = Overrule(id, "OdDbObjectOverrule");
       if (overrule != null)
         return (ErrorStatus)Module1.ObjectOverrule_Erase((MgObjectOverrule*)overrule, (OdDbObject*)id, erasing);
-      return (ErrorStatus)Module1.poz(null, (OdDbObject*)id, erasing);
+      return (ErrorStatus)Module1.DbObjectOverrule_Erase(null, (OdDbObject*)id, erasing);
     }
 
     /// <summary>Deletes the entity's sub-entities at the paths, one path to the first edge of each entity named,
     /// through the first sub-entity overrule added for its class that admits it, else by the entity.</summary>
     public static ErrorStatus DeleteSubentPaths(IntPtr entity, params IntPtr[] pathEntities)
     {
-      cj paths = default(cj);
-      Module1.hcq(&paths, (uint)pathEntities.Length);
+      OdDbFullSubentPathArray paths = default(OdDbFullSubentPathArray);
+      Module1.DbFullSubentPathArray_Resize(&paths, (uint)pathEntities.Length);
       for (int i = 0; i < pathEntities.Length; i++)
-        *Module1.hcr(&paths, (uint)i) = new OdDbFullSubentPath { m_objectIds = Module1.IdArray(new[] { new ObjectId(pathEntities[i]) }), m_type = (OdDb.SubentType)SubentityType.Edge, m_index = (IntPtr)1 };
+        *Module1.DbFullSubentPathArray_At(&paths, (uint)i) = new OdDbFullSubentPath { m_objectIds = Module1.IdArray(new[] { new ObjectId(pathEntities[i]) }), m_type = (OdDb.SubentType)SubentityType.Edge, m_index = (IntPtr)1 };
       OdRxOverrule* overrule = Overrule(entity, "OdDbSubentityOverrule");
       if (overrule != null)
         return (ErrorStatus)Module1.SubentityOverruleDeleteSubentPaths((MgSubentityOverrule*)overrule, (OdDbEntity*)entity, &paths);
-      return (ErrorStatus)Module1.njk(null, (OdDbEntity*)entity, &paths);
+      return (ErrorStatus)Module1.DbSubentityOverrule_DeleteSubentPaths(null, (OdDbEntity*)entity, &paths);
     }
 
     /// <summary>Renders the native drawable for the drawing database (zero for none) through the first drawable
@@ -205,13 +205,13 @@ namespace StandIn
     /// <summary>The entity's object snap points of the mode for the pick point.</summary>
     public static ErrorStatus GetObjectSnapPoints(IntPtr entity, ObjectSnapModes mode, Point3d pickPoint, out Point3d[] points)
     {
-      cm* array = Module1.PointArrayNew();
+      OdGePoint3dArray* array = Module1.PointArrayNew();
       OdGePoint3d pick = new OdGePoint3d { x = pickPoint.x, y = pickPoint.y, z = pickPoint.z };
       OdGeMatrix3d worldToEye = Matrix(Module1.Identity());
       OdRxOverrule* overrule = Overrule(entity, "OdDbOsnapOverrule");
       OdResult status = overrule != null
         ? Module1.MgOsnapOverrule_GetObjectSnapPoints((MgOsnapOverrule*)overrule, (OdDbEntity*)entity, (OdDb.OsnapMode)mode, 0, &pick, &pick, &worldToEye, array)
-        : Module1.ppk(null, (OdDbEntity*)entity, (OdDb.OsnapMode)mode, 0, &pick, &pick, &worldToEye, array);
+        : Module1.DbOsnapOverrule_GetObjectSnapPoints(null, (OdDbEntity*)entity, (OdDb.OsnapMode)mode, 0, &pick, &pick, &worldToEye, array);
       points = Points(array);
       return (ErrorStatus)status;
     }

@@ -38,16 +38,16 @@ internal static partial class OdDb
 }
 
 internal struct OdDbGripData { internal IntPtr m_state; }
-internal unsafe struct adg { internal OdDbGripData* m_pData; internal uint* m_pRefs; }
+internal unsafe struct OdDbGripDataPtr { internal OdDbGripData* m_pData; internal uint* m_pRefs; }
 internal struct OdRxOverrule { internal IntPtr m_state; }
 internal struct OdDbGeometryOverrule { internal IntPtr m_state; }
 internal struct MgGeometryOverrule { internal IntPtr m_state; }
-internal struct adb { internal IntPtr m_state; }
-internal struct adc { internal IntPtr m_owner; }
-internal struct ade { internal IntPtr m_state; }
-internal struct adi { internal IntPtr m_owner; }
-internal unsafe struct wg { internal adg* m_pData; }
-internal unsafe struct tp { internal adg* m_pData; }
+internal struct MgGeometryOverruleBase { internal IntPtr m_state; }
+internal struct GeometryOverruleGCHandle { internal IntPtr m_owner; }
+internal struct GeometryOverruleImpl { internal IntPtr m_state; }
+internal struct GripOverruleGCHandle { internal IntPtr m_owner; }
+internal unsafe struct OdDbGripDataPtrArray { internal OdDbGripDataPtr* m_pData; }
+internal unsafe struct OdDbVoidPtrArray { internal OdDbGripDataPtr* m_pData; }
 internal struct OdDbTransformOverrule { internal IntPtr m_state; }
 internal struct OdDbObjectOverrule { internal IntPtr m_state; }
 internal struct OdDbPropertiesOverrule { internal IntPtr m_state; }
@@ -66,31 +66,31 @@ internal struct OdRectangle3d { internal OdGePoint3d lowLeft, lowRight, upLeft, 
 internal struct OdRxIterator { internal IntPtr m_state; }
 internal struct OdDbSubentId { internal IntPtr m_state; }
 internal enum OdCodePageId { }
-internal struct adh { internal IntPtr m_state; }
-internal struct adp { internal IntPtr m_state; }
+internal struct MgGripOverruleBase { internal IntPtr m_state; }
+internal struct MgHighlightOverruleBase { internal IntPtr m_state; }
 /// <summary>The managed object overrule an MgObjectOverrule keeps: a handle to it.</summary>
-internal struct afd { internal IntPtr m_handle; }
-internal struct afh { internal IntPtr m_handle; }
-internal struct afo { internal IntPtr m_handle; }
-internal struct agd { internal IntPtr m_handle; }
-internal struct afc { internal IntPtr m_state; }
-internal struct afe { internal IntPtr m_state; }
-internal struct afg { internal IntPtr m_state; }
-internal struct afi { internal IntPtr m_state; }
-internal struct afl { internal IntPtr m_state; }
-internal struct afn { internal IntPtr m_state; }
-internal struct afp { internal IntPtr m_state; }
-internal struct afz { internal IntPtr m_state; }
-internal struct agc { internal IntPtr m_state; }
-internal struct age { internal IntPtr m_state; }
-internal struct agj { internal IntPtr m_state; }
-internal struct dz { internal IntPtr m_state; }
+internal struct ObjectOverruleGCHandle { internal IntPtr m_handle; }
+internal struct PropertiesOverruleGCHandle { internal IntPtr m_handle; }
+internal struct OsnapOverruleGCHandle { internal IntPtr m_handle; }
+internal struct TransformOverruleGCHandle { internal IntPtr m_handle; }
+internal struct MgObjectOverruleBase { internal IntPtr m_state; }
+internal struct ObjectOverruleImpl { internal IntPtr m_state; }
+internal struct MgPropertiesOverruleBase { internal IntPtr m_state; }
+internal struct PropertiesOverruleImpl { internal IntPtr m_state; }
+internal struct StaticFlatMemStream { internal IntPtr m_state; }
+internal struct MgOsnapOverruleBase { internal IntPtr m_state; }
+internal struct OsnapOverruleImpl { internal IntPtr m_state; }
+internal struct TransactionManagerImplObject { internal IntPtr m_state; }
+internal struct MgTransformOverruleBase { internal IntPtr m_state; }
+internal struct TransformOverruleImpl { internal IntPtr m_state; }
+internal struct MgdPointRefImpl { internal IntPtr m_state; }
+internal struct StaticTransactionImpl { internal IntPtr m_state; }
 internal unsafe struct afs { internal void* m_pData; }
 internal unsafe struct agl { internal void* m_pData; }
-internal unsafe struct cn { internal OdRxObject** m_pData; }
-internal unsafe struct ch { internal OdDbEntity* m_pObject; }
+internal unsafe struct RxObjectPtrArray { internal OdRxObject** m_pData; }
+internal unsafe struct OdDbEntityPtr { internal OdDbEntity* m_pObject; }
 internal struct bt { internal unsafe struct reallocator { internal void* m_pBuffer; internal byte m_bUsed; } }
-internal unsafe struct NativeGripDataArrayHandle { internal adg* m_pData; }
+internal unsafe struct NativeGripDataArrayHandle { internal OdDbGripDataPtr* m_pData; }
 
 /// <summary>A runtime class (OdRxClass): the class it describes and the overrules added for it, in order.</summary>
 internal sealed class RxClassState : NativeState
@@ -125,7 +125,7 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>The global overruling switch (off until a caller turns it on).</summary>
-  internal static readonly byte* fdm = (byte*)NativeMemory.AllocZeroed(1);
+  internal static readonly byte* OverrulingFlag = (byte*)NativeMemory.AllocZeroed(1);
 
   internal static OdRxClass* dnr;
   internal static OdRxClass* dns;
@@ -172,21 +172,21 @@ internal static unsafe partial class Module1
     OdRxObjectRelease((OdRxObject*)overrule);
   }
 
-  internal static void nhq(OdRxClass* targetClass, OdRxOverrule* overrule, bool bAtLast)
+  internal static void RxOverrule_AddOverrule(OdRxClass* targetClass, OdRxOverrule* overrule, bool bAtLast)
   {
     List<IntPtr> overrules = State<RxClassState>(targetClass).Overrules;
     overrules.Insert(bAtLast ? overrules.Count : 0, (IntPtr)overrule);
   }
 
-  internal static OdResult nhr(OdRxClass* targetClass, OdRxOverrule* overrule)
+  internal static OdResult RxOverrule_RemoveOverrule(OdRxClass* targetClass, OdRxOverrule* overrule)
   {
     return State<RxClassState>(targetClass).Overrules.Remove((IntPtr)overrule) ? OdResult.eOk : OdResult.eInvalidInput;
   }
 
-  internal static void nhs(bool value) { *fdm = value ? (byte)1 : (byte)0; }
+  internal static void RxOverrule_SetIsOverruling(bool value) { *OverrulingFlag = value ? (byte)1 : (byte)0; }
 
   /// <summary>Whether an overrule of the overrule class is added for the subject's class (or a parent) and applies to it.</summary>
-  internal static bool nht(OdRxObject* subject, OdRxClass* overruleClass)
+  internal static bool RxOverrule_HasOverrule(OdRxObject* subject, OdRxClass* overruleClass)
   {
     return FirstOverrule(subject, State<RxClassState>(overruleClass).Described) != null;
   }
@@ -194,7 +194,7 @@ internal static unsafe partial class Module1
   /// <summary>The overrule of the kind that the host runs for the subject: none while overruling is off.</summary>
   internal static OdRxOverrule* OverruleFor(void* subject, string kind)
   {
-    return *fdm == 0 ? null : FirstOverrule((OdRxObject*)subject, kind);
+    return *OverrulingFlag == 0 ? null : FirstOverrule((OdRxObject*)subject, kind);
   }
 
   private static OdRxOverrule* FirstOverrule(OdRxObject* subject, string kind)
@@ -243,28 +243,28 @@ internal static unsafe partial class Module1
     *(int*)((byte*)overrule + 8) = 2;
   }
 
-  internal static void ivo(adb* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
-  internal static void iza(adh* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
-  internal static void jau(adp* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
-  internal static void gyi(NativeDrawableOverruleHandle* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
-  internal static void hcv(NativeSubentityOverruleHandle* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
+  internal static void GeometryOverrule_SetIdFilter(MgGeometryOverruleBase* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
+  internal static void GripOverrule_SetIdFilter(MgGripOverruleBase* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
+  internal static void HighlightOverrule_SetIdFilter(MgHighlightOverruleBase* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
+  internal static void DrawableOverrule_SetIdFilter(NativeDrawableOverruleHandle* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
+  internal static void SubentityOverrule_SetIdFilter(NativeSubentityOverruleHandle* overrule, Teigha.DatabaseServices.ObjectId[] ids) { SetOverruleIds(overrule, ids); }
 
   internal static void OdRxOverrule_dtor(OdRxOverrule* p) { ReleaseOverrule(p); }
-  internal static void GeometryOverrule_dtor(adb* p) { ReleaseOverrule((OdRxOverrule*)p); }
-  internal static adg* GripDataArrayData(wg* array) { return array->m_pData; }
-  internal static int GripDataArrayLength(wg* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
-  internal static void GripDataArrayDestroy(wg* array, int length, adg* data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
+  internal static void GeometryOverrule_dtor(MgGeometryOverruleBase* p) { ReleaseOverrule((OdRxOverrule*)p); }
+  internal static OdDbGripDataPtr* GripDataArrayData(OdDbGripDataPtrArray* array) { return array->m_pData; }
+  internal static int GripDataArrayLength(OdDbGripDataPtrArray* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
+  internal static void GripDataArrayDestroy(OdDbGripDataPtrArray* array, int length, OdDbGripDataPtr* data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
 
-  internal static void CopyConstructGripData(adg* destination, adg* source) { *destination = *source; }
+  internal static void CopyConstructGripData(OdDbGripDataPtr* destination, OdDbGripDataPtr* source) { *destination = *source; }
 
-  internal static void CopyUninitializedGripData(adg* destination, adg* source, uint count)
+  internal static void CopyUninitializedGripData(OdDbGripDataPtr* destination, OdDbGripDataPtr* source, uint count)
   {
     for (uint i = 0; i < count; i++)
       destination[i] = source[i];
   }
 
-  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, cm* points, int thisGsMarker, int otherGsMarker) { return IsRound(thisEnt) && IsRound(ent) ? OdResult.eOk : OdResult.eNotImplementedYet; }
-  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, OdGePlane* projPlane, cm* points, int thisGsMarker, int otherGsMarker) { return IsRound(thisEnt) && IsRound(ent) ? OdResult.eOk : OdResult.eNotImplementedYet; }
+  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, OdGePoint3dArray* points, int thisGsMarker, int otherGsMarker) { return IsRound(thisEnt) && IsRound(ent) ? OdResult.eOk : OdResult.eNotImplementedYet; }
+  internal static OdResult OdDbGeometryOverrule_intersectWith(OdDbGeometryOverrule* overrule, OdDbEntity* thisEnt, OdDbEntity* ent, OdDb.Intersect intType, OdGePlane* projPlane, OdGePoint3dArray* points, int thisGsMarker, int otherGsMarker) { return IsRound(thisEnt) && IsRound(ent) ? OdResult.eOk : OdResult.eNotImplementedYet; }
 
   /// <summary>Whether the entity is a circle or an arc: two of these meet nowhere, for the stand-in keeps them all around
   /// the origin in the xy plane (as projected onto any plane too); of equal radius they overlap, which gives no points either.</summary>
@@ -275,10 +275,10 @@ internal static unsafe partial class Module1
   }
 
   internal static OdResult OdDbGeometryOverrule_getGeomExtents(OdDbGeometryOverrule* overrule, OdDbEntity* subject, OdGeExtents3d* extents) { return OdResult.eNotImplementedYet; }
-  internal static void jol(afc* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
-  internal static void joo(afg* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
-  internal static void jpz(afn* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
-  internal static void jzc(agc* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
+  internal static void ObjectOverrule_dtor(MgObjectOverruleBase* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
+  internal static void PropertiesOverrule_dtor(MgPropertiesOverruleBase* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
+  internal static void OsnapOverrule_dtor(MgOsnapOverruleBase* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
+  internal static void TransformOverrule_dtor(MgTransformOverruleBase* overrule) { ReleaseOverrule((OdRxOverrule*)overrule); }
 
   // The entities' own behaviour, which the base overrules forward to and the host runs without an overrule.
   // A circle (centred at the origin in the stand-in) scales with a matrix, snaps and grips at its centre and
@@ -291,7 +291,7 @@ internal static unsafe partial class Module1
     return Math.Sqrt(x * x + y * y + z * z);
   }
 
-  internal static OdResult qav(OdDbTransformOverrule* overrule, OdDbEntity* subject, OdGeMatrix3d* xform)
+  internal static OdResult DbTransformOverrule_TransformBy(OdDbTransformOverrule* overrule, OdDbEntity* subject, OdGeMatrix3d* xform)
   {
     if (RxClassName((OdRxObject*)subject) != "AcDbCircle")
       return OdResult.eNotImplementedYet;
@@ -299,21 +299,21 @@ internal static unsafe partial class Module1
     return OdResult.eOk;
   }
 
-  internal static OdResult qaw(OdDbTransformOverrule* overrule, OdDbEntity* subject, OdGeMatrix3d* xform, ch* pEnt)
+  internal static OdResult DbTransformOverrule_GetTransformedCopy(OdDbTransformOverrule* overrule, OdDbEntity* subject, OdGeMatrix3d* xform, OdDbEntityPtr* pEnt)
   {
     if (RxClassName((OdRxObject*)subject) != "AcDbCircle")
       return OdResult.eNotImplementedYet;
     var copy = new DbObjectState("AcDbCircle", null);
     copy.SetNumber("Radius", Obj(subject).Number("Radius") * MatrixScale(xform));
-    jkn(pEnt, (OdDbEntity*)NewNative(copy));
+    DbEntityPtr_Assign(pEnt, (OdDbEntity*)NewNative(copy));
     return OdResult.eOk;
   }
 
-  internal static OdResult qax(OdDbTransformOverrule* overrule, OdDbEntity* subject, cn* entitySet) { return OdResult.eNotImplementedYet; }
-  internal static bool qay(OdDbTransformOverrule* overrule, OdDbEntity* subject) { return true; }
-  internal static bool qaz(OdDbTransformOverrule* overrule, OdDbEntity* subject) { return true; }
+  internal static OdResult DbTransformOverrule_Explode(OdDbTransformOverrule* overrule, OdDbEntity* subject, RxObjectPtrArray* entitySet) { return OdResult.eNotImplementedYet; }
+  internal static bool DbTransformOverrule_CloneMeForDragging(OdDbTransformOverrule* overrule, OdDbEntity* subject) { return true; }
+  internal static bool DbTransformOverrule_HideMeForDragging(OdDbTransformOverrule* overrule, OdDbEntity* subject) { return true; }
 
-  internal static void jkn(ch* pEnt, OdDbEntity* entity) { pEnt->m_pObject = entity; }
+  internal static void DbEntityPtr_Assign(OdDbEntityPtr* pEnt, OdDbEntity* entity) { pEnt->m_pObject = entity; }
 
   /// <summary>The circle's centre and its four quadrant points.</summary>
   internal static OdGePoint3d[] CirclePoints(OdDbEntity* subject, bool centre, bool quadrants)
@@ -333,7 +333,7 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>The entity's own grip (centre and quadrants) or stretch (quadrants) points.</summary>
-  internal static OdResult EntityPoints(OdDbEntity* entity, cm* array, bool centre, bool quadrants)
+  internal static OdResult EntityPoints(OdDbEntity* entity, OdGePoint3dArray* array, bool centre, bool quadrants)
   {
     if (RxClassName((OdRxObject*)entity) != "AcDbCircle")
       return OdResult.eNotImplementedYet;
@@ -342,7 +342,7 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>The entity's own grips (centre and quadrants) added as grip data.</summary>
-  internal static OdResult EntityGrips(OdDbEntity* entity, wg* grips)
+  internal static OdResult EntityGrips(OdDbEntity* entity, OdDbGripDataPtrArray* grips)
   {
     if (RxClassName((OdRxObject*)entity) != "AcDbCircle")
       return OdResult.eNotImplementedYet;
@@ -364,7 +364,7 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>Moves the circle's points at the indices, of its grip points (centre first) or of its stretch points.</summary>
-  internal static OdResult MoveCirclePoints(OdDbEntity* entity, ue* indices, bool grips, OdGeVector3d* offset)
+  internal static OdResult MoveCirclePoints(OdDbEntity* entity, OdIntArray* indices, bool grips, OdGeVector3d* offset)
   {
     if (RxClassName((OdRxObject*)entity) != "AcDbCircle")
       return OdResult.eNotImplementedYet;
@@ -375,7 +375,7 @@ internal static unsafe partial class Module1
     return MoveCirclePoints(entity, moved, offset);
   }
 
-  internal static OdResult ppk(OdDbOsnapOverrule* overrule, OdDbEntity* subject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, cm* snapPoints)
+  internal static OdResult DbOsnapOverrule_GetObjectSnapPoints(OdDbOsnapOverrule* overrule, OdDbEntity* subject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, OdGePoint3dArray* snapPoints)
   {
     if (RxClassName((OdRxObject*)subject) != "AcDbCircle")
       return OdResult.eNotImplementedYet;
@@ -385,15 +385,15 @@ internal static unsafe partial class Module1
     return OdResult.eOk;
   }
 
-  internal static OdResult ppk(OdDbOsnapOverrule* overrule, OdDbEntity* subject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, cm* snapPoints, OdGeMatrix3d* insertionMat)
+  internal static OdResult DbOsnapOverrule_GetObjectSnapPoints(OdDbOsnapOverrule* overrule, OdDbEntity* subject, OdDb.OsnapMode osnapMode, int gsSelectionMark, OdGePoint3d* pickPoint, OdGePoint3d* lastPoint, OdGeMatrix3d* xWorldToEye, OdGePoint3dArray* snapPoints, OdGeMatrix3d* insertionMat)
   {
-    return ppk(overrule, subject, osnapMode, gsSelectionMark, pickPoint, lastPoint, xWorldToEye, snapPoints);
+    return DbOsnapOverrule_GetObjectSnapPoints(overrule, subject, osnapMode, gsSelectionMark, pickPoint, lastPoint, xWorldToEye, snapPoints);
   }
 
-  internal static bool ppl(OdDbOsnapOverrule* overrule, OdDbEntity* subject) { return false; }
+  internal static bool DbOsnapOverrule_IsContentSnappable(OdDbOsnapOverrule* overrule, OdDbEntity* subject) { return false; }
 
   /// <summary>The base object overrule's erase: marks the object erased or unerased.</summary>
-  internal static OdResult poz(OdDbObjectOverrule* overrule, OdDbObject* subject, bool erasing)
+  internal static OdResult DbObjectOverrule_Erase(OdDbObjectOverrule* overrule, OdDbObject* subject, bool erasing)
   {
     ObjectErase(subject, erasing);
     return OdResult.eOk;
@@ -420,19 +420,19 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>A native OdDbObjectIdArray of the ids.</summary>
-  internal static cd IdArray(Teigha.DatabaseServices.ObjectId[] ids)
+  internal static DbObjectIdArray IdArray(Teigha.DatabaseServices.ObjectId[] ids)
   {
     var data = (IntPtr*)ArrayResize(null, sizeof(IntPtr), ids.Length);
     for (int i = 0; i < ids.Length; i++)
       data[i] = ids[i].m_id;
-    return new cd { m_data = (IntPtr)data };
+    return new DbObjectIdArray { m_data = (IntPtr)data };
   }
 
-  internal static cm* PointArrayNew() { return (cm*)odrxAlloc((ulong)sizeof(cm)); }
+  internal static OdGePoint3dArray* PointArrayNew() { return (OdGePoint3dArray*)odrxAlloc((ulong)sizeof(OdGePoint3dArray)); }
 
-  internal static int PointArrayLength(cm* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
+  internal static int PointArrayLength(OdGePoint3dArray* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
 
-  internal static OdGePoint3d[] PointArray(cm* array)
+  internal static OdGePoint3d[] PointArray(OdGePoint3dArray* array)
   {
     var points = new OdGePoint3d[PointArrayLength(array)];
     for (int i = 0; i < points.Length; i++)
@@ -440,24 +440,24 @@ internal static unsafe partial class Module1
     return points;
   }
 
-  internal static void PointArraySet(cm* array, OdGePoint3d[] points)
+  internal static void PointArraySet(OdGePoint3dArray* array, OdGePoint3d[] points)
   {
     array->m_pData = (OdGePoint3d*)ArrayResize(array->m_pData, sizeof(OdGePoint3d), points.Length);
     for (int i = 0; i < points.Length; i++)
       array->m_pData[i] = points[i];
   }
 
-  internal static adg* ixq(NativeGripDataArrayHandle* array, uint index) { return array->m_pData + index; }
+  internal static OdDbGripDataPtr* DbGripDataPtrArray_At(NativeGripDataArrayHandle* array, uint index) { return array->m_pData + index; }
 
-  internal static void GripDataArrayAppend(wg* array, OdDbGripData* grip)
+  internal static void GripDataArrayAppend(OdDbGripDataPtrArray* array, OdDbGripData* grip)
   {
     int length = GripDataArrayLength(array);
-    array->m_pData = (adg*)ArrayResize(array->m_pData, sizeof(adg), length + 1);
-    array->m_pData[length] = new adg { m_pData = grip };
+    array->m_pData = (OdDbGripDataPtr*)ArrayResize(array->m_pData, sizeof(OdDbGripDataPtr), length + 1);
+    array->m_pData[length] = new OdDbGripDataPtr { m_pData = grip };
   }
 
   /// <summary>Appends new grip data at the point.</summary>
-  internal static void GripDataArrayAppend(wg* array, OdGePoint3d point)
+  internal static void GripDataArrayAppend(OdDbGripDataPtrArray* array, OdGePoint3d point)
   {
     OdDbGripData* grip = InitGripData((OdDbGripData*)odrxAlloc(80));
     *(OdGePoint3d*)((byte*)grip + 8) = point;
@@ -465,7 +465,7 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>The points of the grip data.</summary>
-  internal static OdGePoint3d[] GripDataPoints(wg* array)
+  internal static OdGePoint3d[] GripDataPoints(OdDbGripDataPtrArray* array)
   {
     var points = new OdGePoint3d[GripDataArrayLength(array)];
     for (int i = 0; i < points.Length; i++)
@@ -473,7 +473,7 @@ internal static unsafe partial class Module1
     return points;
   }
 
-  internal static bool GripDataArrayRemove(wg* array, OdDbGripData* grip)
+  internal static bool GripDataArrayRemove(OdDbGripDataPtrArray* array, OdDbGripData* grip)
   {
     int length = GripDataArrayLength(array);
     for (int i = 0; i < length; i++)
@@ -491,26 +491,26 @@ internal static unsafe partial class Module1
   // The other natives src/Module1.2.cs names: arrays, strings, transactions, xref graphs, subentity paths.
 
   /// <summary>Frees a reallocator's buffer given as a 32-bit address: nothing on this machine is one.</summary>
-  internal static void ffx(int buffer) { }
+  internal static void ArrayBuffer_Release(int buffer) { }
 
-  internal static OdArrayBuffer* gsc(uint physicalLength, int growLength) { return FieldValueArrayAllocate(physicalLength, growLength); }
-  internal static OdArrayBuffer* gsa(uint physicalLength, int growLength) { return FieldValueArrayAllocate(physicalLength, growLength); }
+  internal static OdArrayBuffer* GePoint2dArray_AllocateBuffer(uint physicalLength, int growLength) { return FieldValueArrayAllocate(physicalLength, growLength); }
+  internal static OdArrayBuffer* GePoint3dArray_AllocateBuffer(uint physicalLength, int growLength) { return FieldValueArrayAllocate(physicalLength, growLength); }
 
-  internal static byte* kak(ju* array) { return (byte*)array->m_data; }
-  internal static byte* kal(ju* array) { return array->m_data == IntPtr.Zero ? null : (byte*)array->m_data + ArrayHeader((void*)array->m_data)->m_nLength; }
+  internal static byte* ByteArray_Begin(OdUInt8Array* array) { return (byte*)array->m_data; }
+  internal static byte* ByteArray_End(OdUInt8Array* array) { return array->m_data == IntPtr.Zero ? null : (byte*)array->m_data + ArrayHeader((void*)array->m_data)->m_nLength; }
 
   /// <summary>Erases the bytes [first, last) of the array.</summary>
-  internal static void kaj(ju* array, byte* first, byte* last)
+  internal static void ByteArray_Erase(OdUInt8Array* array, byte* first, byte* last)
   {
     if (array->m_data == IntPtr.Zero)
       return;
-    byte* end = kal(array);
+    byte* end = ByteArray_End(array);
     Buffer.MemoryCopy(last, first, end - first, end - last);
     ArrayHeader((void*)array->m_data)->m_nLength -= (int)(last - first);
   }
 
   /// <summary>Inserts the bytes [first, afterLast) before position.</summary>
-  internal static void kai(ju* array, byte* position, byte* first, byte* afterLast)
+  internal static void ByteArray_Insert(OdUInt8Array* array, byte* position, byte* first, byte* afterLast)
   {
     int at = array->m_data == IntPtr.Zero ? 0 : (int)(position - (byte*)array->m_data);
     int count = (int)(afterLast - first);
@@ -523,16 +523,16 @@ internal static unsafe partial class Module1
     array->m_data = (IntPtr)data;
   }
 
-  internal static void lhv(OdCmColor* color) { *color = default(OdCmColor); }
+  internal static void CmColor_Destroy(OdCmColor* color) { *color = default(OdCmColor); }
 
-  internal static OdRxObject* jyd(OdTransaction* transaction, OdRxClass* protocolClass) { return null; }
-  internal static OdRxObject* jye(OdDbTransactionManager* manager, OdRxClass* protocolClass) { return null; }
-  internal static void jxb(OdDbTransactionManagerImpl* manager) { }
+  internal static OdRxObject* Transaction_BaseQueryX(OdTransaction* transaction, OdRxClass* protocolClass) { return null; }
+  internal static OdRxObject* TransactionManager_BaseQueryX(OdDbTransactionManager* manager, OdRxClass* protocolClass) { return null; }
+  internal static void TransactionManagerImpl_Destroy(OdDbTransactionManagerImpl* manager) { }
 
   /// <summary>The graph's root node: the stand-in's xref graph keeps its nodes by name, not as native nodes.</summary>
-  internal static OdDbGraphNode* pcw(OdDbGraph* graph) { return null; }
+  internal static OdDbGraphNode* DbGraph_RootNode(OdDbGraph* graph) { return null; }
 
-  internal static void hdj(cj* array, uint index) { }
-  internal static void hdh(cj* array) { }
-  internal static void kcx(OdDbXrefFullSubentPath* path) { }
+  internal static void DbFullSubentPathArray_AssertValid(OdDbFullSubentPathArray* array, uint index) { }
+  internal static void DbFullSubentPathArray_CopyIfReferenced(OdDbFullSubentPathArray* array) { }
+  internal static void XrefFullSubentPath_Destroy(OdDbXrefFullSubentPath* path) { }
 }

@@ -52,17 +52,17 @@ internal static unsafe partial class Module1
     return (void*)part;
   }
 
-  internal static OdGiVisualStyle.Type oyh(OdDbVisualStyle* style) { return (OdGiVisualStyle.Type)(int)Obj(style).Number("Type"); }
-  internal static void oyg(OdDbVisualStyle* style, OdGiVisualStyle.Type type) { Obj(style).SetNumber("Type", (int)type); }
-  internal static OdGiFaceStyle* oyj(OdDbVisualStyle* style) { return (OdGiFaceStyle*)VisualStylePart(style, "OdGiFaceStyle"); }
-  internal static void oyi(OdDbVisualStyle* style, OdGiFaceStyle* face) { CopyGiStyle(oyj(style), face); }
-  internal static OdGiEdgeStyle* oyl(OdDbVisualStyle* style) { return (OdGiEdgeStyle*)VisualStylePart(style, "OdGiEdgeStyle"); }
-  internal static void oyk(OdDbVisualStyle* style, OdGiEdgeStyle* edge) { CopyGiStyle(oyl(style), edge); }
-  internal static OdGiDisplayStyle* oyn(OdDbVisualStyle* style) { return (OdGiDisplayStyle*)VisualStylePart(style, "OdGiDisplayStyle"); }
-  internal static void oym(OdDbVisualStyle* style, OdGiDisplayStyle* display) { CopyGiStyle(oyn(style), display); }
-  internal static void nik(OdGiDisplayStyle* destination, OdGiDisplayStyle* source) { CopyGiStyle(destination, source); }
-  internal static void mve(OdGiEdgeStyle* destination, OdGiEdgeStyle* source) { CopyGiStyle(destination, source); }
-  internal static void nit(OdGiFaceStyle* destination, OdGiFaceStyle* source) { CopyGiStyle(destination, source); }
+  internal static OdGiVisualStyle.Type DbVisualStyle_GetType(OdDbVisualStyle* style) { return (OdGiVisualStyle.Type)(int)Obj(style).Number("Type"); }
+  internal static void DbVisualStyle_SetType(OdDbVisualStyle* style, OdGiVisualStyle.Type type) { Obj(style).SetNumber("Type", (int)type); }
+  internal static OdGiFaceStyle* DbVisualStyle_GetFaceStyle(OdDbVisualStyle* style) { return (OdGiFaceStyle*)VisualStylePart(style, "OdGiFaceStyle"); }
+  internal static void DbVisualStyle_SetFaceStyle(OdDbVisualStyle* style, OdGiFaceStyle* face) { CopyGiStyle(DbVisualStyle_GetFaceStyle(style), face); }
+  internal static OdGiEdgeStyle* DbVisualStyle_GetEdgeStyle(OdDbVisualStyle* style) { return (OdGiEdgeStyle*)VisualStylePart(style, "OdGiEdgeStyle"); }
+  internal static void DbVisualStyle_SetEdgeStyle(OdDbVisualStyle* style, OdGiEdgeStyle* edge) { CopyGiStyle(DbVisualStyle_GetEdgeStyle(style), edge); }
+  internal static OdGiDisplayStyle* DbVisualStyle_GetDisplayStyle(OdDbVisualStyle* style) { return (OdGiDisplayStyle*)VisualStylePart(style, "OdGiDisplayStyle"); }
+  internal static void DbVisualStyle_SetDisplayStyle(OdDbVisualStyle* style, OdGiDisplayStyle* display) { CopyGiStyle(DbVisualStyle_GetDisplayStyle(style), display); }
+  internal static void GiDisplayStyle_Assign(OdGiDisplayStyle* destination, OdGiDisplayStyle* source) { CopyGiStyle(destination, source); }
+  internal static void GiEdgeStyle_Assign(OdGiEdgeStyle* destination, OdGiEdgeStyle* source) { CopyGiStyle(destination, source); }
+  internal static void GiFaceStyle_Assign(OdGiFaceStyle* destination, OdGiFaceStyle* source) { CopyGiStyle(destination, source); }
 }
 
 internal struct OdPsPlotStyle { internal IntPtr m_state; }
@@ -96,7 +96,7 @@ internal struct OdGridProperty { }
 internal static unsafe partial class Module1
 {
   /// <summary>Copies a colour (OdCmColor::operator=).</summary>
-  internal static void pdh(OdCmColor* destination, OdCmColor* source)
+  internal static void CmColor_Assign(OdCmColor* destination, OdCmColor* source)
   {
     destination->m_color = source->m_color;
     OdStringSet(&destination->m_colorName, OdStringGet(&source->m_colorName));

@@ -24,13 +24,13 @@ namespace Teigha.DatabaseServices
       return new Teigha.DatabaseServices.Database(unmanagedPointer, autoDelete);
     }
 
-    public unsafe Teigha.DatabaseServices.DwgVersion LastSavedAsVersion { get {return (Teigha.DatabaseServices.DwgVersion)Module1.kxd(this.GetImpObj(), 0);}}
+    public unsafe Teigha.DatabaseServices.DwgVersion LastSavedAsVersion { get {return (Teigha.DatabaseServices.DwgVersion)Module1.DbDatabase_GetLastSavedAsVersion(this.GetImpObj(), 0);}}
 
-    public unsafe Teigha.DatabaseServices.DwgVersion OriginalFileSavedByVersion { get {return (Teigha.DatabaseServices.DwgVersion)Module1.kxf(this.GetImpObj(), 0);}}
-    public unsafe Teigha.DatabaseServices.DwgVersion OriginalFileVersion { get {return (Teigha.DatabaseServices.DwgVersion)Module1.kxe(this.GetImpObj(), 0);}}
-    public unsafe System.Drawing.Bitmap ThumbnailBitmap {set { int sizeOfBitmap=0; IntPtr p1 = Marshaler.BitmapToBitmapInfo(value, out sizeOfBitmap); Module1.ouf(this.GetImpObj(), p1.ToPointer(), (uint)sizeOfBitmap); System.Runtime.InteropServices.Marshal.FreeHGlobal(p1); }}
+    public unsafe Teigha.DatabaseServices.DwgVersion OriginalFileSavedByVersion { get {return (Teigha.DatabaseServices.DwgVersion)Module1.DbDatabase_GetOriginalFileSavedByVersion(this.GetImpObj(), 0);}}
+    public unsafe Teigha.DatabaseServices.DwgVersion OriginalFileVersion { get {return (Teigha.DatabaseServices.DwgVersion)Module1.DbDatabase_GetOriginalFileVersion(this.GetImpObj(), 0);}}
+    public unsafe System.Drawing.Bitmap ThumbnailBitmap {set { int sizeOfBitmap=0; IntPtr p1 = Marshaler.BitmapToBitmapInfo(value, out sizeOfBitmap); Module1.DbDatabase_SetThumbnailBitmap(this.GetImpObj(), p1.ToPointer(), (uint)sizeOfBitmap); System.Runtime.InteropServices.Marshal.FreeHGlobal(p1); }}
     public Teigha.DatabaseServices.OrthographicView UcsOrthographic { get {throw new Teigha.Runtime.Exception(Teigha.Runtime.ErrorStatus.NotImplementedYet);}}
-    public unsafe bool UndoRecording { get {return Module1.kxj(this.GetImpObj()) != null ? true : false;}}
+    public unsafe bool UndoRecording { get {return Module1.DbDatabase_GetUndoController(this.GetImpObj()) != null ? true : false;}}
 
     public unsafe event System.EventHandler AbortDxfIn {
       add {Teigha.DatabaseServices.CMgdDatabaseEventImpl eventImpl=Teigha.DatabaseServices.CMgdDatabaseEventImpl.GetOrCreateEventImpl(GetImpObj());if (eventImpl != null){eventImpl.add_AbortDxfIn(value);}}
@@ -202,7 +202,7 @@ namespace Teigha.DatabaseServices
 
     public unsafe void DisableUndoRecording(bool disable)
     {
-      Module1.ovm((OdDbObject*)GetImpObj(), disable);
+      Module1.DbDatabase_DisableUndoRecording((OdDbObject*)GetImpObj(), disable);
     }
 
     public void ForceWblockDatabaseCopy()
@@ -232,7 +232,7 @@ namespace Teigha.DatabaseServices
     public unsafe Teigha.DatabaseServices.DimStyleTableRecord GetDimstyleData()
     {
       Teigha.DatabaseServices.DimStyleTableRecord result = new Teigha.DatabaseServices.DimStyleTableRecord();
-      Module1.oui(GetImpObj(), result.GetImpObj());
+      Module1.DbDatabase_GetDimstyleData(GetImpObj(), result.GetImpObj());
       return (result);
     }
 
@@ -243,7 +243,7 @@ namespace Teigha.DatabaseServices
       bool constructed = false;
       try
       {
-        newGraph = (pMemTeigha0XrefGraph0 != null ? Module1.ifj(pMemTeigha0XrefGraph0) : null);
+        newGraph = (pMemTeigha0XrefGraph0 != null ? Module1.DbXrefGraph_Construct(pMemTeigha0XrefGraph0) : null);
         constructed = true;
       }
       finally
@@ -253,7 +253,7 @@ namespace Teigha.DatabaseServices
           Module1.delete((void*)pMemTeigha0XrefGraph0);
         }
       }
-      Module1.ovg(GetImpObj(), newGraph, includeGhosts);
+      Module1.DbDatabase_GetHostDwgXrefGraph(GetImpObj(), newGraph, includeGhosts);
       System.IntPtr returnedObjectPtr = new System.IntPtr(newGraph);
       return new Teigha.DatabaseServices.XrefGraph(returnedObjectPtr, true);
     }

@@ -12,9 +12,9 @@ namespace Teigha.DatabaseServices
     internal unsafe FullSubentityPath(IntPtr unmanagedPath)
     {
       OdDbFullSubentPath* path = (OdDbFullSubentPath*)unmanagedPath.ToPointer();
-      m_ids = new ObjectId[Module1.fkp(&path->m_objectIds)];
+      m_ids = new ObjectId[Module1.DbObjectIdArray_Length(&path->m_objectIds)];
       for (int i = 0; i < m_ids.Length; i++)
-        m_ids[i] = new ObjectId(Module1.hcp(&path->m_objectIds, (uint)i));
+        m_ids[i] = new ObjectId(Module1.DbObjectIdArray_GetAt(&path->m_objectIds, (uint)i));
       m_type = (SubentityType)path->m_type;
       m_index = path->m_index;
     }

@@ -4,31 +4,31 @@ namespace Teigha.DatabaseServices
 {
   public sealed partial class GripDataCollection
   {
-    internal unsafe GripDataCollection(wg* grips)
+    internal unsafe GripDataCollection(OdDbGripDataPtrArray* grips)
       : base(new IntPtr(grips), false)
     {
     }
 
-    internal unsafe GripDataCollection(wg* grips, bool autoDelete)
+    internal unsafe GripDataCollection(OdDbGripDataPtrArray* grips, bool autoDelete)
       : base(new IntPtr(grips), autoDelete)
     {
     }
 
     public unsafe int Count
     {
-      get { return Module1.GripDataArrayLength((wg*)GetImpObj()); }
+      get { return Module1.GripDataArrayLength((OdDbGripDataPtrArray*)GetImpObj()); }
     }
 
     public unsafe void Add(GripData item)
     {
       ThrowIfReadOnly();
-      Module1.GripDataArrayAppend((wg*)GetImpObj(), item.GetImpObj());
+      Module1.GripDataArrayAppend((OdDbGripDataPtrArray*)GetImpObj(), item.GetImpObj());
     }
 
     public unsafe void Clear()
     {
       ThrowIfReadOnly();
-      Module1.ReleaseGripDataArray((wg*)GetImpObj());
+      Module1.ReleaseGripDataArray((OdDbGripDataPtrArray*)GetImpObj());
     }
 
     public bool Contains(GripData item)
@@ -48,7 +48,7 @@ namespace Teigha.DatabaseServices
     public unsafe bool Remove(GripData item)
     {
       ThrowIfReadOnly();
-      return Module1.GripDataArrayRemove((wg*)GetImpObj(), item.GetImpObj());
+      return Module1.GripDataArrayRemove((OdDbGripDataPtrArray*)GetImpObj(), item.GetImpObj());
     }
   }
 }

@@ -37,7 +37,7 @@ namespace Teigha.DatabaseServices
 
     public unsafe GripData this[Int32 index]
     {
-      get { return new GripData(*(IntPtr*)Module1.ixq(GetImpObj(), (uint)index)); }
+      get { return new GripData(*(IntPtr*)Module1.DbGripDataPtrArray_At(GetImpObj(), (uint)index)); }
     }
 
     private class Enumerator : IEnumerator<GripData>

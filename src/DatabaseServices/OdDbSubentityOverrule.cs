@@ -24,7 +24,7 @@ namespace Teigha.DatabaseServices
 
     public override sealed unsafe void SetIdFilter(ObjectId[] ids)
     {
-      Module1.hcv((NativeSubentityOverruleHandle*)GetImpObj(), ids);
+      Module1.SubentityOverrule_SetIdFilter((NativeSubentityOverruleHandle*)GetImpObj(), ids);
     }
 
     public override sealed unsafe void SetNoFilter()

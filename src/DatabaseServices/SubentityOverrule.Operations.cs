@@ -17,13 +17,13 @@ namespace Teigha.DatabaseServices
 
     public virtual unsafe void DeleteSubentPaths(Entity entity, FullSubentityPath[] paths)
     {
-      cj native = Module1.SubentPathArray(paths);
+      OdDbFullSubentPathArray native = Module1.SubentPathArray(paths);
       Module1.CheckResult(Module1.SubentityOverruleDeleteSubentPathsBase(Mg(), entity.GetImpObj(), &native));
     }
 
     public virtual unsafe void TransformSubentPathsBy(Entity entity, FullSubentityPath[] paths, Matrix3d transform)
     {
-      cj native = Module1.SubentPathArray(paths);
+      OdDbFullSubentPathArray native = Module1.SubentPathArray(paths);
       Module1.CheckResult(Module1.SubentityOverruleTransformSubentPathsByBase(Mg(), entity.GetImpObj(), &native, (OdGeMatrix3d*)&transform));
     }
 
@@ -31,28 +31,28 @@ namespace Teigha.DatabaseServices
     {
       OdDbFullSubentPath native = default(OdDbFullSubentPath);
       path.CopyToUnmanagedObject(new IntPtr(&native));
-      Module1.CheckResult(Module1.SubentityOverruleGetGripPointsAtSubentPathBase(Mg(), entity.GetImpObj(), &native, (wg*)grips.UnmanagedObject, curViewUnitSize, gripSize, (OdGeVector3d*)&curViewDir, (uint)bitFlags));
+      Module1.CheckResult(Module1.SubentityOverruleGetGripPointsAtSubentPathBase(Mg(), entity.GetImpObj(), &native, (OdDbGripDataPtrArray*)grips.UnmanagedObject, curViewUnitSize, gripSize, (OdGeVector3d*)&curViewDir, (uint)bitFlags));
     }
 
     public virtual unsafe void MoveGripPointsAtSubentPaths(Entity entity, FullSubentityPath[] paths, GripDataCollection grips, Vector3d offset, MoveGripPointsFlags bitFlags)
     {
-      cj native = Module1.SubentPathArray(paths);
-      Module1.CheckResult(Module1.SubentityOverruleMoveGripPointsAtSubentPathsBase(Mg(), entity.GetImpObj(), &native, (tp*)grips.UnmanagedObject, (OdGeVector3d*)&offset, (uint)bitFlags));
+      OdDbFullSubentPathArray native = Module1.SubentPathArray(paths);
+      Module1.CheckResult(Module1.SubentityOverruleMoveGripPointsAtSubentPathsBase(Mg(), entity.GetImpObj(), &native, (OdDbVoidPtrArray*)grips.UnmanagedObject, (OdGeVector3d*)&offset, (uint)bitFlags));
     }
 
     public virtual unsafe FullSubentityPath[] GetSubentPathsAtGsMarker(Entity entity, SubentityType type, IntPtr gsMark, Point3d pickPoint, Matrix3d viewTransform, ObjectId[] entityAndInsertStack)
     {
-      cj paths = default(cj);
-      cd stack = Module1.IdArray(entityAndInsertStack ?? new ObjectId[0]);
+      OdDbFullSubentPathArray paths = default(OdDbFullSubentPathArray);
+      DbObjectIdArray stack = Module1.IdArray(entityAndInsertStack ?? new ObjectId[0]);
       Module1.CheckResult(Module1.SubentityOverruleGetSubentPathsAtGsMarkerBase(Mg(), entity.GetImpObj(), (OdDb.SubentType)type, (int)gsMark, (OdGePoint3d*)&pickPoint, (OdGeMatrix3d*)&viewTransform, &paths, entityAndInsertStack == null ? null : &stack));
-      return Module1.hbh(&paths);
+      return Module1.DbFullSubentPathArray_ToManaged(&paths);
     }
 
     public virtual unsafe IntPtr[] GetGsMarkersAtSubentPath(Entity entity, FullSubentityPath subPath)
     {
       OdDbFullSubentPath native = default(OdDbFullSubentPath);
       subPath.CopyToUnmanagedObject(new IntPtr(&native));
-      tr markers = default(tr);
+      OdGsMarkerArray markers = default(OdGsMarkerArray);
       Module1.CheckResult(Module1.SubentityOverruleGetGsMarkersAtSubentPathBase(Mg(), entity.GetImpObj(), &native, &markers));
       var result = new IntPtr[markers.length];
       for (int i = 0; i < result.Length; i++)

@@ -16,14 +16,14 @@ namespace Teigha.DatabaseServices
 
     public virtual unsafe Entity GetTransformedCopy(Entity entity, Matrix3d transform)
     {
-            ch copy = default(ch);
+            OdDbEntityPtr copy = default(OdDbEntityPtr);
       Module1.CheckResult(Module1.MgTransformOverrule_GetTransformedCopyBase((MgTransformOverrule*)GetImpObj(), entity.GetImpObj(), (OdGeMatrix3d*)&transform, &copy));
       return (Entity)Teigha.Runtime.RXObject.Create(new System.IntPtr(copy.m_pObject), false);
     }
 
     public virtual unsafe void Explode(Entity entity, DBObjectCollection entitySet)
     {
-      Module1.CheckResult(Module1.MgTransformOverrule_ExplodeBase((MgTransformOverrule*)GetImpObj(), entity.GetImpObj(), (cn*)entitySet.UnmanagedObject));
+      Module1.CheckResult(Module1.MgTransformOverrule_ExplodeBase((MgTransformOverrule*)GetImpObj(), entity.GetImpObj(), (RxObjectPtrArray*)entitySet.UnmanagedObject));
     }
   }
 }

@@ -374,7 +374,7 @@ namespace Teigha.GraphicsInterface
 
         public unsafe void SetTrackKerning(double trackPercent)
         {
-            Module1.nkc(this.GetImpObj(), trackPercent);
+            Module1.GiTextStyle_SetTrackKerning(this.GetImpObj(), trackPercent);
         }
     }
 

@@ -25,7 +25,7 @@ namespace Teigha.GraphicsInterface
     }
 
     /// <summary>A mapper of its own: a copy of the native one.</summary>
-    internal static unsafe Mapper qib(OdGiMapper* mapper)
+    internal static unsafe Mapper CreateCopy(OdGiMapper* mapper)
     {
       var copy = (OdGiMapper*)Teigha.Core.Utility.Allocate(sizeof(OdGiMapper), 1);
       *copy = *mapper;

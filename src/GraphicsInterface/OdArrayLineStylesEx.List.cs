@@ -55,7 +55,7 @@ namespace Teigha.GraphicsInterface
     public unsafe void RemoveAt(int index)
     {
       OdGiEdgeStyle.LineType* first = Module1.LinetypeArrayAt(GetImpObj(), index);
-      Module1.hau(GetImpObj(), first, first + 1);
+      Module1.LinetypeArrayErase(GetImpObj(), first, first + 1);
     }
   }
 }

@@ -24,7 +24,7 @@ namespace Teigha.GraphicsInterface
 
     public override sealed unsafe void SetIdFilter(Teigha.DatabaseServices.ObjectId[] ids)
     {
-      Module1.gyi((NativeDrawableOverruleHandle*)GetImpObj(), ids);
+      Module1.DrawableOverrule_SetIdFilter((NativeDrawableOverruleHandle*)GetImpObj(), ids);
     }
 
     public override sealed unsafe void SetNoFilter()

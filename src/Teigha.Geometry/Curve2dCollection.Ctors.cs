@@ -10,14 +10,14 @@ namespace Teigha.Geometry
     {
     }
 
-    internal unsafe Curve2dCollection(yc* edgePtrs)
+    internal unsafe Curve2dCollection(OdGeCurve2dPtrArray* edgePtrs)
       : base(new IntPtr(Module1.Curve2dArrayCopy(edgePtrs)), true)
     {
     }
 
     protected override unsafe void DeleteUnmanagedObject()
     {
-      Module1.Curve2dArrayDelete((yc*)UnmanagedObject.ToPointer());
+      Module1.Curve2dArrayDelete((OdGeCurve2dPtrArray*)UnmanagedObject.ToPointer());
     }
   }
 }

@@ -23,7 +23,7 @@ namespace Teigha.Geometry
 
     protected override unsafe void DeleteUnmanagedObject()
     {
-      Module1.hwg(GetImpObj(), 1u);
+      Module1.GeInterval_Delete(GetImpObj(), 1u);
     }
   }
 }

@@ -14,14 +14,14 @@ namespace Teigha.Geometry
     }
 
     /// <summary>The native array of the points (made from them when the collection has none).</summary>
-    internal unsafe cm* NativeArray()
+    internal unsafe OdGePoint3dArray* NativeArray()
     {
       if (m_native == IntPtr.Zero)
       {
         m_native = new IntPtr(Module1.PointArrayNew());
         WriteBack();
       }
-      return (cm*)m_native;
+      return (OdGePoint3dArray*)m_native;
     }
 
     /// <summary>Reads the points again from the native array.</summary>
@@ -30,7 +30,7 @@ namespace Teigha.Geometry
       IntPtr native = m_native;
       m_native = IntPtr.Zero;
       Clear();
-      cm* array = (cm*)native;
+      OdGePoint3dArray* array = (OdGePoint3dArray*)native;
       for (int i = 0; i < Module1.PointArrayLength(array); i++)
         Add(new Point3d(array->m_pData + i));
       m_native = native;
@@ -43,7 +43,7 @@ namespace Teigha.Geometry
       var points = new OdGePoint3d[Count];
       for (int i = 0; i < Count; i++)
         points[i] = new OdGePoint3d { x = this[i].x, y = this[i].y, z = this[i].z };
-      Module1.PointArraySet((cm*)m_native, points);
+      Module1.PointArraySet((OdGePoint3dArray*)m_native, points);
     }
 
     protected override void InsertItem(int index, Point3d item)

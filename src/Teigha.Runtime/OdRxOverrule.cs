@@ -26,7 +26,7 @@ namespace Teigha.Runtime
     {
       if (targetClass == null || overrule == null)
         throw new System.ArgumentNullException();
-      Module1.nhq(targetClass.GetImpObj(), overrule.GetImpObj(), bAtLast);
+      Module1.RxOverrule_AddOverrule(targetClass.GetImpObj(), overrule.GetImpObj(), bAtLast);
     }
 
     public static unsafe bool HasOverrule(RXObject overruledSubject, RXClass targetClass)
@@ -34,14 +34,14 @@ namespace Teigha.Runtime
       if (targetClass == null || overruledSubject == null)
         throw new System.ArgumentNullException();
       else
-        return Module1.nht(overruledSubject.GetImpObj(), targetClass.GetImpObj());
+        return Module1.RxOverrule_HasOverrule(overruledSubject.GetImpObj(), targetClass.GetImpObj());
     }
 
     public static unsafe void RemoveOverrule(RXClass targetClass, Overrule overrule)
     {
       if (targetClass == null || overrule == null)
         throw new System.ArgumentNullException();
-      OdResult result = Module1.nhr(targetClass.GetImpObj(), overrule.GetImpObj());
+      OdResult result = Module1.RxOverrule_RemoveOverrule(targetClass.GetImpObj(), overrule.GetImpObj());
       if (result != 0)
         throw new Teigha.Runtime.Exception((ErrorStatus)result);
     }
@@ -50,11 +50,11 @@ namespace Teigha.Runtime
     {
       get
       {
-        return *(byte*)Module1.fdm != 0;
+        return *(byte*)Module1.OverrulingFlag != 0;
       }
       set
       {
-        Module1.nhs(value);
+        Module1.RxOverrule_SetIsOverruling(value);
       }
     }
 

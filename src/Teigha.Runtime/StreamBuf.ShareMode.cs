@@ -10,7 +10,7 @@ namespace Teigha.Runtime
       get
       {
         FileShare share = m_stream.CanRead ? (m_stream.CanWrite ? FileShare.ReadWrite : FileShare.Read) : (m_stream.CanWrite ? FileShare.Write : FileShare.None);
-        return (uint)Module1.ifm(share);
+        return (uint)Module1.ConvertToFileShareMode(share);
       }
     }
   }

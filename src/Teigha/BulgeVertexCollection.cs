@@ -17,7 +17,7 @@ namespace Teigha.DatabaseServices
       m_bulges = new double[0];
     }
 
-    internal unsafe BulgeVertexCollection(cp* verts, ig* bulges)
+    internal unsafe BulgeVertexCollection(OdGePoint2dArray* verts, OdGeDoubleArray* bulges)
     {
       m_vertices = new Point2d[verts->length];
       for (int i = 0; i < verts->length; i++)

@@ -8,13 +8,13 @@ namespace Teigha.DatabaseServices
       return m_pReactor;
     }
 
-    private void qhp()
+    private void Destruct()
     {
-      qhq();
+      FreeReactor();
     }
 
     /// <summary>Frees the native reactor: detached from every object, it raises nothing more.</summary>
-    private unsafe void qhq()
+    private unsafe void FreeReactor()
     {
       if (m_pReactor != null)
         Module1.DeleteObjectReactor(m_pReactor);

@@ -285,11 +285,11 @@ namespace Teigha.DatabaseServices
     {
       if (disposing)
       {
-        qhp();
+        Destruct();
       }
       else
       {
-        qhq();
+        FreeReactor();
       }
     }
 

@@ -36,12 +36,12 @@ namespace Teigha.DatabaseServices
       get
       {
         Teigha.GraphicsInterface.DisplayStyle rtrRetVal = new Teigha.GraphicsInterface.DisplayStyle();
-        Module1.nik(rtrRetVal.GetImpObj(), Module1.oyn(GetImpObj()));
+        Module1.GiDisplayStyle_Assign(rtrRetVal.GetImpObj(), Module1.DbVisualStyle_GetDisplayStyle(GetImpObj()));
         return rtrRetVal;
       }
       set
       {
-        Module1.oym(GetImpObj(), value.GetImpObj());
+        Module1.DbVisualStyle_SetDisplayStyle(GetImpObj(), value.GetImpObj());
       }
     }
     public unsafe Teigha.GraphicsInterface.EdgeStyle EdgeStyle
@@ -49,12 +49,12 @@ namespace Teigha.DatabaseServices
       get
       {
         Teigha.GraphicsInterface.EdgeStyle rtrRetVal = new Teigha.GraphicsInterface.EdgeStyle();
-        Module1.mve(rtrRetVal.GetImpObj(), Module1.oyl(GetImpObj()));
+        Module1.GiEdgeStyle_Assign(rtrRetVal.GetImpObj(), Module1.DbVisualStyle_GetEdgeStyle(GetImpObj()));
         return rtrRetVal;
       }
       set
       {
-        Module1.oyk(GetImpObj(), value.GetImpObj());
+        Module1.DbVisualStyle_SetEdgeStyle(GetImpObj(), value.GetImpObj());
       }
     }
     public unsafe Teigha.GraphicsInterface.FaceStyle FaceStyle
@@ -62,23 +62,23 @@ namespace Teigha.DatabaseServices
       get
       {
         Teigha.GraphicsInterface.FaceStyle rtrRetVal = new Teigha.GraphicsInterface.FaceStyle();
-        Module1.nit(rtrRetVal.GetImpObj(), Module1.oyj(GetImpObj()));
+        Module1.GiFaceStyle_Assign(rtrRetVal.GetImpObj(), Module1.DbVisualStyle_GetFaceStyle(GetImpObj()));
         return rtrRetVal;
       }
       set
       {
-        Module1.oyi(GetImpObj(), value.GetImpObj());
+        Module1.DbVisualStyle_SetFaceStyle(GetImpObj(), value.GetImpObj());
       }
     }
     public unsafe Teigha.GraphicsInterface.VisualStyleType Type
     {
       get
       {
-        return (Teigha.GraphicsInterface.VisualStyleType)Module1.oyh(GetImpObj());
+        return (Teigha.GraphicsInterface.VisualStyleType)Module1.DbVisualStyle_GetType(GetImpObj());
       }
       set
       {
-        Module1.oyg(GetImpObj(), (OdGiVisualStyle.Type)value);
+        Module1.DbVisualStyle_SetType(GetImpObj(), (OdGiVisualStyle.Type)value);
       }
     }
   }

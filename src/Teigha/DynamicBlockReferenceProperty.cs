@@ -20,7 +20,7 @@ namespace Teigha.DatabaseServices
     {
       get
       {
-        return (short)Module1.pah(*Module1.iqk(mpArray.GetImpObj(), (uint)mIndex));
+        return (short)Module1.DbDynBlockReferenceProperty_GetPropertyTypeCode(*Module1.DynPropertyArrayAt(mpArray.GetImpObj(), (uint)mIndex));
       }
     }
 
@@ -29,7 +29,7 @@ namespace Teigha.DatabaseServices
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        return Module1.pai(*Module1.iqk(mpArray.GetImpObj(), (uint)mIndex));
+        return Module1.DbDynBlockReferenceProperty_GetReadOnly(*Module1.DynPropertyArrayAt(mpArray.GetImpObj(), (uint)mIndex));
       }
     }
 
@@ -38,7 +38,7 @@ namespace Teigha.DatabaseServices
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        return Module1.paj(*Module1.iqk(mpArray.GetImpObj(), (uint)mIndex));
+        return Module1.DbDynBlockReferenceProperty_GetShow(*Module1.DynPropertyArrayAt(mpArray.GetImpObj(), (uint)mIndex));
       }
     }
 
@@ -46,7 +46,7 @@ namespace Teigha.DatabaseServices
     {
       get
       {
-        return (DynamicBlockReferencePropertyUnitsType)Module1.pam(*Module1.iqk(mpArray.GetImpObj(), (uint)mIndex));
+        return (DynamicBlockReferencePropertyUnitsType)Module1.DbDynBlockReferenceProperty_GetUnitsType(*Module1.DynPropertyArrayAt(mpArray.GetImpObj(), (uint)mIndex));
       }
     }
 
@@ -54,8 +54,8 @@ namespace Teigha.DatabaseServices
     {
       set
       {
-        yj* property = Module1.iqk(mpArray.GetImpObj(), (uint)mIndex);
-        Module1.iqj(value, *property);
+        OdDbDynBlockReferencePropertyPtr* property = Module1.DynPropertyArrayAt(mpArray.GetImpObj(), (uint)mIndex);
+        Module1.DbDynBlockReferenceProperty_SetValue(value, *property);
       }
     }
   }

@@ -12,10 +12,10 @@ namespace Teigha.DatabaseServices
   #region DynamicDimensionDataCollection
   public sealed partial class DynamicDimensionDataCollection : DisposableWrapper, ICollection
   {
-    internal unsafe tq* GetImpObj()
+    internal unsafe OdDbDimDataPtrArray* GetImpObj()
     {
       IntPtr intPtr = UnmanagedObject;
-      return (tq*)intPtr.ToPointer();
+      return (OdDbDimDataPtrArray*)intPtr.ToPointer();
     }
 
     public void CopyTo(DynamicDimensionData[] arr, int index)

@@ -29,7 +29,7 @@ namespace Teigha.DatabaseServices
 
     public sealed override unsafe void SetIdFilter(ObjectId[] ids)
     {
-      Module1.ivo((adb*)GetImpObj(), ids);
+      Module1.GeometryOverrule_SetIdFilter((MgGeometryOverruleBase*)GetImpObj(), ids);
     }
 
     public sealed override unsafe void SetNoFilter()

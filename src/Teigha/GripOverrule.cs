@@ -31,7 +31,7 @@ namespace Teigha.DatabaseServices
 
     public sealed override unsafe void SetIdFilter(ObjectId[] ids)
     {
-      Module1.iza((adh*)GetImpObj(), ids);
+      Module1.GripOverrule_SetIdFilter((MgGripOverruleBase*)GetImpObj(), ids);
     }
 
     public sealed override unsafe void SetNoFilter()

@@ -20,13 +20,13 @@ namespace Teigha.DatabaseServices
         m_curves = new Teigha.Geometry.Curve2dCollection();
     }
 
-    internal unsafe HatchLoop (int loopType, yc* edgePtrs)
+    internal unsafe HatchLoop (int loopType, OdGeCurve2dPtrArray* edgePtrs)
     {
       m_loopType = (HatchLoopTypes)loopType;
       m_curves = new Teigha.Geometry.Curve2dCollection(edgePtrs);
     }
 
-    internal unsafe HatchLoop (int loopType, cp* verts, ig* bulges)
+    internal unsafe HatchLoop (int loopType, OdGePoint2dArray* verts, OdGeDoubleArray* bulges)
     {
       m_polyline = new BulgeVertexCollection(verts, bulges);
       m_loopType = (HatchLoopTypes)loopType;

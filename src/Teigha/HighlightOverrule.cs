@@ -27,7 +27,7 @@ namespace Teigha.DatabaseServices
 
     public sealed override unsafe void SetIdFilter(ObjectId[] ids)
     {
-      Module1.jau((adp*)GetImpObj(), ids);
+      Module1.HighlightOverrule_SetIdFilter((MgHighlightOverruleBase*)GetImpObj(), ids);
     }
 
     public sealed override unsafe void SetNoFilter()

@@ -14,17 +14,17 @@ internal partial class Module1
         return ((StreamBuf)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).ShareMode;
     }
     [SecuritySafeCritical]
-    internal static unsafe StreamBuf StreamBufFromHandle(vg* a)
+    internal static unsafe StreamBuf StreamBufFromHandle(StreamBufGCHandle* a)
     {
         return (StreamBuf)GCHandle.FromIntPtr(new IntPtr(*(int*)a)).Target;
     }
-    internal static unsafe void StreamBufImplAddRef(vh* a)
+    internal static unsafe void StreamBufImplAddRef(StreamBufImpl* a)
     {
-        ksu((OdRefCounter*)((byte*)a+8));
+        RefCounterIncrement((OdRefCounter*)((byte*)a+8));
     }
-    internal static unsafe int StreamBufImplRelease(vh* a)
+    internal static unsafe int StreamBufImplRelease(StreamBufImpl* a)
     {
-        return kst((OdRefCounter*)((byte*)a+8));
+        return RefCounterValue((OdRefCounter*)((byte*)a+8));
     }
     internal static unsafe void StreamBufImplFree(void* p)
     {
@@ -32,7 +32,7 @@ internal partial class Module1
     }
     internal static unsafe void StreamBufBaseDestroy(OdStreamBuf* a)
     {
-        ksw((OdRxObject*)a);
+        RxObject_Destroy((OdRxObject*)a);
     }
     internal static unsafe OdRxObject* ContextDatabase(OdMgContext* a)
     {
@@ -43,13 +43,13 @@ internal partial class Module1
     {
         return ((Context)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).IsPlotGeneration;
     }
-    internal static unsafe void ContextImplAddRef(vn* a)
+    internal static unsafe void ContextImplAddRef(ContextImpl* a)
     {
-        ksu((OdRefCounter*)((byte*)a+8));
+        RefCounterIncrement((OdRefCounter*)((byte*)a+8));
     }
-    internal static unsafe int ContextImplRelease(vn* a)
+    internal static unsafe int ContextImplRelease(ContextImpl* a)
     {
-        return kst((OdRefCounter*)((byte*)a+8));
+        return RefCounterValue((OdRefCounter*)((byte*)a+8));
     }
     internal static unsafe void ContextImplFree(void* p)
     {
@@ -57,7 +57,7 @@ internal partial class Module1
     }
     internal static unsafe void ContextBaseDestroy(OdGiContext* a)
     {
-        ksw((OdRxObject*)a);
+        RxObject_Destroy((OdRxObject*)a);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DrawableIsPersistent(OdMgGiDrawable* a)
@@ -78,7 +78,7 @@ internal partial class Module1
     }
     internal static unsafe uint DrawableSetAttributes(OdMgGiDrawable* a, OdGiDrawableTraits* traits)
     {
-        if (gxh((OdRxObject*)((byte*)traits), nin()))
+        if (RxObject_IsKindOf((OdRxObject*)((byte*)traits), GiSubEntityTraits_Desc()))
         {
             var value = new IntPtr(traits);
             var    intPtr = *(IntPtr*)((byte*)a+8);
@@ -107,13 +107,13 @@ internal partial class Module1
         var    intPtr = *(IntPtr*)((byte*)a+8);
         return (uint)((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubViewportDrawLogicalFlags(new ImpViewportDraw(value, false));
     }
-    internal static unsafe void DrawableImplAddRef(vr* a)
+    internal static unsafe void DrawableImplAddRef(DrawableImpl* a)
     {
-        ksu((OdRefCounter*)((byte*)a+12));
+        RefCounterIncrement((OdRefCounter*)((byte*)a+12));
     }
-    internal static unsafe int DrawableImplRelease(vr* a)
+    internal static unsafe int DrawableImplRelease(DrawableImpl* a)
     {
-        return kst((OdRefCounter*)((byte*)a+12));
+        return RefCounterValue((OdRefCounter*)((byte*)a+12));
     }
     internal static unsafe void DrawableImplFree(void* p)
     {
@@ -121,7 +121,7 @@ internal partial class Module1
     }
     internal static unsafe void DrawableBaseDestroy(OdGiDrawable* a)
     {
-        ksw((OdRxObject*)a);
+        RxObject_Destroy((OdRxObject*)a);
     }
     internal static unsafe uint DrawableOverruleSetAttributes(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiDrawableTraits* traits)
     {
@@ -146,13 +146,13 @@ internal partial class Module1
         var    intPtr = new IntPtr(*(long*)((byte*)a+20));
         return (uint)((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).ViewportDrawLogicalFlags((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)(object)RXObject.Create(value, false));
     }
-    internal static unsafe void DrawableOverruleImplAddRef(vv* a)
+    internal static unsafe void DrawableOverruleImplAddRef(DrawableOverruleImpl* a)
     {
-        ksu((OdRefCounter*)((byte*)a+24));
+        RefCounterIncrement((OdRefCounter*)((byte*)a+24));
     }
-    internal static unsafe int DrawableOverruleImplRelease(vv* a)
+    internal static unsafe int DrawableOverruleImplRelease(DrawableOverruleImpl* a)
     {
-        return kst((OdRefCounter*)((byte*)a+24));
+        return RefCounterValue((OdRefCounter*)((byte*)a+24));
     }
     internal static unsafe void DrawableOverruleImplFree(void* p)
     {
@@ -160,23 +160,23 @@ internal partial class Module1
     }
     internal static unsafe void DrawableOverruleDestroy(MgDrawableOverrule* a)
     {
-        gyu((vt*)a);
+        DrawableOverrule_dtor((MgDrawableOverruleBase*)a);
     }
-    internal static unsafe void DrawableOverruleImplDestroy(vv* a)
+    internal static unsafe void DrawableOverruleImplDestroy(DrawableOverruleImpl* a)
     {
-        gyu((vt*)a);
+        DrawableOverrule_dtor((MgDrawableOverruleBase*)a);
     }
     internal static unsafe void DrawableOverruleBaseDestroy(OdGiDrawableOverrule* a)
     {
-        nio((OdRxOverrule*)a);
+        RxOverrule_Destroy((OdRxOverrule*)a);
     }
-    internal static unsafe void DrawableTraitsImplAddRef(vy* a)
+    internal static unsafe void DrawableTraitsImplAddRef(DrawableTraitsImpl* a)
     {
-        ksu((OdRefCounter*)((byte*)a+8));
+        RefCounterIncrement((OdRefCounter*)((byte*)a+8));
     }
-    internal static unsafe int DrawableTraitsImplRelease(vy* a)
+    internal static unsafe int DrawableTraitsImplRelease(DrawableTraitsImpl* a)
     {
-        return kst((OdRefCounter*)((byte*)a+8));
+        return RefCounterValue((OdRefCounter*)((byte*)a+8));
     }
     internal static unsafe void DrawableTraitsImplFree(void* p)
     {
@@ -184,7 +184,7 @@ internal partial class Module1
     }
     internal static unsafe void DrawableTraitsBaseDestroy(OdGiDrawableTraits* a)
     {
-        ksw((OdRxObject*)a);
+        RxObject_Destroy((OdRxObject*)a);
     }
     internal static unsafe void LightTraitsSetOn(OdMgLightTraits* a, [MarshalAs(UnmanagedType.U1)] bool value)
     {
@@ -195,25 +195,25 @@ internal partial class Module1
     {
         return ((LightTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).On;
     }
-    internal static unsafe void LightTraitsImplAddRef(wb* a)
+    internal static unsafe void LightTraitsImplAddRef(LightTraitsImpl* a)
     {
-        ksu((OdRefCounter*)((byte*)a+8));
+        RefCounterIncrement((OdRefCounter*)((byte*)a+8));
     }
-    internal static unsafe int LightTraitsImplRelease(wb* a)
+    internal static unsafe int LightTraitsImplRelease(LightTraitsImpl* a)
     {
-        return kst((OdRefCounter*)((byte*)a+8));
+        return RefCounterValue((OdRefCounter*)((byte*)a+8));
     }
     internal static unsafe void LightTraitsImplFree(void* p)
     {
         odrxFree(p);
     }
-    internal static unsafe void LightTraitsImplDestroy(wb* a)
+    internal static unsafe void LightTraitsImplDestroy(LightTraitsImpl* a)
     {
-        hah((OdMgLightTraits*)a);
+        MgLightTraits_Destroy((OdMgLightTraits*)a);
     }
     internal static unsafe void LightTraitsBaseDestroy(OdGiLightTraits* a)
     {
-        ksw((OdRxObject*)a);
+        RxObject_Destroy((OdRxObject*)a);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ShadowParametersSetMapSize(OdGiShadowParameters* a, ushort sz)
@@ -340,12 +340,12 @@ internal partial class Module1
             *(int*)((byte*)a + 60) &= -257;
         }
     }
-    internal static unsafe OdResult SubentityOverruleDeleteSubentPaths(MgSubentityOverrule* a, OdDbEntity* pSubject, cj* paths)
+    internal static unsafe OdResult SubentityOverruleDeleteSubentPaths(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPathArray* paths)
     {
         try
 
         {
-            SubentityOverruleFromHandle((wi*)((byte*)a + 20)).DeleteSubentPaths((Entity)(object)RXObject.Create((OdRxObject*)pSubject), hbh(paths));
+            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).DeleteSubentPaths((Entity)(object)RXObject.Create((OdRxObject*)pSubject), DbFullSubentPathArray_ToManaged(paths));
             return (OdResult)0;
         }
         catch (Teigha.Runtime.Exception value)
@@ -353,17 +353,17 @@ internal partial class Module1
             return (OdResult)value.ErrorStatus;
         }
     }
-    internal static unsafe OdResult SubentityOverruleDeleteSubentPathsBase(MgSubentityOverrule* a, OdDbEntity* pSubject, cj* paths)
+    internal static unsafe OdResult SubentityOverruleDeleteSubentPathsBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPathArray* paths)
     {
-        return njk((OdDbSubentityOverrule*)((ulong)a), pSubject, paths);
+        return DbSubentityOverrule_DeleteSubentPaths((OdDbSubentityOverrule*)((ulong)a), pSubject, paths);
     }
-    internal static unsafe OdResult SubentityOverruleTransformSubentPathsBy(MgSubentityOverrule* a, OdDbEntity* pSubject, cj* paths, OdGeMatrix3d* xform)
+    internal static unsafe OdResult SubentityOverruleTransformSubentPathsBy(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPathArray* paths, OdGeMatrix3d* xform)
     {
         OdResult result;
         try
         {
             var xform2 = new Matrix3d(xform);
-            SubentityOverruleFromHandle((wi*)((byte*)a + 20)).TransformSubentPathsBy((Entity)(object)RXObject.Create((OdRxObject*)pSubject), hbh(paths),
+            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).TransformSubentPathsBy((Entity)(object)RXObject.Create((OdRxObject*)pSubject), DbFullSubentPathArray_ToManaged(paths),
                 xform2);
             result = (OdResult)0;
         }
@@ -373,12 +373,12 @@ internal partial class Module1
         }
         return result;
     }
-    internal static unsafe OdResult SubentityOverruleTransformSubentPathsByBase(MgSubentityOverrule* a, OdDbEntity* pSubject, cj* paths, OdGeMatrix3d* xform)
+    internal static unsafe OdResult SubentityOverruleTransformSubentPathsByBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPathArray* paths, OdGeMatrix3d* xform)
     {
-        return njl((OdDbSubentityOverrule*)((ulong)a), pSubject, paths, xform);
+        return DbSubentityOverrule_TransformSubentPathsBy((OdDbSubentityOverrule*)((ulong)a), pSubject, paths, xform);
     }
     internal static unsafe OdResult SubentityOverruleGetGripPointsAtSubentPath(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* path,
-        wg* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags)
+        OdDbGripDataPtrArray* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags)
     {
         OdResult result;
         try
@@ -386,7 +386,7 @@ internal partial class Module1
             var curViewDir2 = new Vector3d(curViewDir);
             var path2 = new IntPtr(path);
             var path3 = new FullSubentityPath(path2);
-            SubentityOverruleFromHandle((wi*)((byte*)a + 20)).GetGripPointsAtSubentPath((Entity)(object)RXObject.Create((OdRxObject*)pSubject), path3,
+            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetGripPointsAtSubentPath((Entity)(object)RXObject.Create((OdRxObject*)pSubject), path3,
                 new GripDataCollection(grips), curViewUnitSize, gripSize, curViewDir2,
                 (GetGripPointsFlags)bitflags);
             result = (OdResult)0;
@@ -398,20 +398,20 @@ internal partial class Module1
         return result;
     }
     internal static unsafe OdResult SubentityOverruleGetGripPointsAtSubentPathBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* path,
-        wg* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags)
+        OdDbGripDataPtrArray* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags)
     {
-        return njm((OdDbSubentityOverrule*)((ulong)a), pSubject, path, grips, curViewUnitSize, gripSize, curViewDir,
+        return DbSubentityOverrule_GetGripPointsAtSubentPath((OdDbSubentityOverrule*)((ulong)a), pSubject, path, grips, curViewUnitSize, gripSize, curViewDir,
             bitflags);
     }
-    internal static unsafe OdResult SubentityOverruleMoveGripPointsAtSubentPaths(MgSubentityOverrule* a, OdDbEntity* pSubject, cj* paths, tp* gripAppData,
+    internal static unsafe OdResult SubentityOverruleMoveGripPointsAtSubentPaths(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPathArray* paths, OdDbVoidPtrArray* gripAppData,
         OdGeVector3d* offset, uint bitflags)
     {
         OdResult result;
         try
         {
             var offset2 = new Vector3d(offset);
-            SubentityOverruleFromHandle((wi*)((byte*)a + 20)).MoveGripPointsAtSubentPaths((Entity)(object)RXObject.Create((OdRxObject*)pSubject),
-                hbh(paths), new GripDataCollection((wg*)((ulong)gripAppData), false), offset2,
+            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).MoveGripPointsAtSubentPaths((Entity)(object)RXObject.Create((OdRxObject*)pSubject),
+                DbFullSubentPathArray_ToManaged(paths), new GripDataCollection((OdDbGripDataPtrArray*)((ulong)gripAppData), false), offset2,
                 (MoveGripPointsFlags)bitflags);
             result = (OdResult)0;
         }
@@ -421,13 +421,13 @@ internal partial class Module1
         }
         return result;
     }
-    internal static unsafe OdResult SubentityOverruleMoveGripPointsAtSubentPathsBase(MgSubentityOverrule* a, OdDbEntity* pSubject, cj* paths, tp* gripAppData,
+    internal static unsafe OdResult SubentityOverruleMoveGripPointsAtSubentPathsBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPathArray* paths, OdDbVoidPtrArray* gripAppData,
         OdGeVector3d* offset, uint bitflags)
     {
-        return njn((OdDbSubentityOverrule*)((ulong)a), pSubject, paths, gripAppData, offset, bitflags);
+        return DbSubentityOverrule_MoveGripPointsAtSubentPaths((OdDbSubentityOverrule*)((ulong)a), pSubject, paths, gripAppData, offset, bitflags);
     }
     internal static unsafe OdResult SubentityOverruleGetSubentPathsAtGsMarker(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDb.SubentType t, int gsMark,
-        OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, cj* subentPaths, cd* pEntAndInsertStack)
+        OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, OdDbFullSubentPathArray* subentPaths, DbObjectIdArray* pEntAndInsertStack)
     {
         OdResult result;
         try
@@ -439,29 +439,29 @@ internal partial class Module1
             }
             else
             {
-                array = new ObjectId[fkp(pEntAndInsertStack)];
+                array = new ObjectId[DbObjectIdArray_Length(pEntAndInsertStack)];
             }
             var array2 = array;
             if (pEntAndInsertStack != null)
             {
                 var i = 0;
-                while (i < fkp(pEntAndInsertStack))
+                while (i < DbObjectIdArray_Length(pEntAndInsertStack))
                 {
-                    array2[i] = new ObjectId(hcp(pEntAndInsertStack, (uint)i));
+                    array2[i] = new ObjectId(DbObjectIdArray_GetAt(pEntAndInsertStack, (uint)i));
                     i++;
                 }
             }
             var viewXform2 = new Matrix3d(viewXform);
             var pickPoint2 = new Point3d(pickPoint);
             var value = new IntPtr(gsMark);
-            var array3 = SubentityOverruleFromHandle((wi*)((byte*)a + 20)).GetSubentPathsAtGsMarker((Entity)(object)RXObject.Create((OdRxObject*)pSubject), (SubentityType)t, value, pickPoint2,
+            var array3 = SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetSubentPathsAtGsMarker((Entity)(object)RXObject.Create((OdRxObject*)pSubject), (SubentityType)t, value, pickPoint2,
                 viewXform2, array2);
             var num = array3.Length;
-            hcq(subentPaths, (uint)num);
+            DbFullSubentPathArray_Resize(subentPaths, (uint)num);
             var num2 = 0;
             while (num2 < array3.Length)
             {
-                var value2 = new IntPtr((void*)hcr(subentPaths, (uint)num2));
+                var value2 = new IntPtr((void*)DbFullSubentPathArray_At(subentPaths, (uint)num2));
                 array3[num2].CopyToUnmanagedObject(value2);
                 num2++;
             }
@@ -474,26 +474,26 @@ internal partial class Module1
         return result;
     }
     internal static unsafe OdResult SubentityOverruleGetSubentPathsAtGsMarkerBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDb.SubentType t, int gsMark,
-        OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, cj* subentPaths, cd* pEntAndInsertStack)
+        OdGePoint3d* pickPoint, OdGeMatrix3d* viewXform, OdDbFullSubentPathArray* subentPaths, DbObjectIdArray* pEntAndInsertStack)
     {
-        return njo((OdDbSubentityOverrule*)((ulong)a), pSubject, t, gsMark, pickPoint, viewXform, subentPaths,
+        return DbSubentityOverrule_GetSubentPathsAtGsMarker((OdDbSubentityOverrule*)((ulong)a), pSubject, t, gsMark, pickPoint, viewXform, subentPaths,
             pEntAndInsertStack);
     }
     internal static unsafe OdResult SubentityOverruleGetGsMarkersAtSubentPath(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* subPath,
-        tr* gsMarkers)
+        OdGsMarkerArray* gsMarkers)
     {
         OdResult result;
         try
         {
             var subPath2 = new IntPtr(subPath);
             var subPath3 = new FullSubentityPath(subPath2);
-            var array = SubentityOverruleFromHandle((wi*)((byte*)a + 20)).GetGsMarkersAtSubentPath((Entity)(object)RXObject.Create((OdRxObject*)pSubject), subPath3);
+            var array = SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetGsMarkersAtSubentPath((Entity)(object)RXObject.Create((OdRxObject*)pSubject), subPath3);
             var num = array.Length;
-            hcx(gsMarkers, (uint)num);
+            GsMarkerArray_Resize(gsMarkers, (uint)num);
             var num2 = 0;
             while (num2 < array.Length)
             {
-                *(int*)hcy(gsMarkers, (uint)num2) = (int)array[num2];
+                *(int*)GsMarkerArray_At(gsMarkers, (uint)num2) = (int)array[num2];
                 num2++;
             }
             result = (OdResult)0;
@@ -505,40 +505,40 @@ internal partial class Module1
         return result;
     }
     internal static unsafe OdResult SubentityOverruleGetGsMarkersAtSubentPathBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* subPath,
-        tr* gsMarkers)
+        OdGsMarkerArray* gsMarkers)
     {
-        return njp((OdDbSubentityOverrule*)((ulong)a), pSubject, subPath, gsMarkers);
+        return DbSubentityOverrule_GetGsMarkersAtSubentPath((OdDbSubentityOverrule*)((ulong)a), pSubject, subPath, gsMarkers);
     }
     internal static unsafe OdResult SubentityOverruleTransformByBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdGeMatrix3d* xMat)
     {
-        return njr((OdDbSubentityOverrule*)((ulong)a), pSubject, xMat);
+        return DbSubentityOverrule_TransformBy((OdDbSubentityOverrule*)((ulong)a), pSubject, xMat);
     }
     internal static unsafe OdResult SubentityOverruleGetSubentExtentsBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* path,
         OdGeExtents3d* extents)
     {
-        return njs((OdDbSubentityOverrule*)((ulong)a), pSubject, path, extents);
+        return DbSubentityOverrule_GetSubentExtents((OdDbSubentityOverrule*)((ulong)a), pSubject, path, extents);
     }
     internal static unsafe OdResult SubentityOverruleGetSubentClassIdBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* path, void* clsId)
     {
-        return nju((OdDbSubentityOverrule*)((ulong)a), pSubject, path, clsId);
+        return DbSubentityOverrule_GetSubentClassId((OdDbSubentityOverrule*)((ulong)a), pSubject, path, clsId);
     }
     internal static unsafe void SubentityOverruleGripStatusBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDb.GripStat status,
         OdDbFullSubentPath* subentity)
     {
-        njt((OdDbSubentityOverrule*)((ulong)a), pSubject, status, subentity);
+        DbSubentityOverrule_SubentGripStatus((OdDbSubentityOverrule*)((ulong)a), pSubject, status, subentity);
     }
     [SecuritySafeCritical]
-    internal static unsafe SubentityOverrule SubentityOverruleFromHandle(wi* a)
+    internal static unsafe SubentityOverrule SubentityOverruleFromHandle(SubentityOverruleGCHandle* a)
     {
         return (SubentityOverrule)GCHandle.FromIntPtr(new IntPtr(*(long*)a)).Target;
     }
-    internal static unsafe void SubentityOverruleImplAddRef(wj* a)
+    internal static unsafe void SubentityOverruleImplAddRef(SubentityOverruleImpl* a)
     {
-        ksu((OdRefCounter*)((byte*)a+24));
+        RefCounterIncrement((OdRefCounter*)((byte*)a+24));
     }
-    internal static unsafe int SubentityOverruleImplRelease(wj* a)
+    internal static unsafe int SubentityOverruleImplRelease(SubentityOverruleImpl* a)
     {
-        return kst((OdRefCounter*)((byte*)a+24));
+        return RefCounterValue((OdRefCounter*)((byte*)a+24));
     }
     internal static unsafe void SubentityOverruleImplFree(void* p)
     {
@@ -546,19 +546,19 @@ internal partial class Module1
     }
     internal static unsafe void SubentityOverruleDestroy(MgSubentityOverrule* a)
     {
-        hdt((wh*)((byte*)a));
+        SubentityOverrule_dtor((MgSubentityOverruleBase*)((byte*)a));
     }
-    internal static unsafe void SubentityOverruleImplDestroy(wj* a)
+    internal static unsafe void SubentityOverruleImplDestroy(SubentityOverruleImpl* a)
     {
-        hdt((wh*)a);
+        SubentityOverrule_dtor((MgSubentityOverruleBase*)a);
     }
     internal static unsafe void SubentityOverruleBaseDestroy(OdDbSubentityOverrule* a)
     {
-        nio((OdRxOverrule*)a);
+        RxOverrule_Destroy((OdRxOverrule*)a);
     }
     internal static unsafe void EntityColorSetColorIndex(OdCmEntityColor* a, short colorIndex)
     {
-        hea((uint*)a, colorIndex);
+        CmEntityColor_SetColorIndex((uint*)a, colorIndex);
     }
     internal static unsafe void SubEntityTraitsSetColor(OdMgSubEntityTraits* a, ushort color)
     {
@@ -595,7 +595,7 @@ internal partial class Module1
         Mapper mapper;
         if (pMapper != null)
         {
-            mapper = Mapper.qib(pMapper);
+            mapper = Mapper.CreateCopy(pMapper);
         }
         else
         {

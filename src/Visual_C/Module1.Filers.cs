@@ -1,5 +1,5 @@
 partial class Module1 {
-  internal static unsafe void idp(Teigha.DatabaseServices.CUnMgdDatabaseEventImpl* impl, OdDbDatabase* pToDb) {
+  internal static unsafe void XrefRestoreAbortedReactor(Teigha.DatabaseServices.CUnMgdDatabaseEventImpl* impl, OdDbDatabase* pToDb) {
     nint eventOwnerPtr, databasePtr;
     nint ownerPtr = new System.IntPtr(*(int*)((byte*)impl + 16));
     System.Runtime.InteropServices.GCHandle eventOwner;
@@ -12,7 +12,7 @@ partial class Module1 {
     }
   }
 
-  internal static unsafe void idq(Teigha.DatabaseServices.CUnMgdDatabaseEventImpl* impl, OdDbDatabase* pToDb) {
+  internal static unsafe void XrefRestoreEndedReactor(Teigha.DatabaseServices.CUnMgdDatabaseEventImpl* impl, OdDbDatabase* pToDb) {
     nint eventOwnerPtr, databasePtr;
     nint ownerPtr = new System.IntPtr(*(int*)((byte*)impl + 16));
     System.Runtime.InteropServices.GCHandle eventOwner;
@@ -25,11 +25,11 @@ partial class Module1 {
     }
   }
 
-  internal static unsafe void ifg() {
-    _atexit_m((delegate*<void>)(&ifh));
+  internal static unsafe void FilerStatic_RegisterAtExit() {
+    _atexit_m((delegate*<void>)(&FilerStatic_DestroyAtExit));
   }
 
-  internal static Oda.FileShareMode ifm(System.IO.FileShare fileSharing) {
+  internal static Oda.FileShareMode ConvertToFileShareMode(System.IO.FileShare fileSharing) {
     switch (fileSharing) {
     case System.IO.FileShare.None:
       return Oda.FileShareMode.kSharingNone;
@@ -46,7 +46,7 @@ partial class Module1 {
     return mode;
   }
 
-  internal static Oda.FileShareMode ifm(Teigha.DatabaseServices.FileOpenMode fileSharing) {
+  internal static Oda.FileShareMode ConvertToFileShareMode(Teigha.DatabaseServices.FileOpenMode fileSharing) {
     switch (fileSharing) {
     case Teigha.DatabaseServices.FileOpenMode.OpenForReadAndReadShare:
       return Oda.FileShareMode.kSharingReadOnly;
@@ -58,48 +58,48 @@ partial class Module1 {
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static unsafe bool iga(ATL.aah* ptr, IAcadBaseDatabase* pT) {
+  internal static unsafe bool AcadBaseDatabaseComPtr_NotEqual(ATL.IAcadBaseDatabaseComPtr* ptr, IAcadBaseDatabase* pT) {
     return ptr->m_pT != pT;
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static unsafe bool igc(std.aaa* left, std.aaa* _Right) {
+  internal static unsafe bool ComPtr_NotEqual(std.aaa* left, std.aaa* _Right) {
     return left->m_pT != _Right->m_pT;
   }
 
-  internal static unsafe void igf(std.aan* tree) {
+  internal static unsafe void ObjectIdSet_FreeHeadNode(std.ObjectIdSetBase* tree) {
     delete(tree->_Myhead);
   }
 
-  internal static unsafe sbyte* igj(std.aam._Node* _Pnode) {
+  internal static unsafe sbyte* ObjectIdSetNode_IsNil(std.ObjectIdSetNodeBase._Node* _Pnode) {
     return (sbyte*)_Pnode + 17;
   }
 
-  internal static unsafe std.aam._Node** igk(std.aam._Node* _Pnode) {
-    return (std.aam._Node**)_Pnode;
+  internal static unsafe std.ObjectIdSetNodeBase._Node** ObjectIdSetNode_Left(std.ObjectIdSetNodeBase._Node* _Pnode) {
+    return (std.ObjectIdSetNodeBase._Node**)_Pnode;
   }
 
-  internal static unsafe std.aam._Node** igl(std.aam._Node* _Pnode) {
-    return (std.aam._Node**)_Pnode + 1;
+  internal static unsafe std.ObjectIdSetNodeBase._Node** ObjectIdSetNode_Parent(std.ObjectIdSetNodeBase._Node* _Pnode) {
+    return (std.ObjectIdSetNodeBase._Node**)_Pnode + 1;
   }
 
-  internal static unsafe std.aam._Node** igm(std.aam._Node* _Pnode) {
-    return (std.aam._Node**)_Pnode + 2;
+  internal static unsafe std.ObjectIdSetNodeBase._Node** ObjectIdSetNode_Right(std.ObjectIdSetNodeBase._Node* _Pnode) {
+    return (std.ObjectIdSetNodeBase._Node**)_Pnode + 2;
   }
 
-  internal static unsafe void igo(std.aap* allocator, std.aam._Node* _Ptr, uint count) {
+  internal static unsafe void ObjectIdSetNodeAllocator_Deallocate(std.ObjectIdSetNodeAllocator* allocator, std.ObjectIdSetNodeBase._Node* _Ptr, uint count) {
     delete(_Ptr);
   }
 
-  internal static unsafe sbyte* igq(std.aam._Node* _Pnode) {
+  internal static unsafe sbyte* ObjectIdSetNode_Color(std.ObjectIdSetNodeBase._Node* _Pnode) {
     return (sbyte*)_Pnode + 16;
   }
 
-  internal static unsafe void igr(std.aai* tree, std.aam._Node* _Rootnode) {
-    std.aam._Node* _Left = _Rootnode;
+  internal static unsafe void ObjectIdSet_EraseSubtree(std.ObjectIdSet* tree, std.ObjectIdSetNodeBase._Node* _Rootnode) {
+    std.ObjectIdSetNodeBase._Node* _Left = _Rootnode;
     if (_Rootnode->_Isnil == 0) {
       do {
-        igr(tree, _Left->_Right);
+        ObjectIdSet_EraseSubtree(tree, _Left->_Right);
         _Left = _Left->_Left;
         delete(_Rootnode);
         _Rootnode = _Left;
@@ -107,21 +107,21 @@ partial class Module1 {
     }
   }
 
-  internal static unsafe std.aam._Node** igt(std.aai* tree) {
+  internal static unsafe std.ObjectIdSetNodeBase._Node** ObjectIdSet_Root(std.ObjectIdSet* tree) {
     return &tree->_Myhead->_Parent;
   }
 
-  internal static unsafe std.aaq* igx(std.aai* tree, std.aaq* result, OdDbObjectId* _Val) {
-    igy(tree, result, ihb((std.aan*)tree, _Val), false);
+  internal static unsafe std.ObjectIdSetInsertResult* ObjectIdSet_LowerBound(std.ObjectIdSet* tree, std.ObjectIdSetInsertResult* result, OdDbObjectId* _Val) {
+    ObjectIdSetIteratorPair_Construct(tree, result, ObjectIdSet_LowerBoundNode((std.ObjectIdSetBase*)tree, _Val), false);
     return result;
   }
 
-  internal static unsafe void ihr(tm* vector) {
-    im* _Newvec = iil(vector);
-    iic(vector, iik(vector), _Newvec);
+  internal static unsafe void PtrVector_Clear(tm* vector) {
+    im* _Newvec = SmartPtrVector_End(vector);
+    SmartPtrVector_Erase(vector, SmartPtrVector_Begin(vector), _Newvec);
   }
 
-  internal static unsafe void iie(im* pObject) {
+  internal static unsafe void PtrVectorItem_Destroy(im* pObject) {
     im* _This = pObject;
     bool _Throw = false;
     try {
@@ -136,68 +136,68 @@ partial class Module1 {
     }
   }
 
-  internal static unsafe abz* ija(abz* smartPtr, OdRxObject* pObject) {
+  internal static unsafe OdDbObjectReactorPtr* SmartPtr_ConstructFromRxObject(OdDbObjectReactorPtr* smartPtr, OdRxObject* pObject) {
     smartPtr->m_ptr = null;
-    ijf(smartPtr, pObject);
+    SmartPtr_Assign(smartPtr, pObject);
     return smartPtr;
   }
 
-  internal static unsafe void ijk(OdDbObjectReactor* reactor) {
-    ksw((OdRxObject*)reactor);
+  internal static unsafe void DbObjectReactor_Destroy(OdDbObjectReactor* reactor) {
+    RxObject_Destroy((OdRxObject*)reactor);
   }
 
-  internal static unsafe void ijl(acd* obj) {
-    ksu((OdRefCounter*)((byte*)obj + 16));
+  internal static unsafe void ObjectReactorImpl_AddRef(OdMgObjectReactorImpl* obj) {
+    RefCounterIncrement((OdRefCounter*)((byte*)obj + 16));
   }
 
-  internal static unsafe int ijn(acd* obj) {
-    return kst((OdRefCounter*)((byte*)obj + 16));
+  internal static unsafe int ObjectReactorImpl_NumRefs(OdMgObjectReactorImpl* obj) {
+    return RefCounterValue((OdRefCounter*)((byte*)obj + 16));
   }
 
-  internal static unsafe void ijq(void* p) {
+  internal static unsafe void ObjectReactorImpl_Delete(void* p) {
     odrxFree(p);
   }
 
-  internal static unsafe gj* iku(gj* smartPtr, OdBaseObjectPtr* pObject) {
+  internal static unsafe OdDbDwgFilerPtr* SmartPtr_ConstructFromBaseObjectPtr(OdDbDwgFilerPtr* smartPtr, OdBaseObjectPtr* pObject) {
     smartPtr->m_pPtr = null;
-    gyo(smartPtr, pObject->m_pPtr);
+    SmartPtr_AssignFromBasePtr(smartPtr, pObject->m_pPtr);
     return smartPtr;
   }
 
-  internal static unsafe void ilc(OdDbFiler* filer) {
-    ksw((OdRxObject*)filer);
+  internal static unsafe void DbFiler_Destroy(OdDbFiler* filer) {
+    RxObject_Destroy((OdRxObject*)filer);
   }
 
-  internal static unsafe void ile(OdDbDwgFiler* filer) {
-    ksw((OdRxObject*)filer);
+  internal static unsafe void DbDwgFiler_Destroy(OdDbDwgFiler* filer) {
+    RxObject_Destroy((OdRxObject*)filer);
   }
 
-  internal static unsafe OdDbFiler.FilerType ilf(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
+  internal static unsafe OdDbFiler.FilerType DwgFilerFilerType(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (OdDbFiler.FilerType)((Teigha.DatabaseServices.DwgFiler)owner.Target).FilerType;
   }
 
-  internal static unsafe void ilg(Teigha.DatabaseServices.OdMgDwgFiler* filer, int offset, OdDb.FilerSeekType seekType) {
+  internal static unsafe void DwgFilerSeekOffset(Teigha.DatabaseServices.OdMgDwgFiler* filer, int offset, OdDb.FilerSeekType seekType) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).Seek(offset, (int)seekType);
   }
 
-  internal static unsafe uint ilh(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
+  internal static unsafe uint DwgFilerPosition(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (uint)((Teigha.DatabaseServices.DwgFiler)owner.Target).Position;
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static unsafe bool ili(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
+  internal static unsafe bool DwgFilerReadBoolean(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadBoolean();
   }
 
-  internal static unsafe void ilk(Teigha.DatabaseServices.OdMgDwgFiler* filer, void* buffer, uint numBytes) {
+  internal static unsafe void DwgFilerReadBytes(Teigha.DatabaseServices.OdMgDwgFiler* filer, void* buffer, uint numBytes) {
     nint ownerPtr;
     byte[] bytes = new byte[numBytes];
     ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
@@ -208,49 +208,49 @@ partial class Module1 {
     }
   }
 
-  internal static unsafe sbyte ill(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
+  internal static unsafe sbyte DwgFilerReadInt8(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (sbyte)((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadByte();
   }
 
-  internal static unsafe byte ilm(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
+  internal static unsafe byte DwgFilerReadUInt8(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadByte();
   }
 
-  internal static unsafe short iln(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
+  internal static unsafe short DwgFilerReadInt16(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadInt16();
   }
 
-  internal static unsafe int ilo(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
+  internal static unsafe int DwgFilerReadInt32(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadInt32();
   }
 
-  internal static unsafe long ilp(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
+  internal static unsafe long DwgFilerReadInt64(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadInt64();
   }
 
-  internal static unsafe double ilq(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
+  internal static unsafe double DwgFilerReadDouble(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadDouble();
   }
 
-  internal static unsafe void* ilr(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
+  internal static unsafe void* DwgFilerReadAddress(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (void*)((Teigha.DatabaseServices.DwgFiler)owner.Target).ReadAddress();
   }
 
-  internal static unsafe OdDbHandle* ils(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbHandle* result) {
+  internal static unsafe OdDbHandle* DwgFilerReadHandle(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbHandle* result) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.Handle handle;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
@@ -259,7 +259,7 @@ partial class Module1 {
     return result;
   }
 
-  internal static unsafe OdDbObjectId* ilt(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* result) {
+  internal static unsafe OdDbObjectId* DwgFilerReadSoftOwnershipId(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* result) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.ObjectId objectId;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
@@ -268,7 +268,7 @@ partial class Module1 {
     return result;
   }
 
-  internal static unsafe OdDbObjectId* ilu(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* result) {
+  internal static unsafe OdDbObjectId* DwgFilerReadHardOwnershipId(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* result) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.ObjectId objectId;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
@@ -277,7 +277,7 @@ partial class Module1 {
     return result;
   }
 
-  internal static unsafe OdDbObjectId* ilv(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* result) {
+  internal static unsafe OdDbObjectId* DwgFilerReadHardPointerId(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* result) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.ObjectId objectId;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
@@ -286,7 +286,7 @@ partial class Module1 {
     return result;
   }
 
-  internal static unsafe OdDbObjectId* ilw(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* result) {
+  internal static unsafe OdDbObjectId* DwgFilerReadSoftPointerId(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* result) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.ObjectId objectId;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
@@ -295,13 +295,13 @@ partial class Module1 {
     return result;
   }
 
-  internal static unsafe void imc(Teigha.DatabaseServices.OdMgDwgFiler* filer, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool value) {
+  internal static unsafe void DwgFilerWriteBoolean(Teigha.DatabaseServices.OdMgDwgFiler* filer, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool value) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteBoolean(value);
   }
 
-  internal static unsafe void ime(Teigha.DatabaseServices.OdMgDwgFiler* filer, void* buffer, uint numBytes) {
+  internal static unsafe void DwgFilerWriteBytes(Teigha.DatabaseServices.OdMgDwgFiler* filer, void* buffer, uint numBytes) {
     uint index;
     uint remaining;
     byte[] bytes = new byte[numBytes];
@@ -319,37 +319,37 @@ partial class Module1 {
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteBytes(bytes);
   }
 
-  internal static unsafe void imf(Teigha.DatabaseServices.OdMgDwgFiler* filer, sbyte value) {
+  internal static unsafe void DwgFilerWriteInt8(Teigha.DatabaseServices.OdMgDwgFiler* filer, sbyte value) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteByte((byte)value);
   }
 
-  internal static unsafe void img(Teigha.DatabaseServices.OdMgDwgFiler* filer, byte value) {
+  internal static unsafe void DwgFilerWriteUInt8(Teigha.DatabaseServices.OdMgDwgFiler* filer, byte value) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteByte(value);
   }
 
-  internal static unsafe void imh(Teigha.DatabaseServices.OdMgDwgFiler* filer, short value) {
+  internal static unsafe void DwgFilerWriteInt16(Teigha.DatabaseServices.OdMgDwgFiler* filer, short value) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteInt16(value);
   }
 
-  internal static unsafe void imi(Teigha.DatabaseServices.OdMgDwgFiler* filer, int value) {
+  internal static unsafe void DwgFilerWriteInt32(Teigha.DatabaseServices.OdMgDwgFiler* filer, int value) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteInt32(value);
   }
 
-  internal static unsafe void imj(Teigha.DatabaseServices.OdMgDwgFiler* filer, long value) {
+  internal static unsafe void DwgFilerWriteInt64(Teigha.DatabaseServices.OdMgDwgFiler* filer, long value) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteInt64(value);
   }
 
-  internal static unsafe void imk(Teigha.DatabaseServices.OdMgDwgFiler* filer, void* value) {
+  internal static unsafe void DwgFilerWriteAddress(Teigha.DatabaseServices.OdMgDwgFiler* filer, void* value) {
     nint ownerPtr;
     nint address = new System.IntPtr(value);
     ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
@@ -357,13 +357,13 @@ partial class Module1 {
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteAddress(address);
   }
 
-  internal static unsafe void iml(Teigha.DatabaseServices.OdMgDwgFiler* filer, double value) {
+  internal static unsafe void DwgFilerWriteDouble(Teigha.DatabaseServices.OdMgDwgFiler* filer, double value) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteDouble(value);
   }
 
-  internal static unsafe void imm(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbHandle* value) {
+  internal static unsafe void DwgFilerWriteHandle(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbHandle* value) {
     nint ownerPtr;
     Teigha.DatabaseServices.Handle handle = new Teigha.DatabaseServices.Handle(value);
     ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
@@ -371,7 +371,7 @@ partial class Module1 {
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteHandle(handle);
   }
 
-  internal static unsafe void imn(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* value) {
+  internal static unsafe void DwgFilerWriteSoftOwnershipId(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* value) {
     nint ownerPtr;
     Teigha.DatabaseServices.ObjectId objectId = new Teigha.DatabaseServices.ObjectId(value);
     ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
@@ -379,7 +379,7 @@ partial class Module1 {
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteSoftOwnershipId(objectId);
   }
 
-  internal static unsafe void imo(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* value) {
+  internal static unsafe void DwgFilerWriteHardOwnershipId(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* value) {
     nint ownerPtr;
     Teigha.DatabaseServices.ObjectId objectId = new Teigha.DatabaseServices.ObjectId(value);
     ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
@@ -387,7 +387,7 @@ partial class Module1 {
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteHardOwnershipId(objectId);
   }
 
-  internal static unsafe void imq(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* value) {
+  internal static unsafe void DwgFilerWriteSoftPointerId(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* value) {
     nint ownerPtr;
     Teigha.DatabaseServices.ObjectId objectId = new Teigha.DatabaseServices.ObjectId(value);
     ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
@@ -395,7 +395,7 @@ partial class Module1 {
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteSoftPointerId(objectId);
   }
 
-  internal static unsafe void imr(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* value) {
+  internal static unsafe void DwgFilerWriteHardPointerId(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDbObjectId* value) {
     nint ownerPtr;
     Teigha.DatabaseServices.ObjectId objectId = new Teigha.DatabaseServices.ObjectId(value);
     ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
@@ -403,7 +403,7 @@ partial class Module1 {
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteHardPointerId(objectId);
   }
 
-  internal static unsafe void ims(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGePoint2d* value) {
+  internal static unsafe void DwgFilerWritePoint2d(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGePoint2d* value) {
     nint ownerPtr;
     Teigha.Geometry.Point2d point = new Teigha.Geometry.Point2d(((double*)value)[0], ((double*)value)[1]);
     ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
@@ -411,7 +411,7 @@ partial class Module1 {
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WritePoint2d(point);
   }
 
-  internal static unsafe void imt(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGePoint3d* value) {
+  internal static unsafe void DwgFilerWritePoint3d(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGePoint3d* value) {
     nint ownerPtr;
     Teigha.Geometry.Point3d point = new Teigha.Geometry.Point3d(value);
     ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
@@ -419,7 +419,7 @@ partial class Module1 {
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WritePoint3d(point);
   }
 
-  internal static unsafe void imu(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGeVector2d* value) {
+  internal static unsafe void DwgFilerWriteVector2d(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGeVector2d* value) {
     nint ownerPtr;
     Teigha.Geometry.Vector2d vector = new Teigha.Geometry.Vector2d(((double*)value)[0], ((double*)value)[1]);
     ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
@@ -427,7 +427,7 @@ partial class Module1 {
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteVector2d(vector);
   }
 
-  internal static unsafe void imv(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGeVector3d* value) {
+  internal static unsafe void DwgFilerWriteVector3d(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGeVector3d* value) {
     nint ownerPtr;
     Teigha.Geometry.Vector3d vector = new Teigha.Geometry.Vector3d(value);
     ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
@@ -435,7 +435,7 @@ partial class Module1 {
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteVector3d(vector);
   }
 
-  internal static unsafe void imw(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGeScale3d* value) {
+  internal static unsafe void DwgFilerWriteScale3d(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdGeScale3d* value) {
     nint ownerPtr;
     Teigha.Geometry.Scale3d scale = new Teigha.Geometry.Scale3d(((double*)value)[0], ((double*)value)[1], ((double*)value)[2]);
     ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
@@ -443,19 +443,19 @@ partial class Module1 {
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).WriteScale3d(scale);
   }
 
-  internal static unsafe OdResult imx(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
+  internal static unsafe OdResult DwgFilerFilerStatus(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (OdResult)((Teigha.DatabaseServices.DwgFiler)owner.Target).FilerStatus;
   }
 
-  internal static unsafe void imy(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
+  internal static unsafe void DwgFilerResetFilerStatus(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DwgFiler)owner.Target).ResetFilerStatus();
   }
 
-  internal static unsafe OdDb.DwgVersion imz(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDb.MaintReleaseVer* pMaintReleaseVer) {
+  internal static unsafe OdDb.DwgVersion DwgFilerDwgVersion(Teigha.DatabaseServices.OdMgDwgFiler* filer, OdDb.MaintReleaseVer* pMaintReleaseVer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.FullDwgVersion dwgVersion;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
@@ -466,7 +466,7 @@ partial class Module1 {
     return (OdDb.DwgVersion)dwgVersion.MajorVersion;
   }
 
-  internal static unsafe OdDbDatabase* ina(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
+  internal static unsafe OdDbDatabase* DwgFilerDatabase(Teigha.DatabaseServices.OdMgDwgFiler* filer) {
     Teigha.DatabaseServices.Database database;
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
@@ -477,112 +477,112 @@ partial class Module1 {
     return null;
   }
 
-  internal static unsafe void inb(acn* obj) {
-    ksu((OdRefCounter*)((byte*)obj + 8));
+  internal static unsafe void DwgFilerAddRef(OdMgDwgFilerImpl* obj) {
+    RefCounterIncrement((OdRefCounter*)((byte*)obj + 8));
   }
 
-  internal static unsafe int ind(acn* obj) {
-    return kst((OdRefCounter*)((byte*)obj + 8));
+  internal static unsafe int DwgFilerNumRefs(OdMgDwgFilerImpl* obj) {
+    return RefCounterValue((OdRefCounter*)((byte*)obj + 8));
   }
 
-  internal static unsafe void inh(void* p) {
+  internal static unsafe void DwgFilerFree(void* p) {
     odrxFree(p);
   }
 
-  internal static unsafe void inl(acn* obj) {
-    ink((Teigha.DatabaseServices.OdMgDwgFiler*)obj);
+  internal static unsafe void DwgFilerDelete(OdMgDwgFilerImpl* obj) {
+    MgDwgFiler_Destroy((Teigha.DatabaseServices.OdMgDwgFiler*)obj);
   }
 
-  internal static unsafe void ino(OdDbDxfFiler* filer) {
-    ksw((OdRxObject*)filer);
+  internal static unsafe void DbDxfFiler_Destroy(OdDbDxfFiler* filer) {
+    RxObject_Destroy((OdRxObject*)filer);
   }
 
-  internal static unsafe OdDbFiler.FilerType inp(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
+  internal static unsafe OdDbFiler.FilerType DxfFilerFilerType(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (OdDbFiler.FilerType)((Teigha.DatabaseServices.DxfFiler)owner.Target).FilerType;
   }
 
-  internal static unsafe void inq(Teigha.DatabaseServices.OdMgDxfFiler* filer, int offset, OdDb.FilerSeekType seekType) {
+  internal static unsafe void DxfFilerSeekOffset(Teigha.DatabaseServices.OdMgDxfFiler* filer, int offset, OdDb.FilerSeekType seekType) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     ((Teigha.DatabaseServices.DxfFiler)owner.Target).Seek(offset, (int)seekType);
   }
 
-  internal static unsafe ulong inr(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
+  internal static unsafe ulong DxfFilerPosition(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (ulong)((Teigha.DatabaseServices.DxfFiler)owner.Target).Position;
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static unsafe bool ins(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
+  internal static unsafe bool DxfFilerReadBoolean(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadBoolean();
   }
 
-  internal static unsafe sbyte inx(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
+  internal static unsafe sbyte DxfFilerReadInt8(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return (sbyte)((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadByte();
   }
 
-  internal static unsafe byte iny(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
+  internal static unsafe byte DxfFilerReadUInt8(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadByte();
   }
 
-  internal static unsafe ushort inz(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
+  internal static unsafe ushort DxfFilerReadUInt16(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadUInt16();
   }
 
-  internal static unsafe short ioa(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
+  internal static unsafe short DxfFilerReadInt16(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadInt16();
   }
 
-  internal static unsafe uint iob(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
+  internal static unsafe uint DxfFilerReadUInt32(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadUInt32();
   }
 
-  internal static unsafe int ioc(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
+  internal static unsafe int DxfFilerReadInt32(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadInt32();
   }
 
-  internal static unsafe ulong iod(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
+  internal static unsafe ulong DxfFilerReadUInt64(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadUInt64();
   }
 
-  internal static unsafe long ioe(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
+  internal static unsafe long DxfFilerReadInt64(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadInt64();
   }
 
-  internal static unsafe double iof(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
+  internal static unsafe double DxfFilerReadDouble(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadDouble();
   }
 
-  internal static unsafe double iog(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
+  internal static unsafe double DxfFilerReadAngle(Teigha.DatabaseServices.OdMgDxfFiler* filer) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;
     return ((Teigha.DatabaseServices.DxfFiler)owner.Target).ReadAngle();
   }
 
-  internal static unsafe OdDbHandle* ioh(Teigha.DatabaseServices.OdMgDxfFiler* filer, OdDbHandle* result) {
+  internal static unsafe OdDbHandle* DxfFilerReadHandle(Teigha.DatabaseServices.OdMgDxfFiler* filer, OdDbHandle* result) {
     nint ownerPtr = new System.IntPtr(*(long*)((byte*)filer + 8));
     Teigha.DatabaseServices.Handle handle;
     System.Runtime.InteropServices.GCHandle owner = (System.Runtime.InteropServices.GCHandle)ownerPtr;

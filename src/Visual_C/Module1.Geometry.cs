@@ -12,7 +12,7 @@ unsafe internal partial class Module1
 	/// </summary>
 	/// <param name="firstPoint"> Base point.</param>
 	/// <param name="secondPoint"> Through point.</param>
-	unsafe static internal void  hqh(Teigha.GraphicsInterface.xt* geometry, OdGePoint3d* firstPoint, OdGePoint3d* secondPoint)
+	unsafe static internal void  WorldGeometryXline(Teigha.GraphicsInterface.OdMgGeometryForWorldGeometry* geometry, OdGePoint3d* firstPoint, OdGePoint3d* secondPoint)
 	{
 		Teigha.Geometry.Point3d point2 = new Teigha.Geometry.Point3d(secondPoint);
 		Teigha.Geometry.Point3d point1 = new Teigha.Geometry.Point3d(firstPoint);
@@ -26,7 +26,7 @@ unsafe internal partial class Module1
 	/// </summary>
 	/// <param name="basePoint"> Base point.</param>
 	/// <param name="throughPoint"> Through point.</param>
-	unsafe static internal void  hqi(Teigha.GraphicsInterface.xt* geometry, OdGePoint3d* basePoint, OdGePoint3d* throughPoint)
+	unsafe static internal void  WorldGeometryRay(Teigha.GraphicsInterface.OdMgGeometryForWorldGeometry* geometry, OdGePoint3d* basePoint, OdGePoint3d* throughPoint)
 	{
 		Teigha.Geometry.Point3d point2 = new Teigha.Geometry.Point3d(throughPoint);
 		Teigha.Geometry.Point3d point1 = new Teigha.Geometry.Point3d(basePoint);
@@ -39,7 +39,7 @@ unsafe internal partial class Module1
 	/// Drawable representation within a model.
 	/// </summary>
 	/// <param name="pDrawable"> OdGiDrawable instance to draw.</param>
-	unsafe static internal void  hql(Teigha.GraphicsInterface.xt* geometry, OdGiDrawable* pDrawable)
+	unsafe static internal void  WorldGeometryDraw(Teigha.GraphicsInterface.OdMgGeometryForWorldGeometry* geometry, OdGiDrawable* pDrawable)
 	{
 		IntPtr drawablePtr = new IntPtr((void*)pDrawable);
 		IntPtr handlePtr = *(IntPtr*)((byte*)geometry + 8);
@@ -51,7 +51,7 @@ unsafe internal partial class Module1
 	/// Complex extrusions clipping support.
 	/// </summary>
 	/// <param name="pBoundary"> Boundary.</param>
-	unsafe static internal void  hqm(Teigha.GraphicsInterface.xt* geometry, OdGiClipBoundary* pBoundary)
+	unsafe static internal void  WorldGeometryPushClipBoundary(Teigha.GraphicsInterface.OdMgGeometryForWorldGeometry* geometry, OdGiClipBoundary* pBoundary)
 	{
 		IntPtr boundaryPtr = new IntPtr((void*)pBoundary);
 		IntPtr handlePtr = *(IntPtr*)((byte*)geometry + 8);
@@ -62,7 +62,7 @@ unsafe internal partial class Module1
 	/// <summary>
 	/// Complex extrusions clipping support.
 	/// </summary>
-	unsafe static internal void  hqn(Teigha.GraphicsInterface.xt* geometry)
+	unsafe static internal void  WorldGeometryPopClipBoundary(Teigha.GraphicsInterface.OdMgGeometryForWorldGeometry* geometry)
 	{
 		IntPtr handlePtr = *(IntPtr*)((byte*)geometry + 8);
 		GCHandle handle = (GCHandle)handlePtr;
@@ -73,7 +73,7 @@ unsafe internal partial class Module1
 	/// Worldline processing.
 	/// </summary>
 	/// <param name="points"> Start point followed by end point.</param>
-	unsafe static internal void  hqo(Teigha.GraphicsInterface.xt* geometry, OdGePoint3d* points)
+	unsafe static internal void  WorldGeometryWorldLine(Teigha.GraphicsInterface.OdMgGeometryForWorldGeometry* geometry, OdGePoint3d* points)
 	{
 		Teigha.Geometry.Point3d point2 = new Teigha.Geometry.Point3d((OdGePoint3d*)((byte*)points + 24));
 		Teigha.Geometry.Point3d point1 = new Teigha.Geometry.Point3d(points);
@@ -85,20 +85,20 @@ unsafe internal partial class Module1
 	/// <summary>
 	/// Increases number of references to this object.
 	/// </summary>
-	unsafe static internal void  hqp(xu* entry)
+	unsafe static internal void  WorldGeometryImplAddRef(WorldGeometryImpl* entry)
 	{
-		Module1.ksu((OdRefCounter*)((byte*)entry + 8));
+		Module1.RefCounterIncrement((OdRefCounter*)((byte*)entry + 8));
 	}
 
 	/// <summary>
 	/// Decrease number of references to this object.
 	/// </summary>
-	unsafe static internal int hqr(xu* entry)
+	unsafe static internal int WorldGeometryImplNumRefs(WorldGeometryImpl* entry)
 	{
-		return Module1.kst((OdRefCounter*)((byte*)entry + 8));
+		return Module1.RefCounterValue((OdRefCounter*)((byte*)entry + 8));
 	}
 
-	unsafe static internal Teigha.GraphicsInterface.EdgeData hqu(OdGiEdgeData* pEdgeData, int N)
+	unsafe static internal Teigha.GraphicsInterface.EdgeData GiEdgeData_ToManaged(OdGiEdgeData* pEdgeData, int N)
 	{
 		Teigha.GraphicsInterface.EdgeData ed = null;
 
@@ -109,38 +109,38 @@ unsafe internal partial class Module1
 			ushort* cArray = (ushort*)*(int*)pEdgeData;
 			if (cArray != null)
 			{
-				ed.m_colors = hrh(cArray, N);
+				ed.m_colors = UInt16Array_ToManaged(cArray, N);
 			}
 			OdDbObjectId** iArray = (OdDbObjectId**)*(int*)((byte*)pEdgeData + 8);
 			if (iArray != null)
 			{
-				ed.m_layers = hri(iArray, N);
+				ed.m_layers = DbObjectIdArray_ToManaged(iArray, N);
 			}
 			OdDbObjectId** iArray1 = (OdDbObjectId**)*(int*)((byte*)pEdgeData + 12);
 			if (iArray1 != null)
 			{
-				ed.m_linetypes = hri(iArray1, N);
+				ed.m_linetypes = DbObjectIdArray_ToManaged(iArray1, N);
 			}
 			int* iArray2 = (int*)*(int*)((byte*)pEdgeData + 16);
 			if (iArray2 != null)
 			{
-				ed.m_selectionMarkers = hrj(iArray2, N);
+				ed.m_selectionMarkers = Int32Array_ToManaged(iArray2, N);
 			}
 			byte* bArray = (byte*)*(int*)((byte*)pEdgeData + 20);
 			if (bArray != null)
 			{
-				ed.m_visibility = hrk(bArray, N);
+				ed.m_visibility = UInt8Array_ToManaged(bArray, N);
 			}
 			OdCmEntityColor* cArray1 = (OdCmEntityColor*)*(int*)((byte*)pEdgeData + 4);
 			if (cArray1 != null)
 			{
-				ed.m_entityColors = hrl(cArray1, N);
+				ed.m_entityColors = CmEntityColorArray_ToManaged(cArray1, N);
 			}
 		}
 		return ed;
 	}
 
-	unsafe static internal Teigha.GraphicsInterface.FaceData hqv(OdGiFaceData* pFaceData, int N)
+	unsafe static internal Teigha.GraphicsInterface.FaceData GiFaceData_ToManaged(OdGiFaceData* pFaceData, int N)
 	{
 		Teigha.GraphicsInterface.FaceData fd = null;
 
@@ -151,38 +151,38 @@ unsafe internal partial class Module1
 			ushort* cArray = (ushort*)*(int*)pFaceData;
 			if (cArray != null)
 			{
-				fd.m_colors = hrh(cArray, N);
+				fd.m_colors = UInt16Array_ToManaged(cArray, N);
 			}
 			OdDbObjectId** iArray = (OdDbObjectId**)*(int*)((byte*)pFaceData + 8);
 			if (iArray != null)
 			{
-				fd.m_layers = hri(iArray, N);
+				fd.m_layers = DbObjectIdArray_ToManaged(iArray, N);
 			}
 			int* iArray1 = (int*)*(int*)((byte*)pFaceData + 12);
 			if (iArray1 != null)
 			{
-				fd.m_selectionMarkers = hrj(iArray1, N);
+				fd.m_selectionMarkers = Int32Array_ToManaged(iArray1, N);
 			}
 			byte* bArray = (byte*)*(int*)((byte*)pFaceData + 16);
 			if (bArray != null)
 			{
-				fd.m_visibility = hrk(bArray, N);
+				fd.m_visibility = UInt8Array_ToManaged(bArray, N);
 			}
 			OdCmEntityColor* cArray1 = (OdCmEntityColor*)*(int*)((byte*)pFaceData + 4);
 			if (cArray1 != null)
 			{
-				fd.m_entityColors = hrl(cArray1, N);
+				fd.m_entityColors = CmEntityColorArray_ToManaged(cArray1, N);
 			}
 			OdGeVector3d* vArray = (OdGeVector3d*)*(int*)((byte*)pFaceData + 20);
 			if (vArray != null)
 			{
-				fd.m_normals = hrm(vArray, N);
+				fd.m_normals = GeVector3dArray_ToManaged(vArray, N);
 			}
 		}
 		return fd;
 	}
 
-	unsafe static internal Teigha.GraphicsInterface.VertexData hqw(OdGiVertexData* pVertexData, int N)
+	unsafe static internal Teigha.GraphicsInterface.VertexData GiVertexData_ToManaged(OdGiVertexData* pVertexData, int N)
 	{
 		Teigha.GraphicsInterface.VertexData vd = null;
 
@@ -193,38 +193,38 @@ unsafe internal partial class Module1
 			OdCmEntityColor* cArray = (OdCmEntityColor*)*(int*)((byte*)pVertexData + 8);
 			if (cArray != null)
 			{
-				vd.m_entityColors = hrl(cArray, N);
+				vd.m_entityColors = CmEntityColorArray_ToManaged(cArray, N);
 			}
 			OdGeVector3d* vArray = (OdGeVector3d*)*(int*)pVertexData;
 			if (vArray != null)
 			{
-				vd.m_normals = hrm(vArray, N);
+				vd.m_normals = GeVector3dArray_ToManaged(vArray, N);
 			}
 		}
 		return vd;
 	}
 
-	unsafe static internal void  hqx(void* p)
+	unsafe static internal void  WorldGeometryImplDelete(void* p)
 	{
 		Module1.odrxFree(p);
 	}
 
-	unsafe static internal void  hqz(Teigha.GraphicsInterface.OdMgWorldGeometry* geometry)
+	unsafe static internal void  WorldGeometryDestruct(Teigha.GraphicsInterface.OdMgWorldGeometry* geometry)
 	{
-		Module1.hrd((Teigha.GraphicsInterface.xt*)geometry);
+		Module1.MgGeometryForWorldGeometry_Destroy((Teigha.GraphicsInterface.OdMgGeometryForWorldGeometry*)geometry);
 	}
 
-	unsafe static internal void hra(xu* entry)
+	unsafe static internal void WorldGeometryImplDestruct(WorldGeometryImpl* entry)
 	{
-		Module1.hrd((Teigha.GraphicsInterface.xt*)entry);
+		Module1.MgGeometryForWorldGeometry_Destroy((Teigha.GraphicsInterface.OdMgGeometryForWorldGeometry*)entry);
 	}
 
-	unsafe static internal void  hrf(OdGiWorldGeometry* geometry)
+	unsafe static internal void  GiWorldGeometryDestruct(OdGiWorldGeometry* geometry)
 	{
-		Module1.ksw((OdRxObject*)geometry);
+		Module1.RxObject_Destroy((OdRxObject*)geometry);
 	}
 
-	unsafe static internal short[] hrh(ushort* ua, int N)
+	unsafe static internal short[] UInt16Array_ToManaged(ushort* ua, int N)
 	{
 		int numElement = N;
 		short[] m_array = new short[numElement];
@@ -236,7 +236,7 @@ unsafe internal partial class Module1
 		return m_array;
 	}
 
-	unsafe static internal Teigha.DatabaseServices.ObjectId[] hri(OdDbObjectId** ua, int N)
+	unsafe static internal Teigha.DatabaseServices.ObjectId[] DbObjectIdArray_ToManaged(OdDbObjectId** ua, int N)
 	{
 		int numElement = N;
 		Teigha.DatabaseServices.ObjectId[] m_array = new Teigha.DatabaseServices.ObjectId[numElement];
@@ -248,7 +248,7 @@ unsafe internal partial class Module1
 		return m_array;
 	}
 
-	unsafe static internal IntPtr[] hrj(int* ua, int N)
+	unsafe static internal IntPtr[] Int32Array_ToManaged(int* ua, int N)
 	{
 		int numElement = N;
 		IntPtr[] m_array = new IntPtr[numElement];
@@ -260,7 +260,7 @@ unsafe internal partial class Module1
 		return m_array;
 	}
 
-	unsafe static internal byte[] hrk(byte* ua, int N)
+	unsafe static internal byte[] UInt8Array_ToManaged(byte* ua, int N)
 	{
 		int numElement = N;
 		byte[] m_array = new byte[numElement];
@@ -272,7 +272,7 @@ unsafe internal partial class Module1
 		return m_array;
 	}
 
-	unsafe static internal Teigha.Colors.EntityColor[] hrl(OdCmEntityColor* ua, int N)
+	unsafe static internal Teigha.Colors.EntityColor[] CmEntityColorArray_ToManaged(OdCmEntityColor* ua, int N)
 	{
 		int i = 0;
 		OdCmEntityColor* cAr = ua;
@@ -286,7 +286,7 @@ unsafe internal partial class Module1
 		return m_array;
 	}
 
-	unsafe static internal Teigha.Geometry.Vector3d[] hrm(OdGeVector3d* ua, int N)
+	unsafe static internal Teigha.Geometry.Vector3d[] GeVector3dArray_ToManaged(OdGeVector3d* ua, int N)
 	{
 		int i = 0;
 		OdGeVector3d* cAr = ua;
@@ -300,7 +300,7 @@ unsafe internal partial class Module1
 		return m_array;
 	}
 
-	unsafe static internal OdGeVector3d* fdz(OdGeVector3d* vector, double xx, double yy, double zz)
+	unsafe static internal OdGeVector3d* GeVector3d_Construct(OdGeVector3d* vector, double xx, double yy, double zz)
 	{
 		OdGeVector3d* odGeVector3d = vector;
 		odGeVector3d->x = xx;
@@ -309,7 +309,7 @@ unsafe internal partial class Module1
 		return odGeVector3d;
 	}
 
-	unsafe static internal OdGeVector2d* hrq(OdGeVector2d* vector)
+	unsafe static internal OdGeVector2d* GeVector2d_Construct(OdGeVector2d* vector)
 	{
 		OdGeVector2d* odGeVector2d = vector;
 		odGeVector2d->x = 0.0;
@@ -317,7 +317,7 @@ unsafe internal partial class Module1
 		return odGeVector2d;
 	}
 
-	unsafe static internal xz* hrx(xz* array, uint physicalLength, int growLength)
+	unsafe static internal xz* GeCurveSharedPtrArray_Construct(xz* array, uint physicalLength, int growLength)
 	{
 		xz* xzPtr = array;
 		*((int*) array) = 0;
@@ -325,13 +325,13 @@ unsafe internal partial class Module1
 		{
 			growLength = 8;
 		}
-		*((int*) array) = ((int) Module1.hsd(physicalLength, growLength) + 16);
+		*((int*) array) = ((int) Module1.ArrayXz_AllocateBuffer(physicalLength, growLength) + 16);
 		return xzPtr;
 	}
 
-	unsafe static internal ya* hrz(ya* smartPtr, OdGeCurve2d* pObject)
+	unsafe static internal OdGeCurve2dPtr* GeCurve2dSharedPtr_Construct(OdGeCurve2dPtr* smartPtr, OdGeCurve2d* pObject)
 	{
-		ya* yaPtr = smartPtr;
+		OdGeCurve2dPtr* yaPtr = smartPtr;
 		*(int*) ((byte*) smartPtr + 4) = 0;
 		*((int*) smartPtr) = (int) pObject;
 		if (pObject != null)
@@ -343,9 +343,9 @@ unsafe internal partial class Module1
 		return yaPtr;
 	}
 
-	unsafe static internal void* hsc(OdGeCurve2d* curve, uint flags)
+	unsafe static internal void* GeCurve2d_Delete(OdGeCurve2d* curve, uint flags)
 	{
-		Module1.nnq((OdGeEntity2d*) curve);
+		Module1.GeEntity2d_Destroy((OdGeEntity2d*) curve);
 		if ((flags & 1U) != 0) 
 		{
 			Module1.odrxFree(curve);
@@ -353,9 +353,9 @@ unsafe internal partial class Module1
 		return curve;
 	}
 
-	unsafe static internal yb* hsm(yb* smartPtr, OdGeCurve3d* pObject)
+	unsafe static internal OdGeCurve3dPtr* GeCurve3dSharedPtr_Construct(OdGeCurve3dPtr* smartPtr, OdGeCurve3d* pObject)
 	{
-		yb* ybPtr = smartPtr;
+		OdGeCurve3dPtr* ybPtr = smartPtr;
 		*(int*) ((byte*) smartPtr + 4) = 0;
 		*((int*) smartPtr) = (int) pObject;
 		if (pObject != null)
@@ -367,9 +367,9 @@ unsafe internal partial class Module1
 		return ybPtr;
 	}
 
-	unsafe static internal void* hso(OdGeCurve3d* curve, uint flags)
+	unsafe static internal void* GeCurve3d_Delete(OdGeCurve3d* curve, uint flags)
 	{
-		Module1.nhy((OdGeEntity3d*) curve);
+		Module1.GeEntity3d_Destroy((OdGeEntity3d*) curve);
 		if ((flags & 1U) != 0) 
 		{
 			Module1.odrxFree(curve);
@@ -377,7 +377,7 @@ unsafe internal partial class Module1
 		return curve;
 	}
 
-	unsafe static internal void hsu(yb* pDestination, yb* pSource, uint numObjects)
+	unsafe static internal void GeCurve3dSharedPtrAllocator_Move(OdGeCurve3dPtr* pDestination, OdGeCurve3dPtr* pSource, uint numObjects)
 	{
 		if ((uint) pDestination > (uint) pSource)
 		{
@@ -386,23 +386,23 @@ unsafe internal partial class Module1
 			{
 				if (numObjects != 0) 
 				{
-					yb* add = (yb*) ((byte*) pDestination + numObject);
+					OdGeCurve3dPtr* add = (OdGeCurve3dPtr*) ((byte*) pDestination + numObject);
 					int num = (int) ((byte*) pSource - (byte*) pDestination);
 					do
 					{
 						numObjects--;
-						add = (yb*) ((byte*) add - 8);
-						Module1.hsw(add, (yb*) ((byte*) add + num));
+						add = (OdGeCurve3dPtr*) ((byte*) add - 8);
+						Module1.GeCurve3dSharedPtr_Assign(add, (OdGeCurve3dPtr*) ((byte*) add + num));
 					}
 					while (numObjects != 0);
 				}
 				return;
 			}
 		}
-		Module1.hsz(pDestination, pSource, numObjects);
+		Module1.GeCurve3dSharedPtrAllocator_Copy(pDestination, pSource, numObjects);
 	}
 
-	unsafe static internal OdGeVector2d* htc(OdGeVector2d* vector, OdGeVector2d* vect)
+	unsafe static internal OdGeVector2d* GeVector2d_CopyConstruct(OdGeVector2d* vector, OdGeVector2d* vect)
 	{
 		OdGeVector2d* odGeVector2d = vector;
 		odGeVector2d->x = vect->x;
@@ -410,7 +410,7 @@ unsafe internal partial class Module1
 		return odGeVector2d;
 	}
 
-	unsafe static internal void htj(OdGeVector2d* pDestination, OdGeVector2d* pSource, uint numObjects)
+	unsafe static internal void GeVector2dAllocator_Move(OdGeVector2d* pDestination, OdGeVector2d* pSource, uint numObjects)
 	{
 		byte* src;
 		byte* dest;
@@ -445,7 +445,7 @@ unsafe internal partial class Module1
 		}
 	}
 
-	unsafe static internal void htn(OdGeVector2d* pObject, OdGeVector2d* value)
+	unsafe static internal void GeVector2dAllocator_Construct(OdGeVector2d* pObject, OdGeVector2d* value)
 	{
 		OdGeVector2d* odGeVector2d = pObject;
 		bool flag = false;
@@ -467,14 +467,14 @@ unsafe internal partial class Module1
 		}
 	}
 
-	unsafe static internal void htp(OdGeBoundBlock2d* block)
+	unsafe static internal void GeBoundBlock2d_Destroy(OdGeBoundBlock2d* block)
 	{
-		Module1.nnq((OdGeEntity2d*) block);
+		Module1.GeEntity2d_Destroy((OdGeEntity2d*) block);
 	}
 
-	unsafe static internal void* htq(OdGeLine2d* line, uint flags)
+	unsafe static internal void* GeLine2d_Delete(OdGeLine2d* line, uint flags)
 	{
-		Module1.nnq((OdGeEntity2d*) line);
+		Module1.GeEntity2d_Destroy((OdGeEntity2d*) line);
 		if ((flags & 1U) != 0) 
 		{
 			Module1.odrxFree(line);
@@ -482,9 +482,9 @@ unsafe internal partial class Module1
 		return line;
 	}
 
-	unsafe static internal void* hup(OdGePlane* plane, uint flags)
+	unsafe static internal void* GePlane_Delete(OdGePlane* plane, uint flags)
 	{
-		Module1.nhy((OdGeEntity3d*) plane);
+		Module1.GeEntity3d_Destroy((OdGeEntity3d*) plane);
 		if ((flags & 1U) != 0) 
 		{
 			Module1.odrxFree(plane);
@@ -492,14 +492,14 @@ unsafe internal partial class Module1
 		return plane;
 	}
 
-	unsafe static internal void huq(OdGePlane* plane)
+	unsafe static internal void GePlane_Destroy(OdGePlane* plane)
 	{
-		Module1.nhy((OdGeEntity3d*) plane);
+		Module1.GeEntity3d_Destroy((OdGeEntity3d*) plane);
 	}
 
-	unsafe static internal void* hur(OdGeEntity3d* entity, uint flags)
+	unsafe static internal void* GeEntity3d_Delete(OdGeEntity3d* entity, uint flags)
 	{
-		Module1.nhy(entity);
+		Module1.GeEntity3d_Destroy(entity);
 		if ((flags & 1U) != 0) 
 		{
 			Module1.odrxFree(entity);
@@ -507,9 +507,9 @@ unsafe internal partial class Module1
 		return entity;
 	}
 
-	unsafe static internal void* hus(OdGeLine3d* line, uint flags)
+	unsafe static internal void* GeLine3d_Delete(OdGeLine3d* line, uint flags)
 	{
-		Module1.nhy((OdGeEntity3d*) line);
+		Module1.GeEntity3d_Destroy((OdGeEntity3d*) line);
 		if ((flags & 1U) != 0) 
 		{
 			Module1.odrxFree(line);
@@ -517,9 +517,9 @@ unsafe internal partial class Module1
 		return line;
 	}
 
-	unsafe static internal void* hvj(OdGeCurveBoundary* boundary, uint flags)
+	unsafe static internal void* GeCurveBoundary_Delete(OdGeCurveBoundary* boundary, uint flags)
 	{
-		Module1.ntq(boundary);
+		Module1.GeCurveBoundary_Destroy(boundary);
 		if ((flags & 1U) != 0) 
 		{
 			Module1.delete((void*) boundary);
@@ -527,19 +527,19 @@ unsafe internal partial class Module1
 		return boundary;
 	}
 
-	unsafe static internal void hvk(OdGePosition3d* position)
+	unsafe static internal void GePosition3d_Destroy(OdGePosition3d* position)
 	{
-		Module1.nhy((OdGeEntity3d*) position);
+		Module1.GeEntity3d_Destroy((OdGeEntity3d*) position);
 	}
 
-	unsafe static internal void hwb(OdGeInterval* interval)
+	unsafe static internal void GeInterval_Construct(OdGeInterval* interval)
 	{
-		Module1.npt(interval, 1E-12);
+		Module1.GeInterval_ConstructWithTolerance(interval, 1E-12);
 	}
 
-	unsafe static internal void* hwc(OdGeEntity2d* entity, uint flags)
+	unsafe static internal void* GeEntity2d_Delete(OdGeEntity2d* entity, uint flags)
 	{
-		Module1.nnq(entity);
+		Module1.GeEntity2d_Destroy(entity);
 		if ((flags & 1U) != 0) 
 		{
 			Module1.odrxFree(entity);
@@ -547,19 +547,19 @@ unsafe internal partial class Module1
 		return entity;
 	}
 
-	unsafe static internal void hwd(OdGeExternalSurface* surface)
+	unsafe static internal void GeExternalSurface_Destroy(OdGeExternalSurface* surface)
 	{
-		Module1.nhy((OdGeEntity3d*) surface);
+		Module1.GeEntity3d_Destroy((OdGeEntity3d*) surface);
 	}
 
-	unsafe static internal void hwe(OdGeNurbCurve2d* curve)
+	unsafe static internal void GeNurbCurve2d_Destroy(OdGeNurbCurve2d* curve)
 	{
-		Module1.nnq((OdGeEntity2d*) curve);
+		Module1.GeEntity2d_Destroy((OdGeEntity2d*) curve);
 	}
 
-	unsafe static internal void* hwf(OdGeSurface* surface, uint flags)
+	unsafe static internal void* GeSurface_Delete(OdGeSurface* surface, uint flags)
 	{
-		Module1.nhy((OdGeEntity3d*) surface);
+		Module1.GeEntity3d_Destroy((OdGeEntity3d*) surface);
 		if ((flags & 1U) != 0) 
 		{
 			Module1.odrxFree(surface);
@@ -567,9 +567,9 @@ unsafe internal partial class Module1
 		return surface;
 	}
 
-	unsafe static internal void* hwg(OdGeInterval* interval, uint flags)
+	unsafe static internal void* GeInterval_Delete(OdGeInterval* interval, uint flags)
 	{
-		Module1.nut(interval);
+		Module1.GeInterval_Destroy(interval);
 		if ((flags & 1U) != 0) 
 		{
 			Module1.delete((void*) interval);
@@ -588,14 +588,14 @@ unsafe internal partial class Module1
 		return !(num > tol) && !(num < -tol);
 	}
 
-	unsafe static internal double hwt(OdGePoint2d* point1, OdGePoint2d* point)
+	unsafe static internal double GePoint2d_DistanceTo(OdGePoint2d* point1, OdGePoint2d* point)
 	{
 		double y = point1->y - point->y;
 		double x = point1->x - point->x;       
 		return Math.Sqrt(x * x + y * y);
 	}
 
-	unsafe static internal OdGePoint3d* hwu(OdGePoint3d* source, OdGePoint3d* result, double scale)
+	unsafe static internal OdGePoint3d* GePoint3d_Multiply(OdGePoint3d* source, OdGePoint3d* result, double scale)
 	{
 		OdGePoint3d* odGePoint3d = result;
 		OdGePoint3d* odGePoint3d1 = source;
@@ -607,7 +607,7 @@ unsafe internal partial class Module1
 		return odGePoint3d;
 	}
 
-	unsafe static internal OdGePoint3d* hwv(OdGePoint3d* point, double scale)
+	unsafe static internal OdGePoint3d* GePoint3d_MultiplyAssign(OdGePoint3d* point, double scale)
 	{
 		OdGePoint3d* odGePoint3d = point;
 		double x = odGePoint3d->x;
@@ -619,7 +619,7 @@ unsafe internal partial class Module1
 		return odGePoint3d;
 	}
 
-	unsafe static internal OdGePoint3d* hww(OdGePoint3d* point, double scale)
+	unsafe static internal OdGePoint3d* GePoint3d_DivideAssign(OdGePoint3d* point, double scale)
 	{
 		OdGePoint3d* odGePoint3d = point;
 		double x = odGePoint3d->x;
@@ -631,7 +631,7 @@ unsafe internal partial class Module1
 		return odGePoint3d;
 	}
 
-	unsafe static internal OdGePoint3d* hwx(OdGePoint3d* point, OdGeVector3d* vect)
+	unsafe static internal OdGePoint3d* GePoint3d_AddAssign(OdGePoint3d* point, OdGeVector3d* vect)
 	{
 		OdGePoint3d* odGePoint3d = point;
 		OdGeVector3d* odGeVector3d = vect;
@@ -646,22 +646,22 @@ unsafe internal partial class Module1
 		return odGePoint3d;
 	}
 
-	unsafe static internal void hwy(OdGePointOnCurve2d* point)
+	unsafe static internal void GePointOnCurve2d_Destroy(OdGePointOnCurve2d* point)
 	{
-		Module1.nnq((OdGeEntity2d*) point);
+		Module1.GeEntity2d_Destroy((OdGeEntity2d*) point);
 	}
 
-	unsafe static internal void hwz(OdGePointOnCurve3d* point)
+	unsafe static internal void GePointOnCurve3d_Destroy(OdGePointOnCurve3d* point)
 	{
-		Module1.nhy((OdGeEntity3d*) point);
+		Module1.GeEntity3d_Destroy((OdGeEntity3d*) point);
 	}
 
-	unsafe static internal void hxa(OdGePointOnSurface* point)
+	unsafe static internal void GePointOnSurface_Destroy(OdGePointOnSurface* point)
 	{
-		Module1.nhy((OdGeEntity3d*) point);
+		Module1.GeEntity3d_Destroy((OdGeEntity3d*) point);
 	}
 
-	unsafe static internal OdGeVector3d* hxc(OdGeVector3d* source, OdGeVector3d* result, double scale)
+	unsafe static internal OdGeVector3d* GeVector3d_Multiply(OdGeVector3d* source, OdGeVector3d* result, double scale)
 	{
 		OdGeVector3d* odGeVector3d = result;
 		OdGeVector3d* odGeVector3d1 = source;
@@ -673,7 +673,7 @@ unsafe internal partial class Module1
 		return odGeVector3d;
 	}
 
-	unsafe static internal OdGeVector3d* hxd(OdGeVector3d* vector, double scale)
+	unsafe static internal OdGeVector3d* GeVector3d_DivideAssign(OdGeVector3d* vector, double scale)
 	{
 		OdGeVector3d* odGeVector3d = vector;
 		double x = odGeVector3d->x;
@@ -685,7 +685,7 @@ unsafe internal partial class Module1
 		return odGeVector3d;
 	}
 
-	unsafe static internal OdGeVector3d* hxe(OdGeVector3d* vector, OdGeVector3d* result, OdGeVector3d* vect)
+	unsafe static internal OdGeVector3d* GeVector3d_AddAssign(OdGeVector3d* vector, OdGeVector3d* result, OdGeVector3d* vect)
 	{
 		OdGeVector3d* odGeVector3d = vector;
 		OdGeVector3d* odGeVector3d1 = vect;
@@ -702,31 +702,31 @@ unsafe internal partial class Module1
 		return odGeVector3d2;
 	}
 
-	unsafe static internal void* hxj(uint s)
+	unsafe static internal void* RxHeap_New(uint s)
 	{
 		return odrxAlloc(s);
 	}
 
-	unsafe static internal void hxk(void* p)
+	unsafe static internal void RxHeap_Delete(void* p)
 	{
 		Module1.odrxFree(p);
 	}
 
-	unsafe static internal void hyi(OdDbAuditInfo* auditInfo)
+	unsafe static internal void DbAuditInfo_Destroy(OdDbAuditInfo* auditInfo)
 	{
-		Module1.opm((OdAuditInfo*) auditInfo);
+		Module1.AuditInfo_Destroy((OdAuditInfo*) auditInfo);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	unsafe static internal cd* fks(cd* target, cd* source)
+	unsafe static internal DbObjectIdArray* DbObjectIdArray_CopyConstruct(DbObjectIdArray* target, DbObjectIdArray* source)
 	{
 		int data = *((int*) source);
 		*((int*) target) = data;
-		Module1.ksu((OdRefCounter*) (data - 16));
+		Module1.RefCounterIncrement((OdRefCounter*) (data - 16));
 		return target;
 	}
 
-	unsafe static internal OdCellRange* hyx(OdCellRange* range)
+	unsafe static internal OdCellRange* CellRange_Construct(OdCellRange* range)
 	{
 		OdCellRange* odCellRange = range;
 		*((int*) range) = -1;
@@ -736,7 +736,7 @@ unsafe internal partial class Module1
 		return odCellRange;
 	}
 
-	unsafe static internal Teigha.DatabaseServices.ToOdCellRange* hyy(Teigha.DatabaseServices.ToOdCellRange* range, Teigha.DatabaseServices.CellRange managed)
+	unsafe static internal Teigha.DatabaseServices.ToOdCellRange* ToOdCellRange_Construct(Teigha.DatabaseServices.ToOdCellRange* range, Teigha.DatabaseServices.CellRange managed)
 	{
 		Teigha.DatabaseServices.ToOdCellRange* toOdCellRange0 = range;
 		*(int*) range = managed.mnTopRow;
@@ -746,101 +746,101 @@ unsafe internal partial class Module1
 		return toOdCellRange0;
 	}
 
-	unsafe static internal void hzi(OdDbDatabaseReactor* reactor)
+	unsafe static internal void DbDatabaseReactor_Destroy(OdDbDatabaseReactor* reactor)
 	{
-		Module1.ksw((OdRxObject*) reactor);
+		Module1.RxObject_Destroy((OdRxObject*) reactor);
 	}
 
-	unsafe static internal void hzl(OdEditorReactor* reactor)
+	unsafe static internal void EditorReactor_Destroy(OdEditorReactor* reactor)
 	{
-		Module1.ksw((OdRxObject*) reactor);
+		Module1.RxObject_Destroy((OdRxObject*) reactor);
 	}
 
-	unsafe static internal void hzo(OdRxEventReactor* reactor)
+	unsafe static internal void RxEventReactor_Destroy(OdRxEventReactor* reactor)
 	{
-		Module1.ksw((OdRxObject*) reactor);
+		Module1.RxObject_Destroy((OdRxObject*) reactor);
 	}
 
-	unsafe static internal std.yn* hzw(std.yu* tree, std.yn* result)
+	unsafe static internal std.DatabaseMapTreeIterator* DatabaseMap_End(std.DatabaseMap* tree, std.DatabaseMapTreeIterator* result)
 	{
 		*((int*) result) = *(int*) ((byte*) tree + 4);
 		return result;
 	}
 
-	unsafe static internal void hzy(yv* reactor)
+	unsafe static internal void DatabaseReactorImpl_AddRef(DatabaseReactorImplObject* reactor)
 	{
-		Module1.ksu((OdRefCounter*) ((byte*) reactor + 24));
+		Module1.RefCounterIncrement((OdRefCounter*) ((byte*) reactor + 24));
 	}
 
-	unsafe static internal int iaa(yv* reactor)
+	unsafe static internal int DatabaseReactorImpl_NumRefs(DatabaseReactorImplObject* reactor)
 	{
-		return Module1.kst((OdRefCounter*) ((byte*) reactor + 24));
+		return Module1.RefCounterValue((OdRefCounter*) ((byte*) reactor + 24));
 	}
 
-	unsafe static internal void iad(yx* reactor)
+	unsafe static internal void UnMgdDatabaseEventImpl_AddRef(UnMgdDatabaseEventImplObject* reactor)
 	{
-		Module1.ksu((OdRefCounter*) ((byte*) reactor + 24));
+		Module1.RefCounterIncrement((OdRefCounter*) ((byte*) reactor + 24));
 	}
 
-	unsafe static internal int iaf(yx* reactor)
+	unsafe static internal int UnMgdDatabaseEventImpl_NumRefs(UnMgdDatabaseEventImplObject* reactor)
 	{
-		return Module1.kst((OdRefCounter*) ((byte*) reactor + 24));
+		return Module1.RefCounterValue((OdRefCounter*) ((byte*) reactor + 24));
 	}
 
-	unsafe static internal bool iai(std.ym* iterator, std.ym* _Right)
+	unsafe static internal bool DatabaseMapIterator_Equals(std.DatabaseMapIterator* iterator, std.DatabaseMapIterator* _Right)
 	{
 		return *(int*) iterator == *(int*) _Right;
 	}
 
-	unsafe static internal void iaj(std.zg* holder)
+	unsafe static internal void DatabaseMap_FreeHeadNode(std.zg* holder)
 	{
 		Module1.delete((void*) *(int*) ((byte*) holder + 4));
 	}
 
-	unsafe static internal OdDbDatabase** iak(std.zh._Node* _Pnode)
+	unsafe static internal OdDbDatabase** DatabaseMapNode_Value(std.DatabaseMapTreeNode._Node* _Pnode)
 	{
 		return (OdDbDatabase**) ((byte*) _Pnode + 12);
 	}
 
-	unsafe static internal bool ial(std.yp* comparer, OdDbDatabase** _Left, OdDbDatabase** _Right)
+	unsafe static internal bool DatabasePtrLess_Compare(std.DatabasePointerLess* comparer, OdDbDatabase** _Left, OdDbDatabase** _Right)
 	{
 		return (uint) *(int*) _Left < (uint) *(int*) _Right;
 	}
 
-	unsafe static internal void iam(void* p)
+	unsafe static internal void DatabaseReactorImpl_Delete(void* p)
 	{
 		Module1.odrxFree(p);
 	}
 
-	unsafe static internal void iao(void* p)
+	unsafe static internal void UnMgdDatabaseEventImpl_Delete(void* p)
 	{
 		Module1.odrxFree(p);
 	}
 
-	unsafe static internal std.zh._Node* iap(std.za* iterator)
+	unsafe static internal std.DatabaseMapTreeNode._Node* DatabaseMapIterator_Node(std.DatabaseMapConstIterator* iterator)
 	{
-		return (std.zh._Node*) *(int*) iterator;
+		return (std.DatabaseMapTreeNode._Node*) *(int*) iterator;
 	}
 
-	unsafe static internal void iat(yx* reactor)
+	unsafe static internal void UnMgdDatabaseEventImpl_Destroy(UnMgdDatabaseEventImplObject* reactor)
 	{
-		Module1.hzm((Teigha.DatabaseServices.CUnMgdDatabaseEventImpl*) reactor);
+		Module1.CUnMgdDatabaseEventImpl_Destroy((Teigha.DatabaseServices.CUnMgdDatabaseEventImpl*) reactor);
 	}
 
-	unsafe static internal void iay(std.zi* allocator, std.zh._Node* _Ptr, uint __unnamed001)
+	unsafe static internal void DatabaseMapNodeAllocator_Deallocate(std.DatabaseMapNodeAllocator* allocator, std.DatabaseMapTreeNode._Node* _Ptr, uint __unnamed001)
 	{
 		Module1.delete((void*) _Ptr);
 	}
 
-	unsafe static internal void iaz(std.yu* tree, std.zh._Node* _Rootnode)
+	unsafe static internal void DatabaseMap_EraseSubtree(std.DatabaseMap* tree, std.DatabaseMapTreeNode._Node* _Rootnode)
 	{
-		std.zh._Node* _Node1 = _Rootnode;
+		std.DatabaseMapTreeNode._Node* _Node1 = _Rootnode;
 		if (*((sbyte*) _Node1 + 21) == 0)
 		{
 			do
 			{
-				Module1.iaz(tree, (std.zh._Node*) *(int*) ((byte*) _Node1 + 8));
-				_Node1 = (std.zh._Node*) *(int*) _Node1;
+				Module1.DatabaseMap_EraseSubtree(tree, (std.DatabaseMapTreeNode._Node*) *(int*) ((byte*) _Node1 + 8));
+				_Node1 = (std.DatabaseMapTreeNode._Node*) *(int*) _Node1;
 				Module1.delete((void*) _Rootnode);
 				_Rootnode = _Node1;
 			}
@@ -848,68 +848,68 @@ unsafe internal partial class Module1
 		}
 	}
 
-	unsafe static internal std.zh._Node** ibb(std.yu* tree)
+	unsafe static internal std.DatabaseMapTreeNode._Node** DatabaseMap_Rightmost(std.DatabaseMap* tree)
 	{
-		return (std.zh._Node**) (*(int*) ((byte*) tree + 4) + 8);
+		return (std.DatabaseMapTreeNode._Node**) (*(int*) ((byte*) tree + 4) + 8);
 	}
 
-	unsafe static internal std.zh._Node** ibc(std.yu* tree)
+	unsafe static internal std.DatabaseMapTreeNode._Node** DatabaseMap_Root(std.DatabaseMap* tree)
 	{
-		return (std.zh._Node**) (*(int*) ((byte*) tree + 4) + 4);
+		return (std.DatabaseMapTreeNode._Node**) (*(int*) ((byte*) tree + 4) + 4);
 	}
 
-	unsafe static internal sbyte* ibe(std.zh._Node* _Pnode)
+	unsafe static internal sbyte* DatabaseMapNode_Color(std.DatabaseMapTreeNode._Node* _Pnode)
 	{
 		return (sbyte*) ((byte*) _Pnode + 20);
 	}
 
-	unsafe static internal sbyte* ibf(std.zh._Node* _Pnode)
+	unsafe static internal sbyte* DatabaseMapNode_IsNil(std.DatabaseMapTreeNode._Node* _Pnode)
 	{
 		return (sbyte*) ((byte*) _Pnode + 21);
 	}
 
-	unsafe static internal std.zh._Node** ibg(std.zh._Node* _Pnode)
+	unsafe static internal std.DatabaseMapTreeNode._Node** DatabaseMapNode_Left(std.DatabaseMapTreeNode._Node* _Pnode)
 	{
-		return (std.zh._Node**) _Pnode;
+		return (std.DatabaseMapTreeNode._Node**) _Pnode;
 	}
 
-	unsafe static internal std.zh._Node** ibh(std.zh._Node* _Pnode)
+	unsafe static internal std.DatabaseMapTreeNode._Node** DatabaseMapNode_Parent(std.DatabaseMapTreeNode._Node* _Pnode)
 	{
-		return (std.zh._Node**) ((byte*) _Pnode + 4);
+		return (std.DatabaseMapTreeNode._Node**) ((byte*) _Pnode + 4);
 	}
 
-	unsafe static internal std.zh._Node** ibi(std.zh._Node* _Pnode)
+	unsafe static internal std.DatabaseMapTreeNode._Node** DatabaseMapNode_Right(std.DatabaseMapTreeNode._Node* _Pnode)
 	{
-		return (std.zh._Node**) ((byte*) _Pnode + 8);
+		return (std.DatabaseMapTreeNode._Node**) ((byte*) _Pnode + 8);
 	}
 
-	unsafe static internal std.ym* ibl(std.ym* iterator)
+	unsafe static internal std.DatabaseMapIterator* DatabaseMapIterator_Increment(std.DatabaseMapIterator* iterator)
 	{
-		Module1.ibm((std.za*) iterator);
+		Module1.DatabaseSetIterator_Increment((std.DatabaseMapConstIterator*) iterator);
 		return iterator;
 	}
 
-	unsafe static internal OdDbDatabase** ibn(std.zb* _Val)
+	unsafe static internal OdDbDatabase** DatabaseMap_KeyOfValue(std.DatabaseMapPair* _Val)
 	{
 		return (OdDbDatabase**) _Val;
 	}
 
-	unsafe static internal void ibo(sbyte* _Left, sbyte* _Right)
+	unsafe static internal void Std_SwapChar(sbyte* _Left, sbyte* _Right)
 	{
 		sbyte num = *_Left;
 		*_Left = *_Right;
 		*_Right = num;
 	}
 
-	unsafe static internal std.ym* ibr(std.ym* iterator)
+	unsafe static internal std.DatabaseMapIterator* DatabaseMapIterator_Decrement(std.DatabaseMapIterator* iterator)
 	{
-		Module1.ibs((std.za*) iterator);
+		Module1.DatabaseSetIterator_Decrement((std.DatabaseMapConstIterator*) iterator);
 		return iterator;
 	}
 
-	unsafe static internal void ibv(std.zc* _Alval, std.zb* _Pdest, std.zb* _Src)
+	unsafe static internal void DatabaseMapAllocator_Construct(std.DatabaseMapPairAllocator* _Alval, std.DatabaseMapPair* _Pdest, std.DatabaseMapPair* _Src)
 	{
-		std.zb* __unnamedPdest = _Pdest;
+		std.DatabaseMapPair* __unnamedPdest = _Pdest;
 		bool flag = false;
 		try 
 		{
@@ -929,7 +929,7 @@ unsafe internal partial class Module1
 		}
 	}
 
-	unsafe static internal void ibw(Teigha.DatabaseServices.CDatabaseReactorImpl* reactor, OdDbDatabase* pDb, OdDbObject* pObject) 
+	unsafe static internal void DatabaseReactor_ObjectAppended(Teigha.DatabaseServices.CDatabaseReactorImpl* reactor, OdDbDatabase* pDb, OdDbObject* pObject) 
 	{
 		IntPtr p = new System.IntPtr(*(long*) ((byte*) reactor + 16));
 		System.Runtime.InteropServices.GCHandle pinHand = (System.Runtime.InteropServices.GCHandle) p;
@@ -940,7 +940,7 @@ unsafe internal partial class Module1
 				new Database(new IntPtr(pDb), false), new ObjectEventArgs((DBObject)(object) RXObject.Create((OdRxObject*) pObject)));
 	}
 
-	unsafe static internal void ibx(Teigha.DatabaseServices.CDatabaseReactorImpl* reactor, OdDbDatabase* pDb, OdDbObject* pObject) 
+	unsafe static internal void DatabaseReactor_ObjectUnappended(Teigha.DatabaseServices.CDatabaseReactorImpl* reactor, OdDbDatabase* pDb, OdDbObject* pObject) 
 	{
 		IntPtr p = new System.IntPtr(*(long*) ((byte*) reactor + 16));
 		System.Runtime.InteropServices.GCHandle pinHand = (System.Runtime.InteropServices.GCHandle) p;
@@ -951,7 +951,7 @@ unsafe internal partial class Module1
 				new Database(new IntPtr(pDb), false), new ObjectEventArgs((DBObject)(object) RXObject.Create((OdRxObject*) pObject)));
 	}
 
-	unsafe static internal void iby(Teigha.DatabaseServices.CDatabaseReactorImpl* reactor, OdDbDatabase* pDb, OdDbObject* pObject) 
+	unsafe static internal void DatabaseReactor_ObjectReappended(Teigha.DatabaseServices.CDatabaseReactorImpl* reactor, OdDbDatabase* pDb, OdDbObject* pObject) 
 	{
 		IntPtr p = new System.IntPtr(*(long*) ((byte*) reactor + 16));
 		System.Runtime.InteropServices.GCHandle pinHand = (System.Runtime.InteropServices.GCHandle) p;

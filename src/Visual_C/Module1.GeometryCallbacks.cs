@@ -26,17 +26,17 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards a mesh to the managed geometry
   //
-  unsafe internal static void hkt (xi* source, int numRows, int numColumns, OdGePoint3d* vertexList, OdGiEdgeData* pEdgeData, OdGiFaceData* pFaceData, OdGiVertexData* pVertexData)
+  unsafe internal static void ViewportGeometryMesh (OdMgGeometryForViewportGeometry* source, int numRows, int numColumns, OdGePoint3d* vertexList, OdGiEdgeData* pEdgeData, OdGiFaceData* pFaceData, OdGiVertexData* pVertexData)
   {
     int vertexCount;
     System.IntPtr handlePtr;
     Teigha.GraphicsInterface.VertexData vertexData;
     Teigha.GraphicsInterface.FaceData faceData;
-    Teigha.GraphicsInterface.EdgeData edgeData = hly(pEdgeData, ((numRows-1)*numColumns)+((numColumns-1)*numRows));
+    Teigha.GraphicsInterface.EdgeData edgeData = EdgeDataToManaged(pEdgeData, ((numRows-1)*numColumns)+((numColumns-1)*numRows));
 
-    faceData = hlz(pFaceData, (numRows-1)*(numColumns-1));
+    faceData = FaceDataToManaged(pFaceData, (numRows-1)*(numColumns-1));
     vertexCount = numRows*numColumns;
-    vertexData = hma(pVertexData, vertexCount);
+    vertexData = VertexDataToManaged(pVertexData, vertexCount);
     handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).Mesh(numRows, numColumns, new Teigha.Geometry.Point3dCollection(vertexCount, vertexList), edgeData, faceData, vertexData, false);
@@ -45,7 +45,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards a shell to the managed geometry
   //
-  unsafe internal static void hku (xi* source, int numVertices, OdGePoint3d* vertexList, int faceListSize, int* faceList, OdGiEdgeData* pEdgeData, OdGiFaceData* pFaceData, OdGiVertexData* pVertexData)
+  unsafe internal static void ViewportGeometryShell (OdMgGeometryForViewportGeometry* source, int numVertices, OdGePoint3d* vertexList, int faceListSize, int* faceList, OdGiEdgeData* pEdgeData, OdGiFaceData* pFaceData, OdGiVertexData* pVertexData)
   {
     int listIndex, edgeCount, faceSize;
     int faceCount = (int)(0);
@@ -64,10 +64,10 @@ internal partial class Module1
     System.IntPtr handlePtr;
     Teigha.GraphicsInterface.VertexData vertexData;
     Teigha.GraphicsInterface.FaceData faceData;
-    Teigha.GraphicsInterface.EdgeData edgeData = hly(pEdgeData, edgeCount);
+    Teigha.GraphicsInterface.EdgeData edgeData = EdgeDataToManaged(pEdgeData, edgeCount);
 
-    faceData = hlz(pFaceData, faceCount);
-    vertexData = hma(pVertexData, numVertices);
+    faceData = FaceDataToManaged(pFaceData, faceCount);
+    vertexData = VertexDataToManaged(pVertexData, numVertices);
     handlePtr = new IntPtr(*((int*) ((IntPtr) source + 4)));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).Shell(new Teigha.Geometry.Point3dCollection(numVertices, vertexList), new Teigha.Geometry.IntegerCollection(faceList, faceListSize), edgeData, faceData, vertexData, false);
@@ -76,7 +76,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards text to the managed geometry
   //
-  unsafe internal static void hkv (xi* source, OdGePoint3d* position, OdGeVector3d* normal, OdGeVector3d* direction, ushort* msg, int length, [MarshalAs(UnmanagedType.U1)] bool raw, OdGiTextStyle* pTextStyle)
+  unsafe internal static void ViewportGeometryText (OdMgGeometryForViewportGeometry* source, OdGePoint3d* position, OdGeVector3d* normal, OdGeVector3d* direction, ushort* msg, int length, [MarshalAs(UnmanagedType.U1)] bool raw, OdGiTextStyle* pTextStyle)
   {
     System.IntPtr handlePtr;
     Teigha.Geometry.Point3d positionPt;
@@ -94,7 +94,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards an xline to the managed geometry
   //
-  unsafe internal static void hkw (xi* source, OdGePoint3d* firstPoint, OdGePoint3d* secondPoint)
+  unsafe internal static void ViewportGeometryXline (OdMgGeometryForViewportGeometry* source, OdGePoint3d* firstPoint, OdGePoint3d* secondPoint)
   {
     System.IntPtr handlePtr;
     Teigha.Geometry.Point3d startPt;
@@ -109,7 +109,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards a ray to the managed geometry
   //
-  unsafe internal static void hkx (xi* source, OdGePoint3d* basePoint, OdGePoint3d* throughPoint)
+  unsafe internal static void ViewportGeometryRay (OdMgGeometryForViewportGeometry* source, OdGePoint3d* basePoint, OdGePoint3d* throughPoint)
   {
     System.IntPtr handlePtr;
     Teigha.Geometry.Point3d basePt;
@@ -124,7 +124,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards drawing of a drawable to the managed geometry
   //
-  unsafe internal static void hla (xi* source, OdGiDrawable* pDrawable)
+  unsafe internal static void ViewportGeometryDraw (OdMgGeometryForViewportGeometry* source, OdGiDrawable* pDrawable)
   {
     System.IntPtr handlePtr;
     IntPtr drawablePtr = new IntPtr(pDrawable);
@@ -137,7 +137,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards pushing a clip boundary to the managed geometry
   //
-  unsafe internal static void hlb (xi* source, OdGiClipBoundary* pBoundary)
+  unsafe internal static void ViewportGeometryPushClipBoundary (OdMgGeometryForViewportGeometry* source, OdGiClipBoundary* pBoundary)
   {
     System.IntPtr handlePtr;
     IntPtr boundaryPtr = new IntPtr(pBoundary);
@@ -150,7 +150,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards popping a clip boundary to the managed geometry
   //
-  unsafe internal static void hlc (xi* source)
+  unsafe internal static void ViewportGeometryPopClipBoundary (OdMgGeometryForViewportGeometry* source)
   {
     System.IntPtr handlePtr;
 
@@ -162,7 +162,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards a world line (two consecutive points) to the managed geometry
   //
-  unsafe internal static void hld (xi* source, OdGePoint3d* points)
+  unsafe internal static void ViewportGeometryWorldLine (OdMgGeometryForViewportGeometry* source, OdGePoint3d* points)
   {
     System.IntPtr handlePtr;
     Teigha.Geometry.Point3d startPt;
@@ -177,23 +177,23 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Reference counter stored at offset 8
   //
-  unsafe internal static void hle (xj* source)
+  unsafe internal static void ViewportGeometryImplAddRef (ViewportGeometryImpl* source)
   {
-    ksu((OdRefCounter*) ((IntPtr) source + 8));
+    RefCounterIncrement((OdRefCounter*) ((IntPtr) source + 8));
   }
 
   /////////////////////////////////////////////////////////////////////////////////
   // Reference counter stored at offset 8
   //
-  unsafe internal static int hlg (xj* source)
+  unsafe internal static int ViewportGeometryImplNumRefs (ViewportGeometryImpl* source)
   {
-    return kst((OdRefCounter*) ((IntPtr) source + 8));
+    return RefCounterValue((OdRefCounter*) ((IntPtr) source + 8));
   }
 
   /////////////////////////////////////////////////////////////////////////////////
   // Frees the memory
   //
-  unsafe internal static void hlw (void* p)
+  unsafe internal static void ViewportGeometryImplDelete (void* p)
   {
     odrxFree((void*) p);
   }
@@ -201,7 +201,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Converts native edge data into managed edge data
   //
-  unsafe internal static Teigha.GraphicsInterface.EdgeData hly (OdGiEdgeData* pEdgeData, int N)
+  unsafe internal static Teigha.GraphicsInterface.EdgeData EdgeDataToManaged (OdGiEdgeData* pEdgeData, int N)
   {
     OdGiEdgeData* data = pEdgeData;
     Teigha.GraphicsInterface.EdgeData result = null;
@@ -216,32 +216,32 @@ internal partial class Module1
       OdDbObjectId **layers = data->pLayer;
       if (layers != null)
       {
-        result.m_layers = hoi(layers, N);
+        result.m_layers = ObjectIdArrayToManaged(layers, N);
       }
       linetypes = data->pLinetype;
       if (linetypes != null)
       {
-        result.m_linetypes = hoi(linetypes, N);
+        result.m_linetypes = ObjectIdArrayToManaged(linetypes, N);
       }
       selectionMarkers = data->pSelectionMarker;
       if (selectionMarkers != null)
       {
-        result.m_selectionMarkers = hoj(selectionMarkers, N);
+        result.m_selectionMarkers = SelectionMarkerArrayToManaged(selectionMarkers, N);
       }
       visibility = data->pVisibility;
       if (visibility != null)
       {
-        result.m_visibility = hok(visibility, N);
+        result.m_visibility = VisibilityArrayToManaged(visibility, N);
       }
       entityColors = data->pColors;
       if (entityColors != null)
       {
-        result.m_entityColors = hol(entityColors, N);
+        result.m_entityColors = EntityColorArrayToManaged(entityColors, N);
       }
       OdUInt16 *colors = data->pColor;
       if (colors != null)
       {
-        result.m_colors = hoh(colors, N);
+        result.m_colors = ColorIndexArrayToManaged(colors, N);
       }
     }
     return result;
@@ -250,7 +250,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Converts native face data into managed face data
   //
-  unsafe internal static Teigha.GraphicsInterface.FaceData hlz (OdGiFaceData* pFaceData, int N)
+  unsafe internal static Teigha.GraphicsInterface.FaceData FaceDataToManaged (OdGiFaceData* pFaceData, int N)
   {
     OdGiFaceData* data = pFaceData;
     Teigha.GraphicsInterface.FaceData result = null;
@@ -265,32 +265,32 @@ internal partial class Module1
       OdDbObjectId **layers = data->pLayer;
       if (layers != null)
       {
-        result.m_layers = hoi(layers, N);
+        result.m_layers = ObjectIdArrayToManaged(layers, N);
       }
       selectionMarkers = data->pSelectionMarker;
       if (selectionMarkers != null)
       {
-        result.m_selectionMarkers = hoj(selectionMarkers, N);
+        result.m_selectionMarkers = SelectionMarkerArrayToManaged(selectionMarkers, N);
       }
       visibility = data->pVisibility;
       if (visibility != null)
       {
-        result.m_visibility = hok(visibility, N);
+        result.m_visibility = VisibilityArrayToManaged(visibility, N);
       }
       entityColors = data->pColors;
       if (entityColors != null)
       {
-        result.m_entityColors = hol(entityColors, N);
+        result.m_entityColors = EntityColorArrayToManaged(entityColors, N);
       }
       normals = data->pNormal;
       if (normals != null)
       {
-        result.m_normals = hom(normals, N);
+        result.m_normals = NormalArrayToManaged(normals, N);
       }
       OdUInt16 *colors = data->pColor;
       if (colors != null)
       {
-        result.m_colors = hoh(colors, N);
+        result.m_colors = ColorIndexArrayToManaged(colors, N);
       }
     }
     return result;
@@ -299,7 +299,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Converts native vertex data into managed vertex data
   //
-  unsafe internal static Teigha.GraphicsInterface.VertexData hma (OdGiVertexData* pVertexData, int N)
+  unsafe internal static Teigha.GraphicsInterface.VertexData VertexDataToManaged (OdGiVertexData* pVertexData, int N)
   {
     OdGiVertexData* data = pVertexData;
     Teigha.GraphicsInterface.VertexData result = null;
@@ -312,12 +312,12 @@ internal partial class Module1
       entityColors = data->pColors;
       if (entityColors != null)
       {
-        result.m_entityColors = hol(entityColors, N);
+        result.m_entityColors = EntityColorArrayToManaged(entityColors, N);
       }
       normals = data->pNormals;
       if (normals != null)
       {
-        result.m_normals = hom(normals, N);
+        result.m_normals = NormalArrayToManaged(normals, N);
       }
     }
     return result;
@@ -326,7 +326,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Frees the memory
   //
-  unsafe internal static void hmb (void* p)
+  unsafe internal static void ViewportGeometryDelete (void* p)
   {
     odrxFree((void*) p);
   }
@@ -334,39 +334,39 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Viewport geometry initialisation
   //
-  unsafe internal static void hmg (Teigha.GraphicsInterface.OdMgViewportGeometry* source)
+  unsafe internal static void ViewportGeometryDestruct (Teigha.GraphicsInterface.OdMgViewportGeometry* source)
   {
-    hml((xi*) source);
+    MgGeometryForViewportGeometry_Destroy((OdMgGeometryForViewportGeometry*) source);
   }
 
   /////////////////////////////////////////////////////////////////////////////////
   // Context initialisation
   //
-  unsafe internal static void hmi (xj* source)
+  unsafe internal static void ViewportGeometryImplDestruct (ViewportGeometryImpl* source)
   {
-    hml((xi*) source);
+    MgGeometryForViewportGeometry_Destroy((OdMgGeometryForViewportGeometry*) source);
   }
 
   /////////////////////////////////////////////////////////////////////////////////
   // Viewport geometry release
   //
-  unsafe internal static void hmn (OdGiViewportGeometry* pObject)
+  unsafe internal static void GiViewportGeometryDestruct (OdGiViewportGeometry* pObject)
   {
-    ksw((OdRxObject *) pObject);
+    RxObject_Destroy((OdRxObject *) pObject);
   }
 
   /////////////////////////////////////////////////////////////////////////////////
   // Geometry release
   //
-  unsafe internal static void hmp (OdGiGeometry* pObject)
+  unsafe internal static void GiGeometryDestruct (OdGiGeometry* pObject)
   {
-    ksw((OdRxObject *) pObject);
+    RxObject_Destroy((OdRxObject *) pObject);
   }
 
   /////////////////////////////////////////////////////////////////////////////////
   // Int32 array copy that handles overlapping buffers
   //
-  unsafe internal static void hmr (int* pDestination, int* pSource, uint numObjects)
+  unsafe internal static void Int32Allocator_Move (int* pDestination, int* pSource, uint numObjects)
   {
     
     if (pDestination <= pSource || pDestination >= pSource + numObjects)
@@ -394,7 +394,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Int16 array copy that handles overlapping buffers
   //
-  unsafe internal static void hmu (ushort* pDestination, ushort* pSource, uint numObjects)
+  unsafe internal static void UInt16Allocator_Move (ushort* pDestination, ushort* pSource, uint numObjects)
   {
     
     if (pDestination <= pSource || pDestination >= pSource + numObjects)
@@ -422,13 +422,13 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Vector array copy that handles overlapping buffers
   //
-  unsafe internal static void hnc (OdGeVector3d* pDestination, OdGeVector3d* pSource, uint numObjects)
+  unsafe internal static void GeVector3dAllocator_Move (OdGeVector3d* pDestination, OdGeVector3d* pSource, uint numObjects)
   {
     
     if (pDestination <= pSource || pDestination >= pSource + numObjects)
     {
       // Non-Overlapping Buffers
-      hny(pDestination, pSource, numObjects);
+      GeVector3dAllocator_Copy(pDestination, pSource, numObjects);
     }
     else
     {
@@ -445,7 +445,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Mapper initialisation
   //
-  unsafe internal static void hni (OdGiMapper* pObject)
+  unsafe internal static void GiMapperAllocator_Construct (OdGiMapper* pObject)
   {
     OdGiMapper* this_pointer = pObject;
     bool okToAutoDelete = false;
@@ -456,7 +456,7 @@ internal partial class Module1
       ((OdGiMapper*)pObject)->autoTransform = OdGiMapperTilingEnum.kTilingTrue;
       ((OdGiMapper*)pObject)->projectOnce = OdGiMapperAutoTransformEnum.kAutoTransformTrue;
       ((OdGiMapper*)pObject)->fieldmask = OdGiMapperFieldMaskEnum.kFieldMaskDefault;
-      lws(&((OdGiMapper*)pObject)->mappingXform);
+      GeMatrix3d_Construct(&((OdGiMapper*)pObject)->mappingXform);
       okToAutoDelete = true;
     }
     finally
@@ -468,7 +468,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Vector array copy from lower to higher addresses
   //
-  unsafe internal static void hny (OdGeVector3d* pDestination, OdGeVector3d* pSource, uint numObjects)
+  unsafe internal static void GeVector3dAllocator_Copy (OdGeVector3d* pDestination, OdGeVector3d* pSource, uint numObjects)
   {
     
     if (numObjects != 0)
@@ -489,7 +489,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Vector copy initialisation
   //
-  unsafe internal static void hog (OdGeVector3d* pObject, OdGeVector3d* value)
+  unsafe internal static void GeVector3dAllocator_Construct (OdGeVector3d* pObject, OdGeVector3d* value)
   {
     OdGeVector3d* this_pointer = pObject;
     bool okToAutoDelete = false;
@@ -510,7 +510,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Color index array conversion
   //
-  unsafe internal static short[] hoh (OdUInt16 *ua, Int32 N)
+  unsafe internal static short[] ColorIndexArrayToManaged (OdUInt16 *ua, Int32 N)
   {
     int index;
     OdInt16[] result = new OdInt16[N];
@@ -529,7 +529,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Object id array conversion
   //
-  unsafe internal static Teigha.DatabaseServices.ObjectId[] hoi (OdDbObjectId **ua, Int32 N)
+  unsafe internal static Teigha.DatabaseServices.ObjectId[] ObjectIdArrayToManaged (OdDbObjectId **ua, Int32 N)
   {
     int index;
     Teigha.DatabaseServices.ObjectId[] result = new Teigha.DatabaseServices.ObjectId[N];
@@ -550,7 +550,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Selection marker array conversion
   //
-  unsafe internal static IntPtr[] hoj (OdInt32 *ua, Int32 N)
+  unsafe internal static IntPtr[] SelectionMarkerArrayToManaged (OdInt32 *ua, Int32 N)
   {
     int index;
     IntPtr[] result = new IntPtr[N];
@@ -570,7 +570,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Visibility array conversion
   //
-  unsafe internal static byte[] hok (OdUInt8 *ua, Int32 N)
+  unsafe internal static byte[] VisibilityArrayToManaged (OdUInt8 *ua, Int32 N)
   {
     int index;
     OdUInt8[] result = new OdUInt8[N];
@@ -589,7 +589,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Entity color array conversion
   //
-  unsafe internal static Teigha.Colors.EntityColor[] hol (OdCmEntityColor *ua, Int32 N)
+  unsafe internal static Teigha.Colors.EntityColor[] EntityColorArrayToManaged (OdCmEntityColor *ua, Int32 N)
   {
     int index;
     OdCmEntityColor *colorPtr;
@@ -612,7 +612,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Normal array conversion
   //
-  unsafe internal static Teigha.Geometry.Vector3d[] hom (OdGeVector3d *ua, Int32 N)
+  unsafe internal static Teigha.Geometry.Vector3d[] NormalArrayToManaged (OdGeVector3d *ua, Int32 N)
   {
     int index;
     OdGeVector3d *vectorPtr;
@@ -635,7 +635,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Native world geometry of the managed world draw
   //
-  unsafe internal static OdGiWorldGeometry* hot (Teigha.GraphicsInterface.OdMgWorldDraw* source)
+  unsafe internal static OdGiWorldGeometry* WorldDrawGeometry (Teigha.GraphicsInterface.OdMgWorldDraw* source)
   {
     System.IntPtr handlePtr;
 
@@ -647,7 +647,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Regeneration type of the managed common draw
   //
-  unsafe internal static OdGiRegenType hou (xp* source)
+  unsafe internal static OdGiRegenType WorldDrawRegenType (OdMgCommonDrawForWorldDraw* source)
   {
     System.IntPtr handlePtr;
 
@@ -660,7 +660,7 @@ internal partial class Module1
   // Regeneration abort flag of the managed common draw
   //
   [return: MarshalAs(UnmanagedType.U1)]
-  unsafe internal static bool hov (xp* source)
+  unsafe internal static bool WorldDrawRegenAbort (OdMgCommonDrawForWorldDraw* source)
   {
     System.IntPtr handlePtr;
 
@@ -672,7 +672,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Native sub-entity traits of the managed common draw
   //
-  unsafe internal static OdGiSubEntityTraits* how (xp* source)
+  unsafe internal static OdGiSubEntityTraits* WorldDrawSubEntityTraits (OdMgCommonDrawForWorldDraw* source)
   {
     System.IntPtr handlePtr;
 
@@ -684,7 +684,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Native raw geometry of the managed common draw
   //
-  unsafe internal static OdGiGeometry* hox (xp* source)
+  unsafe internal static OdGiGeometry* WorldDrawRawGeometry (OdMgCommonDrawForWorldDraw* source)
   {
     System.IntPtr handlePtr;
 
@@ -697,7 +697,7 @@ internal partial class Module1
   // Dragging flag of the managed common draw
   //
   [return: MarshalAs(UnmanagedType.U1)]
-  unsafe internal static bool hoy (xp* source)
+  unsafe internal static bool WorldDrawIsDragging (OdMgCommonDrawForWorldDraw* source)
   {
     System.IntPtr handlePtr;
 
@@ -709,7 +709,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Deviation of the managed common draw
   //
-  unsafe internal static double hoz (xp* source, OdGiDeviationType deviationType, OdGePoint3d* pointOnCurve)
+  unsafe internal static double WorldDrawDeviation (OdMgCommonDrawForWorldDraw* source, OdGiDeviationType deviationType, OdGePoint3d* pointOnCurve)
   {
     System.IntPtr handlePtr;
     Teigha.Geometry.Point3d curvePt = new Teigha.Geometry.Point3d(pointOnCurve);
@@ -722,7 +722,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Number of isolines of the managed common draw
   //
-  unsafe internal static OdUInt32 hpa (xp* source)
+  unsafe internal static OdUInt32 WorldDrawNumberOfIsolines (OdMgCommonDrawForWorldDraw* source)
   {
     System.IntPtr handlePtr;
 
@@ -734,7 +734,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Native context of the managed common draw
   //
-  unsafe internal static OdGiContext* hpb (xp* source)
+  unsafe internal static OdGiContext* WorldDrawContext (OdMgCommonDrawForWorldDraw* source)
   {
     System.IntPtr handlePtr;
 
@@ -746,23 +746,23 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Reference counter stored at offset 8
   //
-  unsafe internal static void hpc (xq* source)
+  unsafe internal static void WorldDrawImplAddRef (WorldDrawImpl* source)
   {
-    ksu((OdRefCounter*) ((IntPtr) source + 8));
+    RefCounterIncrement((OdRefCounter*) ((IntPtr) source + 8));
   }
 
   /////////////////////////////////////////////////////////////////////////////////
   // Reference counter stored at offset 8
   //
-  unsafe internal static int hpe (xq* p)
+  unsafe internal static int WorldDrawImplNumRefs (WorldDrawImpl* p)
   {
-    return kst((OdRefCounter*) ((IntPtr) p + 8));
+    return RefCounterValue((OdRefCounter*) ((IntPtr) p + 8));
   }
 
   /////////////////////////////////////////////////////////////////////////////////
   // Frees the memory
   //
-  unsafe internal static void hph (void* p)
+  unsafe internal static void WorldDrawImplDelete (void* p)
   {
     odrxFree((void*) p);
   }
@@ -770,31 +770,31 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // World draw cleanup
   //
-  unsafe internal static void hpj (Teigha.GraphicsInterface.OdMgWorldDraw* source)
+  unsafe internal static void WorldDrawDestruct (Teigha.GraphicsInterface.OdMgWorldDraw* source)
   {
-    hpn((xp*) source);
+    MgCommonDrawForWorldDraw_Destroy((OdMgCommonDrawForWorldDraw*) source);
   }
 
   /////////////////////////////////////////////////////////////////////////////////
   // World draw cleanup
   //
-  unsafe internal static void hpk (xq* source)
+  unsafe internal static void WorldDrawImplDestruct (WorldDrawImpl* source)
   {
-    hpn((xp*) source);
+    MgCommonDrawForWorldDraw_Destroy((OdMgCommonDrawForWorldDraw*) source);
   }
 
   /////////////////////////////////////////////////////////////////////////////////
   // World draw release
   //
-  unsafe internal static void hpp (OdGiWorldDraw* pObject)
+  unsafe internal static void GiWorldDrawDestruct (OdGiWorldDraw* pObject)
   {
-    ksw((OdRxObject *) pObject);
+    RxObject_Destroy((OdRxObject *) pObject);
   }
 
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards pushing a model transform given by a normal
   //
-  unsafe internal static void hpx (xt* source, OdGeVector3d* normal)
+  unsafe internal static void WorldGeometryPushModelTransform (OdMgGeometryForWorldGeometry* source, OdGeVector3d* normal)
   {
     System.IntPtr handlePtr;
     Teigha.Geometry.Vector3d normalVec = new Teigha.Geometry.Vector3d(normal);
@@ -807,7 +807,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards pushing a model transform given by a matrix
   //
-  unsafe internal static void hpx (xt* source, OdGeMatrix3d* xfm)
+  unsafe internal static void WorldGeometryPushModelTransform (OdMgGeometryForWorldGeometry* source, OdGeMatrix3d* xfm)
   {
     System.IntPtr handlePtr;
     Teigha.Geometry.Matrix3d matrix = new Teigha.Geometry.Matrix3d(xfm);
@@ -820,7 +820,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards popping a model transform
   //
-  unsafe internal static void hpy (xt* source)
+  unsafe internal static void WorldGeometryPopModelTransform (OdMgGeometryForWorldGeometry* source)
   {
     System.IntPtr handlePtr;
 
@@ -832,7 +832,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards a circle given by center, radius and normal
   //
-  unsafe internal static void hpz (xt* source, OdGePoint3d* center, double radius, OdGeVector3d* normal)
+  unsafe internal static void WorldGeometryCircle (OdMgGeometryForWorldGeometry* source, OdGePoint3d* center, double radius, OdGeVector3d* normal)
   {
     System.IntPtr handlePtr;
     Teigha.Geometry.Point3d centerPt;
@@ -847,7 +847,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards a circle given by three points
   //
-  unsafe internal static void hpz (xt* source, OdGePoint3d* firstPoint, OdGePoint3d* secondPoint, OdGePoint3d* thirdPoint)
+  unsafe internal static void WorldGeometryCircle (OdMgGeometryForWorldGeometry* source, OdGePoint3d* firstPoint, OdGePoint3d* secondPoint, OdGePoint3d* thirdPoint)
   {
     System.IntPtr handlePtr;
     Teigha.Geometry.Point3d firstPt, secondPt;
@@ -863,7 +863,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards a circular arc given by center, radius and sweep
   //
-  unsafe internal static void hqa (xt* source, OdGePoint3d* center, double radius, OdGeVector3d* normal, OdGeVector3d* startVector, double sweepAngle, OdGiArcType arcType)
+  unsafe internal static void WorldGeometryCircularArc (OdMgGeometryForWorldGeometry* source, OdGePoint3d* center, double radius, OdGeVector3d* normal, OdGeVector3d* startVector, double sweepAngle, OdGiArcType arcType)
   {
     System.IntPtr handlePtr;
     Teigha.Geometry.Point3d centerPt;
@@ -880,7 +880,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards a circular arc given by three points
   //
-  unsafe internal static void hqa (xt* source, OdGePoint3d* firstPoint, OdGePoint3d* secondPoint, OdGePoint3d* thirdPoint, OdGiArcType arcType)
+  unsafe internal static void WorldGeometryCircularArc (OdMgGeometryForWorldGeometry* source, OdGePoint3d* firstPoint, OdGePoint3d* secondPoint, OdGePoint3d* thirdPoint, OdGiArcType arcType)
   {
     System.IntPtr handlePtr;
     Teigha.Geometry.Point3d firstPt, secondPt;
@@ -896,7 +896,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards a polyline
   //
-  unsafe internal static void hqb (xt* source, int numVertices, OdGePoint3d* vertexList, OdGeVector3d* pNormal, int baseSubEntMarker)
+  unsafe internal static void WorldGeometryPolyline (OdMgGeometryForWorldGeometry* source, int numVertices, OdGePoint3d* vertexList, OdGeVector3d* pNormal, int baseSubEntMarker)
   {
     System.IntPtr handlePtr;
     Teigha.Geometry.Vector3d normalVec;
@@ -911,7 +911,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards a polygon
   //
-  unsafe internal static void hqc (xt* source, int numVertices, OdGePoint3d* vertexList)
+  unsafe internal static void WorldGeometryPolygon (OdMgGeometryForWorldGeometry* source, int numVertices, OdGePoint3d* vertexList)
   {
     System.IntPtr handlePtr;
 
@@ -923,17 +923,17 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards a mesh to the managed world geometry
   //
-  unsafe internal static void hqe (xt* source, int numRows, int numColumns, OdGePoint3d* vertexList, OdGiEdgeData* pEdgeData, OdGiFaceData* pFaceData, OdGiVertexData* pVertexData)
+  unsafe internal static void WorldGeometryMesh (OdMgGeometryForWorldGeometry* source, int numRows, int numColumns, OdGePoint3d* vertexList, OdGiEdgeData* pEdgeData, OdGiFaceData* pFaceData, OdGiVertexData* pVertexData)
   {
     int vertexCount;
     System.IntPtr handlePtr;
     Teigha.GraphicsInterface.VertexData vertexData;
     Teigha.GraphicsInterface.FaceData faceData;
-    Teigha.GraphicsInterface.EdgeData edgeData = hly(pEdgeData, ((numRows-1)*numColumns)+((numColumns-1)*numRows));
+    Teigha.GraphicsInterface.EdgeData edgeData = EdgeDataToManaged(pEdgeData, ((numRows-1)*numColumns)+((numColumns-1)*numRows));
 
-    faceData = hlz(pFaceData, (numRows-1)*(numColumns-1));
+    faceData = FaceDataToManaged(pFaceData, (numRows-1)*(numColumns-1));
     vertexCount = numRows*numColumns;
-    vertexData = hma(pVertexData, vertexCount);
+    vertexData = VertexDataToManaged(pVertexData, vertexCount);
     handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).Mesh(numRows, numColumns, new Teigha.Geometry.Point3dCollection(vertexCount, vertexList), edgeData, faceData, vertexData, false);
@@ -942,7 +942,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards a shell to the managed world geometry
   //
-  unsafe internal static void hqf (xt* source, int numVertices, OdGePoint3d* vertexList, int faceListSize, int* faceList, OdGiEdgeData* pEdgeData, OdGiFaceData* pFaceData, OdGiVertexData* pVertexData)
+  unsafe internal static void WorldGeometryShell (OdMgGeometryForWorldGeometry* source, int numVertices, OdGePoint3d* vertexList, int faceListSize, int* faceList, OdGiEdgeData* pEdgeData, OdGiFaceData* pFaceData, OdGiVertexData* pVertexData)
   {
     int listIndex, edgeCount, faceSize;
     int faceCount = (int)(0);
@@ -961,10 +961,10 @@ internal partial class Module1
     System.IntPtr handlePtr;
     Teigha.GraphicsInterface.VertexData vertexData;
     Teigha.GraphicsInterface.FaceData faceData;
-    Teigha.GraphicsInterface.EdgeData edgeData = hly(pEdgeData, edgeCount);
+    Teigha.GraphicsInterface.EdgeData edgeData = EdgeDataToManaged(pEdgeData, edgeCount);
 
-    faceData = hlz(pFaceData, faceCount);
-    vertexData = hma(pVertexData, numVertices);
+    faceData = FaceDataToManaged(pFaceData, faceCount);
+    vertexData = VertexDataToManaged(pVertexData, numVertices);
     handlePtr = *((IntPtr*) ((IntPtr) source + 8));
     GCHandle handle = (GCHandle)handlePtr;
     ((Teigha.GraphicsInterface.Geometry)handle.Target).Shell(new Teigha.Geometry.Point3dCollection(numVertices, vertexList), new Teigha.Geometry.IntegerCollection(faceList, faceListSize), edgeData, faceData, vertexData, false);
@@ -973,7 +973,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Forwards text to the managed world geometry
   //
-  unsafe internal static void hqg (xt* source, OdGePoint3d* position, OdGeVector3d* normal, OdGeVector3d* direction, ushort* msg, int length, [MarshalAs(UnmanagedType.U1)] bool raw, OdGiTextStyle* pTextStyle)
+  unsafe internal static void WorldGeometryText (OdMgGeometryForWorldGeometry* source, OdGePoint3d* position, OdGeVector3d* normal, OdGeVector3d* direction, ushort* msg, int length, [MarshalAs(UnmanagedType.U1)] bool raw, OdGiTextStyle* pTextStyle)
   {
     System.IntPtr handlePtr;
     Teigha.Geometry.Point3d positionPt;

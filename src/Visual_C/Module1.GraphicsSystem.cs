@@ -5,89 +5,89 @@ using System.Diagnostics;
 
 internal partial class Module1
 {
-    unsafe internal static uint kfn(ExUndoControllerRecord* record)
+    unsafe internal static uint ExUndoControllerRecord_GetOptions(ExUndoControllerRecord* record)
     {
         return (uint)(*((int*)((byte*)record + 4)));
     }
 
 
-    unsafe internal static void kfs(ExUndoController* controller)
+    unsafe internal static void ExUndoController_ClearData(ExUndoController* controller)
     {
-        jcz(((std.aea*)((byte*)controller + 8)));
+        UndoControllerRecords_Clear(((std.UndoRecordList*)((byte*)controller + 8)));
         *((int*)((byte*)controller + 20)) = 0;
     }
 
 
-    unsafe internal static void kfw(aiw* obj)
+    unsafe internal static void UndoControllerRecordImpl_AddRef(ExUndoControllerIteratorImpl* obj)
     {
-        ksu(((OdRefCounter*)((byte*)obj + 8)));
+        RefCounterIncrement(((OdRefCounter*)((byte*)obj + 8)));
     }
 
 
-    unsafe internal static int kfy(aiw* obj)
+    unsafe internal static int UndoControllerRecordImpl_NumRefs(ExUndoControllerIteratorImpl* obj)
     {
-        return kst(((OdRefCounter*)((byte*)obj + 8)));
+        return RefCounterValue(((OdRefCounter*)((byte*)obj + 8)));
     }
 
 
-    unsafe internal static void kgb(aiy* obj)
+    unsafe internal static void UndoControllerIteratorImpl_AddRef(ExUndoControllerRecordImpl* obj)
     {
-        ksu(((OdRefCounter*)((byte*)obj + 12)));
+        RefCounterIncrement(((OdRefCounter*)((byte*)obj + 12)));
     }
 
 
-    unsafe internal static int kgd(aiy* obj)
+    unsafe internal static int UndoControllerIteratorImpl_NumRefs(ExUndoControllerRecordImpl* obj)
     {
-        return kst(((OdRefCounter*)((byte*)obj + 12)));
+        return RefCounterValue(((OdRefCounter*)((byte*)obj + 12)));
     }
 
 
-    unsafe internal static void kgh(void* p)
-    {
-        odrxFree(p);
-    }
-
-
-    unsafe internal static void kgi(void* p)
+    unsafe internal static void UndoControllerRecordImpl_Free(void* p)
     {
         odrxFree(p);
     }
 
 
-    unsafe internal static void kgl(ExUndoControllerRecord* record)
+    unsafe internal static void UndoControllerIteratorImpl_Free(void* p)
     {
-        ksw(((OdRxObject*)record));
+        odrxFree(p);
     }
 
 
-    unsafe internal static void kgn(ExUndoControllerIterator* iterator)
+    unsafe internal static void ExUndoControllerRecord_Destroy(ExUndoControllerRecord* record)
     {
-        ksw(((OdRxObject*)iterator));
+        RxObject_Destroy(((OdRxObject*)record));
     }
 
 
-    unsafe internal static void kgo(aiw* obj)
+    unsafe internal static void ExUndoControllerIterator_Destroy(ExUndoControllerIterator* iterator)
     {
-        ksw(((OdRxObject*)obj));
+        RxObject_Destroy(((OdRxObject*)iterator));
     }
 
 
-    unsafe internal static void kgq(OdDbUndoControllerRecord* record)
+    unsafe internal static void UndoControllerRecordImpl_Destroy(ExUndoControllerIteratorImpl* obj)
     {
-        ksw(((OdRxObject*)record));
+        RxObject_Destroy(((OdRxObject*)obj));
     }
 
 
-    unsafe internal static void kgr(aiy* obj)
+    unsafe internal static void DbUndoControllerRecord_Destroy(OdDbUndoControllerRecord* record)
     {
-        ksw(((OdRxObject*)obj));
+        RxObject_Destroy(((OdRxObject*)record));
     }
 
 
-    unsafe internal static void kgv(std.aja* _Alval, ju* _Pdest, ju* _Src)
+    unsafe internal static void UndoControllerIteratorImpl_Destroy(ExUndoControllerRecordImpl* obj)
+    {
+        RxObject_Destroy(((OdRxObject*)obj));
+    }
+
+
+    unsafe internal static void ByteArrayAllocator_Construct(std.OdUInt8ArrayAllocator* _Alval, OdUInt8Array* _Pdest, OdUInt8Array* _Src)
     {
         int value = 0;
-        ju* destination;
+        OdUInt8Array* destination;
         void* memory = _Pdest;
         destination = _Pdest;
         bool flag = false;
@@ -102,7 +102,7 @@ internal partial class Module1
             {
                 value = *((int*)_Src);
                 *((int*)_Pdest) = value;
-                ksu((value - 16));
+                RefCounterIncrement((value - 16));
                 flag = true;
             }
         }
@@ -116,25 +116,25 @@ internal partial class Module1
     }
 
 
-    unsafe internal static uint kgy(OdBaseFileBuf* fileBuf)
+    unsafe internal static uint BaseFileBuf_GetShareMode(OdBaseFileBuf* fileBuf)
     {
         return (uint)(*((int*)((byte*)fileBuf + 20)));
     }
 
 
-    unsafe internal static void kha(aip* obj)
+    unsafe internal static void FileBufImpl_Destroy(OdStreamBufImpl* obj)
     {
-        ksw(((OdRxObject*)obj));
+        RxObject_Destroy(((OdRxObject*)obj));
     }
 
 
-    unsafe internal static void khg(OdError_FileException* error)
+    unsafe internal static void Error_FileException_Destroy(OdError_FileException* error)
     {
-        ktx(((OdError*)error));
+        Error_Destroy(((OdError*)error));
     }
 
 
-    unsafe internal static void khh(OdBaseFileBuf* fileBuf)
+    unsafe internal static void BaseFileBuf_Close(OdBaseFileBuf* fileBuf)
     {
         uint handle = *((uint*)((byte*)fileBuf + 12));
         if ((handle != 4294967295u))
@@ -146,34 +146,34 @@ internal partial class Module1
             CloseHandle((*((int*)((byte*)fileBuf + 12))));
             *((int*)((byte*)fileBuf + 12)) = -1;
         }
-        qej(((OdString*)((byte*)fileBuf + 16)));
+        String_Destroy(((OdString*)((byte*)fileBuf + 16)));
         *((int*)((byte*)fileBuf + 20)) = 0;
         *((sbyte*)((byte*)fileBuf + 24)) = 0;
         *((sbyte*)((byte*)fileBuf + 8)) = 0;
     }
 
 
-    unsafe internal static ulong khi(OdBaseFileBuf* fileBuf)
+    unsafe internal static ulong BaseFileBuf_Length(OdBaseFileBuf* fileBuf)
     {
         return GetFileSize((*((int*)((byte*)fileBuf + 12))), 0);
     }
 
 
-    unsafe internal static ulong khk(OdBaseFileBuf* fileBuf)
+    unsafe internal static ulong BaseFileBuf_Tell(OdBaseFileBuf* fileBuf)
     {
         return SetFilePointer((*((int*)((byte*)fileBuf + 12))), 0, 0, ((uint)(1)));
     }
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool khl(OdBaseFileBuf* fileBuf)
+    unsafe internal static bool BaseFileBuf_IsEof(OdBaseFileBuf* fileBuf)
     {
         bool flag = GetFileSize((*((int*)((byte*)fileBuf + 12))), 0) == SetFilePointer((*((int*)((byte*)fileBuf + 12))), 0, 0, ((uint)(1)));
         return flag;
     }
 
 
-    unsafe internal static void khx(OdRdFileBuf* fileBuf)
+    unsafe internal static void RdFileBuf_Close(OdRdFileBuf* fileBuf)
     {
         uint mapping;
         uint mapView = *((uint*)((byte*)fileBuf + 32));
@@ -201,21 +201,21 @@ internal partial class Module1
             CloseHandle((*((int*)((byte*)fileBuf + 12))));
             *((int*)((byte*)fileBuf + 12)) = -1;
         }
-        qej(((OdString*)((byte*)fileBuf + 16)));
+        String_Destroy(((OdString*)((byte*)fileBuf + 16)));
         *((int*)((byte*)fileBuf + 20)) = 0;
         *((sbyte*)((byte*)fileBuf + 24)) = 0;
         *((sbyte*)((byte*)fileBuf + 8)) = 0;
     }
 
 
-    unsafe internal static ulong khy(OdRdFileBuf* fileBuf)
+    unsafe internal static ulong RdFileBuf_Length(OdRdFileBuf* fileBuf)
     {
         bool mapped = ((*((int*)((byte*)fileBuf + 32))) != ((int)(0)));
         return ((ulong)((mapped ? *((long*)((byte*)fileBuf + 40)) : GetFileSize((*((int*)((byte*)fileBuf + 12))), 0))));
     }
 
 
-    unsafe internal static ulong kia(OdRdFileBuf* fileBuf)
+    unsafe internal static ulong RdFileBuf_Tell(OdRdFileBuf* fileBuf)
     {
         bool mapped = ((*((int*)((byte*)fileBuf + 32))) != ((int)(0)));
 
@@ -228,7 +228,7 @@ internal partial class Module1
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool kib(OdRdFileBuf* fileBuf)
+    unsafe internal static bool RdFileBuf_IsEof(OdRdFileBuf* fileBuf)
     {
         bool mapped = ((*((int*)((byte*)fileBuf + 32))) != ((int)(0)));
 
@@ -242,27 +242,27 @@ internal partial class Module1
     }
 
 
-    unsafe internal static ulong kii(OdWrFileBuf* fileBuf, long offset, OdDb.FilerSeekType seekType)
+    unsafe internal static ulong WrFileBuf_Seek(OdWrFileBuf* fileBuf, long offset, OdDb.FilerSeekType seekType)
     {
         uint count = *((uint*)((byte*)fileBuf + 8224));
 
         if ((count != 0u))
         {
-            khp(((OdBaseFileBuf*)fileBuf), (void*)((byte*)fileBuf + 28), count);
+            BaseFileBuf_PutBytes(((OdBaseFileBuf*)fileBuf), (void*)((byte*)fileBuf + 28), count);
             *((int*)((byte*)fileBuf + 8224)) = 0;
         }
-        return khj(((OdBaseFileBuf*)fileBuf), offset, seekType);
+        return BaseFileBuf_Seek(((OdBaseFileBuf*)fileBuf), offset, seekType);
     }
 
 
-    unsafe internal static void kij(OdWrFileBuf* fileBuf, byte value)
+    unsafe internal static void WrFileBuf_PutByte(OdWrFileBuf* fileBuf, byte value)
     {
         uint count = *((uint*)((byte*)fileBuf + 8224));
         if ((count >= 8192u))
         {
             if ((count != 0u))
             {
-                khp(((OdBaseFileBuf*)fileBuf), (void*)((byte*)fileBuf + 28), count);
+                BaseFileBuf_PutBytes(((OdBaseFileBuf*)fileBuf), (void*)((byte*)fileBuf + 28), count);
                 *((int*)((byte*)fileBuf + 8224)) = 0;
             }
         }
@@ -272,14 +272,14 @@ internal partial class Module1
     }
 
 
-    unsafe internal static ulong kil(OdWrFileBuf* fileBuf)
+    unsafe internal static ulong WrFileBuf_Tell(OdWrFileBuf* fileBuf)
     {
         ulong position = SetFilePointer((*((int*)((byte*)fileBuf + 12))), 0, 0, ((uint)(1)));
         return (*((uint*)((byte*)fileBuf + 8224))) + position;
     }
 
 
-    unsafe internal static void kim(OdWrFileBuf* fileBuf)
+    unsafe internal static void WrFileBuf_Close(OdWrFileBuf* fileBuf)
     {
         if ((*((byte*)((byte*)fileBuf + 8))) == 0)
         {
@@ -287,7 +287,7 @@ internal partial class Module1
 
             if ((count != 0u))
             {
-                khp(((OdBaseFileBuf*)fileBuf), (void*)((byte*)fileBuf + 28), count);
+                BaseFileBuf_PutBytes(((OdBaseFileBuf*)fileBuf), (void*)((byte*)fileBuf + 28), count);
                 *((int*)((byte*)fileBuf + 8224)) = 0;
             }
         }
@@ -302,51 +302,51 @@ internal partial class Module1
             CloseHandle((*((int*)((byte*)fileBuf + 12))));
             *((int*)((byte*)fileBuf + 12)) = -1;
         }
-        qej(((OdString*)((byte*)fileBuf + 16)));
+        String_Destroy(((OdString*)((byte*)fileBuf + 16)));
         *((int*)((byte*)fileBuf + 20)) = 0;
         *((sbyte*)((byte*)fileBuf + 24)) = 0;
         *((sbyte*)((byte*)fileBuf + 8)) = 0;
     }
 
 
-    unsafe internal static byte kin(OdWrFileBuf* fileBuf)
+    unsafe internal static byte WrFileBuf_GetByte(OdWrFileBuf* fileBuf)
     {
         uint count = *((uint*)((byte*)fileBuf + 8224));
 
         if ((count != 0u))
         {
-            khp(((OdBaseFileBuf*)fileBuf), (void*)((byte*)fileBuf + 28), count);
+            BaseFileBuf_PutBytes(((OdBaseFileBuf*)fileBuf), (void*)((byte*)fileBuf + 28), count);
             *((int*)((byte*)fileBuf + 8224)) = 0;
         }
-        return khm(((OdBaseFileBuf*)fileBuf));
+        return BaseFileBuf_GetByte(((OdBaseFileBuf*)fileBuf));
     }
 
 
-    unsafe internal static void kio(OdWrFileBuf* fileBuf, void* buffer, uint numBytes)
+    unsafe internal static void WrFileBuf_GetBytes(OdWrFileBuf* fileBuf, void* buffer, uint numBytes)
     {
         uint count = *((uint*)((byte*)fileBuf + 8224));
         if ((count != 0u))
         {
-            khp(((OdBaseFileBuf*)fileBuf), (void*)((byte*)fileBuf + 28), count);
+            BaseFileBuf_PutBytes(((OdBaseFileBuf*)fileBuf), (void*)((byte*)fileBuf + 28), count);
             *((int*)((byte*)fileBuf + 8224)) = 0;
         }
-        khn(((OdBaseFileBuf*)fileBuf), buffer, numBytes);
+        BaseFileBuf_GetBytes(((OdBaseFileBuf*)fileBuf), buffer, numBytes);
     }
 
 
-    unsafe internal static void kip(OdWrFileBuf* fileBuf, OdStreamBuf* pDestination, ulong sourceStart, ulong sourceEnd)
+    unsafe internal static void WrFileBuf_CopyDataTo(OdWrFileBuf* fileBuf, OdStreamBuf* pDestination, ulong sourceStart, ulong sourceEnd)
     {
         uint count = *((uint*)((byte*)fileBuf + 8224));
         if ((count != 0u))
         {
-            khp(((OdBaseFileBuf*)fileBuf), (void*)((byte*)fileBuf + 28), count);
+            BaseFileBuf_PutBytes(((OdBaseFileBuf*)fileBuf), (void*)((byte*)fileBuf + 28), count);
             *((int*)((byte*)fileBuf + 8224)) = 0;
         }
-        khr(((OdBaseFileBuf*)fileBuf), pDestination, sourceStart, sourceEnd);
+        BaseFileBuf_CopyDataTo(((OdBaseFileBuf*)fileBuf), pDestination, sourceStart, sourceEnd);
     }
 
 
-    unsafe internal static ulong kiq(OdWrFileBuf* fileBuf)
+    unsafe internal static ulong WrFileBuf_Length(OdWrFileBuf* fileBuf)
     {
         ulong end;
         ulong size = GetFileSize((*((int*)((byte*)fileBuf + 12))), 0);
@@ -360,76 +360,76 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kir(aip* obj)
+    unsafe internal static void FileBufImpl_AddRef(OdStreamBufImpl* obj)
     {
-        ksu(((OdRefCounter*)((byte*)obj + 4)));
+        RefCounterIncrement(((OdRefCounter*)((byte*)obj + 4)));
     }
 
 
-    unsafe internal static int kit(aip* obj)
+    unsafe internal static int FileBufImpl_NumRefs(OdStreamBufImpl* obj)
     {
-        return kst(((OdRefCounter*)((byte*)obj + 4)));
+        return RefCounterValue(((OdRefCounter*)((byte*)obj + 4)));
     }
 
 
-    unsafe internal static OdRxClass* kiv()
+    unsafe internal static OdRxClass* WinNTCrypt_Desc()
     {
-        return eyr;
+        return WinNTCryptClass;
     }
 
 
-    unsafe internal static OdRxClass* kiw(OdWinNTCrypt* crypt)
+    unsafe internal static OdRxClass* WinNTCrypt_IsA(OdWinNTCrypt* crypt)
     {
-        OdRxClass* rxClass = eyr;
+        OdRxClass* rxClass = WinNTCryptClass;
         return rxClass;
     }
 
 
-    unsafe internal static OdRxObject* kix(OdWinNTCrypt* crypt, OdRxClass* protocolClass)
+    unsafe internal static OdRxObject* WinNTCrypt_QueryX(OdWinNTCrypt* crypt, OdRxClass* protocolClass)
     {
-        OdRxObject* result = kjr(crypt, protocolClass);
+        OdRxObject* result = WinNTCrypt_BaseQueryX(crypt, protocolClass);
         return result;
     }
 
 
-    unsafe internal static void kjc(OdCrypt* crypt)
+    unsafe internal static void Crypt_Destroy(OdCrypt* crypt)
     {
-        ksw(((OdRxObject*)crypt));
+        RxObject_Destroy(((OdRxObject*)crypt));
     }
 
 
-    unsafe internal static void kjj(ajd* obj)
+    unsafe internal static void WinNTCryptImpl_AddRef(OdWinNTCryptImpl* obj)
     {
-        ksu(((OdRefCounter*)((byte*)obj + 16)));
+        RefCounterIncrement(((OdRefCounter*)((byte*)obj + 16)));
     }
 
 
-    unsafe internal static int kjl(ajd* obj)
+    unsafe internal static int WinNTCryptImpl_NumRefs(OdWinNTCryptImpl* obj)
     {
-        return kst(((OdRefCounter*)((byte*)obj + 16)));
+        return RefCounterValue(((OdRefCounter*)((byte*)obj + 16)));
     }
 
 
-    unsafe internal static void kjn(void* p)
+    unsafe internal static void WinNTCryptImpl_Free(void* p)
     {
         odrxFree(p);
     }
 
 
-    unsafe internal static void kjq(ajd* obj)
+    unsafe internal static void WinNTCryptImpl_Destroy(OdWinNTCryptImpl* obj)
     {
-        kje(((OdWinNTCrypt*)obj));
+        WinNTCrypt_Destroy(((OdWinNTCrypt*)obj));
     }
 
 
-    unsafe internal static short kjs(OdCmEntityColor* color)
+    unsafe internal static short CmEntityColor_ColorIndex(OdCmEntityColor* color)
     {
-        return kjs(((uint*)color));
+        return CmEntityColor_ColorIndex(((uint*)color));
     }
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool kjt(OdCmEntityColor* color)
+    unsafe internal static bool CmEntityColor_IsByLayer(OdCmEntityColor* color)
     {
         int result;
         byte method = *((byte*)((byte*)color + 3));
@@ -446,7 +446,7 @@ internal partial class Module1
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool kju(OdCmEntityColor* color)
+    unsafe internal static bool CmEntityColor_IsByBlock(OdCmEntityColor* color)
     {
         int result;
         byte method = *((byte*)((byte*)color + 3));
@@ -463,7 +463,7 @@ internal partial class Module1
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool kjv(OdCmEntityColor* color)
+    unsafe internal static bool CmEntityColor_IsForeground(OdCmEntityColor* color)
     {
         int result;
         byte method = *((byte*)((byte*)color + 3));
@@ -480,7 +480,7 @@ internal partial class Module1
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool kjw(OdCmEntityColor* color)
+    unsafe internal static bool CmEntityColor_IsNone(OdCmEntityColor* color)
     {
         int result;
         byte method = *((byte*)((byte*)color + 3));
@@ -497,7 +497,7 @@ internal partial class Module1
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool kjx(OdCmTransparency* transparency)
+    unsafe internal static bool CmTransparency_IsClear(OdCmTransparency* transparency)
     {
         int result;
         uint value = *((uint*)transparency);
@@ -514,7 +514,7 @@ internal partial class Module1
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool kjy(OdCmTransparency* transparency)
+    unsafe internal static bool CmTransparency_IsSolid(OdCmTransparency* transparency)
     {
         int result;
         uint value = *((uint*)transparency);
@@ -530,7 +530,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static OdGiContext* kka(Teigha.GraphicsSystem.OdMgDevice* device)
+    unsafe internal static OdGiContext* MgDevice_GetUserGiContext(Teigha.GraphicsSystem.OdMgDevice* device)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -538,7 +538,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kkb(Teigha.GraphicsSystem.OdMgDevice* device, OdGiContext* pUserGiContext)
+    unsafe internal static void MgDevice_SetUserGiContext(Teigha.GraphicsSystem.OdMgDevice* device, OdGiContext* pUserGiContext)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -546,7 +546,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kkc(Teigha.GraphicsSystem.OdMgDevice* device)
+    unsafe internal static void MgDevice_Invalidate(Teigha.GraphicsSystem.OdMgDevice* device)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -554,7 +554,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kkc(Teigha.GraphicsSystem.OdMgDevice* device, OdGsDCRect* screenRect)
+    unsafe internal static void MgDevice_Invalidate(Teigha.GraphicsSystem.OdMgDevice* device, OdGsDCRect* screenRect)
     {
         int top = ((*((int*)((byte*)screenRect + 4))));
         int left = *((int*)screenRect);
@@ -566,7 +566,7 @@ internal partial class Module1
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool kkd(Teigha.GraphicsSystem.OdMgDevice* device)
+    unsafe internal static bool MgDevice_IsValid(Teigha.GraphicsSystem.OdMgDevice* device)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -575,7 +575,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kke(Teigha.GraphicsSystem.OdMgDevice* device, OdGsDCRect* pUpdatedRect)
+    unsafe internal static void MgDevice_Update(Teigha.GraphicsSystem.OdMgDevice* device, OdGsDCRect* pUpdatedRect)
     {
         int left;
         System.Drawing.Rectangle updatedRect;
@@ -600,7 +600,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kkf(Teigha.GraphicsSystem.OdMgDevice* device, OdGsDCRect* outputRect)
+    unsafe internal static void MgDevice_OnSize(Teigha.GraphicsSystem.OdMgDevice* device, OdGsDCRect* outputRect)
     {
         int top = ((*((int*)((byte*)outputRect + 4))));
         int left = *((int*)outputRect);
@@ -611,7 +611,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kkf(Teigha.GraphicsSystem.OdMgDevice* device, OdGsDCRectDouble* outputRect)
+    unsafe internal static void MgDevice_OnSize(Teigha.GraphicsSystem.OdMgDevice* device, OdGsDCRectDouble* outputRect)
     {
         double right = *((double*)((byte*)outputRect + 16));
         double bottom = *((double*)((byte*)outputRect + 24));
@@ -622,7 +622,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kkg(Teigha.GraphicsSystem.OdMgDevice* device)
+    unsafe internal static void MgDevice_OnRealizeForegroundPalette(Teigha.GraphicsSystem.OdMgDevice* device)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -630,7 +630,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kkh(Teigha.GraphicsSystem.OdMgDevice* device)
+    unsafe internal static void MgDevice_OnRealizeBackgroundPalette(Teigha.GraphicsSystem.OdMgDevice* device)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -638,7 +638,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kki(Teigha.GraphicsSystem.OdMgDevice* device, int bitsPerPixel, int xPixels, int yPixels)
+    unsafe internal static void MgDevice_OnDisplayChange(Teigha.GraphicsSystem.OdMgDevice* device, int bitsPerPixel, int xPixels, int yPixels)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -646,7 +646,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kkk(Teigha.GraphicsSystem.OdMgDevice* device, OdGsView* pView)
+    unsafe internal static void MgDevice_AddView(Teigha.GraphicsSystem.OdMgDevice* device, OdGsView* pView)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -654,7 +654,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kkl(Teigha.GraphicsSystem.OdMgDevice* device, int viewIndex, OdGsView* pView)
+    unsafe internal static void MgDevice_InsertView(Teigha.GraphicsSystem.OdMgDevice* device, int viewIndex, OdGsView* pView)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -663,7 +663,7 @@ internal partial class Module1
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool kkn(Teigha.GraphicsSystem.OdMgDevice* device, OdGsView* pView)
+    unsafe internal static bool MgDevice_EraseView(Teigha.GraphicsSystem.OdMgDevice* device, OdGsView* pView)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -673,7 +673,7 @@ internal partial class Module1
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool kkn(Teigha.GraphicsSystem.OdMgDevice* device, int viewIndex)
+    unsafe internal static bool MgDevice_EraseView(Teigha.GraphicsSystem.OdMgDevice* device, int viewIndex)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -682,7 +682,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kko(Teigha.GraphicsSystem.OdMgDevice* device)
+    unsafe internal static void MgDevice_EraseAllViews(Teigha.GraphicsSystem.OdMgDevice* device)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -690,7 +690,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static int kkp(Teigha.GraphicsSystem.OdMgDevice* device)
+    unsafe internal static int MgDevice_NumViews(Teigha.GraphicsSystem.OdMgDevice* device)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -699,7 +699,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static OdGsView* kkq(Teigha.GraphicsSystem.OdMgDevice* device, int viewIndex)
+    unsafe internal static OdGsView* MgDevice_ViewAt(Teigha.GraphicsSystem.OdMgDevice* device, int viewIndex)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -708,12 +708,12 @@ internal partial class Module1
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool kkr(Teigha.GraphicsSystem.OdMgDevice* device, uint color)
+    unsafe internal static bool MgDevice_SetBackgroundColor(Teigha.GraphicsSystem.OdMgDevice* device, uint color)
     {
         try
         {
             System.Drawing.Color backgroundColor1 = System.Drawing.Color.FromArgb((byte)(color >> 24), (byte)color, (byte)(color >> 8), (byte)(color >> 16));
-            kkx(((aje*)((byte*)device + 8))).BackgroundColor = backgroundColor1;
+            DeviceGcroot_Target(((DeviceGcRoot*)((byte*)device + 8))).BackgroundColor = backgroundColor1;
         }
         catch (Teigha.Runtime.Exception)
         {
@@ -723,7 +723,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static uint kks(Teigha.GraphicsSystem.OdMgDevice* device)
+    unsafe internal static uint MgDevice_GetBackgroundColor(Teigha.GraphicsSystem.OdMgDevice* device)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -735,7 +735,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kkt(Teigha.GraphicsSystem.OdMgDevice* device, uint* logicalPalette, int numColors)
+    unsafe internal static void MgDevice_SetLogicalPalette(Teigha.GraphicsSystem.OdMgDevice* device, uint* logicalPalette, int numColors)
     {
         int index;
         System.Drawing.Color[] colors = new System.Drawing.Color[numColors - 1 + 1];
@@ -758,7 +758,7 @@ internal partial class Module1
 
 
     [System.Security.SecuritySafeCritical()]
-    unsafe internal static Teigha.GraphicsSystem.Device kkx(aje* holder)
+    unsafe internal static Teigha.GraphicsSystem.Device DeviceGcroot_Target(DeviceGcRoot* holder)
     {
         IntPtr intPtr = new IntPtr(*((long*)holder));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -767,39 +767,39 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kky(ajf* obj)
+    unsafe internal static void MgDeviceImpl_AddRef(OdMgDeviceImpl* obj)
     {
-        ksu(((OdRefCounter*)((byte*)obj + 12)));
+        RefCounterIncrement(((OdRefCounter*)((byte*)obj + 12)));
     }
 
 
-    unsafe internal static int kla(ajf* obj)
+    unsafe internal static int MgDeviceImpl_NumRefs(OdMgDeviceImpl* obj)
     {
-        return kst(((OdRefCounter*)((byte*)obj + 12)));
+        return RefCounterValue(((OdRefCounter*)((byte*)obj + 12)));
     }
 
 
-    unsafe internal static void kle(void* p)
+    unsafe internal static void MgDeviceImpl_Free(void* p)
     {
         odrxFree(p);
     }
 
 
-    unsafe internal static void kli(ajf* obj)
+    unsafe internal static void MgDeviceImpl_Destroy(OdMgDeviceImpl* obj)
     {
-        klh(((Teigha.GraphicsSystem.OdMgDevice*)obj));
+        MgDevice_Destroy(((Teigha.GraphicsSystem.OdMgDevice*)obj));
     }
 
 
-    unsafe internal static void klk(OdGsDevice* device)
+    unsafe internal static void GsDevice_Destroy(OdGsDevice* device)
     {
-        ksw(((OdRxObject*)device));
+        RxObject_Destroy(((OdRxObject*)device));
     }
 
 
        [System.Diagnostics.DebuggerStepThrough()]
        [System.Security.SecurityCritical()]
-    unsafe internal static void klm(aje* holder)
+    unsafe internal static void DeviceGcroot_Destroy(DeviceGcRoot* holder)
     {
         IntPtr intPtr = new IntPtr(*((long*)holder));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -808,7 +808,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kln(Teigha.GraphicsSystem.OdMgGsReactor* reactor, OdGsView* pView)
+    unsafe internal static void MgGsReactor_ViewWasCreated(Teigha.GraphicsSystem.OdMgGsReactor* reactor, OdGsView* pView)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)reactor + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -816,7 +816,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void klo(Teigha.GraphicsSystem.OdMgGsReactor* reactor, OdGsView* pView)
+    unsafe internal static void MgGsReactor_ViewToBeDestroyed(Teigha.GraphicsSystem.OdMgGsReactor* reactor, OdGsView* pView)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)reactor + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -824,7 +824,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void klp(Teigha.GraphicsSystem.OdMgGsReactor* reactor, OdGsModule* pModule)
+    unsafe internal static void MgGsReactor_GsToBeUnloaded(Teigha.GraphicsSystem.OdMgGsReactor* reactor, OdGsModule* pModule)
     {
         IntPtr intPtr = new IntPtr(*((long*)((byte*)reactor + 8)));
         GCHandle handle = ((GCHandle)(intPtr));
@@ -832,31 +832,31 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void klr(OdGsReactor* reactor)
+    unsafe internal static void GsReactor_Destroy(OdGsReactor* reactor)
     {
-        ksw(((OdRxObject*)reactor));
+        RxObject_Destroy(((OdRxObject*)reactor));
     }
 
 
-    unsafe internal static void klu(ajj* obj)
+    unsafe internal static void MgGsReactorImpl_AddRef(OdMgGsReactorImpl* obj)
     {
-        ksu(((OdRefCounter*)((byte*)obj + 12)));
+        RefCounterIncrement(((OdRefCounter*)((byte*)obj + 12)));
     }
 
 
-    unsafe internal static int klw(ajj* obj)
+    unsafe internal static int MgGsReactorImpl_NumRefs(OdMgGsReactorImpl* obj)
     {
-        return kst(((OdRefCounter*)((byte*)obj + 12)));
+        return RefCounterValue(((OdRefCounter*)((byte*)obj + 12)));
     }
 
 
-    unsafe internal static void klz(void* p)
+    unsafe internal static void MgGsReactorImpl_Free(void* p)
     {
         odrxFree(p);
     }
 
 
-    unsafe internal static void kmf(OdGsPageParams* pageParams, double dScale)
+    unsafe internal static void GsPageParams_Scale(OdGsPageParams* pageParams, double dScale)
     {
         if ((dScale > 1E-08))
         {
@@ -870,7 +870,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void* kmg(OdGsPageParams* pageParams, uint flags)
+    unsafe internal static void* GsPageParams_Delete(OdGsPageParams* pageParams, uint flags)
     {
         if (((flags & 1u) != 0u))
         {
@@ -880,7 +880,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void kml(OdGsPageParams* pDestination, OdGsPageParams* pSource, uint numObjects)
+    unsafe internal static void GsPageParamsAllocator_Move(OdGsPageParams* pDestination, OdGsPageParams* pSource, uint numObjects)
     {
         if (((ulong)pDestination) > ((ulong)pSource))
         {
@@ -905,11 +905,11 @@ internal partial class Module1
                 return;
             }
         }
-        kmp(((OdGsPageParams*)pDestination), ((OdGsPageParams*)pSource), numObjects);
+        GsPageParamsAllocator_Copy(((OdGsPageParams*)pDestination), ((OdGsPageParams*)pSource), numObjects);
     }
 
 
-    unsafe internal static void kmm(OdGsPageParams* pObject)
+    unsafe internal static void GsPageParams_Construct(OdGsPageParams* pObject)
     {
         OdGsPageParams* pageParams = ((OdGsPageParams*)pObject);
         bool flag = false;

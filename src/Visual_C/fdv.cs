@@ -1,8 +1,8 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe OdString* fdv(OdString* text)
+    internal static unsafe OdString* String_Construct(OdString* text)
     {
-        ksd(text);
+        String_InitEmpty(text);
         return text;
     }
 }

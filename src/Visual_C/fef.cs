@@ -2,6 +2,6 @@ internal static unsafe partial class Module1
 {
     internal static unsafe void fef(bi* self)
     {
-        ksu((OdRefCounter*)((byte*)self + 0x20));
+        RefCounterIncrement((OdRefCounter*)((byte*)self + 0x20));
     }
 }

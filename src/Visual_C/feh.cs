@@ -2,6 +2,6 @@ internal static unsafe partial class Module1
 {
     internal static unsafe int feh(bi* self)
     {
-        return kst((OdRefCounter*)((byte*)self + 0x20));
+        return RefCounterValue((OdRefCounter*)((byte*)self + 0x20));
     }
 }

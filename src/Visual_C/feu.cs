@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void feu(Teigha.Runtime.OdMgRxModule* module)
+    internal static unsafe void MgRxModule_Uninitialize(Teigha.Runtime.OdMgRxModule* module)
     {
         nint handlePointer = new System.IntPtr(*((int*)((byte*)module + 0x4)));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePointer;

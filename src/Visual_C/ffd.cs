@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void ffd(OdRxDLinkerReactor* reactor)
+    internal static unsafe void RxDLinkerReactor_Destroy(OdRxDLinkerReactor* reactor)
     {
-        ksw((OdRxObject*)reactor);
+        RxObject_Destroy((OdRxObject*)reactor);
     }
 }

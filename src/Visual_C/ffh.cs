@@ -2,6 +2,6 @@ internal static unsafe partial class Module1
 {
     internal static unsafe void ffh(bo* self)
     {
-        ksu((OdRefCounter*)((byte*)self + 0x8));
+        RefCounterIncrement((OdRefCounter*)((byte*)self + 0x8));
     }
 }

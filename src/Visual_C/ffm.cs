@@ -2,6 +2,6 @@ internal static unsafe partial class Module1
 {
     internal static unsafe void ffm(br* self)
     {
-        ksu((OdRefCounter*)((byte*)self + 0xc));
+        RefCounterIncrement((OdRefCounter*)((byte*)self + 0xc));
     }
 }

@@ -2,6 +2,6 @@ internal static unsafe partial class Module1
 {
     internal static unsafe int ffo(br* self)
     {
-        return kst((OdRefCounter*)((byte*)self + 0xc));
+        return RefCounterValue((OdRefCounter*)((byte*)self + 0xc));
     }
 }

@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void ffs(bt* self)
+    internal static unsafe void ArrayBt_Destroy(bt* self)
     {
-        ffx(*((int*)self) + -0x10);
+        ArrayBuffer_Release(*((int*)self) + -0x10);
     }
 }

@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void fgd(OdRxModule* module)
+    internal static unsafe void RxModule_Destroy(OdRxModule* module)
     {
-        ksw((OdRxObject*)module);
+        RxObject_Destroy((OdRxObject*)module);
     }
 }

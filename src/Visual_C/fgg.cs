@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void fgg(OdString* objects, uint numObjects)
+    internal static unsafe void StringAllocator_Destroy(OdString* objects, uint numObjects)
     {
         if (0x0u < numObjects)
         {
@@ -9,7 +9,7 @@ internal static unsafe partial class Module1
             {
                 numObjects = (uint)(numObjects - 0x1);
                 current = (OdString*)((byte*)current - 0x4);
-                ksc(current);
+                String_Destroy(current);
             }
             while (numObjects != 0x0u);
         }

@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void fgi(OdString* pObject, OdString* value)
+    internal static unsafe void StringAllocator_Construct(OdString* pObject, OdString* value)
     {
         OdString* target = pObject;
         bool constructed = false;
@@ -8,7 +8,7 @@ internal static unsafe partial class Module1
         {
             if (pObject != null)
             {
-                fdv(pObject, value);
+                String_Construct(pObject, value);
             }
             constructed = true;
         }

@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe OdString* fgo(OdString* text, char* source)
+    internal static unsafe OdString* String_Assign(OdString* text, char* source)
     {
-        return fgo(text, (ushort*)source);
+        return String_Assign(text, (ushort*)source);
     }
 }

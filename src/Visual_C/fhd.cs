@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void fhd(OdCmEntityColor* color, OdCmEntityColor.ColorMethod colorMethod)
+    internal static unsafe void CmEntityColor_SetColorMethod(OdCmEntityColor* color, OdCmEntityColor.ColorMethod colorMethod)
     {
-        fhd((uint*)color, colorMethod);
+        CmEntityColor_SetColorMethod((uint*)color, colorMethod);
     }
 }

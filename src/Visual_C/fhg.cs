@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe OdGePoint3d* fhg(OdGePoint3d* point)
+    internal static unsafe OdGePoint3d* GePoint3d_Construct(OdGePoint3d* point)
     {
         *((double*)point) = 0d;
         *((double*)((byte*)point + 0x8)) = 0d;

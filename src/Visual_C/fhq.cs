@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void fhq(OdGiMaterialTexture* texture)
+    internal static unsafe void GiMaterialTexture_Destroy(OdGiMaterialTexture* texture)
     {
-        ksw((OdRxObject*)texture);
+        RxObject_Destroy((OdRxObject*)texture);
     }
 }

@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe OdGeExtents3d* fht(OdGeExtents3d* extents)
+    internal static unsafe OdGeExtents3d* GeExtents3d_Construct(OdGeExtents3d* extents)
     {
         *((double*)extents) = 1E+20d;
         *((double*)((byte*)extents + 0x8)) = 1E+20d;

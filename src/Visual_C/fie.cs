@@ -4,7 +4,7 @@ internal static unsafe partial class Module1
     {
         if (apb == null)
         {
-            apb = (OdRxModule*)fnw(*((int*)hModule));
+            apb = (OdRxModule*)MgModule_CreateModule(*((int*)hModule));
             *((int*)hModule) = 0x0;
         }
         return apb;

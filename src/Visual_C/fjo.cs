@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe OdRxClass* fjo()
+    internal static unsafe OdRxClass* MgObjectFactoryBase_Desc()
     {
         return bcz;
     }

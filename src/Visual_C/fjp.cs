@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe OdRxClass* fjp(OdMgObjectFactoryBase* factory)
+    internal static unsafe OdRxClass* MgObjectFactoryBase_IsA(OdMgObjectFactoryBase* factory)
     {
         return bcz;
     }

@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe OdRxObject* fjq(OdMgObjectFactoryBase* factory, OdRxClass* protocolClass)
+    internal static unsafe OdRxObject* MgObjectFactoryBase_QueryX(OdMgObjectFactoryBase* factory, OdRxClass* protocolClass)
     {
-        return gsd(factory, protocolClass);
+        return MgObjectFactoryBase_BaseQueryX(factory, protocolClass);
     }
 }

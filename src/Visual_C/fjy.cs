@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe OdEdCommandStack* fjy(el* holder)
+    internal static unsafe OdEdCommandStack* EdCommandStackPtr_Get(OdEdCommandStackPtr* holder)
     {
         return *((OdEdCommandStack**)holder);
     }

@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void fki(std.eu* vector, ev* _Val)
+    internal static unsafe void ExtensionApplicationGCHandleVector_PushBack(std.ExtensionApplicationGCHandleVector* vector, ExtensionApplicationGCHandle* _Val)
     {
         uint last = (uint)(*((int*)((byte*)vector + 0x4)));
         if ((nuint)_Val < last && (uint)(*((int*)vector)) <= (nuint)_Val)
@@ -8,11 +8,11 @@ internal static unsafe partial class Module1
             nint index = ((nint)_Val - *((int*)vector)) >> 2;
             if ((int)last == *((int*)((byte*)vector + 0x8)))
             {
-                gns(vector, 0x1u);
+                GCHandleVector_Reserve(vector, 0x1u);
             }
-            ev* source = (ev*)(index * 0x4 + *((int*)vector));
-            ev* destination = *((ev**)((byte*)vector + 0x4));
-            ev* place = destination;
+            ExtensionApplicationGCHandle* source = (ExtensionApplicationGCHandle*)(index * 0x4 + *((int*)vector));
+            ExtensionApplicationGCHandle* destination = *((ExtensionApplicationGCHandle**)((byte*)vector + 0x4));
+            ExtensionApplicationGCHandle* place = destination;
             bool constructed = false;
             try
             {
@@ -38,10 +38,10 @@ internal static unsafe partial class Module1
         {
             if ((int)last == *((int*)((byte*)vector + 0x8)))
             {
-                gns(vector, 0x1u);
+                GCHandleVector_Reserve(vector, 0x1u);
             }
             void* destination = *((void**)((byte*)vector + 0x4));
-            ev* place = (ev*)destination;
+            ExtensionApplicationGCHandle* place = (ExtensionApplicationGCHandle*)destination;
             bool constructed = false;
             try
             {

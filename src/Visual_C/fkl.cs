@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void fkl(std.ex* vector, OdMgObjectFactoryBase** _Val)
+    internal static unsafe void MgObjectFactoryBaseVector_PushBack(std.MgObjectFactoryBaseVector* vector, OdMgObjectFactoryBase** _Val)
     {
         uint last = (uint)(*((int*)((byte*)vector + 0x4)));
         if ((nuint)_Val < last && (uint)(*((int*)vector)) <= (nuint)_Val)
@@ -8,7 +8,7 @@ internal static unsafe partial class Module1
             nint index = ((nint)_Val - *((int*)vector)) >> 2;
             if ((int)last == *((int*)((byte*)vector + 0x8)))
             {
-                gnt(vector, 0x1u);
+                MgObjectFactoryVector_Reserve(vector, 0x1u);
             }
             OdMgObjectFactoryBase** source = (OdMgObjectFactoryBase**)(index * 0x4 + *((int*)vector));
             OdMgObjectFactoryBase** destination = *((OdMgObjectFactoryBase***)((byte*)vector + 0x4));
@@ -35,7 +35,7 @@ internal static unsafe partial class Module1
         {
             if ((int)last == *((int*)((byte*)vector + 0x8)))
             {
-                gnt(vector, 0x1u);
+                MgObjectFactoryVector_Reserve(vector, 0x1u);
             }
             OdMgObjectFactoryBase** destination = *((OdMgObjectFactoryBase***)((byte*)vector + 0x4));
             OdMgObjectFactoryBase** place = destination;

@@ -1,8 +1,8 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void flx(cp* self)
+    internal static unsafe void GePoint2dArray_Clear(OdGePoint2dArray* self)
     {
-        OdGePoint2d* points = flu(self);
-        gol(self, goj(self), points);
+        OdGePoint2d* points = GePoint2dArray_End(self);
+        GePoint2dArray_Erase(self, GePoint2dArray_Begin(self), points);
     }
 }

@@ -2,6 +2,6 @@ internal static unsafe partial class Module1
 {
     internal static unsafe void fnn(jx* self)
     {
-        ksu((OdRefCounter*)((byte*)self + 0x4));
+        RefCounterIncrement((OdRefCounter*)((byte*)self + 0x4));
     }
 }

@@ -2,6 +2,6 @@ internal static unsafe partial class Module1
 {
     internal static unsafe int fnp(jx* self)
     {
-        return kst((OdRefCounter*)((byte*)self + 0x4));
+        return RefCounterValue((OdRefCounter*)((byte*)self + 0x4));
     }
 }

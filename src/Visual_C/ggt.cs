@@ -1,9 +1,9 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe qt* ggt(qt* pointer, OdRxObjectPtr* pObject)
+    internal static unsafe ExStringIOPtr* ExStringIOPtr_Construct(ExStringIOPtr* pointer, OdRxObjectPtr* pObject)
     {
         *((int*)pointer) = 0x0;
-        gpu(pointer, *((int*)pObject));
+        ExStringIOPtr_InternalQueryX(pointer, *((int*)pObject));
         return pointer;
     }
 }

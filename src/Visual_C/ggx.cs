@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe ev* ggx(ev* slot, Teigha.Runtime.IExtensionApplication t)
+    internal static unsafe ExtensionApplicationGCHandle* ExtensionApplicationGCHandle_Construct(ExtensionApplicationGCHandle* slot, Teigha.Runtime.IExtensionApplication t)
     {
         System.IntPtr handlePointer = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)t);
         *((int*)slot) = (int)handlePointer;

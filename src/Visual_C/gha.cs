@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe _NETLOAD_cmd.CMD* gha(et* holder)
+    internal static unsafe _NETLOAD_cmd.CMD* NetloadCommandPtr_Get(NetloadCommandPtr* holder)
     {
         return *((_NETLOAD_cmd.CMD**)holder);
     }

@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void ghc(qu* self)
+    internal static unsafe void NetloadCommandImpl_AddRef(NetloadCommandImpl* self)
     {
-        ksu((OdRefCounter*)((byte*)self + 0x20));
+        RefCounterIncrement((OdRefCounter*)((byte*)self + 0x20));
     }
 }

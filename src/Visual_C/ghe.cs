@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe int ghe(qu* self)
+    internal static unsafe int NetloadCommandImpl_NumRefs(NetloadCommandImpl* self)
     {
-        return kst((OdRefCounter*)((byte*)self + 0x20));
+        return RefCounterValue((OdRefCounter*)((byte*)self + 0x20));
     }
 }

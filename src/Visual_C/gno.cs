@@ -2,7 +2,7 @@ internal static unsafe partial class Module1
 {
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void gno(kg* slot)
+    internal static unsafe void DisposableWrapperGCHandle_Destroy(DisposableWrapperGCHandle* slot)
     {
         nint handlePointer = new System.IntPtr(*((int*)slot));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePointer;

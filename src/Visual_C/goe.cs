@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void goe(OdRxObjectPtr* pObject)
+    internal static unsafe void RxObjectPtrAllocator_Construct(OdRxObjectPtr* pObject)
     {
         OdRxObjectPtr* target = pObject;
         bool constructed = false;

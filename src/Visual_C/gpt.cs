@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gpt(void* p)
+    internal static unsafe void DynamicMgModule_Free(void* p)
     {
         odrxFree(p);
     }

@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gpv(void* p)
+    internal static unsafe void NetloadCommandImpl_Free(void* p)
     {
         odrxFree(p);
     }

@@ -2,6 +2,6 @@ internal static unsafe partial class Module1
 {
     internal static unsafe void gqm(jx* self)
     {
-        ksw((OdRxObject*)self);
+        RxObject_Destroy((OdRxObject*)self);
     }
 }

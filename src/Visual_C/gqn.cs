@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gqn(ke* module)
+    internal static unsafe void DynamicMgModule_Destroy(DynamicMgModule* module)
     {
-        gqi((OdMgModule*)module);
+        MgModule_Destroy((OdMgModule*)module);
     }
 }

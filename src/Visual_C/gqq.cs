@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gqq(qu* command)
+    internal static unsafe void NetloadCommandImpl_Destroy(NetloadCommandImpl* command)
     {
-        gql((_NETLOAD_cmd.CMD*)command);
+        NetloadCommand_Destroy((_NETLOAD_cmd.CMD*)command);
     }
 }

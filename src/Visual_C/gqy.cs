@@ -2,7 +2,7 @@ internal static unsafe partial class Module1
 {
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe eq* gqy(eq* slot)
+    internal static unsafe StringGCHandle* StringGCHandle_Construct(StringGCHandle* slot)
     {
         System.IntPtr handlePointer = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
         *((int*)slot) = (int)handlePointer;

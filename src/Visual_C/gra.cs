@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gra(std.er* vector)
+    internal static unsafe void NetloadCommandPtrVector_Destroy(std.NetloadCommandPtrVector* vector)
     {
-        gru(vector);
+        CommandVector_Tidy(vector);
     }
 }

@@ -1,8 +1,8 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gre(std.eu* vector, ev* _First, ev* _Last)
+    internal static unsafe void ExtensionApplicationGCHandleVector_DestroyRange(std.ExtensionApplicationGCHandleVector* vector, ExtensionApplicationGCHandle* _First, ExtensionApplicationGCHandle* _Last)
     {
-        ev* current = _First;
+        ExtensionApplicationGCHandle* current = _First;
         if (_First != _Last)
         {
             do
@@ -11,7 +11,7 @@ internal static unsafe partial class Module1
                 System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePointer;
                 handle.Free();
                 *((int*)current) = 0x0;
-                current = (ev*)((byte*)current + 0x4);
+                current = (ExtensionApplicationGCHandle*)((byte*)current + 0x4);
             }
             while (current != _Last);
         }

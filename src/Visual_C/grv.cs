@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void grv(std.qx* allocator, et* _Ptr, uint count)
+    internal static unsafe void NetloadCommandPtrAllocator_Deallocate(std.NetloadCommandPtrAllocator* allocator, NetloadCommandPtr* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }

@@ -1,12 +1,12 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void grw(std.eu* vector)
+    internal static unsafe void ExtensionApplicationGCHandleVector_Tidy(std.ExtensionApplicationGCHandleVector* vector)
     {
         if (*((int*)vector) != 0x0)
         {
-            ktz((std._Container_base0*)vector);
-            ev* end = *((ev**)((byte*)vector + 0x4));
-            ev* current = *((ev**)vector);
+            ContainerBase0_OrphanAll((std._Container_base0*)vector);
+            ExtensionApplicationGCHandle* end = *((ExtensionApplicationGCHandle**)((byte*)vector + 0x4));
+            ExtensionApplicationGCHandle* current = *((ExtensionApplicationGCHandle**)vector);
             if (current != end)
             {
                 do
@@ -15,7 +15,7 @@ internal static unsafe partial class Module1
                     System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePointer;
                     handle.Free();
                     *((int*)current) = 0x0;
-                    current = (ev*)((byte*)current + 0x4);
+                    current = (ExtensionApplicationGCHandle*)((byte*)current + 0x4);
                 }
                 while (current != end);
             }

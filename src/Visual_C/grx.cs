@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void grx(std.qz* allocator, ev* _Ptr, uint count)
+    internal static unsafe void ExtensionApplicationGCHandleAllocator_Deallocate(std.ExtensionApplicationGCHandleAllocator* allocator, ExtensionApplicationGCHandle* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }

@@ -1,8 +1,8 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe et* gse(std.er* vector, et* _First, et* _Last, et* _Ptr)
+    internal static unsafe NetloadCommandPtr* NetloadCommandPtrVector_UninitializedMove(std.NetloadCommandPtrVector* vector, NetloadCommandPtr* _First, NetloadCommandPtr* _Last, NetloadCommandPtr* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return gsn(_First, _Last, _Ptr, (std.qx*)((byte*)vector + 0xc), 0x0, tag);
+        return CommandVector_UninitializedMove(_First, _Last, _Ptr, (std.NetloadCommandPtrAllocator*)((byte*)vector + 0xc), 0x0, tag);
     }
 }

@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe ev* gsm(ev* _First, ev* _Last, ev* _Dest, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe ExtensionApplicationGCHandle* ExtensionApplicationGCHandle_CopyRange(ExtensionApplicationGCHandle* _First, ExtensionApplicationGCHandle* _Last, ExtensionApplicationGCHandle* _Dest, std._Nonscalar_ptr_iterator_tag tag)
     {
         if (_First != _Last)
         {
@@ -12,8 +12,8 @@ internal static unsafe partial class Module1
                 nint destinationPointer = new System.IntPtr(*((int*)_Dest));
                 System.Runtime.InteropServices.GCHandle destinationHandle = (System.Runtime.InteropServices.GCHandle)destinationPointer;
                 destinationHandle.Target = (object)application;
-                _Dest = (ev*)((byte*)_Dest + 0x4);
-                _First = (ev*)((byte*)_First + 0x4);
+                _Dest = (ExtensionApplicationGCHandle*)((byte*)_Dest + 0x4);
+                _First = (ExtensionApplicationGCHandle*)((byte*)_First + 0x4);
             }
             while (_First != _Last);
         }

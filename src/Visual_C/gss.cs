@@ -1,8 +1,8 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gss(std.qz* _Alval, ev* _Pdest, ev* _Src)
+    internal static unsafe void ExtensionApplicationGCHandleAllocator_ConstructValue(std.ExtensionApplicationGCHandleAllocator* _Alval, ExtensionApplicationGCHandle* _Pdest, ExtensionApplicationGCHandle* _Src)
     {
-        ev* place = _Pdest;
+        ExtensionApplicationGCHandle* place = _Pdest;
         bool constructed = false;
         try
         {

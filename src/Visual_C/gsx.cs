@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gsx(Teigha.Runtime.OdMgProgressMeter* meter)
+    internal static unsafe void MgProgressMeter_MeterProgress(Teigha.Runtime.OdMgProgressMeter* meter)
     {
         nint handlePointer = new System.IntPtr(*((int*)((byte*)meter + 0x4)));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePointer;

@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gsy(Teigha.Runtime.OdMgProgressMeter* meter, int max)
+    internal static unsafe void MgProgressMeter_SetLimit(Teigha.Runtime.OdMgProgressMeter* meter, int max)
     {
         nint handlePointer = new System.IntPtr(*((int*)((byte*)meter + 0x4)));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePointer;

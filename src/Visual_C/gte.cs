@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe kg* gte(kg* slot, kg* r)
+    internal static unsafe DisposableWrapperGCHandle* DisposableWrapperGCHandle_CopyConstruct(DisposableWrapperGCHandle* slot, DisposableWrapperGCHandle* r)
     {
         nint sourcePointer = new System.IntPtr(*((int*)r));
         System.IntPtr copy;

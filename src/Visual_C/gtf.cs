@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
     [System.Security.SecuritySafeCritical]
-    internal static unsafe Teigha.Runtime.DisposableWrapper gtf(kg* slot)
+    internal static unsafe Teigha.Runtime.DisposableWrapper DisposableWrapperGCHandle_Get(DisposableWrapperGCHandle* slot)
     {
         nint handlePointer = new System.IntPtr(*((int*)slot));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePointer;

@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gti(OdGeBoundBlock3d* block)
+    internal static unsafe void GeBoundBlock3d_Destroy(OdGeBoundBlock3d* block)
     {
-        nhy((OdGeEntity3d*)block);
+        GeEntity3d_Destroy((OdGeEntity3d*)block);
     }
 }

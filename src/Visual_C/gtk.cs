@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gtk(ushort* debugString)
+    internal static unsafe void TraceFunc_Ignore(ushort* debugString)
     {
     }
 }

@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gtl()
+    internal static unsafe void ModuleStatic_RegisterAtExit()
     {
-        _atexit_m((delegate*<void>)(&gtm));
+        _atexit_m((delegate*<void>)(&ModuleStatic_DestroyAtExit));
     }
 }

@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gtt(ui* self)
+    internal static unsafe void ExSystemServicesImpl_AddRef(ExSystemServicesImpl* self)
     {
-        ksu((OdRefCounter*)((byte*)self + 0x8));
+        RefCounterIncrement((OdRefCounter*)((byte*)self + 0x8));
     }
 }

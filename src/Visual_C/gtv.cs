@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe int gtv(ui* self)
+    internal static unsafe int ExSystemServicesImpl_NumRefs(ExSystemServicesImpl* self)
     {
-        return kst((OdRefCounter*)((byte*)self + 0x8));
+        return RefCounterValue((OdRefCounter*)((byte*)self + 0x8));
     }
 }

@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gtx(uj* module)
+    internal static unsafe void StaticRxModule_AddRef(StaticRxModule* module)
     {
         *((int*)((byte*)module + 0x38)) = *((int*)((byte*)module + 0x38)) + 0x1;
     }

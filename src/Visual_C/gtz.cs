@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe int gtz(uj* module)
+    internal static unsafe int StaticRxModule_NumRefs(StaticRxModule* module)
     {
         return *((int*)((byte*)module + 0x38));
     }

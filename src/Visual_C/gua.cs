@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void* gua(uj* module)
+    internal static unsafe void* StaticRxModule_SysData(StaticRxModule* module)
     {
         return null;
     }

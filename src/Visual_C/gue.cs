@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gue(uk* self)
+    internal static unsafe void ExHostAppServicesImpl_AddRef(ExHostAppServicesImpl* self)
     {
-        ksu((OdRefCounter*)((byte*)self + 0xc0));
+        RefCounterIncrement((OdRefCounter*)((byte*)self + 0xc0));
     }
 }

@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe int gug(uk* self)
+    internal static unsafe int ExHostAppServicesImpl_NumRefs(ExHostAppServicesImpl* self)
     {
-        return kst((OdRefCounter*)((byte*)self + 0xc0));
+        return RefCounterValue((OdRefCounter*)((byte*)self + 0xc0));
     }
 }

@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void guj(void* p)
+    internal static unsafe void ExSystemServicesImpl_Free(void* p)
     {
         odrxFree(p);
     }

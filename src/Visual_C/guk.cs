@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void guk(void* p)
+    internal static unsafe void StaticRxModule_Free(void* p)
     {
         odrxFree(p);
     }

@@ -1,6 +1,6 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gul(void* p)
+    internal static unsafe void ExHostAppServicesImpl_Free(void* p)
     {
         odrxFree(p);
     }

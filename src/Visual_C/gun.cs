@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gun(ExSystemServices* services)
+    internal static unsafe void ExSystemServices_Destroy(ExSystemServices* services)
     {
-        ksw((OdRxObject*)services);
+        RxObject_Destroy((OdRxObject*)services);
     }
 }

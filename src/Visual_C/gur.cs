@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gur(ui* self)
+    internal static unsafe void ExSystemServicesImpl_Destroy(ExSystemServicesImpl* self)
     {
-        ksw((OdRxObject*)self);
+        RxObject_Destroy((OdRxObject*)self);
     }
 }

@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gus(OdRxSystemServices* services)
+    internal static unsafe void RxSystemServices_Destroy(OdRxSystemServices* services)
     {
-        ksw((OdRxObject*)services);
+        RxObject_Destroy((OdRxObject*)services);
     }
 }

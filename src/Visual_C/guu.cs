@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void guu(uk* services)
+    internal static unsafe void ExHostAppServicesImpl_Destroy(ExHostAppServicesImpl* services)
     {
-        guq((ExHostAppServices*)services);
+        ExHostAppServices_Destroy((ExHostAppServices*)services);
     }
 }

@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void guv(OdDbHostAppServices2* services)
+    internal static unsafe void DbHostAppServices2_Destroy(OdDbHostAppServices2* services)
     {
-        guw((OdDbHostAppServices*)services);
+        DbHostAppServices_Destroy((OdDbHostAppServices*)services);
     }
 }

@@ -1,7 +1,7 @@
 internal static unsafe partial class Module1
 {
-    internal static unsafe void gux(OdDbBaseHostAppServices* services)
+    internal static unsafe void DbBaseHostAppServices_Destroy(OdDbBaseHostAppServices* services)
     {
-        ksw((OdRxObject*)services);
+        RxObject_Destroy((OdRxObject*)services);
     }
 }

@@ -7,10 +7,10 @@ namespace std
   [NativeCppClass]
   [MiscellaneousBits(64)]
   [DebugInfoInPDB]
-  internal struct aet
+  internal struct LayerStateVectorAllocator
   {
     [SpecialName]
-    public unsafe static void qhr(aet* target, aet* source)
+    public unsafe static void LayerStateVectorAllocator_CopyConstruct(LayerStateVectorAllocator* target, LayerStateVectorAllocator* source)
     {
     }
   }

@@ -22,7 +22,7 @@ namespace Teigha.GraphicsSystem
 
     protected override unsafe void DeleteUnmanagedObject()
     {
-      Module1.kmg(GetImpObj(), 1u);
+      Module1.GsPageParams_Delete(GetImpObj(), 1u);
     }
   }
 }

@@ -30,7 +30,7 @@ namespace Teigha.DatabaseServices
       *(int*)((IntPtr)prop + 4) = (int)LineStyle;
       *(int*)((IntPtr)prop + 8) = (int)LineWeight;
       *(int*)((IntPtr)prop + 12) = (int)Linetype.m_id;
-      Module1.pdh((OdCmColor*)((IntPtr)prop + 16), Color.GetImpObj());
+      Module1.CmColor_Assign((OdCmColor*)((IntPtr)prop + 16), Color.GetImpObj());
       *(int*)((IntPtr)prop + 32) = (int)Visibility;
       *(double*)((IntPtr)prop + 40) = DoubleLineSpacing;
     }

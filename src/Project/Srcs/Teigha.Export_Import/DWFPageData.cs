@@ -33,7 +33,7 @@ namespace Teigha.Export_Import {
         return new DWFImageResource(new IntPtr(&GetImpObj()->thumbnail), false);
       }
       set {
-        Module1.fgo(&GetImpObj()->thumbnail.path, &value.GetImpObj()->path);
+        Module1.String_Assign(&GetImpObj()->thumbnail.path, &value.GetImpObj()->path);
         GetImpObj()->thumbnail.x = value.GetImpObj()->x;
         GetImpObj()->thumbnail.y = value.GetImpObj()->y;
         GetImpObj()->thumbnail.version = value.GetImpObj()->version;
@@ -48,7 +48,7 @@ namespace Teigha.Export_Import {
         return new DWFImageResource(new IntPtr(&GetImpObj()->preview), false);
       }
       set {
-        Module1.fgo(&GetImpObj()->preview.path, &value.GetImpObj()->path);
+        Module1.String_Assign(&GetImpObj()->preview.path, &value.GetImpObj()->path);
         GetImpObj()->preview.x = value.GetImpObj()->x;
         GetImpObj()->preview.y = value.GetImpObj()->y;
         GetImpObj()->preview.version = value.GetImpObj()->version;
@@ -63,13 +63,13 @@ namespace Teigha.Export_Import {
         DwfPageData.FontResource* resourcePointer;
         Teigha.Export_Import.DwfFontResourceCollection resources =
           new DwfFontResourceCollection();
-        resourcePointer = Module1.koy(&GetImpObj()->fonts);
-        if (resourcePointer != Module1.koz(&GetImpObj()->fonts)) { 
+        resourcePointer = Module1.DwfFontResourceArray_Begin(&GetImpObj()->fonts);
+        if (resourcePointer != Module1.DwfFontResourceArray_End(&GetImpObj()->fonts)) { 
           do { 
             resources.Add(new DWFFontResource(
               new System.IntPtr(resourcePointer), false));
             resourcePointer = (DwfPageData.FontResource*)((byte*)resourcePointer + 24);
-          } while (resourcePointer != Module1.koz(&GetImpObj()->fonts));
+          } while (resourcePointer != Module1.DwfFontResourceArray_End(&GetImpObj()->fonts));
         }
         return resources;
       }
@@ -78,7 +78,7 @@ namespace Teigha.Export_Import {
         try {
           while (resourcesEnumerator.MoveNext()) {
             DWFFontResource currResource = (DWFFontResource)resourcesEnumerator.Current;
-            Module1.kpa(&GetImpObj()->fonts, currResource.GetImpObj());
+            Module1.DwfFontResourceArray_Append(&GetImpObj()->fonts, currResource.GetImpObj());
           } // End while
         } finally {
           IDisposable disposableResourcesEnumerator = 

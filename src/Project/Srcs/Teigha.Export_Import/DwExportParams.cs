@@ -211,7 +211,7 @@ namespace Teigha.Export_Import {
           sizeInBytes = unchecked((uint)(-1));
         }
         Module1.delete(pal);
-        pal = (uint*)Module1.nje(sizeInBytes);
+        pal = (uint*)Module1.OperatorNewArray(sizeInBytes);
         for (int i = 0; i < length; ++i) {
           (pal)[i] = ((uint)value[i].R | ((uint)value[i].G << 8) |
                 ((uint)value[i].B << 16) | ((uint)value[i].A << 24));
@@ -263,14 +263,14 @@ namespace Teigha.Export_Import {
       get {
         DwfPageData* resourcePointer;
         DwfPageDataCollection resources = new DwfPageDataCollection();
-        resourcePointer = Module1.kod(&GetImpObj()->pageDataSet);
-        if (resourcePointer != Module1.koe(&GetImpObj()->pageDataSet)) { 
+        resourcePointer = Module1.DwfPageDataArray_Begin(&GetImpObj()->pageDataSet);
+        if (resourcePointer != Module1.DwfPageDataArray_End(&GetImpObj()->pageDataSet)) { 
           do { 
             resources.Add(new DWFPageData(
               new System.IntPtr(resourcePointer), false));
             // 76 - DwfPageData.sizeInBytes
             resourcePointer = (DwfPageData*)((byte*)resourcePointer + sizeof(DwfPageData));
-          } while (resourcePointer != Module1.koe(&GetImpObj()->pageDataSet));
+          } while (resourcePointer != Module1.DwfPageDataArray_End(&GetImpObj()->pageDataSet));
         }
         return resources;
       }
@@ -279,7 +279,7 @@ namespace Teigha.Export_Import {
         try {
           while (resourcesEnumerator.MoveNext()) {
             DWFPageData currResource = (DWFPageData)resourcesEnumerator.Current;
-            Module1.kof(&GetImpObj()->pageDataSet, currResource.GetImpObj());
+            Module1.DwfPageDataArray_Append(&GetImpObj()->pageDataSet, currResource.GetImpObj());
           } // End while
         } finally {
           IDisposable disposableResourcesEnumerator = 

@@ -90,7 +90,7 @@ namespace Teigha.Export_Import {
           sizeInBytes = -1;
         }
         Module1.delete(GetImpObj()->pPalette);
-        uint* memBlock = (uint*)Module1.nje((uint)sizeInBytes); 
+        uint* memBlock = (uint*)Module1.OperatorNewArray((uint)sizeInBytes); 
     
         for (int i = 0; i < length; ++i) {
           (memBlock)[i] = ((uint)value[i].R | ((uint)value[i].G << 8) |
@@ -109,7 +109,7 @@ namespace Teigha.Export_Import {
           new IntPtr(&GetImpObj()->thumbnail), false);
       }
       set {
-        Module1.fgo(&GetImpObj()->thumbnail.path,
+        Module1.String_Assign(&GetImpObj()->thumbnail.path,
           &value.GetImpObj()->path);
         GetImpObj()->thumbnail.x = value.GetImpObj()->x;
         GetImpObj()->thumbnail.y = value.GetImpObj()->y;

@@ -116,7 +116,7 @@ namespace Teigha.Export_Import {
           sizeInBytes = unchecked((uint)(-1));
         }
         Module1.delete(pal);
-        pal = (uint*)Module1.nje(sizeInBytes);
+        pal = (uint*)Module1.OperatorNewArray(sizeInBytes);
         for (int i = 0; i < length; ++i) {
           (pal)[i] = ((uint)value[i].R | ((uint)value[i].G << 8) |
                 ((uint)value[i].B << 16) | ((uint)value[i].A << 24));
@@ -132,13 +132,13 @@ namespace Teigha.Export_Import {
       get {
         OdString* resourcePointer;
         StringCollection resources = new StringCollection();
-        resourcePointer = Module1.kpt(&GetImpObj()->excludedLayouts);
-        if (resourcePointer != Module1.kpu(&GetImpObj()->excludedLayouts)) {
+        resourcePointer = Module1.StringArray_Begin(&GetImpObj()->excludedLayouts);
+        if (resourcePointer != Module1.StringArray_End(&GetImpObj()->excludedLayouts)) {
           do {
             resources.Add(new string((char*)(resourcePointer->m_data)));
             resourcePointer = (OdString*)((byte*)resourcePointer + sizeof(OdString));
           } while (
-            resourcePointer != Module1.kpu(&GetImpObj()->excludedLayouts));
+            resourcePointer != Module1.StringArray_End(&GetImpObj()->excludedLayouts));
         }
         return resources;
       }
@@ -152,14 +152,14 @@ namespace Teigha.Export_Import {
         OdGsPageParams* resourcePointer;
         PageParamsCollection 
           resources = new Teigha.GraphicsSystem.PageParamsCollection();
-        resourcePointer = Module1.kpw(&GetImpObj()->pageParamsSet);
-        if (resourcePointer != Module1.kpx(&GetImpObj()->pageParamsSet)) {
+        resourcePointer = Module1.GsPageParamsArray_Begin(&GetImpObj()->pageParamsSet);
+        if (resourcePointer != Module1.GsPageParamsArray_End(&GetImpObj()->pageParamsSet)) {
           do {
             resources.Add(new Teigha.GraphicsSystem.PageParams(new System.IntPtr(resourcePointer), false));
             // 48 - OdGsPageParams.sizeInBytes
             resourcePointer = (OdGsPageParams*)((byte*)resourcePointer + 48);
           } while (
-             resourcePointer != Module1.kpx(&GetImpObj()->pageParamsSet));
+             resourcePointer != Module1.GsPageParamsArray_End(&GetImpObj()->pageParamsSet));
         }
         return resources;
       }
@@ -169,7 +169,7 @@ namespace Teigha.Export_Import {
         try {
           while (resourcesEnumerator.MoveNext()) {
             Teigha.GraphicsSystem.PageParams currResource = (Teigha.GraphicsSystem.PageParams)resourcesEnumerator.Current;
-            Module1.kpy(&GetImpObj()->pageParamsSet, currResource.GetImpObj());
+            Module1.GsPageParamsArray_Append(&GetImpObj()->pageParamsSet, currResource.GetImpObj());
           } // End while
         } finally {
           IDisposable disposableResourcesEnumerator =
