@@ -4,7 +4,7 @@
 using System;
 
 // The ids from the outermost insert down to the entity (an OdDbObjectIdArray), then the sub-entity id: its
-// type and its GS marker index. src/Module1.2.cs steps through an array of them by 12 bytes (32-bit): here
+// type and its GS marker index. src/Module1.Overrules.cs steps through an array of them by 12 bytes (32-bit): here
 // the id array and the index are 64-bit wide.
 internal struct OdDbFullSubentPath { internal DbObjectIdArray m_objectIds; internal OdDb.SubentType m_type; internal IntPtr m_index; }
 

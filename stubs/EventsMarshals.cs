@@ -1,4 +1,4 @@
-// Stand-in for the native CAD SDK: the native classes and functions that Marshals_TD_Mgd_3.05_10.cs names
+// Stand-in for the native CAD SDK: the native classes and functions that Marshals.cs names
 // besides the events (overrules, hyperlinks, layouts, host services, undo, colours, layer state lists).
 // Reference counts, copies, strings and handles work; the grip overrule's base asks the entity (stubs/Overrules.cs).
 using System;

@@ -1,6 +1,6 @@
 // Stand-in for the native CAD SDK: the overrule registry (overrules added per runtime class, the global
 // overruling switch, the filters), the native overrules that hold a caller's managed overrule, the base
-// behaviour the overrules forward to, and the other natives src/Module1.2.cs names.
+// behaviour the overrules forward to, and the other natives src/Module1.Overrules.cs names.
 global using MgGripOverrule = Teigha.DatabaseServices.MgGripOverrule;
 using System;
 using System.Collections.Generic;
@@ -488,7 +488,7 @@ internal static unsafe partial class Module1
     return false;
   }
 
-  // The other natives src/Module1.2.cs names: arrays, strings, transactions, xref graphs, subentity paths.
+  // The other natives src/Module1.Overrules.cs names: arrays, strings, transactions, xref graphs, subentity paths.
 
   /// <summary>Frees a reallocator's buffer given as a 32-bit address: nothing on this machine is one.</summary>
   internal static void ArrayBuffer_Release(int buffer) { }
