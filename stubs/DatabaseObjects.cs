@@ -1,6 +1,6 @@
 // Stand-in for the native CAD SDK: tables (row and column counts), data cell arrays, underlay layers,
-// object context collections, dimension associations and the other database objects the wrappers of
-// the entities-2 part wrap; each keeps its state in the stand-in.
+// object context collections, dimension associations and the other database objects the wrappers
+// wrap; each keeps its state in the stand-in.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -104,7 +104,7 @@ internal sealed class NativeListState : NativeState
 internal static unsafe partial class Module1
 {
   [System.Runtime.CompilerServices.ModuleInitializer]
-  internal static void RegisterEntities2()
+  internal static void RegisterDatabaseObjects()
   {
     AddParents(
       "AcDbBlockReference", "AcDbEntity", "OdDbTable", "AcDbBlockReference", "AcDbTableStyle", "AcDbObject",

@@ -10,7 +10,7 @@ using Xunit;
 namespace TD_Mgd.Tests
 {
   [Collection("runtime")]
-  public class Entities2Tests
+  public class DatabaseObjectsTests
   {
     static CellReference At(int row, int column) => new CellReference(row, column);
 
