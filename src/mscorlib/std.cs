@@ -10,7 +10,7 @@ namespace std
   internal struct LayerStateVectorAllocator
   {
     [SpecialName]
-    public unsafe static void LayerStateVectorAllocator_CopyConstruct(LayerStateVectorAllocator* target, LayerStateVectorAllocator* source)
+    public unsafe static void CopyConstruct(LayerStateVectorAllocator* target, LayerStateVectorAllocator* source)
     {
     }
   }
