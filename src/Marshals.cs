@@ -12,7 +12,7 @@ internal partial class Module1
         return DbGripOverrule_GetGripPoints((OdDbGripOverrule*) self, pSubject, gripPoints);
     }
 
-    internal unsafe static OdResult GripOverrule_GetGripPoints(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, OdDbGripDataPtrArray* gripsData, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags)
+    internal unsafe static OdResult GripOverrule_GetGripPoints(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, NativeGripDataArrayHandle* gripsData, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags)
     {
         return DbGripOverrule_GetGripPoints((OdDbGripOverrule*) self, pSubject, gripsData, curViewUnitSize, gripSize, curViewDir, bitFlags);
     }
@@ -22,7 +22,7 @@ internal partial class Module1
         return DbGripOverrule_MoveGripPointsAt((OdDbGripOverrule*) self, pSubject, indices, offset);
     }
 
-    internal unsafe static OdResult GripOverrule_MoveGripPointsAt(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, OdDbVoidPtrArray* grips, OdGeVector3d* offset, int bitFlags)
+    internal unsafe static OdResult GripOverrule_MoveGripPointsAt(Teigha.DatabaseServices.MgGripOverrule* self, OdDbEntity* pSubject, NativeGripDataArrayHandle* grips, OdGeVector3d* offset, int bitFlags)
     {
         return DbGripOverrule_MoveGripPointsAt((OdDbGripOverrule*) self, pSubject, grips, offset, bitFlags);
     }

@@ -334,7 +334,7 @@ using System.Security;
             DimDataArrayDestroy(pThis, DimDataArrayLength(pThis), ppdata);
         }
 
-        unsafe internal static OdRxObjectSmartPtr* ConstructRxObjectPtr(OdRxObjectSmartPtr* pThis, OdRxObject* pObject)
+        unsafe internal static OdRxObjectPtr* ConstructRxObjectPtr(OdRxObjectPtr* pThis, OdRxObject* pObject)
         {
             *(int*)pThis = 0;
             RxObjectPtrAssign(pThis, pObject);
@@ -547,7 +547,7 @@ using System.Security;
             }
             return pThis;
         }
-        unsafe internal static void ReleaseGripDataArray(OdDbGripDataPtrArray* pThis)
+        unsafe internal static void ReleaseGripDataArray(NativeGripDataArrayHandle* pThis)
         {
             OdDbGripDataPtr* pdata = GripDataArrayData(pThis);
             GripDataArrayDestroy(pThis, GripDataArrayLength(pThis), pdata);
@@ -630,7 +630,7 @@ using System.Security;
                 return (OdResult)ex.ErrorStatus;
             }
         }
-        unsafe internal static OdResult GripOverruleGetGripPoints(MgGripOverrule* pThis, OdDbEntity* pSubject, OdDbGripDataPtrArray* gripsData, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags)
+        unsafe internal static OdResult GripOverruleGetGripPoints(MgGripOverrule* pThis, OdDbEntity* pSubject, NativeGripDataArrayHandle* gripsData, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags)
         {
             try
             {
@@ -647,7 +647,7 @@ using System.Security;
                 return (OdResult)ex.ErrorStatus;
             }
         }
-        unsafe internal static OdResult GripOverruleMoveGripPointsAt(MgGripOverrule* pThis, OdDbEntity* pSubject, OdDbVoidPtrArray* grips, /* const-noref */ OdGeVector3d* offset, int bitFlags)
+        unsafe internal static OdResult GripOverruleMoveGripPointsAt(MgGripOverrule* pThis, OdDbEntity* pSubject, NativeGripDataArrayHandle* grips, /* const-noref */ OdGeVector3d* offset, int bitFlags)
         {
             try
             {
@@ -655,7 +655,7 @@ using System.Security;
                 {
                     GetGripOverrule(
                         (GripOverruleGCHandle*)((byte*)pThis + 20)
-                        ).MoveGripPointsAt((Teigha.DatabaseServices.Entity)RXObject.Create((OdRxObject*)pSubject), new Teigha.DatabaseServices.GripDataCollection((OdDbGripDataPtrArray*)grips), offset_cs, (MoveGripPointsFlags)bitFlags);
+                        ).MoveGripPointsAt((Teigha.DatabaseServices.Entity)RXObject.Create((OdRxObject*)pSubject), new Teigha.DatabaseServices.GripDataCollection((NativeGripDataArrayHandle*)grips), offset_cs, (MoveGripPointsFlags)bitFlags);
                 }
                 return OdResult.eOk;
             }

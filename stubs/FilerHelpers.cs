@@ -66,7 +66,6 @@ internal struct OdRefCounter { internal int m_count; }
 internal unsafe struct im { internal void* m_ptr; }
 internal unsafe struct tm { internal im* m_first; internal im* m_last; internal im* m_end; }
 internal unsafe struct OdDbObjectReactorPtr { internal OdRxObject* m_ptr; }
-internal unsafe struct OdRxObjectSmartPtr { internal OdRxObject* m_ptr; }
 internal unsafe struct OdDbDwgFilerPtr { internal OdRxObject* m_pPtr; }
 internal unsafe struct OdBaseObjectPtr { internal OdRxObject* m_pPtr; }
 internal struct OdMgObjectReactorImpl { internal IntPtr m_state; }
@@ -115,7 +114,7 @@ internal static unsafe partial class Module1
   /// <summary>Points the smart pointer at the object (the stand-in's objects are not counted).</summary>
   internal static void SmartPtr_Assign(OdDbObjectReactorPtr* smartPtr, OdRxObject* p) { smartPtr->m_ptr = p; }
 
-  internal static void RxObjectPtrAssign(OdRxObjectSmartPtr* smartPtr, OdRxObject* p) { smartPtr->m_ptr = p; }
+  internal static void RxObjectPtrAssign(OdRxObjectPtr* smartPtr, OdRxObject* p) { smartPtr->m_pObject = p; }
 
   internal static void SmartPtr_AssignFromBasePtr(OdDbDwgFilerPtr* smartPtr, OdRxObject* p) { smartPtr->m_pPtr = p; }
 

@@ -1,6 +1,6 @@
 // Stand-in for the native CAD SDK: the native types the geometry callbacks (src/Visual_C/Module1.Geometry.cs)
-// name: Ge smart pointers and arrays, cell ranges, audit info, reactors and the std::set of databases they walk; opaque where only
-// their address is handed on.
+// name: Ge smart pointers and arrays, cell ranges, audit info, reactors and the std::map keyed by database
+// they walk; opaque where only their address is handed on.
 #pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Runtime.InteropServices;
@@ -51,7 +51,7 @@ namespace std
 
 internal static unsafe partial class Module1
 {
-  // ~OdMgWorldGeometry: let go of the managed geometry.
+  // The world geometry's OdMgGeometry base destructor: let go of the managed geometry.
   internal static void MgGeometryForWorldGeometry_Destroy(Teigha.GraphicsInterface.OdMgGeometryForWorldGeometry* geometry) { FreeImpObj(&geometry->pImpObj); }
 
   // The destructors of Ge entities, intervals, curve boundaries and audit info: the object's state goes.
@@ -87,7 +87,7 @@ internal static unsafe partial class Module1
     return header;
   }
 
-  // OdSharedPtr<OdGeCurve3d> copy: the object and its reference count (words 0 and 4) are shared.
+  // OdSharedPtr<OdGeCurve3d> assignment: the object and its reference count (words 0 and 4) are shared.
   internal static void GeCurve3dSharedPtr_Assign(OdGeCurve3dPtr* target, OdGeCurve3dPtr* source)
   {
     *(int*)target = *(int*)source;
@@ -102,7 +102,7 @@ internal static unsafe partial class Module1
       GeCurve3dSharedPtr_Assign((OdGeCurve3dPtr*)((byte*)target + i * 8), (OdGeCurve3dPtr*)((byte*)source + i * 8));
   }
 
-  // std::set iterator ++ and -- over the tree's nodes: left at 0, parent at 4, right at 8, nil flag at 21.
+  // std::map iterator ++ and -- over the tree's nodes: left at 0, parent at 4, right at 8, nil flag at 21.
   internal static void DatabaseSetIterator_Increment(std.DatabaseMapConstIterator* iterator)
   {
     byte* node = (byte*)*(int*)iterator;

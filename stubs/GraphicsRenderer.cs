@@ -359,7 +359,8 @@ internal static unsafe partial class Module1
     ToNative(Identity(), matrix);
   }
 
-  // ~OdMgGeometry, ~OdMgCommonDraw: let go of the managed object.
+  // The OdMgGeometry base of the viewport geometry and the OdMgCommonDraw base of the world draw: let go of
+  // the managed object.
   internal static void MgGeometryForViewportGeometry_Destroy(OdMgGeometryForViewportGeometry* geometry) { FreeImpObj(&geometry->pImpObj); }
   internal static void MgCommonDrawForWorldDraw_Destroy(OdMgCommonDrawForWorldDraw* draw) { FreeImpObj(&draw->pImpObj); }
 

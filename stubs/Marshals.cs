@@ -91,9 +91,9 @@ internal static unsafe partial class Module1
   }
 
   internal static OdResult DbGripOverrule_GetGripPoints(OdDbGripOverrule* overrule, OdDbEntity* entity, OdGePoint3dArray* gripPoints) { return EntityPoints(entity, gripPoints, true, true); }
-  internal static OdResult DbGripOverrule_GetGripPoints(OdDbGripOverrule* overrule, OdDbEntity* entity, OdDbGripDataPtrArray* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags) { return EntityGrips(entity, grips); }
+  internal static OdResult DbGripOverrule_GetGripPoints(OdDbGripOverrule* overrule, OdDbEntity* entity, NativeGripDataArrayHandle* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags) { return EntityGrips(entity, grips); }
   internal static OdResult DbGripOverrule_MoveGripPointsAt(OdDbGripOverrule* overrule, OdDbEntity* entity, OdIntArray* indices, OdGeVector3d* offset) { return MoveCirclePoints(entity, indices, true, offset); }
-  internal static OdResult DbGripOverrule_MoveGripPointsAt(OdDbGripOverrule* overrule, OdDbEntity* entity, OdDbVoidPtrArray* grips, OdGeVector3d* offset, int bitFlags) { return MoveCirclePoints(entity, GripDataPoints((OdDbGripDataPtrArray*)grips), offset); }
+  internal static OdResult DbGripOverrule_MoveGripPointsAt(OdDbGripOverrule* overrule, OdDbEntity* entity, NativeGripDataArrayHandle* grips, OdGeVector3d* offset, int bitFlags) { return MoveCirclePoints(entity, GripDataPoints((NativeGripDataArrayHandle*)grips), offset); }
   internal static OdResult DbGripOverrule_GetStretchPoints(OdDbGripOverrule* overrule, OdDbEntity* entity, OdGePoint3dArray* stretchPoints) { return EntityPoints(entity, stretchPoints, false, true); }
   internal static OdResult DbGripOverrule_MoveStretchPointsAt(OdDbGripOverrule* overrule, OdDbEntity* entity, OdIntArray* indices, OdGeVector3d* offset) { return MoveCirclePoints(entity, indices, false, offset); }
   internal static void DbGripOverrule_GripStatus(OdDbGripOverrule* overrule, OdDbEntity* entity, OdDb.GripStat status) { }

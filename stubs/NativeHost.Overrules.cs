@@ -97,7 +97,7 @@ namespace StandIn
     /// returns the number of grips it holds after.</summary>
     public static ErrorStatus GetGripData(IntPtr entity, int grips, out int count)
     {
-      OdDbGripDataPtrArray array = default(OdDbGripDataPtrArray);
+      NativeGripDataArrayHandle array = default(NativeGripDataArrayHandle);
       for (int i = 0; i < grips; i++)
         Module1.GripDataArrayAppend(&array, new OdGePoint3d());
       OdGeVector3d viewDir = new OdGeVector3d { z = 1 };
@@ -112,14 +112,14 @@ namespace StandIn
     /// <summary>Moves the entity's grips at the points by the offset, handed to it as grip data.</summary>
     public static ErrorStatus MoveGripPointsAt(IntPtr entity, Point3d[] grips, Vector3d offset)
     {
-      OdDbGripDataPtrArray array = default(OdDbGripDataPtrArray);
+      NativeGripDataArrayHandle array = default(NativeGripDataArrayHandle);
       foreach (Point3d grip in grips)
         Module1.GripDataArrayAppend(&array, new OdGePoint3d { x = grip.x, y = grip.y, z = grip.z });
       OdGeVector3d move = new OdGeVector3d { x = offset.x, y = offset.y, z = offset.z };
       OdRxOverrule* overrule = Overrule(entity, "OdDbGripOverrule");
       return (ErrorStatus)(overrule != null
-        ? Module1.GripOverruleMoveGripPointsAt((MgGripOverrule*)overrule, (OdDbEntity*)entity, (OdDbVoidPtrArray*)&array, &move, 0)
-        : Module1.DbGripOverrule_MoveGripPointsAt(null, (OdDbEntity*)entity, (OdDbVoidPtrArray*)&array, &move, 0));
+        ? Module1.GripOverruleMoveGripPointsAt((MgGripOverrule*)overrule, (OdDbEntity*)entity, &array, &move, 0)
+        : Module1.DbGripOverrule_MoveGripPointsAt(null, (OdDbEntity*)entity, &array, &move, 0));
     }
 
     /// <summary>Opens the object in the mode through the first object overrule added for its class that admits it, else by itself.</summary>

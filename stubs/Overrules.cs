@@ -46,8 +46,6 @@ internal struct MgGeometryOverruleBase { internal IntPtr m_state; }
 internal struct GeometryOverruleGCHandle { internal IntPtr m_owner; }
 internal struct GeometryOverruleImpl { internal IntPtr m_state; }
 internal struct GripOverruleGCHandle { internal IntPtr m_owner; }
-internal unsafe struct OdDbGripDataPtrArray { internal OdDbGripDataPtr* m_pData; }
-internal unsafe struct OdDbVoidPtrArray { internal OdDbGripDataPtr* m_pData; }
 internal struct OdDbTransformOverrule { internal IntPtr m_state; }
 internal struct OdDbObjectOverrule { internal IntPtr m_state; }
 internal struct OdDbPropertiesOverrule { internal IntPtr m_state; }
@@ -251,9 +249,9 @@ internal static unsafe partial class Module1
 
   internal static void OdRxOverrule_dtor(OdRxOverrule* p) { ReleaseOverrule(p); }
   internal static void GeometryOverrule_dtor(MgGeometryOverruleBase* p) { ReleaseOverrule((OdRxOverrule*)p); }
-  internal static OdDbGripDataPtr* GripDataArrayData(OdDbGripDataPtrArray* array) { return array->m_pData; }
-  internal static int GripDataArrayLength(OdDbGripDataPtrArray* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
-  internal static void GripDataArrayDestroy(OdDbGripDataPtrArray* array, int length, OdDbGripDataPtr* data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
+  internal static OdDbGripDataPtr* GripDataArrayData(NativeGripDataArrayHandle* array) { return array->m_pData; }
+  internal static int GripDataArrayLength(NativeGripDataArrayHandle* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
+  internal static void GripDataArrayDestroy(NativeGripDataArrayHandle* array, int length, OdDbGripDataPtr* data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
 
   internal static void CopyConstructGripData(OdDbGripDataPtr* destination, OdDbGripDataPtr* source) { *destination = *source; }
 
@@ -342,7 +340,7 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>The entity's own grips (centre and quadrants) added as grip data.</summary>
-  internal static OdResult EntityGrips(OdDbEntity* entity, OdDbGripDataPtrArray* grips)
+  internal static OdResult EntityGrips(OdDbEntity* entity, NativeGripDataArrayHandle* grips)
   {
     if (RxClassName((OdRxObject*)entity) != "AcDbCircle")
       return OdResult.eNotImplementedYet;
@@ -449,7 +447,7 @@ internal static unsafe partial class Module1
 
   internal static OdDbGripDataPtr* DbGripDataPtrArray_At(NativeGripDataArrayHandle* array, uint index) { return array->m_pData + index; }
 
-  internal static void GripDataArrayAppend(OdDbGripDataPtrArray* array, OdDbGripData* grip)
+  internal static void GripDataArrayAppend(NativeGripDataArrayHandle* array, OdDbGripData* grip)
   {
     int length = GripDataArrayLength(array);
     array->m_pData = (OdDbGripDataPtr*)ArrayResize(array->m_pData, sizeof(OdDbGripDataPtr), length + 1);
@@ -457,7 +455,7 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>Appends new grip data at the point.</summary>
-  internal static void GripDataArrayAppend(OdDbGripDataPtrArray* array, OdGePoint3d point)
+  internal static void GripDataArrayAppend(NativeGripDataArrayHandle* array, OdGePoint3d point)
   {
     OdDbGripData* grip = InitGripData((OdDbGripData*)odrxAlloc(80));
     *(OdGePoint3d*)((byte*)grip + 8) = point;
@@ -465,7 +463,7 @@ internal static unsafe partial class Module1
   }
 
   /// <summary>The points of the grip data.</summary>
-  internal static OdGePoint3d[] GripDataPoints(OdDbGripDataPtrArray* array)
+  internal static OdGePoint3d[] GripDataPoints(NativeGripDataArrayHandle* array)
   {
     var points = new OdGePoint3d[GripDataArrayLength(array)];
     for (int i = 0; i < points.Length; i++)
@@ -473,7 +471,7 @@ internal static unsafe partial class Module1
     return points;
   }
 
-  internal static bool GripDataArrayRemove(OdDbGripDataPtrArray* array, OdDbGripData* grip)
+  internal static bool GripDataArrayRemove(NativeGripDataArrayHandle* array, OdDbGripData* grip)
   {
     int length = GripDataArrayLength(array);
     for (int i = 0; i < length; i++)

@@ -4,31 +4,31 @@ namespace Teigha.DatabaseServices
 {
   public sealed partial class GripDataCollection
   {
-    internal unsafe GripDataCollection(OdDbGripDataPtrArray* grips)
+    internal unsafe GripDataCollection(NativeGripDataArrayHandle* grips)
       : base(new IntPtr(grips), false)
     {
     }
 
-    internal unsafe GripDataCollection(OdDbGripDataPtrArray* grips, bool autoDelete)
+    internal unsafe GripDataCollection(NativeGripDataArrayHandle* grips, bool autoDelete)
       : base(new IntPtr(grips), autoDelete)
     {
     }
 
     public unsafe int Count
     {
-      get { return Module1.GripDataArrayLength((OdDbGripDataPtrArray*)GetImpObj()); }
+      get { return Module1.GripDataArrayLength((NativeGripDataArrayHandle*)GetImpObj()); }
     }
 
     public unsafe void Add(GripData item)
     {
       ThrowIfReadOnly();
-      Module1.GripDataArrayAppend((OdDbGripDataPtrArray*)GetImpObj(), item.GetImpObj());
+      Module1.GripDataArrayAppend((NativeGripDataArrayHandle*)GetImpObj(), item.GetImpObj());
     }
 
     public unsafe void Clear()
     {
       ThrowIfReadOnly();
-      Module1.ReleaseGripDataArray((OdDbGripDataPtrArray*)GetImpObj());
+      Module1.ReleaseGripDataArray((NativeGripDataArrayHandle*)GetImpObj());
     }
 
     public bool Contains(GripData item)
@@ -48,7 +48,7 @@ namespace Teigha.DatabaseServices
     public unsafe bool Remove(GripData item)
     {
       ThrowIfReadOnly();
-      return Module1.GripDataArrayRemove((OdDbGripDataPtrArray*)GetImpObj(), item.GetImpObj());
+      return Module1.GripDataArrayRemove((NativeGripDataArrayHandle*)GetImpObj(), item.GetImpObj());
     }
   }
 }

@@ -31,13 +31,13 @@ namespace Teigha.DatabaseServices
     {
       OdDbFullSubentPath native = default(OdDbFullSubentPath);
       path.CopyToUnmanagedObject(new IntPtr(&native));
-      Module1.CheckResult(Module1.SubentityOverruleGetGripPointsAtSubentPathBase(Mg(), entity.GetImpObj(), &native, (OdDbGripDataPtrArray*)grips.UnmanagedObject, curViewUnitSize, gripSize, (OdGeVector3d*)&curViewDir, (uint)bitFlags));
+      Module1.CheckResult(Module1.SubentityOverruleGetGripPointsAtSubentPathBase(Mg(), entity.GetImpObj(), &native, (NativeGripDataArrayHandle*)grips.UnmanagedObject, curViewUnitSize, gripSize, (OdGeVector3d*)&curViewDir, (uint)bitFlags));
     }
 
     public virtual unsafe void MoveGripPointsAtSubentPaths(Entity entity, FullSubentityPath[] paths, GripDataCollection grips, Vector3d offset, MoveGripPointsFlags bitFlags)
     {
       OdDbFullSubentPathArray native = Module1.SubentPathArray(paths);
-      Module1.CheckResult(Module1.SubentityOverruleMoveGripPointsAtSubentPathsBase(Mg(), entity.GetImpObj(), &native, (OdDbVoidPtrArray*)grips.UnmanagedObject, (OdGeVector3d*)&offset, (uint)bitFlags));
+      Module1.CheckResult(Module1.SubentityOverruleMoveGripPointsAtSubentPathsBase(Mg(), entity.GetImpObj(), &native, (NativeGripDataArrayHandle*)grips.UnmanagedObject, (OdGeVector3d*)&offset, (uint)bitFlags));
     }
 
     public virtual unsafe FullSubentityPath[] GetSubentPathsAtGsMarker(Entity entity, SubentityType type, IntPtr gsMark, Point3d pickPoint, Matrix3d viewTransform, ObjectId[] entityAndInsertStack)

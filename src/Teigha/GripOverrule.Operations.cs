@@ -17,12 +17,12 @@ namespace Teigha.DatabaseServices
 
     public virtual unsafe void GetGripPoints(Entity entity, GripDataCollection grips, double curViewUnitSize, int gripSize, Vector3d curViewDir, GetGripPointsFlags bitFlags)
     {
-      Module1.CheckResult(Module1.GripOverrule_GetGripPoints((MgGripOverrule*)GetImpObj(), entity.GetImpObj(), (OdDbGripDataPtrArray*)grips.UnmanagedObject, curViewUnitSize, gripSize, (OdGeVector3d*)&curViewDir, (int)bitFlags));
+      Module1.CheckResult(Module1.GripOverrule_GetGripPoints((MgGripOverrule*)GetImpObj(), entity.GetImpObj(), (NativeGripDataArrayHandle*)grips.UnmanagedObject, curViewUnitSize, gripSize, (OdGeVector3d*)&curViewDir, (int)bitFlags));
     }
 
     public virtual unsafe void MoveGripPointsAt(Entity entity, GripDataCollection grips, Vector3d offset, MoveGripPointsFlags bitFlags)
     {
-      Module1.CheckResult(Module1.GripOverrule_MoveGripPointsAt((MgGripOverrule*)GetImpObj(), entity.GetImpObj(), (OdDbVoidPtrArray*)grips.UnmanagedObject, (OdGeVector3d*)&offset, (int)bitFlags));
+      Module1.CheckResult(Module1.GripOverrule_MoveGripPointsAt((MgGripOverrule*)GetImpObj(), entity.GetImpObj(), (NativeGripDataArrayHandle*)grips.UnmanagedObject, (OdGeVector3d*)&offset, (int)bitFlags));
     }
 
     public virtual unsafe void GetStretchPoints(Entity entity, Point3dCollection stretchPoints)

@@ -378,7 +378,7 @@ internal partial class Module1
         return DbSubentityOverrule_TransformSubentPathsBy((OdDbSubentityOverrule*)((ulong)a), pSubject, paths, xform);
     }
     internal static unsafe OdResult SubentityOverruleGetGripPointsAtSubentPath(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* path,
-        OdDbGripDataPtrArray* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags)
+        NativeGripDataArrayHandle* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags)
     {
         OdResult result;
         try
@@ -398,12 +398,12 @@ internal partial class Module1
         return result;
     }
     internal static unsafe OdResult SubentityOverruleGetGripPointsAtSubentPathBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPath* path,
-        OdDbGripDataPtrArray* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags)
+        NativeGripDataArrayHandle* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, uint bitflags)
     {
         return DbSubentityOverrule_GetGripPointsAtSubentPath((OdDbSubentityOverrule*)((ulong)a), pSubject, path, grips, curViewUnitSize, gripSize, curViewDir,
             bitflags);
     }
-    internal static unsafe OdResult SubentityOverruleMoveGripPointsAtSubentPaths(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPathArray* paths, OdDbVoidPtrArray* gripAppData,
+    internal static unsafe OdResult SubentityOverruleMoveGripPointsAtSubentPaths(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPathArray* paths, NativeGripDataArrayHandle* gripAppData,
         OdGeVector3d* offset, uint bitflags)
     {
         OdResult result;
@@ -411,7 +411,7 @@ internal partial class Module1
         {
             var offset2 = new Vector3d(offset);
             SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).MoveGripPointsAtSubentPaths((Entity)(object)RXObject.Create((OdRxObject*)pSubject),
-                DbFullSubentPathArray_ToManaged(paths), new GripDataCollection((OdDbGripDataPtrArray*)((ulong)gripAppData), false), offset2,
+                DbFullSubentPathArray_ToManaged(paths), new GripDataCollection((NativeGripDataArrayHandle*)((ulong)gripAppData), false), offset2,
                 (MoveGripPointsFlags)bitflags);
             result = (OdResult)0;
         }
@@ -421,7 +421,7 @@ internal partial class Module1
         }
         return result;
     }
-    internal static unsafe OdResult SubentityOverruleMoveGripPointsAtSubentPathsBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPathArray* paths, OdDbVoidPtrArray* gripAppData,
+    internal static unsafe OdResult SubentityOverruleMoveGripPointsAtSubentPathsBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPathArray* paths, NativeGripDataArrayHandle* gripAppData,
         OdGeVector3d* offset, uint bitflags)
     {
         return DbSubentityOverrule_MoveGripPointsAtSubentPaths((OdDbSubentityOverrule*)((ulong)a), pSubject, paths, gripAppData, offset, bitflags);

@@ -332,7 +332,7 @@ internal partial class Module1
   }
 
   /////////////////////////////////////////////////////////////////////////////////
-  // Viewport geometry initialisation
+  // Viewport geometry cleanup
   //
   unsafe internal static void ViewportGeometryDestruct (Teigha.GraphicsInterface.OdMgViewportGeometry* source)
   {
@@ -340,7 +340,7 @@ internal partial class Module1
   }
 
   /////////////////////////////////////////////////////////////////////////////////
-  // Context initialisation
+  // Viewport geometry implementation cleanup
   //
   unsafe internal static void ViewportGeometryImplDestruct (ViewportGeometryImpl* source)
   {
