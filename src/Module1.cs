@@ -608,7 +608,7 @@ using System.Security;
 
             finally
             {
-                if (!(cleared))
+                if (!cleared)
                 {
                     delete((void*)original, (void*)pObject);
                 }

@@ -6,7 +6,7 @@ internal static unsafe partial class Module1
     {
         nint handlePointer = new System.IntPtr(*((int*)slot));
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePointer;
-        handle.Target = (object)t;
+        handle.Target = t;
         return slot;
     }
 }

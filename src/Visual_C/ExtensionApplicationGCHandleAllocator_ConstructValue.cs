@@ -17,7 +17,7 @@ internal static unsafe partial class Module1
         }
         finally
         {
-            if (!(constructed))
+            if (!constructed)
             {
                 delete(place, _Pdest);
             }

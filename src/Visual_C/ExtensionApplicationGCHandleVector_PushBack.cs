@@ -27,12 +27,12 @@ internal static unsafe partial class Module1
             }
             finally
             {
-                if (!(constructed))
+                if (!constructed)
                 {
                     delete(place, destination);
                 }
             }
-            *((int*)((byte*)vector + 0x4)) = *((int*)((byte*)vector + 0x4)) + 0x4;
+            *((int*)((byte*)vector + 0x4)) += 0x4;
         }
         else
         {
@@ -56,13 +56,12 @@ internal static unsafe partial class Module1
             }
             finally
             {
-                if (!(constructed))
+                if (!constructed)
                 {
                     delete(place, destination);
                 }
             }
-            *((int*)((byte*)vector + 0x4)) = *((int*)((byte*)vector + 0x4)) + 0x4;
+            *((int*)((byte*)vector + 0x4)) += 0x4;
         }
-        return;
     }
 }

@@ -11,7 +11,7 @@ internal static unsafe partial class Module1
                 Teigha.Runtime.IExtensionApplication application = (Teigha.Runtime.IExtensionApplication)sourceHandle.Target;
                 nint destinationPointer = new System.IntPtr(*((int*)_Dest));
                 System.Runtime.InteropServices.GCHandle destinationHandle = (System.Runtime.InteropServices.GCHandle)destinationPointer;
-                destinationHandle.Target = (object)application;
+                destinationHandle.Target = application;
                 _Dest = (ExtensionApplicationGCHandle*)((byte*)_Dest + 0x4);
                 _First = (ExtensionApplicationGCHandle*)((byte*)_First + 0x4);
             }

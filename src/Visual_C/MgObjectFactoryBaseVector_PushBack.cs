@@ -24,12 +24,12 @@ internal static unsafe partial class Module1
             }
             finally
             {
-                if (!(constructed))
+                if (!constructed)
                 {
                     delete(place, destination);
                 }
             }
-            *((int*)((byte*)vector + 0x4)) = *((int*)((byte*)vector + 0x4)) + 0x4;
+            *((int*)((byte*)vector + 0x4)) += 0x4;
         }
         else
         {
@@ -50,13 +50,12 @@ internal static unsafe partial class Module1
             }
             finally
             {
-                if (!(constructed))
+                if (!constructed)
                 {
                     delete(place, destination);
                 }
             }
-            *((int*)((byte*)vector + 0x4)) = *((int*)((byte*)vector + 0x4)) + 0x4;
+            *((int*)((byte*)vector + 0x4)) += 0x4;
         }
-        return;
     }
 }

@@ -125,26 +125,26 @@ internal partial class Module1
     }
     internal static unsafe uint DrawableOverruleSetAttributes(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiDrawableTraits* traits)
     {
-        return (uint)((DrawableOverrule)GCHandle.FromIntPtr(new IntPtr(*(long*)((byte*)a+20))).Target).SetAttributes((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (DrawableTraits)(object)RXObject.Create((OdRxObject*)((byte*)traits)));
+        return (uint)((DrawableOverrule)GCHandle.FromIntPtr(new IntPtr(*(long*)((byte*)a+20))).Target).SetAttributes((Drawable)RXObject.Create((OdRxObject*)((byte*)pSubject)), (DrawableTraits)RXObject.Create((OdRxObject*)((byte*)traits)));
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DrawableOverruleWorldDraw(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiWorldDraw* wd)
     {
         var value = new IntPtr(wd);
         var    intPtr = new IntPtr(*(long*)((byte*)a+20));
-        return ((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).WorldDraw((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (WorldDraw)(object)RXObject.Create(value, false));
+        return ((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).WorldDraw((Drawable)RXObject.Create((OdRxObject*)((byte*)pSubject)), (WorldDraw)RXObject.Create(value, false));
     }
     internal static unsafe void DrawableOverruleViewportDraw(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiViewportDraw* vd)
     {
         var value = new IntPtr(vd);
         var    intPtr = new IntPtr(*(long*)((byte*)a+20));
-        ((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).ViewportDraw((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)(object)RXObject.Create(value, false));
+        ((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).ViewportDraw((Drawable)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)RXObject.Create(value, false));
     }
     internal static unsafe uint DrawableOverruleViewportDrawLogicalFlags(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiViewportDraw* vd)
     {
         var value = new IntPtr(vd);
         var    intPtr = new IntPtr(*(long*)((byte*)a+20));
-        return (uint)((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).ViewportDrawLogicalFlags((Drawable)(object)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)(object)RXObject.Create(value, false));
+        return (uint)((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).ViewportDrawLogicalFlags((Drawable)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)RXObject.Create(value, false));
     }
     internal static unsafe void DrawableOverruleImplAddRef(DrawableOverruleImpl* a)
     {
@@ -345,7 +345,7 @@ internal partial class Module1
         try
 
         {
-            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).DeleteSubentPaths((Entity)(object)RXObject.Create((OdRxObject*)pSubject), DbFullSubentPathArray_ToManaged(paths));
+            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).DeleteSubentPaths((Entity)RXObject.Create((OdRxObject*)pSubject), DbFullSubentPathArray_ToManaged(paths));
             return (OdResult)0;
         }
         catch (Teigha.Runtime.Exception value)
@@ -363,7 +363,7 @@ internal partial class Module1
         try
         {
             var xform2 = new Matrix3d(xform);
-            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).TransformSubentPathsBy((Entity)(object)RXObject.Create((OdRxObject*)pSubject), DbFullSubentPathArray_ToManaged(paths),
+            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).TransformSubentPathsBy((Entity)RXObject.Create((OdRxObject*)pSubject), DbFullSubentPathArray_ToManaged(paths),
                 xform2);
             result = (OdResult)0;
         }
@@ -386,7 +386,7 @@ internal partial class Module1
             var curViewDir2 = new Vector3d(curViewDir);
             var path2 = new IntPtr(path);
             var path3 = new FullSubentityPath(path2);
-            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetGripPointsAtSubentPath((Entity)(object)RXObject.Create((OdRxObject*)pSubject), path3,
+            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetGripPointsAtSubentPath((Entity)RXObject.Create((OdRxObject*)pSubject), path3,
                 new GripDataCollection(grips), curViewUnitSize, gripSize, curViewDir2,
                 (GetGripPointsFlags)bitflags);
             result = (OdResult)0;
@@ -410,7 +410,7 @@ internal partial class Module1
         try
         {
             var offset2 = new Vector3d(offset);
-            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).MoveGripPointsAtSubentPaths((Entity)(object)RXObject.Create((OdRxObject*)pSubject),
+            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).MoveGripPointsAtSubentPaths((Entity)RXObject.Create((OdRxObject*)pSubject),
                 DbFullSubentPathArray_ToManaged(paths), new GripDataCollection((NativeGripDataArrayHandle*)((ulong)gripAppData), false), offset2,
                 (MoveGripPointsFlags)bitflags);
             result = (OdResult)0;
@@ -454,7 +454,7 @@ internal partial class Module1
             var viewXform2 = new Matrix3d(viewXform);
             var pickPoint2 = new Point3d(pickPoint);
             var value = new IntPtr(gsMark);
-            var array3 = SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetSubentPathsAtGsMarker((Entity)(object)RXObject.Create((OdRxObject*)pSubject), (SubentityType)t, value, pickPoint2,
+            var array3 = SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetSubentPathsAtGsMarker((Entity)RXObject.Create((OdRxObject*)pSubject), (SubentityType)t, value, pickPoint2,
                 viewXform2, array2);
             var num = array3.Length;
             DbFullSubentPathArray_Resize(subentPaths, (uint)num);
@@ -487,7 +487,7 @@ internal partial class Module1
         {
             var subPath2 = new IntPtr(subPath);
             var subPath3 = new FullSubentityPath(subPath2);
-            var array = SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetGsMarkersAtSubentPath((Entity)(object)RXObject.Create((OdRxObject*)pSubject), subPath3);
+            var array = SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetGsMarkersAtSubentPath((Entity)RXObject.Create((OdRxObject*)pSubject), subPath3);
             var num = array.Length;
             GsMarkerArray_Resize(gsMarkers, (uint)num);
             var num2 = 0;

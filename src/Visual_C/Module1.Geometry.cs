@@ -44,7 +44,7 @@ unsafe internal partial class Module1
 		IntPtr drawablePtr = new IntPtr((void*)pDrawable);
 		IntPtr handlePtr = *(IntPtr*)((byte*)geometry + 8);
 		GCHandle handle = (GCHandle)handlePtr;
-		((Teigha.GraphicsInterface.Geometry)handle.Target).Draw((Teigha.GraphicsInterface.Drawable)(object)RXObject.Create(drawablePtr, false));
+		((Teigha.GraphicsInterface.Geometry)handle.Target).Draw((Teigha.GraphicsInterface.Drawable)RXObject.Create(drawablePtr, false));
 	}
 
 	/// <summary>
@@ -937,7 +937,7 @@ unsafe internal partial class Module1
 		Object obj = pinHand.Target;
 		if (((Teigha.DatabaseServices.CMgdDatabaseEventImpl) obj).m_pObjectAppendedEvent != null)
 			((Teigha.DatabaseServices.CMgdDatabaseEventImpl) obj).m_pObjectAppendedEvent(
-				new Database(new IntPtr(pDb), false), new ObjectEventArgs((DBObject)(object) RXObject.Create((OdRxObject*) pObject)));
+				new Database(new IntPtr(pDb), false), new ObjectEventArgs((DBObject)RXObject.Create((OdRxObject*) pObject)));
 	}
 
 	unsafe static internal void DatabaseReactor_ObjectUnappended(Teigha.DatabaseServices.CDatabaseReactorImpl* reactor, OdDbDatabase* pDb, OdDbObject* pObject) 
@@ -948,7 +948,7 @@ unsafe internal partial class Module1
 		Object obj = pinHand.Target;
 		if (((Teigha.DatabaseServices.CMgdDatabaseEventImpl) obj).m_pObjectUnappendedEvent != null)
 			((Teigha.DatabaseServices.CMgdDatabaseEventImpl) obj).m_pObjectUnappendedEvent(
-				new Database(new IntPtr(pDb), false), new ObjectEventArgs((DBObject)(object) RXObject.Create((OdRxObject*) pObject)));
+				new Database(new IntPtr(pDb), false), new ObjectEventArgs((DBObject)RXObject.Create((OdRxObject*) pObject)));
 	}
 
 	unsafe static internal void DatabaseReactor_ObjectReappended(Teigha.DatabaseServices.CDatabaseReactorImpl* reactor, OdDbDatabase* pDb, OdDbObject* pObject) 
@@ -959,6 +959,6 @@ unsafe internal partial class Module1
 		Object obj = pinHand.Target;
 		if (((Teigha.DatabaseServices.CMgdDatabaseEventImpl) obj).m_pObjectReappendedEvent != null)
 			((Teigha.DatabaseServices.CMgdDatabaseEventImpl) obj).m_pObjectReappendedEvent(
-				new Database(new IntPtr(pDb), false), new ObjectEventArgs((DBObject)(object) RXObject.Create((OdRxObject*) pObject)));
+				new Database(new IntPtr(pDb), false), new ObjectEventArgs((DBObject)RXObject.Create((OdRxObject*) pObject)));
 	}
 }

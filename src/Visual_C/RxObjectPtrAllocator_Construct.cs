@@ -14,11 +14,10 @@ internal static unsafe partial class Module1
         }
         finally
         {
-            if (!(constructed))
+            if (!constructed)
             {
                 delete(target, pObject);
             }
         }
-        return;
     }
 }

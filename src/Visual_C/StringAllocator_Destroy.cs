@@ -13,6 +13,5 @@ internal static unsafe partial class Module1
             }
             while (numObjects != 0x0u);
         }
-        return;
     }
 }

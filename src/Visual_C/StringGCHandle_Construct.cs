@@ -4,7 +4,7 @@ internal static unsafe partial class Module1
     [System.Security.SecuritySafeCritical]
     internal static unsafe StringGCHandle* StringGCHandle_Construct(StringGCHandle* slot)
     {
-        System.IntPtr handlePointer = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
+        System.IntPtr handlePointer = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
         *((int*)slot) = (int)handlePointer;
         return slot;
     }

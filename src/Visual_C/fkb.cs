@@ -2,6 +2,5 @@ internal static unsafe partial class Module1
 {
     internal static unsafe void fkb(en* self)
     {
-        return;
     }
 }
