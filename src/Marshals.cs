@@ -801,7 +801,7 @@ internal partial class Module1
             odResult = (OdResult)exception.ErrorStatus;
             return odResult;
         }
-        return (OdResult)0;
+        return OdResult.eOk;
     }
 
     internal unsafe static OdResult ObjectOverrule_Close(Teigha.DatabaseServices.MgObjectOverrule* self, OdDbObject* pSubject)
@@ -816,7 +816,7 @@ internal partial class Module1
             odResult = (OdResult)exception.ErrorStatus;
             return odResult;
         }
-        return (OdResult)0;
+        return OdResult.eOk;
     }
 
     internal unsafe static OdResult ObjectOverrule_Erase(Teigha.DatabaseServices.MgObjectOverrule* self, OdDbObject* pSubject, [MarshalAs(UnmanagedType.U1)] bool erasing)
@@ -831,7 +831,7 @@ internal partial class Module1
             odResult = (OdResult)exception.ErrorStatus;
             return odResult;
         }
-        return (OdResult)0;
+        return OdResult.eOk;
     }
 
     internal unsafe static OdResult ObjectOverrule_BaseOpen(Teigha.DatabaseServices.MgObjectOverrule* self, OdDbObject* pSubject, OdDb.OpenMode mode)

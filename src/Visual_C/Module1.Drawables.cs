@@ -346,7 +346,7 @@ internal partial class Module1
 
         {
             SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).DeleteSubentPaths((Entity)RXObject.Create((OdRxObject*)pSubject), DbFullSubentPathArray_ToManaged(paths));
-            return (OdResult)0;
+            return OdResult.eOk;
         }
         catch (Teigha.Runtime.Exception value)
         {
@@ -365,7 +365,7 @@ internal partial class Module1
             var xform2 = new Matrix3d(xform);
             SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).TransformSubentPathsBy((Entity)RXObject.Create((OdRxObject*)pSubject), DbFullSubentPathArray_ToManaged(paths),
                 xform2);
-            result = (OdResult)0;
+            result = OdResult.eOk;
         }
         catch (Teigha.Runtime.Exception value)
         {
@@ -389,7 +389,7 @@ internal partial class Module1
             SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetGripPointsAtSubentPath((Entity)RXObject.Create((OdRxObject*)pSubject), path3,
                 new GripDataCollection(grips), curViewUnitSize, gripSize, curViewDir2,
                 (GetGripPointsFlags)bitflags);
-            result = (OdResult)0;
+            result = OdResult.eOk;
         }
         catch (Teigha.Runtime.Exception value)
         {
@@ -413,7 +413,7 @@ internal partial class Module1
             SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).MoveGripPointsAtSubentPaths((Entity)RXObject.Create((OdRxObject*)pSubject),
                 DbFullSubentPathArray_ToManaged(paths), new GripDataCollection((NativeGripDataArrayHandle*)((ulong)gripAppData), false), offset2,
                 (MoveGripPointsFlags)bitflags);
-            result = (OdResult)0;
+            result = OdResult.eOk;
         }
         catch (Teigha.Runtime.Exception value)
         {
@@ -465,7 +465,7 @@ internal partial class Module1
                 array3[num2].CopyToUnmanagedObject(value2);
                 num2++;
             }
-            result = (OdResult)0;
+            result = OdResult.eOk;
         }
         catch (Teigha.Runtime.Exception value3)
         {
@@ -496,7 +496,7 @@ internal partial class Module1
                 *(int*)GsMarkerArray_At(gsMarkers, (uint)num2) = (int)array[num2];
                 num2++;
             }
-            result = (OdResult)0;
+            result = OdResult.eOk;
         }
         catch (Teigha.Runtime.Exception value)
         {
