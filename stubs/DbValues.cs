@@ -1,5 +1,4 @@
 // Stand-in for the native CAD SDK: the point, double and curve-pointer arrays a hatch loop is read from.
-#pragma warning disable CS8981 // the native array names are the ones the code uses
 using System;
 using System.Runtime.InteropServices;
 

@@ -2,7 +2,6 @@
 // OdMgDevice a managed Device creates: it keeps a handle to that Device and its virtual methods call
 // the Module1 callbacks (MgDevice_GetUserGiContext..MgDevice_SetLogicalPalette). A GS module keeps its reactors and tells them of views created and destroyed
 // and of its unloading; an OdMgGsReactor keeps a handle to its managed GsModule. The renderer is not here.
-#pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

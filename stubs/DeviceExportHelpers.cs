@@ -3,7 +3,6 @@
 // controller, the Win32 file calls of the file buffers (here on FileStream, by handle), the crypt
 // object and colour indexes.
 // No job reaches these: they keep that part compiling and do plainly what their names say.
-#pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Collections.Generic;
 using System.IO;

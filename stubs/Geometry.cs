@@ -1,8 +1,6 @@
 // Stand-in for the native CAD SDK: the geometry library (OdGe lines, planes, elliptical arcs, cylinders,
 // NURBS curves, offset curves, curve arrays, knot vectors, intervals, intersectors, curve boundaries) and
 // the colour value OdCmColor. Each Ge object keeps the values it is made of and computes from them.
-#pragma warning disable CS8981 // the native array names are the ones the code uses
-#pragma warning disable CA2255 // the stand-in registers its class parents when the assembly loads
 global using OdGeCurve2dArray = OdGeCurve2dPtrArray;
 global using OdGeCurve3dArray = OdGeCurve2dPtrArray;
 using System;

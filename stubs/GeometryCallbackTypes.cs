@@ -1,7 +1,6 @@
 // Stand-in for the native CAD SDK: the native types the geometry callbacks (src/Visual_C/Module1.Geometry.cs)
 // name: Ge smart pointers and arrays, cell ranges, audit info, reactors and the std::map keyed by database
 // they walk; opaque where only their address is handed on.
-#pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,6 +1,5 @@
 // Stand-in for the native CAD SDK's graphics interface (OdGi): material colours and maps, light attenuation,
 // shadow parameters, images, raster images with their conversion, and the edge style line type arrays.
-#pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

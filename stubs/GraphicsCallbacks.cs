@@ -1,7 +1,6 @@
 // Stand-in for the native CAD SDK: the OdMg objects through which native code calls managed implementations
 // of sub-entity traits, draws, viewports and geometry (their class, the handle of the managed object and,
 // for the reference-counted ones, the counter), and the plain natives their callbacks use.
-#pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;

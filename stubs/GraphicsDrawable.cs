@@ -2,7 +2,6 @@
 // context, light traits, stream buffer or overrule (their class, then the handle of the managed object),
 // the runtime class descriptors isKindOf compares, and the id, sub-entity path and GS marker arrays the
 // sub-entity overrule callbacks fill, and the database objects' own drawing (a circle's).
-#pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -1,7 +1,6 @@
 // Stand-in for the native CAD SDK: a lightweight polyline (OdDbPolyline) as the OdGi polyline view of it
 // (OdGiPolylineImplForDbPolyline) reads it: vertices with bulges and widths in its plane, normal, elevation,
 // thickness, closed flag; its segments are handed out as Ge line segments and circular arcs.
-#pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Collections.Generic;
 

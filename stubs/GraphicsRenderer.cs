@@ -1,7 +1,6 @@
 // Stand-in for the native CAD SDK's renderer (OdGi): it asks a drawable for its attributes and to draw itself,
 // hands it a world draw whose sub-entity traits, context and world geometry are native objects, and keeps what
 // was drawn: the world geometry is a native OdMg geometry that forwards each primitive to a managed recorder.
-#pragma warning disable CS8981 // the native names are the ones the code uses
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -2,7 +2,6 @@
 // src/Visual_C call: strings, time stamps, extents and matrices, the module object and its class, command and
 // services base destructors, smart pointers, std vectors of GCHandle slots and of pointers, memmove.
 // Nothing in the stand-in starts those helpers unless a wrapper calls them.
-#pragma warning disable CS8981 // the native type names are the ones the code uses
 using System;
 using System.Runtime.InteropServices;
 
