@@ -454,11 +454,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static void ReleaseRoot(LayerStateEventHandlerGcRoot* self)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)self);
-        intPtr1 = (IntPtr)((GCHandle)intPtr);
-        ((GCHandle)intPtr1).Free();
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
+        handle.Free();
         *(int*)self = 0;
     }
 
@@ -466,11 +463,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static void ReleaseRoot(LayerStateRenameEventHandlerGcRoot* self)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)self);
-        intPtr1 = (IntPtr)((GCHandle)intPtr);
-        ((GCHandle)intPtr1).Free();
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
+        handle.Free();
         *(int*)self = 0;
     }
 
@@ -478,11 +472,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static void ReleaseRoot(LayerStateDeletedEventHandlerGcRoot* self)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)self);
-        intPtr1 = (IntPtr)((GCHandle)intPtr);
-        ((GCHandle)intPtr1).Free();
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
+        handle.Free();
         *(int*)self = 0;
     }
 
@@ -601,11 +592,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static void ReleaseRoot(LayoutManagerGcRoot* self)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)self);
-        intPtr1 = (IntPtr)((GCHandle)intPtr);
-        ((GCHandle)intPtr1).Free();
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
+        handle.Free();
         *(int*)self = 0;
     }
 
@@ -626,149 +614,99 @@ internal partial class Module1
 
     internal unsafe static void LayoutManagerReactor_RaiseLayoutCreated(Teigha.DatabaseServices.LayoutManagerReactorImpl* self, Teigha.DatabaseServices.LayoutEventArgs e)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        Teigha.DatabaseServices.LayoutManager layoutManager;
-        IntPtr intPtr2;
-        intPtr1 = new IntPtr(*(int*)((int)self + 4));
-        intPtr2 = (IntPtr)((GCHandle)intPtr1);
-        layoutManager = (Teigha.DatabaseServices.LayoutManager)((GCHandle)intPtr2).Target;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
-        intPtr2 = (IntPtr)((GCHandle)intPtr);
-        ((Teigha.DatabaseServices.LayoutManager)((GCHandle)intPtr2).Target).m_pLayoutCreated.Invoke(layoutManager, e);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)((int)self + 4));
+        Teigha.DatabaseServices.LayoutManager layoutManager = (Teigha.DatabaseServices.LayoutManager)handle.Target;
+        layoutManager.m_pLayoutCreated.Invoke(layoutManager, e);
     }
 
     internal unsafe static void ObjectReactor_SetExtender(Teigha.DatabaseServices.OdMgObjectReactor* self, Teigha.DatabaseServices.DBObjectEventExtender eventExt)
     {
-        IntPtr intPtr;
-        GCHandle handle;
-        intPtr = new IntPtr(*(long*)((long)self + 8));
-        handle = (GCHandle)intPtr;
+        GCHandle handle = (GCHandle)new IntPtr(*(long*)((long)self + 8));
         handle.Target = eventExt;
         *(long*)((long)self + 16) = 0L;
     }
 
     internal unsafe static void ObjectReactor_Cancelled(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
-        intPtr1 = (IntPtr)((GCHandle)intPtr);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Cancelled(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)((int)self + 4));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)handle.Target).raise_Cancelled(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
 
     internal unsafe static void ObjectReactor_Copied(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject, OdDbObject* pNewObject)
     {
-        IntPtr intPtr;
         Teigha.DatabaseServices.DBObject dBObject;
-        IntPtr intPtr1;
         dBObject = (Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pObject));
-        intPtr1 = new IntPtr(*(long*)((long)self + 8));
-        intPtr = (IntPtr)((GCHandle)intPtr1);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_Copied(dBObject, new Teigha.DatabaseServices.ObjectEventArgs((Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pNewObject))));
+        GCHandle handle = (GCHandle)new IntPtr(*(long*)((long)self + 8));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)handle.Target).raise_Copied(dBObject, new Teigha.DatabaseServices.ObjectEventArgs((Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pNewObject))));
     }
 
     internal unsafe static void ObjectReactor_Erased(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject, [MarshalAs(UnmanagedType.U1)] bool erasing)
     {
-        IntPtr intPtr;
         Teigha.DatabaseServices.DBObject dBObject;
-        IntPtr intPtr1;
         dBObject = (Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pObject));
-        intPtr1 = new IntPtr(*(long*)((long)self + 8));
-        intPtr = (IntPtr)((GCHandle)intPtr1);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_Erased(dBObject, new Teigha.DatabaseServices.ObjectErasedEventArgs(dBObject, erasing));
+        GCHandle handle = (GCHandle)new IntPtr(*(long*)((long)self + 8));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)handle.Target).raise_Erased(dBObject, new Teigha.DatabaseServices.ObjectErasedEventArgs(dBObject, erasing));
     }
 
     internal unsafe static void ObjectReactor_Goodbye(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr = new IntPtr(*(long*)((long)self + 8));
-        intPtr1 = (IntPtr)((GCHandle)intPtr);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Goodbye(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+        GCHandle handle = (GCHandle)new IntPtr(*(long*)((long)self + 8));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)handle.Target).raise_Goodbye(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
 
     internal unsafe static void ObjectReactor_OpenedForModify(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr = new IntPtr(*(long*)((long)self + 8));
-        intPtr1 = (IntPtr)((GCHandle)intPtr);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_OpenedForModify(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+        GCHandle handle = (GCHandle)new IntPtr(*(long*)((long)self + 8));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)handle.Target).raise_OpenedForModify(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
 
     internal unsafe static void ObjectReactor_Modified(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr = new IntPtr(*(long*)((long)self + 8));
-        intPtr1 = (IntPtr)((GCHandle)intPtr);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Modified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+        GCHandle handle = (GCHandle)new IntPtr(*(long*)((long)self + 8));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)handle.Target).raise_Modified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
 
     internal unsafe static void ObjectReactor_ModifiedGraphics(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
-        intPtr1 = (IntPtr)((GCHandle)intPtr);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Modified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)((int)self + 4));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)handle.Target).raise_Modified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
 
     internal unsafe static void ObjectReactor_SubObjectModified(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject, OdDbObject* pSubObj)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr1 = new IntPtr(*(int*)((int)self + 4));
-        intPtr = (IntPtr)((GCHandle)intPtr1);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_SubObjectModified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), new Teigha.DatabaseServices.ObjectEventArgs((Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pSubObj))));
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)((int)self + 4));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)handle.Target).raise_SubObjectModified(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), new Teigha.DatabaseServices.ObjectEventArgs((Teigha.DatabaseServices.DBObject) (Teigha.Runtime.RXObject.Create((OdRxObject*)pSubObj))));
     }
 
     internal unsafe static void ObjectReactor_ModifyUndone(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
-        intPtr1 = (IntPtr)((GCHandle)intPtr);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_ModifyUndone(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)((int)self + 4));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)handle.Target).raise_ModifyUndone(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
 
     internal unsafe static void ObjectReactor_ModifiedXData(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
-        intPtr1 = (IntPtr)((GCHandle)intPtr);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_ModifiedXData(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)((int)self + 4));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)handle.Target).raise_ModifiedXData(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
 
     internal unsafe static void ObjectReactor_Unappended(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
-        intPtr1 = (IntPtr)((GCHandle)intPtr);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Unappended(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)((int)self + 4));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)handle.Target).raise_Unappended(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
 
     internal unsafe static void ObjectReactor_Reappended(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObject* pObject)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        intPtr = new IntPtr(*(int*)((int)self + 4));
-        intPtr1 = (IntPtr)((GCHandle)intPtr);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr1).Target).raise_Reappended(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)((int)self + 4));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)handle.Target).raise_Reappended(Teigha.Runtime.RXObject.Create((OdRxObject*)pObject), EventArgs.Empty);
     }
 
     internal unsafe static void ObjectReactor_ObjectClosed(Teigha.DatabaseServices.OdMgObjectReactor* self, OdDbObjectId* objectId)
     {
-        IntPtr intPtr;
-        IntPtr intPtr1;
-        Teigha.DatabaseServices.ObjectId objectId1;
-        objectId1 = new Teigha.DatabaseServices.ObjectId(objectId);
-        intPtr1 = new IntPtr(*(int*)((int)self + 4));
-        intPtr = (IntPtr)((GCHandle)intPtr1);
-        ((Teigha.DatabaseServices.DBObjectEventExtender)((GCHandle)intPtr).Target).raise_ObjectClosed(null, new Teigha.DatabaseServices.ObjectClosedEventArgs(objectId1));
+        Teigha.DatabaseServices.ObjectId id = new Teigha.DatabaseServices.ObjectId(objectId);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)((int)self + 4));
+        ((Teigha.DatabaseServices.DBObjectEventExtender)handle.Target).raise_ObjectClosed(null, new Teigha.DatabaseServices.ObjectClosedEventArgs(id));
     }
 
     internal unsafe static OdGeVector3d* Point3d_Subtract(OdGePoint3d* self, OdGeVector3d* result, OdGePoint3d* point)
