@@ -493,24 +493,14 @@ internal partial class Module1
     {
         Teigha.Geometry.Point3dCollection point3dCollection;
         Teigha.GraphicsInterface.ImpWorldDraw impWorldDraw;
-        IntPtr intPtr1;
-        IntPtr intPtr2;
-        Teigha.Geometry.Point3d point3d;
-        Teigha.Geometry.Point3d point3d1;
-        Teigha.Geometry.Point3d point3d2;
-        Teigha.Geometry.Point3d point3d3 = new Teigha.Geometry.Point3d(points);
         point3dCollection = new Teigha.Geometry.Point3dCollection();
-        point3dCollection.Add(point3d3);
-        point3d2 = new Teigha.Geometry.Point3d(points + 24 / sizeof(OdGePoint3d));
-        point3dCollection.Add(point3d2);
-        point3d1 = new Teigha.Geometry.Point3d(points + 48 / sizeof(OdGePoint3d));
-        point3dCollection.Add(point3d1);
-        point3d = new Teigha.Geometry.Point3d(points + 72 / sizeof(OdGePoint3d));
-        point3dCollection.Add(point3d);
+        point3dCollection.Add(new Teigha.Geometry.Point3d(points));
+        point3dCollection.Add(new Teigha.Geometry.Point3d(points + 1));
+        point3dCollection.Add(new Teigha.Geometry.Point3d(points + 2));
+        point3dCollection.Add(new Teigha.Geometry.Point3d(points + 3));
         impWorldDraw = new Teigha.GraphicsInterface.ImpWorldDraw((IntPtr)((void*)pWd), false);
-        intPtr2 = new IntPtr((void*)pThis);
-        intPtr1 = new IntPtr(*(int*)((int)self + 4));
-        return ((Teigha.DatabaseServices.LayoutPaperPE)((GCHandle)intPtr1).Target).DrawPaper(new Teigha.DatabaseServices.Layout(intPtr2, false), impWorldDraw, point3dCollection);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)((int)self + 4));
+        return ((Teigha.DatabaseServices.LayoutPaperPE)handle.Target).DrawPaper(new Teigha.DatabaseServices.Layout(new IntPtr((void*)pThis), false), impWorldDraw, point3dCollection);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -518,24 +508,14 @@ internal partial class Module1
     {
         Teigha.Geometry.Point3dCollection point3dCollection;
         Teigha.GraphicsInterface.ImpWorldDraw impWorldDraw;
-        IntPtr intPtr1;
-        IntPtr intPtr2;
-        Teigha.Geometry.Point3d point3d;
-        Teigha.Geometry.Point3d point3d1;
-        Teigha.Geometry.Point3d point3d2;
-        Teigha.Geometry.Point3d point3d3 = new Teigha.Geometry.Point3d(points);
         point3dCollection = new Teigha.Geometry.Point3dCollection();
-        point3dCollection.Add(point3d3);
-        point3d2 = new Teigha.Geometry.Point3d(points + 24 / sizeof(OdGePoint3d));
-        point3dCollection.Add(point3d2);
-        point3d1 = new Teigha.Geometry.Point3d(points + 48 / sizeof(OdGePoint3d));
-        point3dCollection.Add(point3d1);
-        point3d = new Teigha.Geometry.Point3d(points + 72 / sizeof(OdGePoint3d));
-        point3dCollection.Add(point3d);
+        point3dCollection.Add(new Teigha.Geometry.Point3d(points));
+        point3dCollection.Add(new Teigha.Geometry.Point3d(points + 1));
+        point3dCollection.Add(new Teigha.Geometry.Point3d(points + 2));
+        point3dCollection.Add(new Teigha.Geometry.Point3d(points + 3));
         impWorldDraw = new Teigha.GraphicsInterface.ImpWorldDraw((IntPtr)((void*)pWd), false);
-        intPtr2 = new IntPtr((void*)pThis);
-        intPtr1 = new IntPtr(*(int*)((int)self + 4));
-        return ((Teigha.DatabaseServices.LayoutPaperPE)((GCHandle)intPtr1).Target).DrawBorder(new Teigha.DatabaseServices.Layout(intPtr2, false), impWorldDraw, point3dCollection);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)((int)self + 4));
+        return ((Teigha.DatabaseServices.LayoutPaperPE)handle.Target).DrawBorder(new Teigha.DatabaseServices.Layout(new IntPtr((void*)pThis), false), impWorldDraw, point3dCollection);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -543,24 +523,14 @@ internal partial class Module1
     {
         Teigha.Geometry.Point3dCollection point3dCollection;
         Teigha.GraphicsInterface.ImpWorldDraw impWorldDraw;
-        IntPtr intPtr1;
-        IntPtr intPtr2;
-        Teigha.Geometry.Point3d point3d;
-        Teigha.Geometry.Point3d point3d1;
-        Teigha.Geometry.Point3d point3d2;
-        Teigha.Geometry.Point3d point3d3 = new Teigha.Geometry.Point3d(points);
         point3dCollection = new Teigha.Geometry.Point3dCollection();
-        point3dCollection.Add(point3d3);
-        point3d2 = new Teigha.Geometry.Point3d(points + 24 / sizeof(OdGePoint3d));
-        point3dCollection.Add(point3d2);
-        point3d1 = new Teigha.Geometry.Point3d(points + 48 / sizeof(OdGePoint3d));
-        point3dCollection.Add(point3d1);
-        point3d = new Teigha.Geometry.Point3d(points + 72 / sizeof(OdGePoint3d));
-        point3dCollection.Add(point3d);
+        point3dCollection.Add(new Teigha.Geometry.Point3d(points));
+        point3dCollection.Add(new Teigha.Geometry.Point3d(points + 1));
+        point3dCollection.Add(new Teigha.Geometry.Point3d(points + 2));
+        point3dCollection.Add(new Teigha.Geometry.Point3d(points + 3));
         impWorldDraw = new Teigha.GraphicsInterface.ImpWorldDraw((IntPtr)((void*)pWd), false);
-        intPtr2 = new IntPtr((void*)pThis);
-        intPtr1 = new IntPtr(*(int*)((int)self + 4));
-        return ((Teigha.DatabaseServices.LayoutPaperPE)((GCHandle)intPtr1).Target).DrawMargins(new Teigha.DatabaseServices.Layout(intPtr2, false), impWorldDraw, point3dCollection);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)((int)self + 4));
+        return ((Teigha.DatabaseServices.LayoutPaperPE)handle.Target).DrawMargins(new Teigha.DatabaseServices.Layout(new IntPtr((void*)pThis), false), impWorldDraw, point3dCollection);
     }
 
     internal unsafe static void LayoutPaperPE_AddRef(OdMgLayoutPaperPEImpl* self)
