@@ -183,7 +183,7 @@ internal partial class Module1
         Teigha.Runtime.ProgressMeter meter;
         intPtr = new IntPtr(*(int*)((int)self + 192));
         meter = ((Teigha.DatabaseServices.HostApplicationServices)((GCHandle)intPtr).Target).NewProgressMeter();
-        if ((Teigha.Runtime.DisposableWrapper)meter == null)
+        if (meter == null)
         {
             return ExHostAppServices_NewProgressMeterBase((ExHostAppServices*) self);
         }

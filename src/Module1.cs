@@ -30,8 +30,8 @@ using System.Security;
         {
             byte[] buffer_arr = new byte[(int)(numBytes)];
             {
-                uint pos = (uint)(0);
-                uint len = (uint)(numBytes);
+                uint pos = 0;
+                uint len = numBytes;
                 while (len > 0)
                 {
                     buffer_arr[pos] = *(byte*)(pos + (byte*)(buffer));
@@ -362,7 +362,7 @@ using System.Security;
         }
         unsafe internal static OdResult FieldEvaluatorCompile(OdMgFieldEvaluator* pThis, OdDbField* pField, OdDbDatabase* pDb, OdFdFieldResult* pResult)
         {
-            Teigha.DatabaseServices.FieldResultImp pResult_wrap = new Teigha.DatabaseServices.FieldResultImp((OdFdFieldResult*)pResult);
+            Teigha.DatabaseServices.FieldResultImp pResult_wrap = new Teigha.DatabaseServices.FieldResultImp(pResult);
             try
             {
                 {
@@ -380,7 +380,7 @@ using System.Security;
         }
         unsafe internal static OdResult FieldEvaluatorEvaluate(OdMgFieldEvaluator* pThis, OdDbField* pField, int nContext, OdDbDatabase* pDb, OdFdFieldResult* pResult)
         {
-            Teigha.DatabaseServices.FieldResultImp pResult_wrap = new Teigha.DatabaseServices.FieldResultImp((OdFdFieldResult*)pResult);
+            Teigha.DatabaseServices.FieldResultImp pResult_wrap = new Teigha.DatabaseServices.FieldResultImp(pResult);
             try
             {
                 {
@@ -655,7 +655,7 @@ using System.Security;
                 {
                     GetGripOverrule(
                         (GripOverruleGCHandle*)((byte*)pThis + 20)
-                        ).MoveGripPointsAt((Teigha.DatabaseServices.Entity)RXObject.Create((OdRxObject*)pSubject), new Teigha.DatabaseServices.GripDataCollection((NativeGripDataArrayHandle*)grips), offset_cs, (MoveGripPointsFlags)bitFlags);
+                        ).MoveGripPointsAt((Teigha.DatabaseServices.Entity)RXObject.Create((OdRxObject*)pSubject), new Teigha.DatabaseServices.GripDataCollection(grips), offset_cs, (MoveGripPointsFlags)bitFlags);
                 }
                 return OdResult.eOk;
             }

@@ -291,8 +291,7 @@ namespace Teigha.GraphicsInterface
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool Polyline(Point3dCollection points, Vector3d normal, IntPtr subEntityMarker)
         {
-            bool flag = this.Polyline(points, normal, subEntityMarker.ToInt32());
-            return flag;
+            return this.Polyline(points, normal, subEntityMarker.ToInt32());
         }
 
         [Obsolete("Use the overload taking System::IntPtr")]
