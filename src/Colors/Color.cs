@@ -10,8 +10,7 @@ namespace Teigha.Colors
   {
     internal unsafe OdCmColor* GetImpObj()
     {
-      System.IntPtr unmanagedPointer = UnmanagedObject;
-      return (OdCmColor*)unmanagedPointer.ToPointer();
+      return (OdCmColor*)UnmanagedObject.ToPointer();
     }
     internal Color(nint unmanagedPointer, [MarshalAs(UnmanagedType.U1)] System.Boolean autoDelete)
           : base(unmanagedPointer, autoDelete)

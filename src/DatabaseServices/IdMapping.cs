@@ -13,8 +13,7 @@ namespace Teigha.DatabaseServices
     }
     internal unsafe OdDbIdMapping* GetImpObj()
     {
-      System.IntPtr unmanagedPointer = UnmanagedObject;
-      return (OdDbIdMapping*)unmanagedPointer.ToPointer();
+      return (OdDbIdMapping*)UnmanagedObject.ToPointer();
     }
   }
 }

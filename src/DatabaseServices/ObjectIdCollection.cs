@@ -10,8 +10,7 @@ namespace Teigha.DatabaseServices
   {
     internal unsafe OdDbObjectIdArray* GetImpObj()
     {
-      System.IntPtr unmanagedPointer = UnmanagedObject;
-      return (OdDbObjectIdArray*)unmanagedPointer.ToPointer();
+      return (OdDbObjectIdArray*)UnmanagedObject.ToPointer();
     }
     internal ObjectIdCollection(nint unmanagedPointer, [MarshalAs(UnmanagedType.U1)] System.Boolean autoDelete)
           : base(unmanagedPointer, autoDelete)

@@ -27,8 +27,7 @@ namespace Teigha.DatabaseServices
 
     internal unsafe OdDbVisualStyle* GetImpObj()
     {
-      IntPtr intPtr = UnmanagedObject;
-      return (OdDbVisualStyle*)intPtr.ToPointer();
+      return (OdDbVisualStyle*)UnmanagedObject.ToPointer();
     }
 
     public unsafe Teigha.GraphicsInterface.DisplayStyle DisplayStyle

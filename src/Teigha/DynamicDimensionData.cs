@@ -22,8 +22,7 @@ namespace Teigha.DatabaseServices
 
     internal unsafe OdDbDimData* GetImpObj()
     {
-      IntPtr intPtr = UnmanagedObject;
-      return (OdDbDimData*)intPtr.ToPointer();
+      return (OdDbDimData*)UnmanagedObject.ToPointer();
     }
 
     public static DynamicDimensionData Create(IntPtr unmanagedPointer, bool autoDelete)

@@ -14,8 +14,7 @@ namespace Teigha.DatabaseServices
   {
     internal unsafe OdDbDimDataPtrArray* GetImpObj()
     {
-      IntPtr intPtr = UnmanagedObject;
-      return (OdDbDimDataPtrArray*)intPtr.ToPointer();
+      return (OdDbDimDataPtrArray*)UnmanagedObject.ToPointer();
     }
 
     public void CopyTo(DynamicDimensionData[] arr, int index)

@@ -6,8 +6,7 @@ namespace Teigha.DatabaseServices
   {
     public unsafe OdFdFieldResult* GetImpObj()
     {
-      IntPtr intPtr = UnmanagedObject;
-      return (OdFdFieldResult*)intPtr.ToPointer();
+      return (OdFdFieldResult*)UnmanagedObject.ToPointer();
     }
   }
 }

@@ -18,8 +18,7 @@ namespace Teigha.DatabaseServices
 
     internal unsafe OdDbGeometryOverrule* GetImpObj()
     {
-      IntPtr intPtr = UnmanagedObject;
-      return (OdDbGeometryOverrule*)intPtr.ToPointer();
+      return (OdDbGeometryOverrule*)UnmanagedObject.ToPointer();
     }
 
     public sealed override unsafe void SetCustomFilter()

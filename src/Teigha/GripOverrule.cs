@@ -20,8 +20,7 @@ namespace Teigha.DatabaseServices
 
     internal unsafe OdDbGripOverrule* GetImpObj()
     {
-      IntPtr intPtr = UnmanagedObject;
-      return (OdDbGripOverrule*)intPtr.ToPointer();
+      return (OdDbGripOverrule*)UnmanagedObject.ToPointer();
     }
 
     public sealed override unsafe void SetCustomFilter()

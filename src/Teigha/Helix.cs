@@ -21,8 +21,7 @@ namespace Teigha.DatabaseServices
 
     internal unsafe OdDbHelix* GetImpObj()
     {
-      IntPtr intPtr = UnmanagedObject;
-      return (OdDbHelix*)intPtr.ToPointer();
+      return (OdDbHelix*)UnmanagedObject.ToPointer();
     }
     #endregion
   }

@@ -16,8 +16,7 @@ namespace Teigha.DatabaseServices
 
     internal unsafe OdDbHighlightOverrule* GetImpObj()
     {
-      IntPtr intPtr = UnmanagedObject;
-      return (OdDbHighlightOverrule*)intPtr.ToPointer();
+      return (OdDbHighlightOverrule*)UnmanagedObject.ToPointer();
     }
 
     public sealed override unsafe void SetCustomFilter()

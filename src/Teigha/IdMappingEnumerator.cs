@@ -19,8 +19,7 @@ namespace Teigha.DatabaseServices
 
     internal unsafe OdDbIdMappingIter* GetImpObj()
     {
-      IntPtr intPtr = UnmanagedObject;
-      return (OdDbIdMappingIter*)intPtr.ToPointer();
+      return (OdDbIdMappingIter*)UnmanagedObject.ToPointer();
     }
   }
 }
