@@ -36,7 +36,7 @@ namespace Teigha.Colors
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        return ((!string.IsNullOrEmpty(this.BookName)) ? (byte)1 : (byte)0) != (byte)0;
+        return !string.IsNullOrEmpty(this.BookName);
       }
     }
     public bool HasColorName
@@ -44,7 +44,7 @@ namespace Teigha.Colors
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        return ((!string.IsNullOrEmpty(this.ColorName)) ? (byte)1 : (byte)0) != (byte)0;
+        return !string.IsNullOrEmpty(this.ColorName);
       }
     }
     protected object ICloneable_Clone()

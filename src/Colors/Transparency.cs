@@ -21,7 +21,7 @@ namespace Teigha.Colors
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool operator !=(Transparency a, Transparency b)
     {
-      return ((a.mWhole != b.mWhole) ? (byte)1 : (byte)0) != (byte)0;
+      return a.mWhole != b.mWhole;
     }
     public string ToString(IFormatProvider provider)
     {

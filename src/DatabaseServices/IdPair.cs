@@ -34,7 +34,7 @@ namespace Teigha.DatabaseServices
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool operator !=(Teigha.DatabaseServices.IdPair a, Teigha.DatabaseServices.IdPair b)
     {
-      return ((!(a == b)) ? (byte)1 : (byte)0) != (byte)0;
+      return !(a == b);
     }
     public string ToString(System.IFormatProvider provider)
     {

@@ -10,7 +10,7 @@ namespace Teigha.DatabaseServices
     [return: MarshalAs(UnmanagedType.U1)]
     public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
     {
-      return (sourceType == typeof(string) || base.CanConvertFrom(context, sourceType) ? (byte)1 : (byte)0) != (byte)0;
+      return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
     }
     public override object ConvertFrom(
       ITypeDescriptorContext context, CultureInfo culture, object value)

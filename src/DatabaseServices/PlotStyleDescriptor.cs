@@ -26,7 +26,7 @@ namespace Teigha.DatabaseServices
     public static System.Boolean operator !=(
       Teigha.DatabaseServices.PlotStyleDescriptor a, Teigha.DatabaseServices.PlotStyleDescriptor b)
     {
-      return (a == b ? (byte)0 : (byte)1) != (byte)0;
+      return !(a == b);
     }
     public string ToString(System.IFormatProvider provider)
     {

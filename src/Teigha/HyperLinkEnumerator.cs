@@ -21,8 +21,8 @@ namespace Teigha.DatabaseServices
     [return: MarshalAsAttribute(UnmanagedType.U1)]
     public virtual bool MoveNext()
     {
-      m_i = m_i + 1;
-      return m_i < m_col.Count ? true : false;
+      ++m_i;
+      return m_i < m_col.Count;
     }
 
     public virtual void Reset()
