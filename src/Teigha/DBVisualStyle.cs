@@ -18,9 +18,9 @@ namespace Teigha.DatabaseServices
     {
     }
 
-    internal static DBVisualStyle Create(IntPtr unmanagedPointer, bool bAutoDelete)
+    internal static DBVisualStyle Create(IntPtr unmanagedPointer, bool autoDelete)
     {
-      return new DBVisualStyle(unmanagedPointer, bAutoDelete);
+      return new DBVisualStyle(unmanagedPointer, autoDelete);
     }
 
     #endregion
@@ -34,9 +34,9 @@ namespace Teigha.DatabaseServices
     {
       get
       {
-        Teigha.GraphicsInterface.DisplayStyle rtrRetVal = new Teigha.GraphicsInterface.DisplayStyle();
-        Module1.GiDisplayStyle_Assign(rtrRetVal.GetImpObj(), Module1.DbVisualStyle_GetDisplayStyle(GetImpObj()));
-        return rtrRetVal;
+        Teigha.GraphicsInterface.DisplayStyle style = new Teigha.GraphicsInterface.DisplayStyle();
+        Module1.GiDisplayStyle_Assign(style.GetImpObj(), Module1.DbVisualStyle_GetDisplayStyle(GetImpObj()));
+        return style;
       }
       set
       {
@@ -47,9 +47,9 @@ namespace Teigha.DatabaseServices
     {
       get
       {
-        Teigha.GraphicsInterface.EdgeStyle rtrRetVal = new Teigha.GraphicsInterface.EdgeStyle();
-        Module1.GiEdgeStyle_Assign(rtrRetVal.GetImpObj(), Module1.DbVisualStyle_GetEdgeStyle(GetImpObj()));
-        return rtrRetVal;
+        Teigha.GraphicsInterface.EdgeStyle style = new Teigha.GraphicsInterface.EdgeStyle();
+        Module1.GiEdgeStyle_Assign(style.GetImpObj(), Module1.DbVisualStyle_GetEdgeStyle(GetImpObj()));
+        return style;
       }
       set
       {
@@ -60,9 +60,9 @@ namespace Teigha.DatabaseServices
     {
       get
       {
-        Teigha.GraphicsInterface.FaceStyle rtrRetVal = new Teigha.GraphicsInterface.FaceStyle();
-        Module1.GiFaceStyle_Assign(rtrRetVal.GetImpObj(), Module1.DbVisualStyle_GetFaceStyle(GetImpObj()));
-        return rtrRetVal;
+        Teigha.GraphicsInterface.FaceStyle style = new Teigha.GraphicsInterface.FaceStyle();
+        Module1.GiFaceStyle_Assign(style.GetImpObj(), Module1.DbVisualStyle_GetFaceStyle(GetImpObj()));
+        return style;
       }
       set
       {
