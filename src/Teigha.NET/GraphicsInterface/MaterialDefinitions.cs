@@ -243,21 +243,20 @@ namespace Teigha.GraphicsInterface
       {
         if (clrCloned != null)
         {
-          byte* mpSrc = (byte*)(color);
-          byte* mpThis = (byte*)(clrCloned);
-          *((System.UInt32*)((byte*)mpThis + 0x0)) = *((System.UInt32*)((byte*)mpSrc + 0x0));
-          *((double*)((byte*)mpThis + 0x8)) = *((double*)((byte*)mpSrc + 0x8));
-          *((System.UInt32*)((byte*)mpThis + 0x10)) = *((System.UInt32*)((byte*)mpSrc + 0x10));
+          byte* source = (byte*)color;
+          byte* target = (byte*)clrCloned;
+          *((System.UInt32*)(target + 0x0)) = *((System.UInt32*)(source + 0x0));
+          *((double*)(target + 0x8)) = *((double*)(source + 0x8));
+          *((System.UInt32*)(target + 0x10)) = *((System.UInt32*)(source + 0x10));
         }
       }
       catch
       {
-        Core.Utility.Free((void*)clrCloned);
+        Core.Utility.Free(clrCloned);
         throw;
       }
 
-      IntPtr clrClonedPtr = new IntPtr(clrCloned);
-      m_color = new MaterialColor(clrClonedPtr, true);
+      m_color = new MaterialColor(new IntPtr(clrCloned), true);
     }
 
     internal MaterialColor m_color;

@@ -26,30 +26,27 @@ namespace Teigha.GraphicsInterface
       return Clone(map);
     }
 
-    internal static unsafe MaterialMap Clone(OdGiMaterialMap* mmap)
+    internal static unsafe MaterialMap Clone(OdGiMaterialMap* source)
     {
-      OdGiMaterialMap* map;
-
-      map = (OdGiMaterialMap*)Teigha.Core.Utility.Allocate(0x000000a8/4,4);
+      OdGiMaterialMap* map = (OdGiMaterialMap*)Teigha.Core.Utility.Allocate(0x000000a8/4,4);
       try
       {
-        map = (map != null) ? MaterialMap.OdGiMaterialMap_copy_ctor(map, mmap) : null;
+        map = (map != null) ? MaterialMap.OdGiMaterialMap_copy_ctor(map, source) : null;
       }
       catch
       {
-        Teigha.Core.Utility.Free((void*)map);
+        Teigha.Core.Utility.Free(map);
         throw;
       }
 
-      IntPtr mapPtr = new IntPtr(map);
-      return new MaterialMap(mapPtr, true);
+      return new MaterialMap(new IntPtr(map), true);
     }
 
     [SuppressUnmanagedCodeSecurity]
-    private static unsafe OdGiMaterialMap* OdGiMaterialMap_copy_ctor(OdGiMaterialMap* result, OdGiMaterialMap* _0) { *result = *_0; return result; }
+    private static unsafe OdGiMaterialMap* OdGiMaterialMap_copy_ctor(OdGiMaterialMap* result, OdGiMaterialMap* source) { *result = *source; return result; }
 
     [SuppressUnmanagedCodeSecurity]
-    private static unsafe bool OdGiMaterialMap_operator_eqeq(OdGiMaterialMap* pthis, OdGiMaterialMap* rhs) { return new ReadOnlySpan<byte>(pthis, sizeof(OdGiMaterialMap)).SequenceEqual(new ReadOnlySpan<byte>(rhs, sizeof(OdGiMaterialMap))); }
+    private static unsafe bool OdGiMaterialMap_operator_eqeq(OdGiMaterialMap* lhs, OdGiMaterialMap* rhs) { return new ReadOnlySpan<byte>(lhs, sizeof(OdGiMaterialMap)).SequenceEqual(new ReadOnlySpan<byte>(rhs, sizeof(OdGiMaterialMap))); }
 
     public unsafe Mapper Mapper
     {
