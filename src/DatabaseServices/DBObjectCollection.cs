@@ -30,7 +30,6 @@ namespace Teigha.DatabaseServices
     /// <param name="index">Destination position.</param>
     public unsafe void CopyTo(DBObject[] arr, int index)
     {
-      GetImpObj();
       int count = Count;
       int i = 0;
       if (0 < count)
@@ -56,7 +55,6 @@ namespace Teigha.DatabaseServices
 
     unsafe void ICollection.CopyTo(Array array, int index)
     {
-      GetImpObj();
       int count = Count;
       int i = 0;
       if (0 < count)
