@@ -6,9 +6,9 @@ namespace Teigha.GraphicsSystem
   {
     private GsModule m_module;
 
-    internal ModuleEventArgs(GsModule m)
+    internal ModuleEventArgs(GsModule module)
     {
-      m_module = m;
+      m_module = module;
     }
 
     public GsModule Module
