@@ -27,7 +27,7 @@ namespace Teigha.Colors
 
         public TransparencyCollection()
         {
-            this.m_imp = new Transparency[10];
+            this.m_imp = new Transparency[DefaultSize];
         }
 
         internal TransparencyCollection(Transparency[] values, int count)

@@ -70,7 +70,7 @@ namespace Teigha.DatabaseServices
     {
       return
         String.Format(
-          (IFormatProvider)provider,
+          provider,
           "({0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11})",
            mpFullFileName,
           mpFileName,
