@@ -84,7 +84,7 @@ namespace Teigha.Geometry
       return a.MultiplyBy(factor);
     }
     /// <summary>
-    /// Concatenate scales. Performs 'this * a'
+    /// Concatenate scales. Performs 'a * b'
     /// </summary>
     /// <param name="a">Left hand side product operand.</param>
     /// <param name="b">Right hand side product operand.</param>
