@@ -31,14 +31,14 @@ namespace Teigha.DatabaseServices
     {
       if (destinationType != typeof (string))
         return base.ConvertTo(context, culture, value, destinationType);
-      int num = (int) (LineWeight) value;
+      LineWeight lineWeight = (LineWeight) value;
       if (culture == CultureInfo.InvariantCulture)
-        return ((double) num / 100.0).ToString("N2", culture);
-      if (num == -3)
+        return ((double) lineWeight / 100.0).ToString("N2", culture);
+      if (lineWeight == LineWeight.ByLineWeightDefault)
         return "Default";
-      if (num == -2)
+      if (lineWeight == LineWeight.ByBlock)
         return "ByBlock";
-      return num == -1 ? "ByLayer" : ((double) num / 100.0).ToString("N2", culture);
+      return lineWeight == LineWeight.ByLayer ? "ByLayer" : ((double) lineWeight / 100.0).ToString("N2", culture);
     }
   }
 }
