@@ -5,7 +5,7 @@ using Teigha.GraphicsInterface;
 
 namespace Teigha.DatabaseServices
 {
-  [Wrapper("OdDbGeometryOverrule")]  // Used internally for code generation, do not modify.
+  [Wrapper("OdDbGeometryOverrule")]
   public abstract partial class GeometryOverrule : Overrule
   {
     /// <summary>

@@ -5,7 +5,7 @@ using Teigha.Runtime;
 
 namespace Teigha.DatabaseServices
 {
-  [Wrapper("AcDbHelix")]  // Used internally for code generation, do not modify.
+  [Wrapper("AcDbHelix")]
   [TypeDescriptionProvider(typeof(Teigha.ComponentModel.TypeDescriptionProvider<Helix>))]
   public class Helix : Spline
   {

@@ -3,7 +3,7 @@ using Teigha.Runtime;
 
 namespace Teigha.DatabaseServices
 {
-  [Wrapper("OdDbHighlightOverrule")]  // Used internally for code generation, do not modify.
+  [Wrapper("OdDbHighlightOverrule")]
   public abstract partial class HighlightOverrule : Overrule
   {
     /// <summary>
