@@ -160,8 +160,7 @@ namespace Teigha.Colors
                 this.Grow(1);
             }
             Transparency[] imp = this.m_imp;
-            int sourceIndex = index;
-            Array.Copy(imp, sourceIndex, imp, index + 1, this.m_count - index);
+            Array.Copy(imp, index, imp, index + 1, this.m_count - index);
             this.m_imp[index] = value;
             this.m_count++;
         }
@@ -181,9 +180,7 @@ namespace Teigha.Colors
                 }
                 for (int i = 0; i < a.Count; i++)
                 {
-                    Transparency transparency = a[i];
-                    Transparency transparency2 = b[i];
-                    if (transparency2.mWhole != transparency.mWhole)
+                    if (a[i].mWhole != b[i].mWhole)
                     {
                         return false;
                     }
