@@ -42,8 +42,7 @@ namespace Teigha.DatabaseServices
     }
     public override string ToString()
     {
-      System.IFormatProvider provider = null;
-      return ToString(provider);
+      return ToString(null);
     }
     public bool IsCloned
     {

@@ -24,8 +24,7 @@ namespace Teigha.DatabaseServices
     }
     public unsafe IEnumerator GetEnumerator()
     {
-      IntPtr unmanagedPointer = new System.IntPtr(GetImpObj());
-      return new Teigha.DatabaseServices.ObjectIdEnumerator(unmanagedPointer);
+      return new Teigha.DatabaseServices.ObjectIdEnumerator(new IntPtr(GetImpObj()));
     }
     bool IList.IsFixedSize
     {
