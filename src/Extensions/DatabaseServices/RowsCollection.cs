@@ -10,12 +10,12 @@ namespace Teigha.DatabaseServices
 
   internal class RowsEnumerator : IEnumerator<Row>
   {
-    private RowsCollection m_row;
+    private RowsCollection m_rows;
     private int m_i;
 
     public RowsEnumerator( RowsCollection col )
     {
-      m_row = col;
+      m_rows = col;
       m_i = -1;
     }
 
@@ -23,7 +23,7 @@ namespace Teigha.DatabaseServices
     public virtual bool MoveNext()
     {
       m_i++;
-      return m_i < m_row.Count;
+      return m_i < m_rows.Count;
     }
 
     public virtual void Reset() { m_i = -1; }
@@ -40,7 +40,7 @@ namespace Teigha.DatabaseServices
 
     public virtual Row Current
     {
-      get { return m_row[m_i]; }
+      get { return m_rows[m_i]; }
     }
 
     #endregion
