@@ -24,15 +24,13 @@ namespace Teigha.GraphicsSystem
         UInt32* odPalette = GlobalFunctions.odcmAcadLightPalette();
 
         Color[] palette = new Color[256];
-        Color clr;
         for (int i = 0; i < 256; i++)
         {
           UInt32 odClr = odPalette[i];
-          clr = Color.FromArgb((Int32)(byte)(odClr >> 24),
+          palette[i] = Color.FromArgb((Int32)(byte)(odClr >> 24),
             (Int32)(byte)odClr,
             (Int32)(byte)(((UInt16) odClr) >> 8),
             (Int32)(*(((byte*)odPalette) + i * 4 + 2)));
-          palette[i] = clr;
         }
         return palette;
       }
@@ -45,15 +43,13 @@ namespace Teigha.GraphicsSystem
         UInt32* odPalette = GlobalFunctions.odcmAcadDarkPalette();
 
         Color[] palette = new Color[256];
-        Color clr;
         for (int i = 0; i < 256; i++)
         {
           UInt32 odClr = odPalette[i];
-          clr = Color.FromArgb((Int32)(byte)(odClr >> 24),
+          palette[i] = Color.FromArgb((Int32)(byte)(odClr >> 24),
             (Int32)(byte)odClr,
             (Int32)(byte)(((UInt16) odClr) >> 8),
             (Int32)(*(((byte*)odPalette) + i * 4 + 2)));
-          palette[i] = clr;
         }
         return palette;
       }
