@@ -322,12 +322,11 @@ namespace Teigha.Colors
         {
             get
             {
-                int index = this.m_i;
-                if (index >= this.m_col.Count)
+                if (this.m_i >= this.m_col.Count)
                 {
                     throw new InvalidOperationException();
                 }
-                return this.m_col[index];
+                return this.m_col[this.m_i];
             }
         }
 

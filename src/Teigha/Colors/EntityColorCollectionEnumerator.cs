@@ -33,10 +33,9 @@ namespace Teigha.Colors
         {
             get 
             {
-                int i = m_i; // current
-                if(i>=m_col.Count)
+                if(m_i>=m_col.Count)
                     throw new System.InvalidOperationException();
-                return m_col[i];
+                return m_col[m_i];
             }
         }
     }
