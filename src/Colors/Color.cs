@@ -69,7 +69,7 @@ namespace Teigha.Colors
     }
     public sealed override string ToString()
     {
-      return this.ToString((System.IFormatProvider)null);
+      return this.ToString(null);
     }
   }
 }

@@ -29,9 +29,8 @@ namespace Teigha.DatabaseServices
 
     void ICollection.CopyTo(Array arr, int index)
     {
-      int i;
       int count = Count;
-      for (i = 0; i < count; ++i)
+      for (int i = 0; i < count; ++i)
       {
         arr.SetValue(this[i], index);
         ++index;
