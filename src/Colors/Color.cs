@@ -10,8 +10,7 @@ namespace Teigha.Colors
   {
     internal unsafe OdCmColor* GetImpObj()
     {
-      System.IntPtr unmanagedPointer = UnmanagedObject;
-      return (OdCmColor*)unmanagedPointer.ToPointer();
+      return (OdCmColor*)UnmanagedObject.ToPointer();
     }
     internal Color(nint unmanagedPointer, [MarshalAs(UnmanagedType.U1)] System.Boolean autoDelete)
           : base(unmanagedPointer, autoDelete)
@@ -37,7 +36,7 @@ namespace Teigha.Colors
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        return ((!string.IsNullOrEmpty(this.BookName)) ? (byte)1 : (byte)0) != (byte)0;
+        return !string.IsNullOrEmpty(this.BookName);
       }
     }
     public bool HasColorName
@@ -45,7 +44,7 @@ namespace Teigha.Colors
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        return ((!string.IsNullOrEmpty(this.ColorName)) ? (byte)1 : (byte)0) != (byte)0;
+        return !string.IsNullOrEmpty(this.ColorName);
       }
     }
     protected object ICloneable_Clone()
@@ -70,7 +69,7 @@ namespace Teigha.Colors
     }
     public sealed override string ToString()
     {
-      return this.ToString((System.IFormatProvider)null);
+      return this.ToString(null);
     }
   }
 }

@@ -14,8 +14,7 @@ namespace Teigha.DatabaseServices
   {
     internal unsafe OdDbDimDataPtrArray* GetImpObj()
     {
-      IntPtr intPtr = UnmanagedObject;
-      return (OdDbDimDataPtrArray*)intPtr.ToPointer();
+      return (OdDbDimDataPtrArray*)UnmanagedObject.ToPointer();
     }
 
     public void CopyTo(DynamicDimensionData[] arr, int index)
@@ -30,9 +29,8 @@ namespace Teigha.DatabaseServices
 
     void ICollection.CopyTo(Array arr, int index)
     {
-      int i;
       int count = Count;
-      for (i = 0; i < count; ++i)
+      for (int i = 0; i < count; ++i)
       {
         arr.SetValue(this[i], index);
         ++index;
@@ -74,7 +72,7 @@ namespace Teigha.DatabaseServices
     public virtual bool MoveNext()
     {
       ++m_i;
-      return m_i < m_col.Count ? true : false;
+      return m_i < m_col.Count;
     }
 
     public virtual void Reset()

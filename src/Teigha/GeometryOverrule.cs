@@ -5,7 +5,7 @@ using Teigha.GraphicsInterface;
 
 namespace Teigha.DatabaseServices
 {
-  [Wrapper("OdDbGeometryOverrule")]  // Used internally for code generation, do not modify.
+  [Wrapper("OdDbGeometryOverrule")]
   public abstract partial class GeometryOverrule : Overrule
   {
     /// <summary>
@@ -18,8 +18,7 @@ namespace Teigha.DatabaseServices
 
     internal unsafe OdDbGeometryOverrule* GetImpObj()
     {
-      IntPtr intPtr = UnmanagedObject;
-      return (OdDbGeometryOverrule*)intPtr.ToPointer();
+      return (OdDbGeometryOverrule*)UnmanagedObject.ToPointer();
     }
 
     public sealed override unsafe void SetCustomFilter()

@@ -3,7 +3,7 @@ using Teigha.Runtime;
 
 namespace Teigha.DatabaseServices
 {
-  [Wrapper("OdDbHighlightOverrule")]  // Used internally for code generation, do not modify.
+  [Wrapper("OdDbHighlightOverrule")]
   public abstract partial class HighlightOverrule : Overrule
   {
     /// <summary>
@@ -16,8 +16,7 @@ namespace Teigha.DatabaseServices
 
     internal unsafe OdDbHighlightOverrule* GetImpObj()
     {
-      IntPtr intPtr = UnmanagedObject;
-      return (OdDbHighlightOverrule*)intPtr.ToPointer();
+      return (OdDbHighlightOverrule*)UnmanagedObject.ToPointer();
     }
 
     public sealed override unsafe void SetCustomFilter()
