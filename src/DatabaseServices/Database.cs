@@ -28,9 +28,9 @@ namespace Teigha.DatabaseServices
 
     public unsafe Teigha.DatabaseServices.DwgVersion OriginalFileSavedByVersion { get {return (Teigha.DatabaseServices.DwgVersion)Module1.DbDatabase_GetOriginalFileSavedByVersion(this.GetImpObj(), 0);}}
     public unsafe Teigha.DatabaseServices.DwgVersion OriginalFileVersion { get {return (Teigha.DatabaseServices.DwgVersion)Module1.DbDatabase_GetOriginalFileVersion(this.GetImpObj(), 0);}}
-    public unsafe System.Drawing.Bitmap ThumbnailBitmap {set { int sizeOfBitmap=0; IntPtr p1 = Marshaler.BitmapToBitmapInfo(value, out sizeOfBitmap); Module1.DbDatabase_SetThumbnailBitmap(this.GetImpObj(), p1.ToPointer(), (uint)sizeOfBitmap); System.Runtime.InteropServices.Marshal.FreeHGlobal(p1); }}
+    public unsafe System.Drawing.Bitmap ThumbnailBitmap {set { int sizeOfBitmap=0; IntPtr bitmapInfo = Marshaler.BitmapToBitmapInfo(value, out sizeOfBitmap); Module1.DbDatabase_SetThumbnailBitmap(this.GetImpObj(), bitmapInfo.ToPointer(), (uint)sizeOfBitmap); System.Runtime.InteropServices.Marshal.FreeHGlobal(bitmapInfo); }}
     public Teigha.DatabaseServices.OrthographicView UcsOrthographic { get {throw new Teigha.Runtime.Exception(Teigha.Runtime.ErrorStatus.NotImplementedYet);}}
-    public unsafe bool UndoRecording { get {return Module1.DbDatabase_GetUndoController(this.GetImpObj()) != null ? true : false;}}
+    public unsafe bool UndoRecording { get {return Module1.DbDatabase_GetUndoController(this.GetImpObj()) != null;}}
 
     public unsafe event System.EventHandler AbortDxfIn {
       add {Teigha.DatabaseServices.CMgdDatabaseEventImpl eventImpl=Teigha.DatabaseServices.CMgdDatabaseEventImpl.GetOrCreateEventImpl(GetImpObj());if (eventImpl != null){eventImpl.add_AbortDxfIn(value);}}
@@ -239,18 +239,18 @@ namespace Teigha.DatabaseServices
     public unsafe Teigha.DatabaseServices.XrefGraph GetHostDwgXrefGraph(bool includeGhosts)
     {
       Teigha.DatabaseServices.OdDbXrefGraph* newGraph;
-      Teigha.DatabaseServices.OdDbXrefGraph* pMemTeigha0XrefGraph0 = (Teigha.DatabaseServices.OdDbXrefGraph*)Module1.@new(16);
+      Teigha.DatabaseServices.OdDbXrefGraph* memory = (Teigha.DatabaseServices.OdDbXrefGraph*)Module1.@new(16);
       bool constructed = false;
       try
       {
-        newGraph = (pMemTeigha0XrefGraph0 != null ? Module1.DbXrefGraph_Construct(pMemTeigha0XrefGraph0) : null);
+        newGraph = (memory != null ? Module1.DbXrefGraph_Construct(memory) : null);
         constructed = true;
       }
       finally
       {
         if (!constructed)
         {
-          Module1.delete((void*)pMemTeigha0XrefGraph0);
+          Module1.delete((void*)memory);
         }
       }
       Module1.DbDatabase_GetHostDwgXrefGraph(GetImpObj(), newGraph, includeGhosts);

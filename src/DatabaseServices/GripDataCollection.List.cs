@@ -16,19 +16,19 @@ namespace Teigha.DatabaseServices
 
     public unsafe int Count
     {
-      get { return Module1.GripDataArrayLength((NativeGripDataArrayHandle*)GetImpObj()); }
+      get { return Module1.GripDataArrayLength(GetImpObj()); }
     }
 
     public unsafe void Add(GripData item)
     {
       ThrowIfReadOnly();
-      Module1.GripDataArrayAppend((NativeGripDataArrayHandle*)GetImpObj(), item.GetImpObj());
+      Module1.GripDataArrayAppend(GetImpObj(), item.GetImpObj());
     }
 
     public unsafe void Clear()
     {
       ThrowIfReadOnly();
-      Module1.ReleaseGripDataArray((NativeGripDataArrayHandle*)GetImpObj());
+      Module1.ReleaseGripDataArray(GetImpObj());
     }
 
     public bool Contains(GripData item)
@@ -48,7 +48,7 @@ namespace Teigha.DatabaseServices
     public unsafe bool Remove(GripData item)
     {
       ThrowIfReadOnly();
-      return Module1.GripDataArrayRemove((NativeGripDataArrayHandle*)GetImpObj(), item.GetImpObj());
+      return Module1.GripDataArrayRemove(GetImpObj(), item.GetImpObj());
     }
   }
 }

@@ -16,7 +16,7 @@ namespace Teigha.DatabaseServices
 
     public virtual unsafe Entity GetTransformedCopy(Entity entity, Matrix3d transform)
     {
-            OdDbEntityPtr copy = default(OdDbEntityPtr);
+      OdDbEntityPtr copy = default(OdDbEntityPtr);
       Module1.CheckResult(Module1.MgTransformOverrule_GetTransformedCopyBase((MgTransformOverrule*)GetImpObj(), entity.GetImpObj(), (OdGeMatrix3d*)&transform, &copy));
       return (Entity)Teigha.Runtime.RXObject.Create(new System.IntPtr(copy.m_pObject), false);
     }

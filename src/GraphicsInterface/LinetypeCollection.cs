@@ -56,8 +56,8 @@ namespace Teigha.GraphicsInterface
     public unsafe void Clear()
     {
       NativeLinetypeArrayHandle* pImpObj = GetImpObj();
-      OdGiEdgeStyle.LineType* pP = Module1.LinetypeArrayEnd(pImpObj);
-      Module1.LinetypeArrayErase(pImpObj, Module1.LinetypeArrayBegin(pImpObj), pP);
+      OdGiEdgeStyle.LineType* end = Module1.LinetypeArrayEnd(pImpObj);
+      Module1.LinetypeArrayErase(pImpObj, Module1.LinetypeArrayBegin(pImpObj), end);
     }
 
     void System.Collections.ICollection.CopyTo(Array array, int index)

@@ -50,7 +50,7 @@ namespace Teigha.Runtime
     {
       get
       {
-        return *(byte*)Module1.OverrulingFlag != 0;
+        return *Module1.OverrulingFlag != 0;
       }
       set
       {

@@ -60,7 +60,7 @@ namespace Teigha.GraphicsSystem
     {
       get
       {
-        return ((object)InnerList[index]);
+        return InnerList[index];
       }
       set
       {

@@ -62,7 +62,7 @@ namespace Teigha.Export_Import
     {
       get
       {
-        return ((object)InnerList[index]);
+        return InnerList[index];
       }
       set
       {
