@@ -11,7 +11,7 @@ namespace Teigha.DatabaseServices
 
         unsafe internal OdDbFcf* GetImpObj()
         {
-            return (OdDbFcf*)((System.IntPtr)UnmanagedObject).ToPointer();
+            return (OdDbFcf*)UnmanagedObject.ToPointer();
         }
     }
 }

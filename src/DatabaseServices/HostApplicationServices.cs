@@ -20,7 +20,7 @@ namespace Teigha.DatabaseServices {
         { }
 
         unsafe internal OdDbHostAppServices* GetImpObj() {
-            return (OdDbHostAppServices*)((IntPtr)UnmanagedObject).ToPointer();
+            return (OdDbHostAppServices*)UnmanagedObject.ToPointer();
         }
 
         [Obsolete("Use bool GetPassword instead")]

@@ -15,7 +15,7 @@ namespace Teigha.DatabaseServices
         
         unsafe internal OdDbMline* GetImpObj()
         {
-            return (OdDbMline*)((System.IntPtr)UnmanagedObject).ToPointer();
+            return (OdDbMline*)UnmanagedObject.ToPointer();
         }
         
         public unsafe MlineJustification Justification

@@ -11,7 +11,7 @@ namespace Teigha.DatabaseServices
             base(unmanagedPointer, autoDelete) { }
         unsafe internal OdDbObjectContextCollection* GetImpObj()
         {
-            return (OdDbObjectContextCollection*)((IntPtr)UnmanagedObject).ToPointer();
+            return (OdDbObjectContextCollection*)UnmanagedObject.ToPointer();
         }
         
         public virtual System.Collections.IEnumerator IEnumerable_GetEnumerator()

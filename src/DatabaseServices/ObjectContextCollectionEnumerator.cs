@@ -24,7 +24,7 @@ namespace Teigha.DatabaseServices
 
         unsafe internal OdDbObjectContextCollectionIterator* GetImpObj()
         {
-            return (OdDbObjectContextCollectionIterator*)((IntPtr)UnmanagedObject).ToPointer();
+            return (OdDbObjectContextCollectionIterator*)UnmanagedObject.ToPointer();
         }
         
         bool m_bBeforeFirst;

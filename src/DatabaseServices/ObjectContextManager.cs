@@ -15,7 +15,7 @@ namespace Teigha.DatabaseServices
         
         unsafe internal OdDbObjectContextManager* GetImpObj()
         {
-            return (OdDbObjectContextManager*)((IntPtr)UnmanagedObject).ToPointer();
+            return (OdDbObjectContextManager*)UnmanagedObject.ToPointer();
         }
     }
 }

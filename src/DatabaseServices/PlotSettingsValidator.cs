@@ -9,7 +9,7 @@ namespace Teigha.DatabaseServices
     {
         unsafe internal OdDbPlotSettingsValidator* GetImpObj()
         {
-            return (OdDbPlotSettingsValidator*)((IntPtr)UnmanagedObject).ToPointer();
+            return (OdDbPlotSettingsValidator*)UnmanagedObject.ToPointer();
         }
 
         internal PlotSettingsValidator(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) :

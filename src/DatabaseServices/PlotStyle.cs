@@ -7,7 +7,7 @@ namespace Teigha.DatabaseServices {
     public class PlotStyle : RXObject {
         internal PlotStyle(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete): base(unmanagedPointer, autoDelete) { }
         unsafe internal OdPsPlotStyle* GetImpObj() {
-            return (OdPsPlotStyle*)((IntPtr)UnmanagedObject).ToPointer();
+            return (OdPsPlotStyle*)UnmanagedObject.ToPointer();
         }
     }
 
@@ -15,7 +15,7 @@ namespace Teigha.DatabaseServices {
     public class PlotStyleTable : RXObject {
         internal PlotStyleTable(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete): base(unmanagedPointer, autoDelete) { }
         unsafe internal OdPsPlotStyleTable* GetImpObj() {
-            return (OdPsPlotStyleTable*)((IntPtr)UnmanagedObject).ToPointer();
+            return (OdPsPlotStyleTable*)UnmanagedObject.ToPointer();
         }
     }
 }

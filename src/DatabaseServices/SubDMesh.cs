@@ -11,7 +11,7 @@ namespace Teigha.DatabaseServices
     {
         unsafe internal OdDbSubDMesh* GetImpObj()
         {
-            return (OdDbSubDMesh*)((IntPtr)UnmanagedObject).ToPointer();
+            return (OdDbSubDMesh*)UnmanagedObject.ToPointer();
         }
 
         protected internal SubDMesh(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete):

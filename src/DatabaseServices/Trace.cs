@@ -10,7 +10,7 @@ namespace Teigha.DatabaseServices
     {
         unsafe internal OdDbTrace* GetImpObj()
         {
-            return (OdDbTrace*)((System.IntPtr)UnmanagedObject).ToPointer();
+            return (OdDbTrace*)UnmanagedObject.ToPointer();
         }
 
         protected internal Trace(System.IntPtr unmanagedObjPtr, [MarshalAs(UnmanagedType.U1)] bool autoDelete):

@@ -6,7 +6,7 @@ namespace Teigha.Runtime {
     public class ProgressMeter: DisposableWrapper {
         protected ProgressMeter(IntPtr umg, [MarshalAs(UnmanagedType.U1)] bool autoDelete): base(umg, autoDelete) { }
         unsafe internal OdDbHostAppProgressMeter* GetImpObj() {
-            return (OdDbHostAppProgressMeter*)((IntPtr)UnmanagedObject).ToPointer();
+            return (OdDbHostAppProgressMeter*)UnmanagedObject.ToPointer();
         }
 
         /// <summary>
