@@ -81,11 +81,11 @@ namespace Teigha.GraphicsInterface
     {
       if (index < 0)
         throw new ArgumentOutOfRangeException("index");
-      int num1 = m_count;
-      if (index >= num1)
+      int count = m_count;
+      if (index >= count)
         throw new ArgumentOutOfRangeException("index");
       Polyline[] _imp = m_imp;
-      Array.Copy(_imp, index + 1, _imp, index, (num1 - index) - 1);
+      Array.Copy(_imp, index + 1, _imp, index, (count - index) - 1);
       m_count--;
     }
 
@@ -129,13 +129,13 @@ namespace Teigha.GraphicsInterface
     {
       Polyline[] newArr;
       Polyline[] items = m_imp;
-      int num1 = items.Length << 1;
-      int num2;
-      if (num1 <= hint)
-        num2 = hint;
+      int doubled = items.Length << 1;
+      int newSize;
+      if (doubled <= hint)
+        newSize = hint;
       else
-        num2 = num1;
-      newArr = new Polyline[num2];
+        newSize = doubled;
+      newArr = new Polyline[newSize];
       Array.Copy(items, 0, newArr, 0, m_count);
       m_imp = newArr;
     }
