@@ -154,22 +154,22 @@ namespace Teigha.DatabaseServices
 
     static bool ReadSuppressAngularLeadingZeros(int value)
     {
-      return (byte)(value & 1) != 0;
+      return (value & 1) != 0;
     }
 
     static bool ReadSuppressAngularTrailingZeros(int value)
     {
-      return (byte)((value >> 1) & 1) != 0;
+      return ((value >> 1) & 1) != 0;
     }
 
     static bool ReadSuppressLeadingZeros(int value)
     {
-      return (byte)((value >> 2) & 1) != 0;
+      return ((value >> 2) & 1) != 0;
     }
 
     static bool ReadSuppressTrailingZeros(int value)
     {
-      return (byte)((value >> 3) & 1) != 0;
+      return ((value >> 3) & 1) != 0;
     }
 
     static bool ReadSuppressZeroFeet(int value)
@@ -179,7 +179,7 @@ namespace Teigha.DatabaseServices
 
     static bool ReadSuppressZeroFeetAndInches(int value)
     {
-      return (byte)(((value & 0x3) == 0x0) ? 1 : 0) != 0;
+      return (value & 0x3) == 0x0;
     }
 
     static bool ReadSuppressZeroInches(int value)

@@ -54,7 +54,7 @@ namespace Teigha.DatabaseServices
       public virtual bool MoveNext()
       {
         ++m_i;
-        return (m_i < m_col.Count) ? true : false;
+        return m_i < m_col.Count;
       }
 
       public virtual void Reset()

@@ -26,7 +26,7 @@ namespace Teigha.GraphicsInterface
     {
       LightAttenuation value = obj as LightAttenuation;
       if (value == null) return false;
-      return (GetImpObj() == value.GetImpObj()) ? true : false;
+      return GetImpObj() == value.GetImpObj();
     }
 
     public override int GetHashCode()

@@ -19,7 +19,7 @@ namespace Teigha.GraphicsInterface
     public virtual bool MoveNext()
     {
       ++m_i;
-      return (m_i < m_col.Count) ? true : false;
+      return m_i < m_col.Count;
     }
 
     public virtual void Reset()

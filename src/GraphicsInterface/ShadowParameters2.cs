@@ -26,7 +26,7 @@ namespace Teigha.GraphicsInterface
     {
       ShadowParameters2 value = obj as ShadowParameters2;
       if (value == null) return false;
-      return (GetImpObj() == value.GetImpObj()) ? true : false;
+      return GetImpObj() == value.GetImpObj();
     }
 
     public override int GetHashCode()
