@@ -182,7 +182,7 @@ namespace Teigha.Colors
                 }
                 for (Int32 i = 0; i < a.Count; i++)
                 {
-                    if (b[(Int32)i].m_RGBM != a[(Int32)i].m_RGBM)
+                    if (b[i].m_RGBM != a[i].m_RGBM)
                     {
                         return (false);
                     }

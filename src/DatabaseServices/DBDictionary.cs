@@ -220,7 +220,7 @@ namespace Teigha.DatabaseServices
         while (index < arr.Length)
         {
           DBDictionaryEntry cur = enumerator.Entry;
-          arr.SetValue(cur, (int)index++);
+          arr.SetValue(cur, index++);
           if (!enumerator.MoveNext())
             break;
         }

@@ -15,12 +15,12 @@ namespace Teigha.DatabaseServices
     public double p6;
     internal void init()
     {
-      p1 = (double)(1e20);
-      p2 = (double)(1e20);
-      p3 = (double)(1e20);
-      p4 = (double)(-1e20);
-      p5 = (double)(-1e20);
-      p6 = (double)(-1e20);
+      p1 = 1e20;
+      p2 = 1e20;
+      p3 = 1e20;
+      p4 = -1e20;
+      p5 = -1e20;
+      p6 = -1e20;
     }
     public override System.Int32 GetHashCode()
     {
@@ -49,8 +49,7 @@ namespace Teigha.DatabaseServices
     public static System.Boolean operator !=(
       Teigha.DatabaseServices.Extents3d a, Teigha.DatabaseServices.Extents3d b)
     {
-      Teigha.Geometry.Tolerance tolerance;
-      return (a.IsEqualTo(b, tolerance = Teigha.Geometry.Tolerance.Global) ? (byte)0 : (byte)1) != (byte)0;
+      return !a.IsEqualTo(b, Teigha.Geometry.Tolerance.Global);
     }
     public void Set(
       Teigha.Geometry.Point3d min, Teigha.Geometry.Point3d max)

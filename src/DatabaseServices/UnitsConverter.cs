@@ -32,7 +32,7 @@ namespace Teigha.DatabaseServices
 
     public override object ConvertTo(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, System.Type destinationType)
     {
-      if (destinationType == typeof(string) && (object)culture == (object)System.Globalization.CultureInfo.InvariantCulture)
+      if (destinationType == typeof(string) && culture == System.Globalization.CultureInfo.InvariantCulture)
       {
         return value.ToString();
       }
