@@ -40,8 +40,7 @@ namespace Teigha.DatabaseServices
                 enFillStyle = (FillStyle)(*(short*)((IntPtr)unmanagedPointer + 16));
                 enLineEndStyle = (LineEndStyle)(*(short*)((IntPtr)unmanagedPointer + 18));
                 enLineJoinStyle =(LineJoinStyle)(*(short*)((IntPtr)unmanagedPointer + 20));
-                EntityColor worker = new EntityColor((OdCmEntityColor*)unmanagedPointer);
-                entColor = worker;
+                entColor = new EntityColor((OdCmEntityColor*)unmanagedPointer);
             }
         }
 

@@ -42,7 +42,7 @@ namespace Teigha.Runtime
       if (targetClass == null || overrule == null)
         throw new System.ArgumentNullException();
       OdResult result = Module1.RxOverrule_RemoveOverrule(targetClass.GetImpObj(), overrule.GetImpObj());
-      if (result != 0)
+      if (result != OdResult.eOk)
         throw new Teigha.Runtime.Exception((ErrorStatus)result);
     }
 
