@@ -27,7 +27,7 @@ namespace Teigha.DatabaseServices
     /// <param name="autoDelete">
     /// Flag that, if true, causes the managed object
     /// to be deleted when the managed object is Disposed</param>
-    protected internal Arc(IntPtr unmanagedObjPtr, bool autoDelete) : base(unmanagedObjPtr, autoDelete)
+    protected internal Arc(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete)
     {
     }
     #endregion

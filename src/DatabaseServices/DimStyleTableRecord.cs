@@ -29,7 +29,7 @@ namespace Teigha.DatabaseServices
     /// <param name="autoDelete">
     /// Flag that, if true, causes the managed object
     /// to be deleted when the managed object is Disposed</param>
-    protected internal DimStyleTableRecord(IntPtr obj, bool autoDelete) : base(obj, autoDelete)
+    protected internal DimStyleTableRecord(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete)
     {
     }
     #endregion

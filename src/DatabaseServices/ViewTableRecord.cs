@@ -30,7 +30,7 @@ namespace Teigha.DatabaseServices
     /// <param name="autoDelete">
     /// Flag that, if true, causes the managed object
     /// to be deleted when the managed object is Disposed</param>
-    protected internal ViewTableRecord(IntPtr obj, bool autoDelete) : base(obj, autoDelete)
+    protected internal ViewTableRecord(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete)
     {}
     #endregion
   }
