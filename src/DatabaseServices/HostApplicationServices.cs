@@ -25,7 +25,7 @@ namespace Teigha.DatabaseServices {
 
         [Obsolete("Use bool GetPassword instead")]
         public virtual string GetPassword(string fileName, PasswordOptions options) {
-            return String.Format("");
+            return "";
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace Teigha.DatabaseServices {
             throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet);
         }
 
-        public virtual void GetUrl(ref Uri a, string localFile) {
+        public virtual void GetUrl(ref Uri url, string localFile) {
             throw new Runtime.Exception(Runtime.ErrorStatus.NotImplementedYet);
         }
 

@@ -71,9 +71,9 @@ namespace Teigha.DatabaseServices
       throw new System.NotSupportedException();
     }
 
-    public static unsafe Teigha.DatabaseServices.ObjectId GetTextStyleStandardId(Teigha.DatabaseServices.Database databasePointer)
+    public static unsafe Teigha.DatabaseServices.ObjectId GetTextStyleStandardId(Teigha.DatabaseServices.Database database)
     {
-      return new ObjectId(NativeMethods.GetTextStyleStandardId(databasePointer.GetImpObj()));
+      return new ObjectId(NativeMethods.GetTextStyleStandardId(database.GetImpObj()));
     }
   }
 }

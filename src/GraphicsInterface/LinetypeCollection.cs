@@ -62,8 +62,8 @@ namespace Teigha.GraphicsInterface
 
     void System.Collections.ICollection.CopyTo(Array array, int index)
     {
-      int i, pub_cnt = Count;
-      for (i = 0; i < pub_cnt; i++)
+      int i, count = Count;
+      for (i = 0; i < count; i++)
       {
         array.SetValue(this[i], index++);
       }

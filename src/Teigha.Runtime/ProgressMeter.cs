@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace Teigha.Runtime {
     [Wrapper("AcDbHostAppProgressMeter")]
     public class ProgressMeter: DisposableWrapper {
-        protected ProgressMeter(IntPtr umg, [MarshalAs(UnmanagedType.U1)] bool autoDelete): base(umg, autoDelete) { }
+        protected ProgressMeter(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete): base(unmanagedPointer, autoDelete) { }
         unsafe internal OdDbHostAppProgressMeter* GetImpObj() {
             return (OdDbHostAppProgressMeter*)UnmanagedObject.ToPointer();
         }
