@@ -28,15 +28,15 @@ namespace Teigha.DatabaseServices
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public System.Boolean IsEqualTo(
-      Teigha.DatabaseServices.Extents3d a, Teigha.Geometry.Tolerance tolerance)
+      Teigha.DatabaseServices.Extents3d other, Teigha.Geometry.Tolerance tolerance)
     {
-      return new Teigha.Geometry.Point3d(this.p1, this.p2, this.p3).IsEqualTo(new Teigha.Geometry.Point3d(a.p1, a.p2, a.p3), tolerance) && new Teigha.Geometry.Point3d(this.p4, this.p5, this.p6).IsEqualTo(new Teigha.Geometry.Point3d(a.p4, a.p5, a.p6), tolerance);
+      return new Teigha.Geometry.Point3d(this.p1, this.p2, this.p3).IsEqualTo(new Teigha.Geometry.Point3d(other.p1, other.p2, other.p3), tolerance) && new Teigha.Geometry.Point3d(this.p4, this.p5, this.p6).IsEqualTo(new Teigha.Geometry.Point3d(other.p4, other.p5, other.p6), tolerance);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    public System.Boolean IsEqualTo(Teigha.DatabaseServices.Extents3d a)
+    public System.Boolean IsEqualTo(Teigha.DatabaseServices.Extents3d other)
     {
       Teigha.Geometry.Tolerance tolerance = Teigha.Geometry.Tolerance.Global;
-      return this.IsEqualTo(a, tolerance);
+      return this.IsEqualTo(other, tolerance);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public static System.Boolean operator ==(

@@ -42,8 +42,8 @@ namespace Teigha.GraphicsInterface
     // <summary>
     // Creates a new managed wrapper associated with the specified generic collection.
     // </summary>
-    internal LinetypeCollection(System.IntPtr unamanagedPointer, bool autoDelete) :
-      base(unamanagedPointer, autoDelete)
+    internal LinetypeCollection(System.IntPtr unmanagedPointer, bool autoDelete) :
+      base(unmanagedPointer, autoDelete)
     { }
 
     #region IEnumerable Members
