@@ -19,7 +19,7 @@ namespace Teigha.GraphicsInterface
     public virtual bool MoveNext()
     {
       ++m_i;
-      return (m_i < m_col.Count) ? true : false;
+      return m_i < m_col.Count;
     }
 
     public virtual void Reset()
@@ -42,8 +42,8 @@ namespace Teigha.GraphicsInterface
     // <summary>
     // Creates a new managed wrapper associated with the specified generic collection.
     // </summary>
-    internal LinetypeCollection(System.IntPtr unamanagedPointer, bool autoDelete) :
-      base(unamanagedPointer, autoDelete)
+    internal LinetypeCollection(System.IntPtr unmanagedPointer, bool autoDelete) :
+      base(unmanagedPointer, autoDelete)
     { }
 
     #region IEnumerable Members
@@ -56,14 +56,14 @@ namespace Teigha.GraphicsInterface
     public unsafe void Clear()
     {
       NativeLinetypeArrayHandle* pImpObj = GetImpObj();
-      OdGiEdgeStyle.LineType* pP = Module1.LinetypeArrayEnd(pImpObj);
-      Module1.LinetypeArrayErase(pImpObj, Module1.LinetypeArrayBegin(pImpObj), pP);
+      OdGiEdgeStyle.LineType* end = Module1.LinetypeArrayEnd(pImpObj);
+      Module1.LinetypeArrayErase(pImpObj, Module1.LinetypeArrayBegin(pImpObj), end);
     }
 
     void System.Collections.ICollection.CopyTo(Array array, int index)
     {
-      int i, pub_cnt = Count;
-      for (i = 0; i < pub_cnt; i++)
+      int i, count = Count;
+      for (i = 0; i < count; i++)
       {
         array.SetValue(this[i], index++);
       }
