@@ -80,32 +80,22 @@ internal partial class Module1
     {
         if (RxObject_IsKindOf((OdRxObject*)((byte*)traits), GiSubEntityTraits_Desc()))
         {
-            var value = new IntPtr(traits);
-            var    intPtr = *(IntPtr*)((byte*)a+8);
-            return (uint)((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubSetAttributes(new ImpSubEntityTraits(value, false));
+            return (uint)((Drawable)GCHandle.FromIntPtr(*(IntPtr*)((byte*)a+8)).Target).SubSetAttributes(new ImpSubEntityTraits(new IntPtr(traits), false));
         }
-        var value2 = new IntPtr(traits);
-        var    intPtr2 = *(IntPtr*)((byte*)a+8);
-        return (uint)((Drawable)GCHandle.FromIntPtr(intPtr2).Target).SubSetAttributes(new ImpDrawableTraits(value2, false));
+        return (uint)((Drawable)GCHandle.FromIntPtr(*(IntPtr*)((byte*)a+8)).Target).SubSetAttributes(new ImpDrawableTraits(new IntPtr(traits), false));
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DrawableWorldDraw(OdMgGiDrawable* a, OdGiWorldDraw* wd)
     {
-        var value = new IntPtr(wd);
-        var    intPtr = *(IntPtr*)((byte*)a+8);
-        return ((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubWorldDraw(new ImpWorldDraw(value, false));
+        return ((Drawable)GCHandle.FromIntPtr(*(IntPtr*)((byte*)a+8)).Target).SubWorldDraw(new ImpWorldDraw(new IntPtr(wd), false));
     }
     internal static unsafe void DrawableViewportDraw(OdMgGiDrawable* a, OdGiViewportDraw* vd)
     {
-        var value = new IntPtr(vd);
-        var    intPtr = *(IntPtr*)((byte*)a+8);
-        ((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubViewportDraw(new ImpViewportDraw(value, false));
+        ((Drawable)GCHandle.FromIntPtr(*(IntPtr*)((byte*)a+8)).Target).SubViewportDraw(new ImpViewportDraw(new IntPtr(vd), false));
     }
     internal static unsafe uint DrawableViewportDrawLogicalFlags(OdMgGiDrawable* a, OdGiViewportDraw* vd)
     {
-        var value = new IntPtr(vd);
-        var    intPtr = *(IntPtr*)((byte*)a+8);
-        return (uint)((Drawable)GCHandle.FromIntPtr(intPtr).Target).SubViewportDrawLogicalFlags(new ImpViewportDraw(value, false));
+        return (uint)((Drawable)GCHandle.FromIntPtr(*(IntPtr*)((byte*)a+8)).Target).SubViewportDrawLogicalFlags(new ImpViewportDraw(new IntPtr(vd), false));
     }
     internal static unsafe void DrawableImplAddRef(DrawableImpl* a)
     {
@@ -130,21 +120,15 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DrawableOverruleWorldDraw(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiWorldDraw* wd)
     {
-        var value = new IntPtr(wd);
-        var    intPtr = new IntPtr(*(long*)((byte*)a+20));
-        return ((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).WorldDraw((Drawable)RXObject.Create((OdRxObject*)((byte*)pSubject)), (WorldDraw)RXObject.Create(value, false));
+        return ((DrawableOverrule)GCHandle.FromIntPtr(new IntPtr(*(long*)((byte*)a+20))).Target).WorldDraw((Drawable)RXObject.Create((OdRxObject*)((byte*)pSubject)), (WorldDraw)RXObject.Create(new IntPtr(wd), false));
     }
     internal static unsafe void DrawableOverruleViewportDraw(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiViewportDraw* vd)
     {
-        var value = new IntPtr(vd);
-        var    intPtr = new IntPtr(*(long*)((byte*)a+20));
-        ((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).ViewportDraw((Drawable)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)RXObject.Create(value, false));
+        ((DrawableOverrule)GCHandle.FromIntPtr(new IntPtr(*(long*)((byte*)a+20))).Target).ViewportDraw((Drawable)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)RXObject.Create(new IntPtr(vd), false));
     }
     internal static unsafe uint DrawableOverruleViewportDrawLogicalFlags(MgDrawableOverrule* a, OdGiDrawable* pSubject, OdGiViewportDraw* vd)
     {
-        var value = new IntPtr(vd);
-        var    intPtr = new IntPtr(*(long*)((byte*)a+20));
-        return (uint)((DrawableOverrule)GCHandle.FromIntPtr(intPtr).Target).ViewportDrawLogicalFlags((Drawable)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)RXObject.Create(value, false));
+        return (uint)((DrawableOverrule)GCHandle.FromIntPtr(new IntPtr(*(long*)((byte*)a+20))).Target).ViewportDrawLogicalFlags((Drawable)RXObject.Create((OdRxObject*)((byte*)pSubject)), (ViewportDraw)RXObject.Create(new IntPtr(vd), false));
     }
     internal static unsafe void DrawableOverruleImplAddRef(DrawableOverruleImpl* a)
     {
@@ -348,9 +332,9 @@ internal partial class Module1
             SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).DeleteSubentPaths((Entity)RXObject.Create((OdRxObject*)pSubject), DbFullSubentPathArray_ToManaged(paths));
             return OdResult.eOk;
         }
-        catch (Teigha.Runtime.Exception value)
+        catch (Teigha.Runtime.Exception ex)
         {
-            return (OdResult)value.ErrorStatus;
+            return (OdResult)ex.ErrorStatus;
         }
     }
     internal static unsafe OdResult SubentityOverruleDeleteSubentPathsBase(MgSubentityOverrule* a, OdDbEntity* pSubject, OdDbFullSubentPathArray* paths)
@@ -362,14 +346,13 @@ internal partial class Module1
         OdResult result;
         try
         {
-            var xform2 = new Matrix3d(xform);
             SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).TransformSubentPathsBy((Entity)RXObject.Create((OdRxObject*)pSubject), DbFullSubentPathArray_ToManaged(paths),
-                xform2);
+                new Matrix3d(xform));
             result = OdResult.eOk;
         }
-        catch (Teigha.Runtime.Exception value)
+        catch (Teigha.Runtime.Exception ex)
         {
-            result = (OdResult)value.ErrorStatus;
+            result = (OdResult)ex.ErrorStatus;
         }
         return result;
     }
@@ -383,17 +366,14 @@ internal partial class Module1
         OdResult result;
         try
         {
-            var curViewDir2 = new Vector3d(curViewDir);
-            var path2 = new IntPtr(path);
-            var path3 = new FullSubentityPath(path2);
-            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetGripPointsAtSubentPath((Entity)RXObject.Create((OdRxObject*)pSubject), path3,
-                new GripDataCollection(grips), curViewUnitSize, gripSize, curViewDir2,
+            SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetGripPointsAtSubentPath((Entity)RXObject.Create((OdRxObject*)pSubject), new FullSubentityPath(new IntPtr(path)),
+                new GripDataCollection(grips), curViewUnitSize, gripSize, new Vector3d(curViewDir),
                 (GetGripPointsFlags)bitflags);
             result = OdResult.eOk;
         }
-        catch (Teigha.Runtime.Exception value)
+        catch (Teigha.Runtime.Exception ex)
         {
-            result = (OdResult)value.ErrorStatus;
+            result = (OdResult)ex.ErrorStatus;
         }
         return result;
     }
@@ -409,15 +389,14 @@ internal partial class Module1
         OdResult result;
         try
         {
-            var offset2 = new Vector3d(offset);
             SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).MoveGripPointsAtSubentPaths((Entity)RXObject.Create((OdRxObject*)pSubject),
-                DbFullSubentPathArray_ToManaged(paths), new GripDataCollection((NativeGripDataArrayHandle*)((ulong)gripAppData), false), offset2,
+                DbFullSubentPathArray_ToManaged(paths), new GripDataCollection((NativeGripDataArrayHandle*)((ulong)gripAppData), false), new Vector3d(offset),
                 (MoveGripPointsFlags)bitflags);
             result = OdResult.eOk;
         }
-        catch (Teigha.Runtime.Exception value)
+        catch (Teigha.Runtime.Exception ex)
         {
-            result = (OdResult)value.ErrorStatus;
+            result = (OdResult)ex.ErrorStatus;
         }
         return result;
     }
@@ -432,44 +411,38 @@ internal partial class Module1
         OdResult result;
         try
         {
-            ObjectId[] array;
+            ObjectId[] entAndInsertStack;
             if (pEntAndInsertStack == null)
             {
-                array = null;
+                entAndInsertStack = null;
             }
             else
             {
-                array = new ObjectId[DbObjectIdArray_Length(pEntAndInsertStack)];
+                entAndInsertStack = new ObjectId[DbObjectIdArray_Length(pEntAndInsertStack)];
             }
-            var array2 = array;
             if (pEntAndInsertStack != null)
             {
                 var i = 0;
                 while (i < DbObjectIdArray_Length(pEntAndInsertStack))
                 {
-                    array2[i] = new ObjectId(DbObjectIdArray_GetAt(pEntAndInsertStack, (uint)i));
+                    entAndInsertStack[i] = new ObjectId(DbObjectIdArray_GetAt(pEntAndInsertStack, (uint)i));
                     i++;
                 }
             }
-            var viewXform2 = new Matrix3d(viewXform);
-            var pickPoint2 = new Point3d(pickPoint);
-            var value = new IntPtr(gsMark);
-            var array3 = SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetSubentPathsAtGsMarker((Entity)RXObject.Create((OdRxObject*)pSubject), (SubentityType)t, value, pickPoint2,
-                viewXform2, array2);
-            var num = array3.Length;
-            DbFullSubentPathArray_Resize(subentPaths, (uint)num);
-            var num2 = 0;
-            while (num2 < array3.Length)
+            var paths = SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetSubentPathsAtGsMarker((Entity)RXObject.Create((OdRxObject*)pSubject), (SubentityType)t, new IntPtr(gsMark), new Point3d(pickPoint),
+                new Matrix3d(viewXform), entAndInsertStack);
+            DbFullSubentPathArray_Resize(subentPaths, (uint)paths.Length);
+            var index = 0;
+            while (index < paths.Length)
             {
-                var value2 = new IntPtr((void*)DbFullSubentPathArray_At(subentPaths, (uint)num2));
-                array3[num2].CopyToUnmanagedObject(value2);
-                num2++;
+                paths[index].CopyToUnmanagedObject(new IntPtr((void*)DbFullSubentPathArray_At(subentPaths, (uint)index)));
+                index++;
             }
             result = OdResult.eOk;
         }
-        catch (Teigha.Runtime.Exception value3)
+        catch (Teigha.Runtime.Exception ex)
         {
-            result = (OdResult)value3.ErrorStatus;
+            result = (OdResult)ex.ErrorStatus;
         }
         return result;
     }
@@ -485,22 +458,19 @@ internal partial class Module1
         OdResult result;
         try
         {
-            var subPath2 = new IntPtr(subPath);
-            var subPath3 = new FullSubentityPath(subPath2);
-            var array = SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetGsMarkersAtSubentPath((Entity)RXObject.Create((OdRxObject*)pSubject), subPath3);
-            var num = array.Length;
-            GsMarkerArray_Resize(gsMarkers, (uint)num);
-            var num2 = 0;
-            while (num2 < array.Length)
+            var markers = SubentityOverruleFromHandle((SubentityOverruleGCHandle*)((byte*)a + 20)).GetGsMarkersAtSubentPath((Entity)RXObject.Create((OdRxObject*)pSubject), new FullSubentityPath(new IntPtr(subPath)));
+            GsMarkerArray_Resize(gsMarkers, (uint)markers.Length);
+            var i = 0;
+            while (i < markers.Length)
             {
-                *(int*)GsMarkerArray_At(gsMarkers, (uint)num2) = (int)array[num2];
-                num2++;
+                *(int*)GsMarkerArray_At(gsMarkers, (uint)i) = (int)markers[i];
+                i++;
             }
             result = OdResult.eOk;
         }
-        catch (Teigha.Runtime.Exception value)
+        catch (Teigha.Runtime.Exception ex)
         {
-            result = (OdResult)value.ErrorStatus;
+            result = (OdResult)ex.ErrorStatus;
         }
         return result;
     }
@@ -566,8 +536,7 @@ internal partial class Module1
     }
     internal static unsafe void SubEntityTraitsSetTrueColor(OdMgSubEntityTraits* a, OdCmEntityColor* color)
     {
-        var color2 = new EntityColor(color);
-        ((SubEntityTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).TrueColor = color2;
+        ((SubEntityTraits)GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)a+4))).Target).TrueColor = new EntityColor(color);
     }
     internal static unsafe void SubEntityTraitsSetSelectionMarker(OdMgSubEntityTraits* a, int selectionMarker)
     {
