@@ -91,14 +91,14 @@ unsafe internal partial class Module1
 	}
 
 	/// <summary>
-	/// Decrease number of references to this object.
+	/// Returns number of references to this object.
 	/// </summary>
 	unsafe static internal int WorldGeometryImplNumRefs(WorldGeometryImpl* entry)
 	{
 		return Module1.RefCounterValue((OdRefCounter*)((byte*)entry + 8));
 	}
 
-	unsafe static internal Teigha.GraphicsInterface.EdgeData GiEdgeData_ToManaged(OdGiEdgeData* pEdgeData, int N)
+	unsafe static internal Teigha.GraphicsInterface.EdgeData GiEdgeData_ToManaged(OdGiEdgeData* pEdgeData, int count)
 	{
 		Teigha.GraphicsInterface.EdgeData ed = null;
 
@@ -109,38 +109,38 @@ unsafe internal partial class Module1
 			ushort* cArray = (ushort*)*(int*)pEdgeData;
 			if (cArray != null)
 			{
-				ed.m_colors = UInt16Array_ToManaged(cArray, N);
+				ed.m_colors = UInt16Array_ToManaged(cArray, count);
 			}
 			OdDbObjectId** iArray = (OdDbObjectId**)*(int*)((byte*)pEdgeData + 8);
 			if (iArray != null)
 			{
-				ed.m_layers = DbObjectIdArray_ToManaged(iArray, N);
+				ed.m_layers = DbObjectIdArray_ToManaged(iArray, count);
 			}
 			OdDbObjectId** iArray1 = (OdDbObjectId**)*(int*)((byte*)pEdgeData + 12);
 			if (iArray1 != null)
 			{
-				ed.m_linetypes = DbObjectIdArray_ToManaged(iArray1, N);
+				ed.m_linetypes = DbObjectIdArray_ToManaged(iArray1, count);
 			}
 			int* iArray2 = (int*)*(int*)((byte*)pEdgeData + 16);
 			if (iArray2 != null)
 			{
-				ed.m_selectionMarkers = Int32Array_ToManaged(iArray2, N);
+				ed.m_selectionMarkers = Int32Array_ToManaged(iArray2, count);
 			}
 			byte* bArray = (byte*)*(int*)((byte*)pEdgeData + 20);
 			if (bArray != null)
 			{
-				ed.m_visibility = UInt8Array_ToManaged(bArray, N);
+				ed.m_visibility = UInt8Array_ToManaged(bArray, count);
 			}
 			OdCmEntityColor* cArray1 = (OdCmEntityColor*)*(int*)((byte*)pEdgeData + 4);
 			if (cArray1 != null)
 			{
-				ed.m_entityColors = CmEntityColorArray_ToManaged(cArray1, N);
+				ed.m_entityColors = CmEntityColorArray_ToManaged(cArray1, count);
 			}
 		}
 		return ed;
 	}
 
-	unsafe static internal Teigha.GraphicsInterface.FaceData GiFaceData_ToManaged(OdGiFaceData* pFaceData, int N)
+	unsafe static internal Teigha.GraphicsInterface.FaceData GiFaceData_ToManaged(OdGiFaceData* pFaceData, int count)
 	{
 		Teigha.GraphicsInterface.FaceData fd = null;
 
@@ -151,38 +151,38 @@ unsafe internal partial class Module1
 			ushort* cArray = (ushort*)*(int*)pFaceData;
 			if (cArray != null)
 			{
-				fd.m_colors = UInt16Array_ToManaged(cArray, N);
+				fd.m_colors = UInt16Array_ToManaged(cArray, count);
 			}
 			OdDbObjectId** iArray = (OdDbObjectId**)*(int*)((byte*)pFaceData + 8);
 			if (iArray != null)
 			{
-				fd.m_layers = DbObjectIdArray_ToManaged(iArray, N);
+				fd.m_layers = DbObjectIdArray_ToManaged(iArray, count);
 			}
 			int* iArray1 = (int*)*(int*)((byte*)pFaceData + 12);
 			if (iArray1 != null)
 			{
-				fd.m_selectionMarkers = Int32Array_ToManaged(iArray1, N);
+				fd.m_selectionMarkers = Int32Array_ToManaged(iArray1, count);
 			}
 			byte* bArray = (byte*)*(int*)((byte*)pFaceData + 16);
 			if (bArray != null)
 			{
-				fd.m_visibility = UInt8Array_ToManaged(bArray, N);
+				fd.m_visibility = UInt8Array_ToManaged(bArray, count);
 			}
 			OdCmEntityColor* cArray1 = (OdCmEntityColor*)*(int*)((byte*)pFaceData + 4);
 			if (cArray1 != null)
 			{
-				fd.m_entityColors = CmEntityColorArray_ToManaged(cArray1, N);
+				fd.m_entityColors = CmEntityColorArray_ToManaged(cArray1, count);
 			}
 			OdGeVector3d* vArray = (OdGeVector3d*)*(int*)((byte*)pFaceData + 20);
 			if (vArray != null)
 			{
-				fd.m_normals = GeVector3dArray_ToManaged(vArray, N);
+				fd.m_normals = GeVector3dArray_ToManaged(vArray, count);
 			}
 		}
 		return fd;
 	}
 
-	unsafe static internal Teigha.GraphicsInterface.VertexData GiVertexData_ToManaged(OdGiVertexData* pVertexData, int N)
+	unsafe static internal Teigha.GraphicsInterface.VertexData GiVertexData_ToManaged(OdGiVertexData* pVertexData, int count)
 	{
 		Teigha.GraphicsInterface.VertexData vd = null;
 
@@ -193,12 +193,12 @@ unsafe internal partial class Module1
 			OdCmEntityColor* cArray = (OdCmEntityColor*)*(int*)((byte*)pVertexData + 8);
 			if (cArray != null)
 			{
-				vd.m_entityColors = CmEntityColorArray_ToManaged(cArray, N);
+				vd.m_entityColors = CmEntityColorArray_ToManaged(cArray, count);
 			}
 			OdGeVector3d* vArray = (OdGeVector3d*)*(int*)pVertexData;
 			if (vArray != null)
 			{
-				vd.m_normals = GeVector3dArray_ToManaged(vArray, N);
+				vd.m_normals = GeVector3dArray_ToManaged(vArray, count);
 			}
 		}
 		return vd;
@@ -224,80 +224,74 @@ unsafe internal partial class Module1
 		Module1.RxObject_Destroy((OdRxObject*)geometry);
 	}
 
-	unsafe static internal short[] UInt16Array_ToManaged(ushort* ua, int N)
+	unsafe static internal short[] UInt16Array_ToManaged(ushort* source, int count)
 	{
-		int numElement = N;
-		short[] m_array = new short[numElement];
+		short[] result = new short[count];
 
-		for (int i = 0; i < N; i++)
+		for (int i = 0; i < count; i++)
 		{
-			m_array[i] = (short)ua[i];
+			result[i] = (short)source[i];
 		}
-		return m_array;
+		return result;
 	}
 
-	unsafe static internal Teigha.DatabaseServices.ObjectId[] DbObjectIdArray_ToManaged(OdDbObjectId** ua, int N)
+	unsafe static internal Teigha.DatabaseServices.ObjectId[] DbObjectIdArray_ToManaged(OdDbObjectId** source, int count)
 	{
-		int numElement = N;
-		Teigha.DatabaseServices.ObjectId[] m_array = new Teigha.DatabaseServices.ObjectId[numElement];
+		Teigha.DatabaseServices.ObjectId[] result = new Teigha.DatabaseServices.ObjectId[count];
 
-		for (int i = 0; i < N; i++)
+		for (int i = 0; i < count; i++)
 		{
-			m_array[i] = new Teigha.DatabaseServices.ObjectId(new IntPtr(ua[i]));
+			result[i] = new Teigha.DatabaseServices.ObjectId(new IntPtr(source[i]));
 		}
-		return m_array;
+		return result;
 	}
 
-	unsafe static internal IntPtr[] Int32Array_ToManaged(int* ua, int N)
+	unsafe static internal IntPtr[] Int32Array_ToManaged(int* source, int count)
 	{
-		int numElement = N;
-		IntPtr[] m_array = new IntPtr[numElement];
+		IntPtr[] result = new IntPtr[count];
 
-		for (int i = 0; i < N; i++)
+		for (int i = 0; i < count; i++)
 		{
-			m_array[i] = new IntPtr(ua[i]);
+			result[i] = new IntPtr(source[i]);
 		}
-		return m_array;
+		return result;
 	}
 
-	unsafe static internal byte[] UInt8Array_ToManaged(byte* ua, int N)
+	unsafe static internal byte[] UInt8Array_ToManaged(byte* source, int count)
 	{
-		int numElement = N;
-		byte[] m_array = new byte[numElement];
+		byte[] result = new byte[count];
 
-		for (int i = 0; i < N; i++) 
+		for (int i = 0; i < count; i++) 
 		{
-			m_array[i] = ua[i];
+			result[i] = source[i];
 		}
-		return m_array;
+		return result;
 	}
 
-	unsafe static internal Teigha.Colors.EntityColor[] CmEntityColorArray_ToManaged(OdCmEntityColor* ua, int N)
+	unsafe static internal Teigha.Colors.EntityColor[] CmEntityColorArray_ToManaged(OdCmEntityColor* source, int count)
 	{
 		int i = 0;
-		OdCmEntityColor* cAr = ua;
-		int numElement = N;
-		Teigha.Colors.EntityColor[] m_array = new Teigha.Colors.EntityColor[numElement];
+		OdCmEntityColor* color = source;
+		Teigha.Colors.EntityColor[] result = new Teigha.Colors.EntityColor[count];
 
-		for (; i < N; i++, cAr++)
+		for (; i < count; i++, color++)
 		{
-			m_array[i] = new Teigha.Colors.EntityColor(cAr);
+			result[i] = new Teigha.Colors.EntityColor(color);
 		}
-		return m_array;
+		return result;
 	}
 
-	unsafe static internal Teigha.Geometry.Vector3d[] GeVector3dArray_ToManaged(OdGeVector3d* ua, int N)
+	unsafe static internal Teigha.Geometry.Vector3d[] GeVector3dArray_ToManaged(OdGeVector3d* source, int count)
 	{
 		int i = 0;
-		OdGeVector3d* cAr = ua;
-		int numElement = N;
-		Teigha.Geometry.Vector3d[] m_array = new Teigha.Geometry.Vector3d[numElement];
+		OdGeVector3d* vector = source;
+		Teigha.Geometry.Vector3d[] result = new Teigha.Geometry.Vector3d[count];
 
-		for (; i < N; i++, cAr++)
+		for (; i < count; i++, vector++)
 		{
-			m_array[i] = new Teigha.Geometry.Vector3d(cAr);
+			result[i] = new Teigha.Geometry.Vector3d(vector);
 		}
-		return m_array;
+		return result;
 	}
 
 	unsafe static internal OdGeVector3d* GeVector3d_Construct(OdGeVector3d* vector, double xx, double yy, double zz)
@@ -319,19 +313,17 @@ unsafe internal partial class Module1
 
 	unsafe static internal xz* GeCurveSharedPtrArray_Construct(xz* array, uint physicalLength, int growLength)
 	{
-		xz* xzPtr = array;
 		*((int*) array) = 0;
 		if (growLength == 0) 
 		{
 			growLength = 8;
 		}
 		*((int*) array) = ((int) Module1.ArrayXz_AllocateBuffer(physicalLength, growLength) + 16);
-		return xzPtr;
+		return array;
 	}
 
 	unsafe static internal OdGeCurve2dPtr* GeCurve2dSharedPtr_Construct(OdGeCurve2dPtr* smartPtr, OdGeCurve2d* pObject)
 	{
-		OdGeCurve2dPtr* yaPtr = smartPtr;
 		*(int*) ((byte*) smartPtr + 4) = 0;
 		*((int*) smartPtr) = (int) pObject;
 		if (pObject != null)
@@ -340,7 +332,7 @@ unsafe internal partial class Module1
 			*(int*) ((byte*) smartPtr + 4) = (int) heap;
 			*((int*) heap) = 1;
 		}
-		return yaPtr;
+		return smartPtr;
 	}
 
 	unsafe static internal void* GeCurve2d_Delete(OdGeCurve2d* curve, uint flags)
@@ -355,7 +347,6 @@ unsafe internal partial class Module1
 
 	unsafe static internal OdGeCurve3dPtr* GeCurve3dSharedPtr_Construct(OdGeCurve3dPtr* smartPtr, OdGeCurve3d* pObject)
 	{
-		OdGeCurve3dPtr* ybPtr = smartPtr;
 		*(int*) ((byte*) smartPtr + 4) = 0;
 		*((int*) smartPtr) = (int) pObject;
 		if (pObject != null)
@@ -364,7 +355,7 @@ unsafe internal partial class Module1
 			*(int*) ((byte*) smartPtr + 4) = (int) heap;
 			*((int*) heap) = 1;
 		}
-		return ybPtr;
+		return smartPtr;
 	}
 
 	unsafe static internal void* GeCurve3d_Delete(OdGeCurve3d* curve, uint flags)
@@ -387,12 +378,12 @@ unsafe internal partial class Module1
 				if (numObjects != 0) 
 				{
 					OdGeCurve3dPtr* add = (OdGeCurve3dPtr*) ((byte*) pDestination + numObject);
-					int num = (int) ((byte*) pSource - (byte*) pDestination);
+					int sourceOffset = (int) ((byte*) pSource - (byte*) pDestination);
 					do
 					{
 						numObjects--;
 						add = (OdGeCurve3dPtr*) ((byte*) add - 8);
-						Module1.GeCurve3dSharedPtr_Assign(add, (OdGeCurve3dPtr*) ((byte*) add + num));
+						Module1.GeCurve3dSharedPtr_Assign(add, (OdGeCurve3dPtr*) ((byte*) add + sourceOffset));
 					}
 					while (numObjects != 0);
 				}
@@ -584,8 +575,8 @@ unsafe internal partial class Module1
 
 	static internal bool OdEqual(double x, double y, double tol)
 	{
-		double num = x - y;
-		return !(num > tol) && !(num < -tol);
+		double difference = x - y;
+		return !(difference > tol) && !(difference < -tol);
 	}
 
 	unsafe static internal double GePoint2d_DistanceTo(OdGePoint2d* point1, OdGePoint2d* point)
@@ -728,22 +719,20 @@ unsafe internal partial class Module1
 
 	unsafe static internal OdCellRange* CellRange_Construct(OdCellRange* range)
 	{
-		OdCellRange* odCellRange = range;
 		*((int*) range) = -1;
 		*(int*) ((byte*) range + 4) = -1;
 		*(int*) ((byte*) range + 8) = -1;
 		*(int*) ((byte*) range + 12) = -1;
-		return odCellRange;
+		return range;
 	}
 
 	unsafe static internal Teigha.DatabaseServices.ToOdCellRange* ToOdCellRange_Construct(Teigha.DatabaseServices.ToOdCellRange* range, Teigha.DatabaseServices.CellRange managed)
 	{
-		Teigha.DatabaseServices.ToOdCellRange* toOdCellRange0 = range;
 		*(int*) range = managed.mnTopRow;
 		*(int*) ((byte*) range + 4) = managed.mnLeftColumn;
 		*(int*) ((byte*) range + 8) = managed.mnBottomRow;
 		*(int*) ((byte*) range + 12) = managed.mnRightColumn;
-		return toOdCellRange0;
+		return range;
 	}
 
 	unsafe static internal void DbDatabaseReactor_Destroy(OdDbDatabaseReactor* reactor)
@@ -896,9 +885,9 @@ unsafe internal partial class Module1
 
 	unsafe static internal void Std_SwapChar(sbyte* _Left, sbyte* _Right)
 	{
-		sbyte num = *_Left;
+		sbyte left = *_Left;
 		*_Left = *_Right;
-		*_Right = num;
+		*_Right = left;
 	}
 
 	unsafe static internal std.DatabaseMapIterator* DatabaseMapIterator_Decrement(std.DatabaseMapIterator* iterator)
@@ -909,7 +898,7 @@ unsafe internal partial class Module1
 
 	unsafe static internal void DatabaseMapAllocator_Construct(std.DatabaseMapPairAllocator* _Alval, std.DatabaseMapPair* _Pdest, std.DatabaseMapPair* _Src)
 	{
-		std.DatabaseMapPair* __unnamedPdest = _Pdest;
+		std.DatabaseMapPair* memory = _Pdest;
 		bool flag = false;
 		try 
 		{
@@ -924,7 +913,7 @@ unsafe internal partial class Module1
 		{
 			if (!flag) 
 			{
-				Module1.delete((void*) __unnamedPdest, (void*) _Pdest);
+				Module1.delete((void*) memory, (void*) _Pdest);
 			}
 		}
 	}
