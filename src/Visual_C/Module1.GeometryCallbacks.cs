@@ -201,7 +201,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Converts native edge data into managed edge data
   //
-  unsafe internal static Teigha.GraphicsInterface.EdgeData EdgeDataToManaged (OdGiEdgeData* pEdgeData, int N)
+  unsafe internal static Teigha.GraphicsInterface.EdgeData EdgeDataToManaged (OdGiEdgeData* pEdgeData, int count)
   {
     OdGiEdgeData* data = pEdgeData;
     Teigha.GraphicsInterface.EdgeData result = null;
@@ -216,32 +216,32 @@ internal partial class Module1
       OdDbObjectId **layers = data->pLayer;
       if (layers != null)
       {
-        result.m_layers = ObjectIdArrayToManaged(layers, N);
+        result.m_layers = ObjectIdArrayToManaged(layers, count);
       }
       linetypes = data->pLinetype;
       if (linetypes != null)
       {
-        result.m_linetypes = ObjectIdArrayToManaged(linetypes, N);
+        result.m_linetypes = ObjectIdArrayToManaged(linetypes, count);
       }
       selectionMarkers = data->pSelectionMarker;
       if (selectionMarkers != null)
       {
-        result.m_selectionMarkers = SelectionMarkerArrayToManaged(selectionMarkers, N);
+        result.m_selectionMarkers = SelectionMarkerArrayToManaged(selectionMarkers, count);
       }
       visibility = data->pVisibility;
       if (visibility != null)
       {
-        result.m_visibility = VisibilityArrayToManaged(visibility, N);
+        result.m_visibility = VisibilityArrayToManaged(visibility, count);
       }
       entityColors = data->pColors;
       if (entityColors != null)
       {
-        result.m_entityColors = EntityColorArrayToManaged(entityColors, N);
+        result.m_entityColors = EntityColorArrayToManaged(entityColors, count);
       }
       OdUInt16 *colors = data->pColor;
       if (colors != null)
       {
-        result.m_colors = ColorIndexArrayToManaged(colors, N);
+        result.m_colors = ColorIndexArrayToManaged(colors, count);
       }
     }
     return result;
@@ -250,7 +250,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Converts native face data into managed face data
   //
-  unsafe internal static Teigha.GraphicsInterface.FaceData FaceDataToManaged (OdGiFaceData* pFaceData, int N)
+  unsafe internal static Teigha.GraphicsInterface.FaceData FaceDataToManaged (OdGiFaceData* pFaceData, int count)
   {
     OdGiFaceData* data = pFaceData;
     Teigha.GraphicsInterface.FaceData result = null;
@@ -265,32 +265,32 @@ internal partial class Module1
       OdDbObjectId **layers = data->pLayer;
       if (layers != null)
       {
-        result.m_layers = ObjectIdArrayToManaged(layers, N);
+        result.m_layers = ObjectIdArrayToManaged(layers, count);
       }
       selectionMarkers = data->pSelectionMarker;
       if (selectionMarkers != null)
       {
-        result.m_selectionMarkers = SelectionMarkerArrayToManaged(selectionMarkers, N);
+        result.m_selectionMarkers = SelectionMarkerArrayToManaged(selectionMarkers, count);
       }
       visibility = data->pVisibility;
       if (visibility != null)
       {
-        result.m_visibility = VisibilityArrayToManaged(visibility, N);
+        result.m_visibility = VisibilityArrayToManaged(visibility, count);
       }
       entityColors = data->pColors;
       if (entityColors != null)
       {
-        result.m_entityColors = EntityColorArrayToManaged(entityColors, N);
+        result.m_entityColors = EntityColorArrayToManaged(entityColors, count);
       }
       normals = data->pNormal;
       if (normals != null)
       {
-        result.m_normals = NormalArrayToManaged(normals, N);
+        result.m_normals = NormalArrayToManaged(normals, count);
       }
       OdUInt16 *colors = data->pColor;
       if (colors != null)
       {
-        result.m_colors = ColorIndexArrayToManaged(colors, N);
+        result.m_colors = ColorIndexArrayToManaged(colors, count);
       }
     }
     return result;
@@ -299,7 +299,7 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Converts native vertex data into managed vertex data
   //
-  unsafe internal static Teigha.GraphicsInterface.VertexData VertexDataToManaged (OdGiVertexData* pVertexData, int N)
+  unsafe internal static Teigha.GraphicsInterface.VertexData VertexDataToManaged (OdGiVertexData* pVertexData, int count)
   {
     OdGiVertexData* data = pVertexData;
     Teigha.GraphicsInterface.VertexData result = null;
@@ -312,12 +312,12 @@ internal partial class Module1
       entityColors = data->pColors;
       if (entityColors != null)
       {
-        result.m_entityColors = EntityColorArrayToManaged(entityColors, N);
+        result.m_entityColors = EntityColorArrayToManaged(entityColors, count);
       }
       normals = data->pNormals;
       if (normals != null)
       {
-        result.m_normals = NormalArrayToManaged(normals, N);
+        result.m_normals = NormalArrayToManaged(normals, count);
       }
     }
     return result;
@@ -510,18 +510,18 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Color index array conversion
   //
-  unsafe internal static short[] ColorIndexArrayToManaged (OdUInt16 *ua, Int32 N)
+  unsafe internal static short[] ColorIndexArrayToManaged (OdUInt16 *source, Int32 count)
   {
     int index;
-    OdInt16[] result = new OdInt16[N];
+    OdInt16[] result = new OdInt16[count];
     index = 0;
-    if (index < N)
+    if (index < count)
     {
       do
       {
-        result[index] = (OdInt16)(*((OdUInt16 *)ua + index));
+        result[index] = (OdInt16)(*(source + index));
         index++;
-      } while (index < N);
+      } while (index < count);
     }
     return result;
   }
@@ -529,20 +529,20 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Object id array conversion
   //
-  unsafe internal static Teigha.DatabaseServices.ObjectId[] ObjectIdArrayToManaged (OdDbObjectId **ua, Int32 N)
+  unsafe internal static Teigha.DatabaseServices.ObjectId[] ObjectIdArrayToManaged (OdDbObjectId **source, Int32 count)
   {
     int index;
-    Teigha.DatabaseServices.ObjectId[] result = new Teigha.DatabaseServices.ObjectId[N];
+    Teigha.DatabaseServices.ObjectId[] result = new Teigha.DatabaseServices.ObjectId[count];
     index = 0;
-    if (index < N)
+    if (index < count)
     {
       do
       {
-        IntPtr idPtr = (OdIntPtr)(*((OdDbObjectId **)ua + index));
+        IntPtr idPtr = (OdIntPtr)(*(source + index));
         Teigha.DatabaseServices.ObjectId id = new Teigha.DatabaseServices.ObjectId(idPtr);
         result[index] = id;
         index++;
-      } while (index < N);
+      } while (index < count);
     }
     return result;
   }
@@ -550,19 +550,19 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Selection marker array conversion
   //
-  unsafe internal static IntPtr[] SelectionMarkerArrayToManaged (OdInt32 *ua, Int32 N)
+  unsafe internal static IntPtr[] SelectionMarkerArrayToManaged (OdInt32 *source, Int32 count)
   {
     int index;
-    IntPtr[] result = new IntPtr[N];
+    IntPtr[] result = new IntPtr[count];
     index = 0;
-    if (index < N)
+    if (index < count)
     {
       do
       {
-        IntPtr marker = new IntPtr((*((int *)ua + index)));
+        IntPtr marker = new IntPtr(*(source + index));
         result[index] = marker;
         index++;
-      } while (index < N);
+      } while (index < count);
     }
     return result;
   }
@@ -570,18 +570,18 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Visibility array conversion
   //
-  unsafe internal static byte[] VisibilityArrayToManaged (OdUInt8 *ua, Int32 N)
+  unsafe internal static byte[] VisibilityArrayToManaged (OdUInt8 *source, Int32 count)
   {
     int index;
-    OdUInt8[] result = new OdUInt8[N];
+    OdUInt8[] result = new OdUInt8[count];
     index = 0;
-    if (index < N)
+    if (index < count)
     {
       do
       {
-        result[index] = (OdUInt8)(*(ua + index));
+        result[index] = *(source + index);
         index++;
-      } while (index < N);
+      } while (index < count);
     }
     return result;
   }
@@ -589,22 +589,22 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Entity color array conversion
   //
-  unsafe internal static Teigha.Colors.EntityColor[] EntityColorArrayToManaged (OdCmEntityColor *ua, Int32 N)
+  unsafe internal static Teigha.Colors.EntityColor[] EntityColorArrayToManaged (OdCmEntityColor *source, Int32 count)
   {
     int index;
     OdCmEntityColor *colorPtr;
-    EntityColor[] result = new EntityColor[N];
+    EntityColor[] result = new EntityColor[count];
     index = 0;
-    if (index < N)
+    if (index < count)
     {
-      colorPtr = ua;
+      colorPtr = source;
       do
       {
         EntityColor color = new EntityColor(colorPtr);
         result[index] = color;
         index++;
-        colorPtr = (OdCmEntityColor *)colorPtr + 1;
-      } while (index < N);
+        colorPtr = colorPtr + 1;
+      } while (index < count);
     }
     return result;
   }
@@ -612,22 +612,22 @@ internal partial class Module1
   /////////////////////////////////////////////////////////////////////////////////
   // Normal array conversion
   //
-  unsafe internal static Teigha.Geometry.Vector3d[] NormalArrayToManaged (OdGeVector3d *ua, Int32 N)
+  unsafe internal static Teigha.Geometry.Vector3d[] NormalArrayToManaged (OdGeVector3d *source, Int32 count)
   {
     int index;
     OdGeVector3d *vectorPtr;
-    Vector3d[] result = new Vector3d[N];
+    Vector3d[] result = new Vector3d[count];
     index = 0;
-    if (index < N)
+    if (index < count)
     {
-      vectorPtr = ua;
+      vectorPtr = source;
       do
       {
         Vector3d vector = new Vector3d(vectorPtr);
         result[index] = vector;
         index++;
-        vectorPtr = (OdGeVector3d *)vectorPtr + 1;
-      } while (index < N);
+        vectorPtr = vectorPtr + 1;
+      } while (index < count);
     }
     return result;
   }
