@@ -168,8 +168,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool BaseFileBuf_IsEof(OdBaseFileBuf* fileBuf)
     {
-        bool flag = GetFileSize((*((int*)((byte*)fileBuf + 12))), 0) == SetFilePointer((*((int*)((byte*)fileBuf + 12))), 0, 0, ((uint)(1)));
-        return flag;
+        return GetFileSize((*((int*)((byte*)fileBuf + 12))), 0) == SetFilePointer((*((int*)((byte*)fileBuf + 12))), 0, 0, ((uint)(1)));
     }
 
 
@@ -532,24 +531,24 @@ internal partial class Module1
 
     unsafe internal static OdGiContext* MgDevice_GetUserGiContext(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         return ((Teigha.GraphicsSystem.Device)handle.Target).UserGiContext.GetImpObj();
     }
 
 
     unsafe internal static void MgDevice_SetUserGiContext(Teigha.GraphicsSystem.OdMgDevice* device, OdGiContext* pUserGiContext)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).UserGiContext = ((Teigha.GraphicsInterface.Context)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pUserGiContext))));
     }
 
 
     unsafe internal static void MgDevice_Invalidate(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).Invalidate();
     }
 
@@ -558,20 +557,19 @@ internal partial class Module1
     {
         int top = ((*((int*)((byte*)screenRect + 4))));
         int left = *((int*)screenRect);
-        System.Drawing.Rectangle screenRect1 = new System.Drawing.Rectangle(left, top, ((*((int*)((byte*)screenRect + 8)))) - left, ((*((int*)((byte*)screenRect + 12)))) - top);
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
-        ((Teigha.GraphicsSystem.Device)handle.Target).Invalidate(screenRect1);
+        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(left, top, ((*((int*)((byte*)screenRect + 8)))) - left, ((*((int*)((byte*)screenRect + 12)))) - top);
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
+        ((Teigha.GraphicsSystem.Device)handle.Target).Invalidate(rect);
     }
 
 
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool MgDevice_IsValid(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
-        bool flag = ((Teigha.GraphicsSystem.Device)handle.Target).IsValid;
-        return flag;
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
+        return ((Teigha.GraphicsSystem.Device)handle.Target).IsValid;
     }
 
 
@@ -604,10 +602,10 @@ internal partial class Module1
     {
         int top = ((*((int*)((byte*)outputRect + 4))));
         int left = *((int*)outputRect);
-        System.Drawing.Rectangle outputRect1 = new System.Drawing.Rectangle(left, top, ((*((int*)((byte*)outputRect + 8)))) - left, ((*((int*)((byte*)outputRect + 12)))) - top);
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
-        ((Teigha.GraphicsSystem.Device)handle.Target).OnSize(outputRect1);
+        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(left, top, ((*((int*)((byte*)outputRect + 8)))) - left, ((*((int*)((byte*)outputRect + 12)))) - top);
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
+        ((Teigha.GraphicsSystem.Device)handle.Target).OnSize(rect);
     }
 
 
@@ -615,49 +613,49 @@ internal partial class Module1
     {
         double right = *((double*)((byte*)outputRect + 16));
         double bottom = *((double*)((byte*)outputRect + 24));
-        Teigha.DatabaseServices.Extents2d outputRect1 = new Teigha.DatabaseServices.Extents2d(new Teigha.Geometry.Point2d(*((double*)outputRect), *((double*)((byte*)outputRect + 8))),new Teigha.Geometry.Point2d(right,bottom));
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
-        ((Teigha.GraphicsSystem.Device)handle.Target).OnSize(outputRect1);
+        Teigha.DatabaseServices.Extents2d extents = new Teigha.DatabaseServices.Extents2d(new Teigha.Geometry.Point2d(*((double*)outputRect), *((double*)((byte*)outputRect + 8))),new Teigha.Geometry.Point2d(right,bottom));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
+        ((Teigha.GraphicsSystem.Device)handle.Target).OnSize(extents);
     }
 
 
     unsafe internal static void MgDevice_OnRealizeForegroundPalette(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).OnRealizeForegroundPalette();
     }
 
 
     unsafe internal static void MgDevice_OnRealizeBackgroundPalette(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).OnRealizeBackgroundPalette();
     }
 
 
     unsafe internal static void MgDevice_OnDisplayChange(Teigha.GraphicsSystem.OdMgDevice* device, int bitsPerPixel, int xPixels, int yPixels)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).OnDisplayChange(bitsPerPixel, xPixels, yPixels);
     }
 
 
     unsafe internal static void MgDevice_AddView(Teigha.GraphicsSystem.OdMgDevice* device, OdGsView* pView)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).AddView(((Teigha.GraphicsSystem.View)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pView)))));
     }
 
 
     unsafe internal static void MgDevice_InsertView(Teigha.GraphicsSystem.OdMgDevice* device, int viewIndex, OdGsView* pView)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).InsertView(viewIndex, ((Teigha.GraphicsSystem.View)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pView)))));
     }
 
@@ -665,35 +663,33 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool MgDevice_EraseView(Teigha.GraphicsSystem.OdMgDevice* device, OdGsView* pView)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
-        bool flag = ((Teigha.GraphicsSystem.Device)handle.Target).EraseView(((Teigha.GraphicsSystem.View)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pView)))));
-        return flag;
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
+        return ((Teigha.GraphicsSystem.Device)handle.Target).EraseView(((Teigha.GraphicsSystem.View)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pView)))));
     }
 
 
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool MgDevice_EraseView(Teigha.GraphicsSystem.OdMgDevice* device, int viewIndex)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
-        bool flag = ((Teigha.GraphicsSystem.Device)handle.Target).EraseView(viewIndex);
-        return flag;
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
+        return ((Teigha.GraphicsSystem.Device)handle.Target).EraseView(viewIndex);
     }
 
 
     unsafe internal static void MgDevice_EraseAllViews(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         ((Teigha.GraphicsSystem.Device)handle.Target).EraseAllViews();
     }
 
 
     unsafe internal static int MgDevice_NumViews(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         int count = ((Teigha.GraphicsSystem.Device)handle.Target).NumViews;
         return count;
     }
@@ -701,8 +697,8 @@ internal partial class Module1
 
     unsafe internal static OdGsView* MgDevice_ViewAt(Teigha.GraphicsSystem.OdMgDevice* device, int viewIndex)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         return ((Teigha.GraphicsSystem.Device)handle.Target).ViewAt(viewIndex).GetImpObj();
     }
 
@@ -712,8 +708,8 @@ internal partial class Module1
     {
         try
         {
-            System.Drawing.Color backgroundColor1 = System.Drawing.Color.FromArgb((byte)(color >> 24), (byte)color, (byte)(color >> 8), (byte)(color >> 16));
-            DeviceGcroot_Target(((DeviceGcRoot*)((byte*)device + 8))).BackgroundColor = backgroundColor1;
+            System.Drawing.Color backgroundColor = System.Drawing.Color.FromArgb((byte)(color >> 24), (byte)color, (byte)(color >> 8), (byte)(color >> 16));
+            DeviceGcroot_Target(((DeviceGcRoot*)((byte*)device + 8))).BackgroundColor = backgroundColor;
         }
         catch (Teigha.Runtime.Exception)
         {
@@ -725,8 +721,8 @@ internal partial class Module1
 
     unsafe internal static uint MgDevice_GetBackgroundColor(Teigha.GraphicsSystem.OdMgDevice* device)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)device + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)device + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         System.Drawing.Color backgroundColor = ((Teigha.GraphicsSystem.Device)handle.Target).BackgroundColor;
         uint alpha = (uint)backgroundColor.A << 8;
         uint blue = ((uint)backgroundColor.B | alpha) << 8;
@@ -760,8 +756,8 @@ internal partial class Module1
     [System.Security.SecuritySafeCritical()]
     unsafe internal static Teigha.GraphicsSystem.Device DeviceGcroot_Target(DeviceGcRoot* holder)
     {
-        IntPtr intPtr = new IntPtr(*((long*)holder));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)holder));
+        GCHandle handle = ((GCHandle)(handlePtr));
         Teigha.GraphicsSystem.Device target = ((Teigha.GraphicsSystem.Device)handle.Target);
         return target;
     }
@@ -801,8 +797,8 @@ internal partial class Module1
        [System.Security.SecurityCritical()]
     unsafe internal static void DeviceGcroot_Destroy(DeviceGcRoot* holder)
     {
-        IntPtr intPtr = new IntPtr(*((long*)holder));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)holder));
+        GCHandle handle = ((GCHandle)(handlePtr));
         handle.Free();
         *((long*)holder) = 0;
     }
@@ -810,24 +806,24 @@ internal partial class Module1
 
     unsafe internal static void MgGsReactor_ViewWasCreated(Teigha.GraphicsSystem.OdMgGsReactor* reactor, OdGsView* pView)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)reactor + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)reactor + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         ((Teigha.GraphicsSystem.GsModule)handle.Target).FireViewWasCreated(new Teigha.GraphicsSystem.ViewEventArgs(((Teigha.GraphicsSystem.View)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pView))))));
     }
 
 
     unsafe internal static void MgGsReactor_ViewToBeDestroyed(Teigha.GraphicsSystem.OdMgGsReactor* reactor, OdGsView* pView)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)reactor + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)reactor + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         ((Teigha.GraphicsSystem.GsModule)handle.Target).FireViewToBeDestroyed(new Teigha.GraphicsSystem.ViewEventArgs(((Teigha.GraphicsSystem.View)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pView))))));
     }
 
 
     unsafe internal static void MgGsReactor_GsToBeUnloaded(Teigha.GraphicsSystem.OdMgGsReactor* reactor, OdGsModule* pModule)
     {
-        IntPtr intPtr = new IntPtr(*((long*)((byte*)reactor + 8)));
-        GCHandle handle = ((GCHandle)(intPtr));
+        IntPtr handlePtr = new IntPtr(*((long*)((byte*)reactor + 8)));
+        GCHandle handle = ((GCHandle)(handlePtr));
         ((Teigha.GraphicsSystem.GsModule)handle.Target).FireGsToBeUnloaded(new Teigha.GraphicsSystem.ModuleEventArgs(((Teigha.GraphicsSystem.GsModule)(Teigha.Runtime.RXObject.Create(((OdRxObject*)pModule))))));
     }
 
