@@ -116,25 +116,25 @@ unsafe internal partial class Module1
 			{
 				ed.m_layers = DbObjectIdArray_ToManaged(iArray, count);
 			}
-			OdDbObjectId** iArray1 = (OdDbObjectId**)*(int*)((byte*)pEdgeData + 12);
-			if (iArray1 != null)
+			OdDbObjectId** linetypes = (OdDbObjectId**)*(int*)((byte*)pEdgeData + 12);
+			if (linetypes != null)
 			{
-				ed.m_linetypes = DbObjectIdArray_ToManaged(iArray1, count);
+				ed.m_linetypes = DbObjectIdArray_ToManaged(linetypes, count);
 			}
-			int* iArray2 = (int*)*(int*)((byte*)pEdgeData + 16);
-			if (iArray2 != null)
+			int* selectionMarkers = (int*)*(int*)((byte*)pEdgeData + 16);
+			if (selectionMarkers != null)
 			{
-				ed.m_selectionMarkers = Int32Array_ToManaged(iArray2, count);
+				ed.m_selectionMarkers = Int32Array_ToManaged(selectionMarkers, count);
 			}
 			byte* bArray = (byte*)*(int*)((byte*)pEdgeData + 20);
 			if (bArray != null)
 			{
 				ed.m_visibility = UInt8Array_ToManaged(bArray, count);
 			}
-			OdCmEntityColor* cArray1 = (OdCmEntityColor*)*(int*)((byte*)pEdgeData + 4);
-			if (cArray1 != null)
+			OdCmEntityColor* entityColors = (OdCmEntityColor*)*(int*)((byte*)pEdgeData + 4);
+			if (entityColors != null)
 			{
-				ed.m_entityColors = CmEntityColorArray_ToManaged(cArray1, count);
+				ed.m_entityColors = CmEntityColorArray_ToManaged(entityColors, count);
 			}
 		}
 		return ed;
@@ -158,20 +158,20 @@ unsafe internal partial class Module1
 			{
 				fd.m_layers = DbObjectIdArray_ToManaged(iArray, count);
 			}
-			int* iArray1 = (int*)*(int*)((byte*)pFaceData + 12);
-			if (iArray1 != null)
+			int* selectionMarkers = (int*)*(int*)((byte*)pFaceData + 12);
+			if (selectionMarkers != null)
 			{
-				fd.m_selectionMarkers = Int32Array_ToManaged(iArray1, count);
+				fd.m_selectionMarkers = Int32Array_ToManaged(selectionMarkers, count);
 			}
 			byte* bArray = (byte*)*(int*)((byte*)pFaceData + 16);
 			if (bArray != null)
 			{
 				fd.m_visibility = UInt8Array_ToManaged(bArray, count);
 			}
-			OdCmEntityColor* cArray1 = (OdCmEntityColor*)*(int*)((byte*)pFaceData + 4);
-			if (cArray1 != null)
+			OdCmEntityColor* entityColors = (OdCmEntityColor*)*(int*)((byte*)pFaceData + 4);
+			if (entityColors != null)
 			{
-				fd.m_entityColors = CmEntityColorArray_ToManaged(cArray1, count);
+				fd.m_entityColors = CmEntityColorArray_ToManaged(entityColors, count);
 			}
 			OdGeVector3d* vArray = (OdGeVector3d*)*(int*)((byte*)pFaceData + 20);
 			if (vArray != null)
