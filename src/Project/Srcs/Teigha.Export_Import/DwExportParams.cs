@@ -268,7 +268,6 @@ namespace Teigha.Export_Import {
           do { 
             resources.Add(new DWFPageData(
               new System.IntPtr(resourcePointer), false));
-            // 76 - DwfPageData.sizeInBytes
             resourcePointer = (DwfPageData*)((byte*)resourcePointer + sizeof(DwfPageData));
           } while (resourcePointer != Module1.DwfPageDataArray_End(&GetImpObj()->pageDataSet));
         }
