@@ -200,7 +200,7 @@ internal class GeEllipArcState : NativeState
 
   internal bool ContainsAngle(double angle, double tolerance)
   {
-    double a = Start + Module1.GeNormalizeAngle(angle - Start);
+    double a = Start + Module1.NormalizeAngle(angle - Start);
     return a <= End + tolerance || a >= Start + 2 * Math.PI - tolerance;
   }
 
@@ -277,13 +277,6 @@ internal static unsafe partial class Module1
       "OdGeEllipArc2d", "OdGeCurve2d", "OdGeSplineEnt2d", "OdGeCurve2d", "OdGeNurbCurve2d", "OdGeSplineEnt2d",
       "OdGePolyline2d", "OdGeSplineEnt2d", "OdGeOffsetCurve2d", "OdGeCurve2d", "OdGeExternalCurve2d", "OdGeCurve2d",
       "OdGePointEnt2d", "OdGeEntity2d", "OdGePointOnCurve2d", "OdGePointEnt2d", "OdGeCurveCurveInt2d", "OdGeEntity2d");
-  }
-
-  /// <summary>An angle brought into [0, 2 pi).</summary>
-  internal static double GeNormalizeAngle(double angle)
-  {
-    angle %= 2 * Math.PI;
-    return angle < 0 ? angle + 2 * Math.PI : angle;
   }
 
   // ---- lines ----
@@ -489,7 +482,7 @@ internal static unsafe partial class Module1
       GeVec point = l.At(t), local = point - c.Origin;
       double height = local.Dot(axis);
       GeVec radial = local - axis * height;
-      double angle = GeNormalizeAngle(Math.Atan2(radial.Dot(axis.Cross(c.RefAxis)), radial.Dot(c.RefAxis)) - c.Start);
+      double angle = NormalizeAngle(Math.Atan2(radial.Dot(axis.Cross(c.RefAxis)), radial.Dot(c.RefAxis)) - c.Start);
       if (l.Contains(t, tol->m_equalPoint / l.Direction.Length) && height >= c.Low - tol->m_equalPoint && height <= c.High + tol->m_equalPoint
           && (angle <= c.End - c.Start + tol->m_equalVector || angle >= 2 * Math.PI - tol->m_equalVector))
         result.Add(point.Point);
