@@ -173,7 +173,7 @@ namespace TD_Mgd.Tests
         extender.Modified += modified;
         extender.Erased += erased;
 
-        (Open(id, OpenMode.ForWrite)).Radius = 4;
+        Open(id, OpenMode.ForWrite).Radius = 4;
         NativeHost.SetErased(id, true);
         NativeHost.SetErased(id, false);
         NativeHost.SetErased(otherId, true);
@@ -182,7 +182,7 @@ namespace TD_Mgd.Tests
         extender.OpenedForModify -= opened;
         extender.Modified -= modified;
         extender.Erased -= erased;
-        (Open(id, OpenMode.ForWrite)).Radius = 5;
+        Open(id, OpenMode.ForWrite).Radius = 5;
         NativeHost.SetErased(id, true);
         Assert.Equal(4, seen.Count);
 
@@ -208,11 +208,11 @@ namespace TD_Mgd.Tests
         EventHandler one = (s, e) => first++;
         extender.Modified += one;
         extender.Modified += (s, e) => second++;
-        (Open(id, OpenMode.ForRead)).Radius = 2;
+        Open(id, OpenMode.ForRead).Radius = 2;
         extender.Modified -= one;
-        (Open(id, OpenMode.ForRead)).Radius = 3;
+        Open(id, OpenMode.ForRead).Radius = 3;
         extender.Dispose();
-        (Open(id, OpenMode.ForRead)).Radius = 4;
+        Open(id, OpenMode.ForRead).Radius = 4;
         Assert.Equal(1, first);
         Assert.Equal(2, second);
       }

@@ -183,8 +183,8 @@ namespace TD_Mgd.Tests
           WorldGeometry g = wd.Geometry;
           g.Circle(new Point3d(1, 2, 0), 3, z);
           g.Circle(new Point3d(0, 0, 0), new Point3d(1, 1, 0), new Point3d(2, 0, 0));
-          g.CircularArc(new Point3d(0, 0, 0), 2, z, new Vector3d(1, 0, 0), 1.5, (ArcType)1);
-          g.CircularArc(new Point3d(0, 0, 0), new Point3d(1, 1, 0), new Point3d(2, 0, 0), (ArcType)0);
+          g.CircularArc(new Point3d(0, 0, 0), 2, z, new Vector3d(1, 0, 0), 1.5, ArcType.ArcSector);
+          g.CircularArc(new Point3d(0, 0, 0), new Point3d(1, 1, 0), new Point3d(2, 0, 0), ArcType.ArcSimple);
           g.Polyline(Points(0, 0, 1, 0, 1, 1), z, new IntPtr(7));
           g.Polygon(Points(0, 0, 1, 0, 0, 1));
           g.Xline(new Point3d(0, 0, 0), new Point3d(1, 1, 0));
@@ -192,7 +192,7 @@ namespace TD_Mgd.Tests
           g.WorldLine(new Point3d(0, 0, 0), new Point3d(5, 0, 0));
           g.Text(new Point3d(1, 1, 0), z, new Vector3d(1, 0, 0), "TD", true, style);
           g.Text(new Point3d(2, 1, 0), z, new Vector3d(0, 1, 0), 2.5, 0.8, 0.25, "Mgd");
-          g.EllipticalArc(new Point3d(1, 1, 0), z, 4, 2, 0.5, 3, 0.25, (ArcType)2);
+          g.EllipticalArc(new Point3d(1, 1, 0), z, 4, 2, 0.5, 3, 0.25, ArcType.ArcChord);
           g.RowOfDots(3, new Point3d(0, 0, 0), new Vector3d(0.5, 0, 0));
           var polylines = new PolylineCollection();
           polylines.Add(new Teigha.GraphicsInterface.Polyline(Points(0, 0, 2, 0), z, new IntPtr(4)));
@@ -254,7 +254,7 @@ namespace TD_Mgd.Tests
     {
       using (new Services())
       {
-        var numbers = new System.Collections.Generic.List<int>();
+        var numbers = new List<int>();
         var sketch = new Sketch { LogicalFlags = 4 };
         sketch.ViewportDrawing = vd =>
         {
@@ -402,7 +402,7 @@ namespace TD_Mgd.Tests
 
     static Linetype[] ToArray(IEnumerable items)
     {
-      var list = new System.Collections.Generic.List<Linetype>();
+      var list = new List<Linetype>();
       foreach (Linetype item in items)
         list.Add(item);
       return list.ToArray();

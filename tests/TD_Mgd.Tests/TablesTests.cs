@@ -159,7 +159,7 @@ namespace TD_Mgd.Tests
         Assert.Equal(5, Occurrences(set, "Override:"));
         Assert.Contains("=30", set);
         Assert.Contains("=50", set);
-        Assert.Contains("=" + 0xC3000007u, set);
+        Assert.Contains("=" + Module1.DefaultLayerColor, set);
         properties.PlotStyleName = "Normal";
         Assert.Equal(set, Drawing(db));
         properties.IsLineWeightOverridden = false;
@@ -206,9 +206,9 @@ namespace TD_Mgd.Tests
         foreach (DBDictionaryEntry entry in named)
           keys.Add(entry.Key);
         Assert.Equal(new[] { "ACAD_GROUP", "ACAD_PLOTSTYLENAME" }, keys);
-        IDictionaryEnumerator entries2 = dictionary.GetEnumerator();
-        Assert.True(entries2.MoveNext());
-        Assert.Equal("ACAD_GROUP", entries2.Entry.Key);
+        IDictionaryEnumerator enumerator = dictionary.GetEnumerator();
+        Assert.True(enumerator.MoveNext());
+        Assert.Equal("ACAD_GROUP", enumerator.Entry.Key);
         Assert.Throws<InvalidOperationException>(() => named.GetEnumerator().Reset());
       }
     }
@@ -270,21 +270,21 @@ namespace TD_Mgd.Tests
       using (new Services())
       {
         IntPtr db = NativeHost.NewDatabase();
-        List<ObjectId> layers = Ids(Table<LinetypeTable>(db, "AcDbLinetypeTable"));
-        using (var ids = new ObjectIdCollection(new[] { layers[0], layers[1] }))
+        List<ObjectId> linetypes = Ids(Table<LinetypeTable>(db, "AcDbLinetypeTable"));
+        using (var ids = new ObjectIdCollection(new[] { linetypes[0], linetypes[1] }))
         {
-          Assert.Equal(2, ids.Add(layers[2]));
-          ids.Insert(0, layers[2]);
-          Assert.Equal(new[] { layers[2], layers[0], layers[1], layers[2] }, Ids(ids));
-          Assert.Equal(0, ids.IndexOf(layers[2]));
-          ids.Remove(layers[2]);
-          Assert.Equal(2, ids.IndexOf(layers[2]));
+          Assert.Equal(2, ids.Add(linetypes[2]));
+          ids.Insert(0, linetypes[2]);
+          Assert.Equal(new[] { linetypes[2], linetypes[0], linetypes[1], linetypes[2] }, Ids(ids));
+          Assert.Equal(0, ids.IndexOf(linetypes[2]));
+          ids.Remove(linetypes[2]);
+          Assert.Equal(2, ids.IndexOf(linetypes[2]));
           ids.RemoveAt(0);
-          Assert.False(ids.Contains(layers[0]));
-          ids[0] = layers[0];
+          Assert.False(ids.Contains(linetypes[0]));
+          ids[0] = linetypes[0];
           var copy = new ObjectId[3];
           ids.CopyTo(copy, 1);
-          Assert.Equal(new[] { ObjectId.Null, layers[0], layers[2] }, copy);
+          Assert.Equal(new[] { ObjectId.Null, linetypes[0], linetypes[2] }, copy);
           ids.Clear();
           Assert.Empty(Ids(ids));
         }
