@@ -2,7 +2,7 @@
 // calls besides the device and what the other parts hold: a reference count by address, the undo
 // controller, the Win32 file calls of the file buffers (here on FileStream, by handle), the crypt
 // object and colour indexes.
-// No job reaches these: they keep that part compiling and do plainly what their names say.
+// Nothing in the stand-in starts them: they keep that file compiling and do plainly what their names say.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -52,7 +52,6 @@ internal static unsafe partial class Module1
 
   // OdRefCounter ++ on a 32-bit address.
   internal static void RefCounterIncrement(int counter) { RefCounterIncrement((OdRefCounter*)counter); }
-
 
   // ~OdError
   internal static void Error_Destroy(OdError* error) { error->m_data = IntPtr.Zero; }

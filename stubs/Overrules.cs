@@ -527,7 +527,7 @@ internal static unsafe partial class Module1
   internal static OdRxObject* TransactionManager_BaseQueryX(OdDbTransactionManager* manager, OdRxClass* protocolClass) { return null; }
   internal static void TransactionManagerImpl_Destroy(OdDbTransactionManagerImpl* manager) { }
 
-  /// <summary>The graph's root node: the stand-in's xref graph keeps its nodes by name, not as native nodes.</summary>
+  /// <summary>The graph's root node: the stand-in's xref graph has no nodes.</summary>
   internal static OdDbGraphNode* DbGraph_RootNode(OdDbGraph* graph) { return null; }
 
   internal static void DbFullSubentPathArray_AssertValid(OdDbFullSubentPathArray* array, uint index) { }

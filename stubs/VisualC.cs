@@ -173,7 +173,7 @@ internal static unsafe partial class Module1
   internal static void SmartPtr_InternalQueryX(dc* pointer, int pObject) { pointer->m_pObject = (void*)(nint)pObject; }
   internal static void ExStringIOPtr_InternalQueryX(ExStringIOPtr* pointer, int pObject) { pointer->m_pObject = (ExStringIO*)(nint)pObject; }
 
-  // OdArray<OdGePoint3d> (cm): end, begin and erase(first, last).
+  // OdArray<OdGePoint3d>: end, begin and erase(first, last).
   internal static OdGePoint3d* GePoint3dArray_End(OdGePoint3dArray* array) { return array->m_pData == null ? null : array->m_pData + ArrayHeader(array->m_pData)->m_nLength; }
   internal static OdGePoint3d* GePoint3dArray_Begin(OdGePoint3dArray* array) { return array->m_pData; }
 
@@ -186,7 +186,7 @@ internal static unsafe partial class Module1
     ArrayHeader(array->m_pData)->m_nLength -= (int)(last - first);
   }
 
-  // OdGePoint2dArray (cp): end, begin and erase(first, last).
+  // OdGePoint2dArray: end, begin and erase(first, last).
   internal static OdGePoint2d* GePoint2dArray_End(OdGePoint2dArray* array) { return (OdGePoint2d*)array->data + array->length; }
   internal static OdGePoint2d* GePoint2dArray_Begin(OdGePoint2dArray* array) { return (OdGePoint2d*)array->data; }
 
