@@ -134,9 +134,9 @@ internal static unsafe partial class Module1
     return state.UndoDisabled ? null : (void*)state.UndoController;
   }
 
-  internal static void DbDatabase_DisableUndoRecording(OdDbObject* obj, bool disable)
+  internal static void DbDatabase_DisableUndoRecording(OdDbObject* db, bool disable)
   {
-    State<DbDatabaseState>(obj).UndoDisabled = disable;
+    State<DbDatabaseState>(db).UndoDisabled = disable;
   }
 
   internal static void DbDatabase_SetThumbnailBitmap(OdDbDatabase* db, void* bitmapInfo, uint size)

@@ -94,7 +94,7 @@ internal static unsafe partial class Module1
   /// <summary>The type code of the property's value.</summary>
   internal static short DbDynBlockReferenceProperty_GetPropertyTypeCode(OdDbDynBlockReferencePropertyPtr property)
   {
-    return (short)Type.GetTypeCode(DynProperty(property).Value == null ? null : DynProperty(property).Value.GetType());
+    return (short)Type.GetTypeCode(DynProperty(property).Value?.GetType());
   }
 
   internal static bool DbDynBlockReferenceProperty_GetReadOnly(OdDbDynBlockReferencePropertyPtr property) { return DynProperty(property).ReadOnly; }

@@ -43,7 +43,6 @@ namespace Teigha.DatabaseServices
   }
 }
 
-
 internal static unsafe partial class Module1
 {
   private static readonly ConditionalWeakTable<DbDatabaseState, List<IntPtr>> s_databaseReactors = new ConditionalWeakTable<DbDatabaseState, List<IntPtr>>();

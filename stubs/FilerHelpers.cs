@@ -57,10 +57,6 @@ namespace ATL
   internal unsafe struct IAcadBaseDatabaseComPtr { internal IAcadBaseDatabase* m_pT; }
 }
 
-namespace Teigha.DatabaseServices
-{
-}
-
 internal struct IAcadBaseDatabase { internal IntPtr m_state; }
 internal struct OdRefCounter { internal int m_count; }
 internal unsafe struct im { internal void* m_ptr; }
@@ -136,8 +132,6 @@ internal static unsafe partial class Module1
   internal static OdDbGraphNode** GraphNodeArrayData(OdDbGraphNodePtrArray* array) { return array->m_pData; }
   internal static int GraphNodeArrayLength(OdDbGraphNodePtrArray* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
   internal static void GraphNodeArrayDestroy(OdDbGraphNodePtrArray* array, int length, OdDbGraphNode** data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
-
-  /// <summary>The base geometry overrule: the stand-in computes no intersections or extents for it.</summary>
 
   /// <summary>Runs func when the module unloads: the stand-in keeps it for the process exit.</summary>
   internal static int _atexit_m(delegate*<void> func)

@@ -50,7 +50,6 @@ internal static unsafe partial class Module1
   internal static OdRxClass* LayerStateManagerClass;
   internal static OdRxClass* LayerStateManagerReactorClass;
 
-
   internal static void MgGripOverruleBase_Destroy(MgGripOverruleBase* overrule) { }
   internal static void MgHighlightOverruleBase_Destroy(MgHighlightOverruleBase* overrule) { }
   internal static void ExUndoController_Destroy(ExUndoController* controller) { }
@@ -73,11 +72,11 @@ internal static unsafe partial class Module1
   internal static OdRxObject* DbLayerStateManagerReactor_QueryX(OdDbLayerStateManagerReactor* reactor, OdRxClass* protocolClass) { return null; }
 
   /// <summary>Copies the items [first, last) to dest; returns the end of the copy.</summary>
-  internal static LayerStateVectorItem* LayerStateVector_CopyRange(LayerStateVectorItem* _First, LayerStateVectorItem* _Last, LayerStateVectorItem* _Ptr, std.LayerStateVectorAllocator* allocator, int unused, std._Nonscalar_ptr_iterator_tag tag)
+  internal static LayerStateVectorItem* LayerStateVector_CopyRange(LayerStateVectorItem* _First, LayerStateVectorItem* _Last, LayerStateVectorItem* _Dest, std.LayerStateVectorAllocator* allocator, int unused, std._Nonscalar_ptr_iterator_tag tag)
   {
-    for (; _First != _Last; _First++, _Ptr++)
-      *_Ptr = *_First;
-    return _Ptr;
+    for (; _First != _Last; _First++, _Dest++)
+      *_Dest = *_First;
+    return _Dest;
   }
 
   internal static OdDbHostAppProgressMeter* ExHostAppServices_NewProgressMeterBase(ExHostAppServices* services)
@@ -93,7 +92,7 @@ internal static unsafe partial class Module1
   internal static OdResult DbGripOverrule_GetGripPoints(OdDbGripOverrule* overrule, OdDbEntity* entity, OdGePoint3dArray* gripPoints) { return EntityPoints(entity, gripPoints, true, true); }
   internal static OdResult DbGripOverrule_GetGripPoints(OdDbGripOverrule* overrule, OdDbEntity* entity, NativeGripDataArrayHandle* grips, double curViewUnitSize, int gripSize, OdGeVector3d* curViewDir, int bitFlags) { return EntityGrips(entity, grips); }
   internal static OdResult DbGripOverrule_MoveGripPointsAt(OdDbGripOverrule* overrule, OdDbEntity* entity, OdIntArray* indices, OdGeVector3d* offset) { return MoveCirclePoints(entity, indices, true, offset); }
-  internal static OdResult DbGripOverrule_MoveGripPointsAt(OdDbGripOverrule* overrule, OdDbEntity* entity, NativeGripDataArrayHandle* grips, OdGeVector3d* offset, int bitFlags) { return MoveCirclePoints(entity, GripDataPoints((NativeGripDataArrayHandle*)grips), offset); }
+  internal static OdResult DbGripOverrule_MoveGripPointsAt(OdDbGripOverrule* overrule, OdDbEntity* entity, NativeGripDataArrayHandle* grips, OdGeVector3d* offset, int bitFlags) { return MoveCirclePoints(entity, GripDataPoints(grips), offset); }
   internal static OdResult DbGripOverrule_GetStretchPoints(OdDbGripOverrule* overrule, OdDbEntity* entity, OdGePoint3dArray* stretchPoints) { return EntityPoints(entity, stretchPoints, false, true); }
   internal static OdResult DbGripOverrule_MoveStretchPointsAt(OdDbGripOverrule* overrule, OdDbEntity* entity, OdIntArray* indices, OdGeVector3d* offset) { return MoveCirclePoints(entity, indices, false, offset); }
   internal static void DbGripOverrule_GripStatus(OdDbGripOverrule* overrule, OdDbEntity* entity, OdDb.GripStat status) { }

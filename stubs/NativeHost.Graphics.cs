@@ -60,7 +60,7 @@ namespace StandIn
     {
       return (IntPtr)Module1.@new((ulong)sizeof(NativeLinetypeArrayHandle));
     }
-  
+
     /// <summary>A native clip boundary (no clipping, no transforms).</summary>
     public static IntPtr NewClipBoundary()
     {

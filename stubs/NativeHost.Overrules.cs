@@ -25,8 +25,7 @@ namespace StandIn
 
     static Point3d[] Points(OdGePoint3dArray* array)
     {
-      OdGePoint3d[] points = Module1.PointArray(array);
-      return Array.ConvertAll(points, p => new Point3d(p.x, p.y, p.z));
+      return Array.ConvertAll(Module1.PointArray(array), p => new Point3d(p.x, p.y, p.z));
     }
 
     static OdRxOverrule* Overrule(IntPtr entity, string kind)
