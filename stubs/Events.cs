@@ -54,11 +54,11 @@ internal static unsafe partial class Module1
   {
     var reactor = (Teigha.DatabaseServices.CDatabaseReactorImpl*)@new((ulong)sizeof(Teigha.DatabaseServices.CDatabaseReactorImpl));
     reactor->m_pDb = (IntPtr)db;
-    reactor->m_pEventWrapper = (long)eventWrapper;
+    reactor->m_pEventWrapper = eventWrapper;
     s_databaseReactors.GetOrCreateValue(Db(db)).Add((IntPtr)reactor);
     var events = (Teigha.DatabaseServices.CUnMgdDatabaseEventImpl*)@new((ulong)sizeof(Teigha.DatabaseServices.CUnMgdDatabaseEventImpl));
     events->m_pDb = (IntPtr)db;
-    events->m_pEventWrapper = (long)eventWrapper;
+    events->m_pEventWrapper = eventWrapper;
     s_eventReactors.GetOrCreateValue(Db(db)).Add((IntPtr)events);
   }
 
@@ -245,7 +245,7 @@ internal static unsafe partial class Module1
     var reactor = (OdDbLayerStateManagerReactor*)@new((ulong)sizeof(OdDbLayerStateManagerReactor));
     long* handles = &reactor->Handle;
     for (int i = 0; i < 11; i++)
-      handles[i] = (long)GCHandle.ToIntPtr(GCHandle.Alloc(null));
+      handles[i] = GCHandle.ToIntPtr(GCHandle.Alloc(null));
     return reactor;
   }
 

@@ -150,7 +150,7 @@ internal static unsafe partial class Module1
     std.ObjectIdSetNodeBase._Node* node = tree->_Myhead->_Parent;
     while (node->_Isnil == 0)
     {
-      if ((long)node->_Myval.m_id < (long)key->m_id)
+      if (node->_Myval.m_id < key->m_id)
         node = node->_Right;
       else
       {

@@ -156,7 +156,7 @@ namespace StandIn
       OdDbFullSubentPathArray paths = default(OdDbFullSubentPathArray);
       Module1.DbFullSubentPathArray_Resize(&paths, (uint)pathEntities.Length);
       for (int i = 0; i < pathEntities.Length; i++)
-        *Module1.DbFullSubentPathArray_At(&paths, (uint)i) = new OdDbFullSubentPath { m_objectIds = Module1.IdArray(new[] { new ObjectId(pathEntities[i]) }), m_type = (OdDb.SubentType)SubentityType.Edge, m_index = (IntPtr)1 };
+        *Module1.DbFullSubentPathArray_At(&paths, (uint)i) = new OdDbFullSubentPath { m_objectIds = Module1.IdArray(new[] { new ObjectId(pathEntities[i]) }), m_type = (OdDb.SubentType)SubentityType.Edge, m_index = 1 };
       OdRxOverrule* overrule = Overrule(entity, "OdDbSubentityOverrule");
       if (overrule != null)
         return (ErrorStatus)Module1.SubentityOverruleDeleteSubentPaths((MgSubentityOverrule*)overrule, (OdDbEntity*)entity, &paths);

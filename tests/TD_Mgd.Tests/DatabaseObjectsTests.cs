@@ -80,7 +80,7 @@ namespace TD_Mgd.Tests
       using (new Services())
       {
         var contexts = (ObjectContextCollection)RXObject.Create(NativeHost.NewObjectContextCollection("OdDbAnnotationScale", "OdDbObjectContext"), false);
-        Assert.Equal(new[] { "AnnotationScale", "ImpObjectContext" }, ((IEnumerable)contexts).Cast<ObjectContext>().Select(c => c.GetType().Name));
+        Assert.Equal(new[] { "AnnotationScale", "ImpObjectContext" }, contexts.Cast<ObjectContext>().Select(c => c.GetType().Name));
         ObjectContextCollectionEnumerator enumerator = contexts.GetEnumerator();
         while (enumerator.MoveNext())
         {

@@ -192,7 +192,7 @@ namespace TD_Mgd.Tests
       }
       var plain = new CurveBoundaryData();
       Assert.True(plain == new CurveBoundaryData());
-      Assert.True(plain.Equals((object)new CurveBoundaryData()));
+      Assert.True(plain.Equals(new CurveBoundaryData()));
       Assert.False(plain.Equals("boundary"));
       Assert.True(plain != With("orientation2d", true));
       Assert.True(plain != With("orientation3d", true));
