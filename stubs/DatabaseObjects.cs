@@ -119,7 +119,7 @@ internal static unsafe partial class Module1
       "AcDbPlotSettings", "AcDbObject", "AcDbLayout", "AcDbPlotSettings", "AcDbViewport", "AcDbEntity", "AcDbXrecord", "AcDbObject",
       "OdDbObjectContext", "OdRxObject", "OdDbAnnotationScale", "OdDbObjectContext", "OdDbObjectContextCollection", "OdRxObject",
       "OdDbObjectContextManager", "OdRxObject", "AcDbDataLink", "AcDbObject", "AcDbDataLinkManager", "OdRxObject",
-      "AcDbPlaceHolder", "AcDbObject", "AcDbTrace", "AcDbEntity", "AcDbFcf", "AcDbEntity", "AcDbSubDMesh", "AcDbEntity",
+      "AcDbTrace", "AcDbEntity", "AcDbFcf", "AcDbEntity", "AcDbSubDMesh", "AcDbEntity",
       "AcDbDimAssoc", "AcDbObject", "AcDbIndex", "AcDbObject", "AcDbLayerIndex", "AcDbIndex", "AcDbSpatialIndex", "AcDbIndex",
       "AcDbPointRef", "OdRxObject", "AcDbOsnapPointRef", "AcDbPointRef", "AcDbMaterial", "AcDbObject",
       "AcDbUnderlayDefinition", "AcDbObject", "AcDbPdfDefinition", "AcDbUnderlayDefinition",

@@ -33,12 +33,6 @@ internal sealed unsafe class DynPropertyArrayState : NativeState
 
 internal static unsafe partial class Module1
 {
-  [System.Runtime.CompilerServices.ModuleInitializer]
-  internal static void RegisterDynamicBlocks()
-  {
-    AddParents("AcDbBlockReference", "AcDbEntity");
-  }
-
   /// <summary>The dynamic properties of each block reference, by its address.</summary>
   private static readonly Dictionary<IntPtr, List<IntPtr>> s_dynamicProperties = new Dictionary<IntPtr, List<IntPtr>>();
 
