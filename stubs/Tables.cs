@@ -146,7 +146,7 @@ internal static unsafe partial class Module1
     {
       DbObjectState obj = Obj((void*)p);
       string layer;
-      if (IsEntityClass(obj.ClassName) && !obj.Erased)
+      if (IsKindOf(obj.ClassName, "AcDbEntity") && !obj.Erased)
         used.Add(obj.Props.TryGetValue("Layer", out layer) ? layer : "0");
     }
     int index = ObjectIndex(state, table);
@@ -156,14 +156,6 @@ internal static unsafe partial class Module1
       if (record.Owner == index)
         record.Props["IsUsed"] = used.Contains(record.Props["Name"]).ToString();
     }
-  }
-
-  private static bool IsEntityClass(string className)
-  {
-    for (string name = className; name != null; name = RxParentClassName(name))
-      if (name == "AcDbEntity")
-        return true;
-    return false;
   }
 
   /// <summary>A new colour holding the layer's colour.</summary>
