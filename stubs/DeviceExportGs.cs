@@ -1,7 +1,7 @@
 // Stand-in for the native CAD SDK: the graphics system. The only native device (OdGsDevice) is the
 // OdMgDevice a managed Device creates: it keeps a handle to that Device and its virtual methods call
 // the Module1 callbacks (MgDevice_GetUserGiContext..MgDevice_SetLogicalPalette). A GS module keeps its reactors and tells them of views created and destroyed
-// and of its unloading; an OdMgGsReactor keeps a handle to its managed GsModule. The renderer is not here.
+// and of its unloading; an OdMgGsReactor keeps a handle to its managed GsModule. No device that draws views is here.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
