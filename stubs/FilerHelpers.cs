@@ -1,7 +1,7 @@
 // Stand-in for the native CAD SDK: the native helpers that the filer and field evaluator callbacks of
 // src/Module1.cs and src/Visual_C/Module1.Filers.cs call besides the filers (reference counts,
-// smart pointers, OdArray buffers, std containers). The callbacks that reach them are dormant: nothing
-// in the stand-in starts them. The overrules' natives are in stubs/Overrules.cs.
+// smart pointers, OdArray buffers, std containers). Few of them are reached: the stand-in makes few of
+// the calls that lead to them. The overrules' natives are in stubs/Overrules.cs.
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
