@@ -33,12 +33,6 @@ internal sealed unsafe class DynPropertyArrayState : NativeState
 
 internal static unsafe partial class Module1
 {
-  [System.Runtime.CompilerServices.ModuleInitializer]
-  internal static void RegisterDynamicBlocks()
-  {
-    AddParents("AcDbBlockReference", "AcDbEntity");
-  }
-
   /// <summary>The dynamic properties of each block reference, by its address.</summary>
   private static readonly Dictionary<IntPtr, List<IntPtr>> s_dynamicProperties = new Dictionary<IntPtr, List<IntPtr>>();
 
@@ -94,7 +88,7 @@ internal static unsafe partial class Module1
   /// <summary>The type code of the property's value.</summary>
   internal static short DbDynBlockReferenceProperty_GetPropertyTypeCode(OdDbDynBlockReferencePropertyPtr property)
   {
-    return (short)Type.GetTypeCode(DynProperty(property).Value == null ? null : DynProperty(property).Value.GetType());
+    return (short)Type.GetTypeCode(DynProperty(property).Value?.GetType());
   }
 
   internal static bool DbDynBlockReferenceProperty_GetReadOnly(OdDbDynBlockReferencePropertyPtr property) { return DynProperty(property).ReadOnly; }

@@ -1,7 +1,7 @@
 // Stand-in for the native CAD SDK: the native helpers that the filer and field evaluator callbacks of
 // src/Module1.cs and src/Visual_C/Module1.Filers.cs call besides the filers (reference counts,
-// smart pointers, OdArray buffers, std containers). The callbacks that reach them are dormant: nothing
-// in the stand-in starts them. The overrules' natives are in stubs/Overrules.cs.
+// smart pointers, OdArray buffers, std containers). Few of them are reached: the stand-in makes few of
+// the calls that lead to them. The overrules' natives are in stubs/Overrules.cs.
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -55,10 +55,6 @@ namespace std
 namespace ATL
 {
   internal unsafe struct IAcadBaseDatabaseComPtr { internal IAcadBaseDatabase* m_pT; }
-}
-
-namespace Teigha.DatabaseServices
-{
 }
 
 internal struct IAcadBaseDatabase { internal IntPtr m_state; }
@@ -137,8 +133,6 @@ internal static unsafe partial class Module1
   internal static int GraphNodeArrayLength(OdDbGraphNodePtrArray* array) { return array->m_pData == null ? 0 : ArrayHeader(array->m_pData)->m_nLength; }
   internal static void GraphNodeArrayDestroy(OdDbGraphNodePtrArray* array, int length, OdDbGraphNode** data) { if (data != null) ArrayHeader(data)->m_nLength -= length; }
 
-  /// <summary>The base geometry overrule: the stand-in computes no intersections or extents for it.</summary>
-
   /// <summary>Runs func when the module unloads: the stand-in keeps it for the process exit.</summary>
   internal static int _atexit_m(delegate*<void> func)
   {
@@ -156,7 +150,7 @@ internal static unsafe partial class Module1
     std.ObjectIdSetNodeBase._Node* node = tree->_Myhead->_Parent;
     while (node->_Isnil == 0)
     {
-      if ((long)node->_Myval.m_id < (long)key->m_id)
+      if (node->_Myval.m_id < key->m_id)
         node = node->_Right;
       else
       {

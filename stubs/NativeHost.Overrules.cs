@@ -25,8 +25,7 @@ namespace StandIn
 
     static Point3d[] Points(OdGePoint3dArray* array)
     {
-      OdGePoint3d[] points = Module1.PointArray(array);
-      return Array.ConvertAll(points, p => new Point3d(p.x, p.y, p.z));
+      return Array.ConvertAll(Module1.PointArray(array), p => new Point3d(p.x, p.y, p.z));
     }
 
     static OdRxOverrule* Overrule(IntPtr entity, string kind)
@@ -157,7 +156,7 @@ namespace StandIn
       OdDbFullSubentPathArray paths = default(OdDbFullSubentPathArray);
       Module1.DbFullSubentPathArray_Resize(&paths, (uint)pathEntities.Length);
       for (int i = 0; i < pathEntities.Length; i++)
-        *Module1.DbFullSubentPathArray_At(&paths, (uint)i) = new OdDbFullSubentPath { m_objectIds = Module1.IdArray(new[] { new ObjectId(pathEntities[i]) }), m_type = (OdDb.SubentType)SubentityType.Edge, m_index = (IntPtr)1 };
+        *Module1.DbFullSubentPathArray_At(&paths, (uint)i) = new OdDbFullSubentPath { m_objectIds = Module1.IdArray(new[] { new ObjectId(pathEntities[i]) }), m_type = (OdDb.SubentType)SubentityType.Edge, m_index = 1 };
       OdRxOverrule* overrule = Overrule(entity, "OdDbSubentityOverrule");
       if (overrule != null)
         return (ErrorStatus)Module1.SubentityOverruleDeleteSubentPaths((MgSubentityOverrule*)overrule, (OdDbEntity*)entity, &paths);
