@@ -495,12 +495,12 @@ internal unsafe partial class Module1
 
     internal static OdRxClass* Transaction_Desc()
     {
-        return dnr;
+        return TransactionClass;
     }
 
     internal static OdRxClass* Transaction_IsA(OdTransaction* transaction)
     {
-        return dnr;
+        return TransactionClass;
     }
 
     internal static OdRxObject* Transaction_QueryX(OdTransaction* transaction, OdRxClass* protocolClass)
@@ -510,12 +510,12 @@ internal unsafe partial class Module1
 
     internal static OdRxClass* TransactionManager_Desc()
     {
-        return dns;
+        return TransactionManagerClass;
     }
 
     internal static OdRxClass* TransactionManager_IsA(OdDbTransactionManager* manager)
     {
-        return dns;
+        return TransactionManagerClass;
     }
 
     internal static OdRxObject* TransactionManager_QueryX(OdDbTransactionManager* manager, OdRxClass* protocolClass)

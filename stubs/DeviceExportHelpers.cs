@@ -21,10 +21,10 @@ internal struct ExUndoController { internal IntPtr m_state; }
 internal struct ExUndoControllerRecord { internal IntPtr m_state; }
 internal struct ExUndoControllerIterator { internal IntPtr m_state; }
 internal struct OdDbUndoControllerRecord { internal IntPtr m_state; }
-// OdRxObjectImpl<> instances of the undo controller's iterator and record, the file buffers' stream and
+// OdRxObjectImpl<> instances of the undo controller's record and iterator, the file buffers' stream and
 // the crypt object.
-internal struct ExUndoControllerIteratorImpl { internal IntPtr m_state; }
 internal struct ExUndoControllerRecordImpl { internal IntPtr m_state; }
+internal struct ExUndoControllerIteratorImpl { internal IntPtr m_state; }
 internal struct OdStreamBufImpl { internal IntPtr m_state; }
 internal struct OdWinNTCryptImpl { internal IntPtr m_state; }
 // An array of bytes.

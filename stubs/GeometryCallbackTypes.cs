@@ -102,7 +102,7 @@ internal static unsafe partial class Module1
   }
 
   // std::map iterator ++ and -- over the tree's nodes: left at 0, parent at 4, right at 8, nil flag at 21.
-  internal static void DatabaseSetIterator_Increment(std.DatabaseMapConstIterator* iterator)
+  internal static void DatabaseMapConstIterator_Increment(std.DatabaseMapConstIterator* iterator)
   {
     byte* node = (byte*)*(int*)iterator;
     if (node[21] != 0)
@@ -122,7 +122,7 @@ internal static unsafe partial class Module1
     *(int*)iterator = (int)node;
   }
 
-  internal static void DatabaseSetIterator_Decrement(std.DatabaseMapConstIterator* iterator)
+  internal static void DatabaseMapConstIterator_Decrement(std.DatabaseMapConstIterator* iterator)
   {
     byte* node = (byte*)*(int*)iterator;
     if (node[21] != 0)

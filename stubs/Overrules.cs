@@ -125,8 +125,8 @@ internal static unsafe partial class Module1
   /// <summary>The global overruling switch (off until a caller turns it on).</summary>
   internal static readonly byte* OverrulingFlag = (byte*)NativeMemory.AllocZeroed(1);
 
-  internal static OdRxClass* dnr;
-  internal static OdRxClass* dns;
+  internal static OdRxClass* TransactionClass;
+  internal static OdRxClass* TransactionManagerClass;
 
   private static readonly Dictionary<string, IntPtr> s_rxClasses = new Dictionary<string, IntPtr>();
   private static IntPtr s_dynamicLinker;

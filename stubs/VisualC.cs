@@ -142,7 +142,7 @@ internal static unsafe partial class Module1
   }
 
   // The library's module object, made once for the module handle, and the object factory's class.
-  internal static OdRxModule* apb;
+  internal static OdRxModule* ModuleObject;
 
   internal static DynamicMgModule* MgModule_CreateModule(int hModule)
   {
@@ -152,7 +152,7 @@ internal static unsafe partial class Module1
     return module;
   }
 
-  internal static OdRxClass* bcz { get { return RxClass("OdMgObjectFactoryBase"); } }
+  internal static OdRxClass* MgObjectFactoryBaseClass { get { return RxClass("OdMgObjectFactoryBase"); } }
 
   // OdRxObject::queryX: the object when it is of the protocol class.
   internal static OdRxObject* MgObjectFactoryBase_BaseQueryX(OdMgObjectFactoryBase* factory, OdRxClass* protocolClass)

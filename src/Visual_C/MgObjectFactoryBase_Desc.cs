@@ -2,6 +2,6 @@ internal static unsafe partial class Module1
 {
     internal static unsafe OdRxClass* MgObjectFactoryBase_Desc()
     {
-        return bcz;
+        return MgObjectFactoryBaseClass;
     }
 }

@@ -874,7 +874,7 @@ unsafe internal partial class Module1
 
 	unsafe static internal std.DatabaseMapIterator* DatabaseMapIterator_Increment(std.DatabaseMapIterator* iterator)
 	{
-		Module1.DatabaseSetIterator_Increment((std.DatabaseMapConstIterator*) iterator);
+		Module1.DatabaseMapConstIterator_Increment((std.DatabaseMapConstIterator*) iterator);
 		return iterator;
 	}
 
@@ -892,7 +892,7 @@ unsafe internal partial class Module1
 
 	unsafe static internal std.DatabaseMapIterator* DatabaseMapIterator_Decrement(std.DatabaseMapIterator* iterator)
 	{
-		Module1.DatabaseSetIterator_Decrement((std.DatabaseMapConstIterator*) iterator);
+		Module1.DatabaseMapConstIterator_Decrement((std.DatabaseMapConstIterator*) iterator);
 		return iterator;
 	}
 

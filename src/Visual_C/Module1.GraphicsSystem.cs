@@ -18,25 +18,25 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void UndoControllerRecordImpl_AddRef(ExUndoControllerIteratorImpl* obj)
+    unsafe internal static void UndoControllerRecordImpl_AddRef(ExUndoControllerRecordImpl* obj)
     {
         RefCounterIncrement(((OdRefCounter*)((byte*)obj + 8)));
     }
 
 
-    unsafe internal static int UndoControllerRecordImpl_NumRefs(ExUndoControllerIteratorImpl* obj)
+    unsafe internal static int UndoControllerRecordImpl_NumRefs(ExUndoControllerRecordImpl* obj)
     {
         return RefCounterValue(((OdRefCounter*)((byte*)obj + 8)));
     }
 
 
-    unsafe internal static void UndoControllerIteratorImpl_AddRef(ExUndoControllerRecordImpl* obj)
+    unsafe internal static void UndoControllerIteratorImpl_AddRef(ExUndoControllerIteratorImpl* obj)
     {
         RefCounterIncrement(((OdRefCounter*)((byte*)obj + 12)));
     }
 
 
-    unsafe internal static int UndoControllerIteratorImpl_NumRefs(ExUndoControllerRecordImpl* obj)
+    unsafe internal static int UndoControllerIteratorImpl_NumRefs(ExUndoControllerIteratorImpl* obj)
     {
         return RefCounterValue(((OdRefCounter*)((byte*)obj + 12)));
     }
@@ -66,7 +66,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void UndoControllerRecordImpl_Destroy(ExUndoControllerIteratorImpl* obj)
+    unsafe internal static void UndoControllerRecordImpl_Destroy(ExUndoControllerRecordImpl* obj)
     {
         RxObject_Destroy(((OdRxObject*)obj));
     }
@@ -78,7 +78,7 @@ internal partial class Module1
     }
 
 
-    unsafe internal static void UndoControllerIteratorImpl_Destroy(ExUndoControllerRecordImpl* obj)
+    unsafe internal static void UndoControllerIteratorImpl_Destroy(ExUndoControllerIteratorImpl* obj)
     {
         RxObject_Destroy(((OdRxObject*)obj));
     }

@@ -2,11 +2,11 @@ internal static unsafe partial class Module1
 {
     internal static unsafe OdRxModule* odrxCreateModuleObject(HINSTANCE__** hModule)
     {
-        if (apb == null)
+        if (ModuleObject == null)
         {
-            apb = (OdRxModule*)MgModule_CreateModule(*((int*)hModule));
+            ModuleObject = (OdRxModule*)MgModule_CreateModule(*((int*)hModule));
             *((int*)hModule) = 0x0;
         }
-        return apb;
+        return ModuleObject;
     }
 }
